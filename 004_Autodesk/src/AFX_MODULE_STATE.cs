@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Principal;
+using System.Runtime;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 264)]
+[UnsafeValueType]
+internal struct AFX_MODULE_STATE
+{
+	private long alignment;
+}

@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Principal;
+using System.Runtime;
+
+[NativeCppClass]
+[UnsafeValueType]
+[StructLayout(LayoutKind.Sequential, Size = 48)]
+internal struct AcGeTol
+{
+	private long alignment;
+}

@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Principal;
+using System.Runtime;
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+[UnsafeValueType]
+internal struct __s_GUID
+{
+	private int alignment;
+}

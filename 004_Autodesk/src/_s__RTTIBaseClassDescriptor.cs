@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Principal;
+using System.Runtime;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+[UnsafeValueType]
+internal struct _s__RTTIBaseClassDescriptor
+{
+	private int alignment;
+}

@@ -1,0 +1,88 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Autodesk.Aec.ApplicationServices.Utility;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.Aec.ApplicationServices.Utility;
+
+/// <summary>
+/// Wraps the native subentity prompt; every call forwards to the native object and throws through
+/// Interop.Check on a failing status.
+/// </summary>
+[Wrapper("AecUiPrSubentity")]
+public class PromptSubentity : PromptEntitySet
+{
+	internal unsafe AecUiPrSubentity* GetImpObj()
+	{
+		return (AecUiPrSubentity*)base.GetImpObj();
+	}
+
+	protected internal PromptSubentity(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
+		: base(unmanagedPointer, autoDelete)
+	{
+	}
+
+	/// <summary>
+	/// Hides the base factory so callers get this subtype around the same native pointer;
+	/// autoDelete passes straight through to the base.
+	/// </summary>
+	public new static PromptSubentity Create(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
+	{
+		return new PromptSubentity(unmanagedPointer, autoDelete);
+	}
+
+	public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool value)
+	{
+		Interop.Check((int)Module1.rr(GetImpObj(), value));
+		// Keeps this wrapper reachable until the native call returns, so a finalizer cannot free
+		// the native object mid-call.
+		GC.KeepAlive((object)this);
+	}
+
+	public unsafe void SetAllowMultipleSelect([MarshalAs(UnmanagedType.U1)] bool value)
+	{
+		Interop.Check((int)Module1.rq(GetImpObj(), value));
+		GC.KeepAlive((object)this);
+	}
+
+	public unsafe void SetFilterType(int type)
+	{
+		Interop.Check((int)Module1.ro(GetImpObj(), type));
+		GC.KeepAlive((object)this);
+	}
+
+	[Category("Miscellaneous")]
+	public unsafe bool ValidSubEntityData
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			bool result = Module1.rm(GetImpObj());
+			GC.KeepAlive((object)this);
+			return result;
+		}
+	}
+
+	[Category("Miscellaneous")]
+	public unsafe int PickCount
+	{
+		get
+		{
+			int num = Module1.rl(GetImpObj());
+			GC.KeepAlive((object)this);
+			return num;
+		}
+	}
+
+	/// <summary>
+	/// Returns the marker as a raw pointer-sized value; index is passed unchecked, so callers
+	/// should keep it below PickCount.
+	/// </summary>
+	public unsafe IntPtr GsMarkerAt(int index)
+	{
+		IntPtr result = (IntPtr)Module1.rk(GetImpObj(), index);
+		GC.KeepAlive((object)this);
+		return result;
+	}
+}

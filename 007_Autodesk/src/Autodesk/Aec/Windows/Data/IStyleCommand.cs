@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.Aec.Windows.Geometry;
+namespace Autodesk.Aec.Windows.Data;
+
+/// <summary>
+/// Disposable, so callers must dispose each command after running it on chosen styles.
+/// </summary>
+public interface IStyleCommand : IDisposable
+{
+	void Execute(IEnumerable<ObjectId> styleIds);
+
+	void Execute(ObjectId styleId);
+}

@@ -1,0 +1,14 @@
+namespace Autodesk.Aec.Ifc.Common.Interface
+{
+    /// <summary>
+    /// ICleanable interface
+    /// </summary>
+    public interface ICleanable : IInitializable
+    {
+        /// <summary>
+        /// Cleanup the object
+        /// </summary>
+        void Cleanup();
+
+    }
+}

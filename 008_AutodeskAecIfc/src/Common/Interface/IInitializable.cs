@@ -1,0 +1,14 @@
+namespace Autodesk.Aec.Ifc.Common.Interface
+{
+    /// <summary>
+    /// IInitializable interface 
+    /// </summary>
+    public interface IInitializable
+    {
+        /// <summary>
+        /// Initialize the object.
+        /// </summary>
+        void Initialize();
+
+    }
+}

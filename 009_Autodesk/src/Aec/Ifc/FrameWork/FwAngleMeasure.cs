@@ -1,0 +1,29 @@
+using System;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	public class FwAngleMeasure : FwUnitMeasureBase
+	{
+		public FwUnit.enumAngleMeasure AngleUnit
+		{
+			get
+			{
+				return this.m_angleUnit;
+			}
+		}
+
+		/// <summary>
+		/// Returns the enum member name, for example the name of the angle unit, with nothing
+		/// added.
+		/// </summary>
+		public override string ToString()
+		{
+			FwUnit.enumAngleMeasure angleMeasure = this.m_angleUnit;
+			string result = angleMeasure.ToString();
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		private FwUnit.enumAngleMeasure m_angleUnit;
+	}
+}

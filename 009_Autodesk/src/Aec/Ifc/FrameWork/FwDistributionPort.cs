@@ -1,0 +1,68 @@
+using Autodesk.Aec.Ifc.FrameWork;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+    public class FwDistributionPort :
+        FwProductBase
+    {
+        /// <summary>
+        /// Starts as NOTDEFINED in every constructor until a caller assigns FlowDirection.
+        /// </summary>
+        enumFlowDirection m_flowDirection;
+        internal unsafe FwDistributionPort(OdDAIObjectId *hOdHandle)
+            : base(hOdHandle)
+        {
+            // The flag stays false if the body throws. The finally block then disposes the base
+            // before the exception leaves the constructor.
+            bool flag = false;
+            try
+            {
+                this.m_flowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_NOTDEFINED;
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public FwDistributionPort(ref string globalId, ref string name)
+            : base(ref  globalId, ref name)
+        {
+            bool flag = false;
+            try
+            {
+                this.m_flowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_NOTDEFINED;
+                flag = true;
+
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        public enumFlowDirection FlowDirection
+        {
+            get { return m_flowDirection; }
+            set { m_flowDirection = value; }
+        }
+
+        /// <summary>
+        /// Deliberately empty, so child objects appended to a port are ignored.
+        /// </summary>
+        internal override void AppendObject(FwObjectBase childObject)
+        {
+        }
+        private void Initialize()
+        {
+            this.m_flowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_NOTDEFINED;
+        }
+    }
+}

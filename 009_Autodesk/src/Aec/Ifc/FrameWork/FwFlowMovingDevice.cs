@@ -1,0 +1,47 @@
+using System;
+using Autodesk.Aec.DatabaseServices;
+
+using AecPropertyData5Lib;
+using OdPropertyData;
+using OdPs;
+using OdDa;
+
+using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
+using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
+using Autodesk.Aec.Ifc.FrameWork.OdLine;
+using OdDgn4abmLib;
+using Autodesk.Aec.Ifc.FrameWork.OdSurface;
+using Autodesk.Aec.Ifc.FrameWork.OdMaterial;
+using Autodesk.Aec.Ifc.Common;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	/// <summary>
+	/// Summary description for FwFlowMovingDevice.
+	/// </summary>
+	public class FwFlowMovingDevice : FwDistributionFlowElement
+	{
+		#region FwFlowMovingDeviceの初期化
+
+		/// <summary>
+		/// Internal constructor that wraps an existing native handle. It adds no state of its own.
+		/// </summary>
+		internal unsafe FwFlowMovingDevice(OdDAIObjectId *hOdHandle)
+			: base(hOdHandle)
+		{
+		}
+		/// <summary>
+		/// Creates a new moving device. All behaviour is inherited from FwDistributionFlowElement.
+		/// </summary>
+		public FwFlowMovingDevice( ref String globalId, ref String name )
+			:base( ref globalId, ref name)
+		{
+		}
+
+		#endregion
+
+		private void Initialize()
+		{
+		}
+	}
+}

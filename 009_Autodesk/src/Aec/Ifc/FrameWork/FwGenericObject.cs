@@ -1,0 +1,40 @@
+using Autodesk.Aec.DatabaseServices;
+
+using AecPropertyData5Lib;
+using OdPropertyData;
+using OdPs;
+using OdDa;
+
+using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
+using OdDgn4abmLib;
+using Autodesk.Aec.Ifc.FrameWork.OdProperty;
+
+using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
+
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	/// <summary>
+	/// Summary description for FwGenericObject.
+	/// </summary>
+	public class FwGenericObject : FwProductBase
+	{
+		#region FwGenericObjectの初期化
+		public unsafe FwGenericObject( OdDAIObjectId* hOdProduct )
+			:base( hOdProduct ){
+		}
+		#endregion
+
+		#region メソッド
+		/// <summary>
+		/// Adds the child as a decomposition of this object. The result of GenerateDecomposition is
+		/// discarded.
+		/// </summary>
+		internal override void AppendObject( FwObjectBase childObject )
+		{
+			// 戻り値は現時点で不要
+			GenerateDecomposition( this, childObject ) ;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,31 @@
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	public class FwGenericStyle : FwStyleBase
+	{
+		internal unsafe FwGenericStyle(OdDAIObjectId* hOdStyle) : base(hOdStyle)
+		{
+		}
+
+		/// <summary>
+		/// A new generic style starts with an empty property set and is not a boundary for
+		/// automatic spaces.
+		/// </summary>
+		public FwGenericStyle(ref string name) : base(ref name)
+		{
+			bool flag = false;
+			try
+			{
+				base.PropertySets = new FwPropertySet();
+				this.IsBoundaryForAutomaticSpaces = false;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+	}
+}

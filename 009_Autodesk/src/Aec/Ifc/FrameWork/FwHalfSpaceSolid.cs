@@ -1,0 +1,135 @@
+using System;
+
+using Autodesk.Aec.Ifc.Common;
+
+namespace Autodesk.Aec.Ifc.FrameWork;
+
+/// <summary>
+/// Owns its base surface; Agreement is kept alongside it and copied as it stands.
+/// </summary>
+public class FwHalfSpaceSolid : FwSolid
+{
+    protected FwSurface m_baseSurface;
+    protected bool m_agreement;
+    private bool m_alreadyDisposed;
+    
+    /// <summary>
+    /// The base surface is deep-cloned, so this throws if the source has none.
+    /// </summary>
+    public FwHalfSpaceSolid(FwHalfSpaceSolid obj) : base(obj)
+    {
+        m_alreadyDisposed = false;
+        bool flag = false;
+
+        try
+        {
+            GeometryType = enumGeoType.kHalfSpaceSolid;
+            m_baseSurface = null;
+            FwSurface baseSurface = obj.m_baseSurface;
+            m_baseSurface = baseSurface.Clone();
+            m_agreement = obj.m_agreement;
+            GC.KeepAlive(this);
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+                base.Dispose(true);
+        }
+    }
+
+    public unsafe FwHalfSpaceSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
+    {
+        bool flag = false;
+
+        try
+        {
+            GeometryType = enumGeoType.kHalfSpaceSolid;
+            m_baseSurface = null;
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+                base.Dispose(true);
+        }
+    }
+
+    /// <summary>
+    /// Takes ownership of the surface passed in: disposing the solid disposes it.
+    /// </summary>
+    public FwHalfSpaceSolid(FwSurface baseSurface, bool agreement)
+    {
+        m_alreadyDisposed = false;
+        bool flag = false;
+
+        try
+        {
+            GeometryType = enumGeoType.kHalfSpaceSolid;
+            m_baseSurface = baseSurface;
+            m_agreement = agreement;
+            flag = true;
+        }
+        finally
+        {
+            if (!flag)
+                base.Dispose(true);
+        }
+    }
+
+    private void OnDispose()
+    {
+        if (!m_alreadyDisposed)
+        {
+            Destroy();
+            m_alreadyDisposed = true;
+        }
+    }
+
+    public override FwGeometry Clone()
+    {
+        FwHalfSpaceSolid result = new FwHalfSpaceSolid(this);
+        return result;
+    }
+
+    #region Properties
+    public FwSurface BaseSurface => m_baseSurface;
+    public bool Agreement => m_agreement;
+    #endregion
+
+    private void Initialize()
+    {
+        GeometryType = enumGeoType.kHalfSpaceSolid;
+        m_baseSurface = null;
+    }
+
+    private void Destroy()
+    {
+        FwSurface baseSurface = m_baseSurface;
+        if (baseSurface != null)
+        {
+            baseSurface.Dispose();
+            m_baseSurface = null;
+        }
+    }
+
+    /// <summary>
+    /// The finally block makes sure the base is disposed even when releasing the surface throws.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            try
+            {
+                OnDispose();
+                return;
+            }
+            finally
+            {
+                base.Dispose(true);
+            }
+        }
+        base.Dispose(false);
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	public class FwLengthMeasure : FwUnitMeasureBase
+	{
+		public FwUnit.enumDrawingUnits LengthUnit
+		{
+			get
+			{
+				return this.m_lengthUnit;
+			}
+		}
+
+		/// <summary>
+		/// The text is the enum member name, so renaming a member changes this output.
+		/// </summary>
+		public override string ToString()
+		{
+			FwUnit.enumDrawingUnits drawingUnits = this.m_lengthUnit;
+			string result = drawingUnits.ToString();
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		private FwUnit.enumDrawingUnits m_lengthUnit;
+	}
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Aec.DatabaseServices;
+using Autodesk.Aec.IFC.InterchangeLayer;
+using Autodesk.Aec.ODWrapper.CPP.AEC;
+using Autodesk.Aec.Propertydata.DatabaseServices;
+using Autodesk.Aec.Propertydata.RuntimeServices;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	/// <summary>
+	/// Z-shaped cross-section profile. All six dimensions are clamped to be non-negative, with 0
+	/// standing for a negative input.
+	/// </summary>
+	public class FwZShapeProfile : FwParameterizedProfile
+	{
+		private double m_depth;
+
+		private double m_flangeWidth;
+
+		private double m_webThickness;
+
+		private double m_flangeThickness;
+
+		private double m_filletRadius;
+
+		private double m_edgeRadius;
+
+		public double Depth => m_depth;
+
+		public double FlangeWidth => m_flangeWidth;
+
+		public double WebThickness => m_webThickness;
+
+		public double FlangeThickness => m_flangeThickness;
+
+		public double FilletRadius
+		{
+			get
+			{
+				return m_filletRadius;
+			}
+			set
+			{
+				// A negative radius is stored as 0, so the outline corner is left sharp.
+				m_filletRadius = ((value < (double)0) ? (0.0) : value);
+			}
+		}
+
+		public double EdgeRadius
+		{
+			get
+			{
+				return m_edgeRadius;
+			}
+			set
+			{
+				m_edgeRadius = ((value < (double)0) ? (0.0) : value);
+			}
+		}
+
+		public unsafe FwZShapeProfile(OdDAIObjectId* hOdProfile)
+			: base(hOdProfile)
+		{
+			// If Initialize throws, the flag stays false and the finally block releases the base
+			// object's native handle before the exception propagates.
+			bool flag = false;
+			try
+			{
+				Initialize();
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public FwZShapeProfile(FwZShapeProfile obj)
+			: base(obj)
+		{
+			bool flag = false;
+			try
+			{
+				Initialize();
+				m_depth = obj.m_depth;
+				m_flangeWidth = obj.m_flangeWidth;
+				m_webThickness = obj.m_webThickness;
+				m_flangeThickness = obj.m_flangeThickness;
+				m_filletRadius = obj.m_filletRadius;
+				m_edgeRadius = obj.m_edgeRadius;
+				// Keeps this instance reachable until the copy is finished, so a finalizer cannot
+				// release native state in the middle of the copy.
+				GC.KeepAlive(this);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public FwZShapeProfile(enumProfileType type, FwCoordinate position, double depth, double flangeWidth, double webThickness, double flangeThickness, double filletRadius, double edgeRadius)
+			: base(type, position)
+		{
+			bool flag = false;
+			try
+			{
+				Initialize();
+				// Negative dimensions are clamped to 0, so the outline is degenerate but never
+				// inverted.
+				m_depth = ((depth < (double)0) ? (0.0) : depth);
+				m_flangeWidth = ((flangeWidth < (double)0) ? (0.0) : flangeWidth);
+				m_webThickness = ((webThickness < (double)0) ? (0.0) : webThickness);
+				m_flangeThickness = ((flangeThickness < (double)0) ? (0.0) : flangeThickness);
+				m_filletRadius = ((filletRadius < (double)0) ? (0.0) : filletRadius);
+				m_edgeRadius = ((edgeRadius < (double)0) ? (0.0) : edgeRadius);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public override FwProfile Clone()
+		{
+			return new FwZShapeProfile(this);
+		}
+
+		/// <summary>
+		/// Walks the eight corners of the Z outline, centred on the web. Each corner is offset from
+		/// the one before it. With web 10, depth 100 and flange 50, the points are (-5,-50),
+		/// (45,-50), (45,-40), (5,-40), (5,40), (-45,40), (-45,30), (-5,30). Radius slot i belongs
+		/// to point i.
+		/// </summary>
+		public override FwPointRadiusList GetPointRadius()
+		{
+			FwPointRadiusList fwPointRadiusList = new FwPointRadiusList();
+			fwPointRadiusList.m_PointList = new List<FwPoint>();
+			fwPointRadiusList.m_RadiusList = new double[8];
+			double num = 0.0;
+			double num2 = 0.0;
+			for (int i = 0; i < 8; i++)
+			{
+				switch (i)
+				{
+				case 0:
+					num += (0.0 - m_webThickness) / 2.0;
+					num2 += (0.0 - m_depth) / 2.0;
+					fwPointRadiusList.m_RadiusList[0] = 0.0;
+					break;
+				case 1:
+					num += m_flangeWidth;
+					fwPointRadiusList.m_RadiusList[1] = 0.0;
+					break;
+				case 2:
+					// This step moves up by the web thickness, not the flange thickness, and case
+					// 6 does the same.
+					num2 += m_webThickness;
+					// Flange tips take the edge radius, and the web-to-flange corners (3 and 7)
+					// take the fillet radius.
+					fwPointRadiusList.m_RadiusList[2] = m_edgeRadius;
+					break;
+				case 3:
+					num -= m_flangeWidth - m_webThickness;
+					fwPointRadiusList.m_RadiusList[3] = m_filletRadius;
+					break;
+				case 4:
+					num2 += m_depth - m_flangeThickness;
+					fwPointRadiusList.m_RadiusList[4] = 0.0;
+					break;
+				case 5:
+					num -= m_flangeWidth;
+					fwPointRadiusList.m_RadiusList[5] = 0.0;
+					break;
+				case 6:
+					num2 -= m_webThickness;
+					fwPointRadiusList.m_RadiusList[6] = m_edgeRadius;
+					break;
+				case 7:
+					num += m_flangeWidth - m_webThickness;
+					fwPointRadiusList.m_RadiusList[7] = m_filletRadius;
+					break;
+				}
+				FwPoint item = new FwPoint(num, num2);
+				fwPointRadiusList.m_PointList.Add(item);
+			}
+			GC.KeepAlive(this);
+			return fwPointRadiusList;
+		}
+
+		private void Initialize()
+		{
+			m_depth = 0.0;
+			m_flangeWidth = 0.0;
+			m_webThickness = 0.0;
+			m_flangeThickness = 0.0;
+			m_filletRadius = 0.0;
+			m_edgeRadius = 0.0;
+			m_classtype = enumProfileClassificationType.kZShapeProfileDef;
+		}
+
+		private void Destroy()
+		{
+		}
+	}
+}

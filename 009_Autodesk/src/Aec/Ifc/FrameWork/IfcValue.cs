@@ -1,0 +1,121 @@
+using System;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+    /// <summary>
+    /// kUnknown is -1 and sits below the measures, which start at 0. A default value of 0 therefore
+    /// means kIfcAmountOfSubstanceMeasure, not "unknown". The members up to kIfcPHMeasure are
+    /// implicit and run to 96, so kIfcIonConcentrationMeasure = 97 directly follows it. Inserting a
+    /// member earlier would collide with that explicit 97.
+    /// </summary>
+    public enum enumValueType: Int32
+    {
+        kUnknown = -1,
+        kIfcAmountOfSubstanceMeasure = 0,
+        kIfcAreaMeasure, //C#:1
+        kIfcContextDependentMeasure,
+        kIfcCountMeasure,
+        kIfcDescriptiveMeasure,
+        kIfcElectricCurrentMeasure,
+        kIfcLengthMeasure,
+        kIfcLuminousIntensityMeasure,
+        kIfcMassMeasure,
+        kIfcNormalisedRatioMeasure,
+        kIfcNumericMeasure,
+        kIfcParameterValue,
+        kIfcPlaneAngleMeasure,
+        kIfcPositiveLengthMeasure,
+        kIfcPositivePlaneAngleMeasure,
+        kIfcPositiveRatioMeasure,
+        kIfcRatioMeasure,
+        kIfcSolidAngleMeasure,
+        kIfcThermodynamicTemperatureMeasure,
+        kIfcTimeMeasure,
+        kIfcVolumeMeasure,
+        kIfcComplexNumber,
+        kIfcInteger,
+        kIfcReal,
+        kIfcBoolean,
+        kIfcLogical,
+        kIfcIdentifier,
+        kIfcLabel,
+        kIfcText,
+        kIfcVolumetricFlowRateMeasure,
+        kIfcTimeStamp,
+        kIfcThermalTransmittanceMeasure,
+        kIfcThermalResistanceMeasure,
+        kIfcThermalAdmittanceMeasure,
+        kIfcPressureMeasure,
+        kIfcPowerMeasure,
+        kIfcMassFlowRateMeasure,
+        kIfcMassDensityMeasure,
+        kIfcLinearVelocityMeasure,
+        kIfcKinematicViscosityMeasure,
+        kIfcIntegerCountRateMeasure,
+        kIfcHeatFluxDensityMeasure,
+        kIfcFrequencyMeasure,
+        kIfcEnergyMeasure,
+        kIfcElectricVoltageMeasure,
+        kIfcDynamicViscosityMeasure,
+        kIfcCompoundPlaneAngleMeasure,
+        kIfcAngularVelocityMeasure,
+        kIfcThermalConductivityMeasure,
+        kIfcMolecularWeightMeasure,
+        kIfcVaporPermeabilityMeasure,
+        kIfcMoistureDiffusivityMeasure,
+        kIfcIsothermalMoistureCapacityMeasure,
+        kIfcSpecificHeatCapacityMeasure,//C#:53
+        kIfcMonetaryMeasure,
+        kIfcMagneticFluxDensityMeasure,
+        kIfcMagneticFluxMeasure,
+        kIfcLuminousFluxMeasure,
+        kIfcForceMeasure,
+        kIfcInductanceMeasure,
+        kIfcIlluminanceMeasure,
+        kIfcElectricResistanceMeasure,
+        kIfcElectricConductanceMeasure,
+        kIfcElectricChargeMeasure,
+        kIfcDoseEquivalentMeasure,
+        kIfcElectricCapacitanceMeasure,
+        kIfcAbsorbedDoseMeasure,
+        kIfcRadioActivityMeasure,
+        kIfcRotationalFrequencyMeasure,
+        kIfcTorqueMeasure,
+        kIfcAccelerationMeasure,
+        kIfcLinearForceMeasure,
+        kIfcLinearStiffnessMeasure,
+        kIfcModulusOfSubgradeReactionMeasure,
+        kIfcModulusOfElasticityMeasure,
+        kIfcMomentOfInertiaMeasure,
+        kIfcPlanarForceMeasure,
+        kIfcRotationalStiffnessMeasure,
+        kIfcShearModulusMeasure,
+        kIfcLinearMomentMeasure,
+        kIfcLuminousIntensityDistributionMeasure,
+        kIfcCurvatureMeasure,
+        kIfcMassPerLengthMeasure,
+        kIfcModulusOfLinearSubgradeReactionMeasure,
+        kIfcModulusOfRotationalSubgradeReactionMeasure,
+        kIfcRotationalMassMeasure,
+        kIfcSectionalAreaIntegralMeasure,
+        kIfcSectionModulusMeasure,
+        kIfcTemperatureGradientMeasure,
+        kIfcThermalExpansionCoefficientMeasure,
+        kIfcWarpingConstantMeasure,
+        kIfcWarpingMomentMeasure,
+        kIfcSoundPowerMeasure,
+        kIfcSoundPressureMeasure,
+        kIfcHeatingValueMeasure,
+        kIfcPHMeasure,
+        /// <summary>
+        /// This explicit 97 equals the implicit next value only while the members above it stay
+        /// unchanged.
+        /// </summary>
+        kIfcIonConcentrationMeasure = 97,
+    }
+    public enum enumVectorType : Int32
+    {
+        kVector,
+        kDirection,
+    };
+}

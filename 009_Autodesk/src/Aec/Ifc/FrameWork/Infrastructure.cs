@@ -1,0 +1,3 @@
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+}

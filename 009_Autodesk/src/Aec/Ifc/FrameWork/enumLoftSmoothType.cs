@@ -1,0 +1,9 @@
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+    public enum enumLoftSmoothType : int
+    {
+        kSmoothToStart,
+        kSmoothToEnd,
+        kSmoothToAll
+    }
+}

@@ -1,0 +1,54 @@
+namespace Autodesk.Gardenia.Ifc.FrameWork
+{
+	/// <summary>
+	/// Covering element whose predefined type starts as kNOTDEFINED until a caller sets it.
+	/// </summary>
+	public class FwCovering : FwBuildingElementBase
+	{
+		unsafe internal FwCovering(OdDAIObjectId* hOdCovering) : base(hOdCovering)
+		{
+			bool flag = false;
+			try
+			{
+				m_predefinedType = enumCoveringType.kNOTDEFINED;
+				flag = true;
+			}
+			finally
+			{
+				// If the field setup did not complete, the base releases what it already holds so
+				// a failed constructor leaves no native record behind.
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		public FwCovering(ref string globalid, ref string name) : base(ref globalid, ref name)
+		{
+			bool flag = false;
+			try
+			{
+				m_predefinedType = enumCoveringType.kNOTDEFINED;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		public enumCoveringType PredefinedTypeOpt
+		{
+			get { return m_predefinedType; }
+			set { m_predefinedType = value; }
+		}
+		enumCoveringType m_predefinedType;
+
+		void Initialize()
+		{
+			m_predefinedType = enumCoveringType.kNOTDEFINED;
+		}
+	}
+}

@@ -1,0 +1,54 @@
+namespace Autodesk.Gardenia.Ifc.FrameWork
+{
+	/// <summary>
+	/// Control element whose identifier starts as an empty string, never null, after construction.
+	/// </summary>
+	unsafe public class FwDistributionControlElement : FwDistributionElementBase
+	{
+		unsafe internal FwDistributionControlElement(OdDAIObjectId* hOdHandle): base(hOdHandle)
+		{
+			bool flag = false;
+			try
+			{
+				m_controlElementId = string.Empty;
+				flag = true;
+			}
+			finally
+			{
+				// Releases the base part if construction fails partway, since no caller gets the
+				// object to dispose.
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		public FwDistributionControlElement(ref string globalId, ref string name) : base(ref globalId, ref name)
+		{
+			bool flag = false;
+			try
+			{
+				m_controlElementId = string.Empty;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		public string ControlElementId
+		{
+			get { return m_controlElementId; }
+			set { m_controlElementId = value; }
+		}
+		string m_controlElementId;
+		
+		void Initialize()
+		{
+			m_controlElementId = string.Empty;
+		}
+	}
+}

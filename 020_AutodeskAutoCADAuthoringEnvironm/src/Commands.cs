@@ -1,0 +1,109 @@
+using System;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.DatabaseServices;
+using AcAe = Autodesk.AutoCAD.Internal.DatabaseServices;
+using Autodesk.AutoCAD.Colors;
+
+namespace Autodesk.AutoCAD.AuthoringEnvironment
+{
+    public class Commands
+    {
+        [CommandMethod("AcAeNetCommands", "BlookupTable", "BlookupTable", CommandFlags.UsePickSet, "BLOOKUPTABLE")]
+        public void BlookupTable()
+        {
+            String strPromptMessage;
+            Editor ed = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+
+            // BLOCKEDITOR is 0 when the block editor is closed, so the command reports it is not
+            // allowed and stops.
+            short blockeditor = (short)Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("BLOCKEDITOR");
+            if (blockeditor == 0)
+            {
+                strPromptMessage = LocalResources.GetString("CmdNotAllowed");
+                ed.WriteMessage(strPromptMessage);
+                return;
+            }
+
+            strPromptMessage = LocalResources.GetString("PromptSelectLookup");
+
+            // Initialize a PromptEntityOptions object 
+            // to prompt the user for an entity selection.
+
+            PromptEntityOptions peo = new PromptEntityOptions(strPromptMessage);
+            // Lets ENTER end the prompt with status None, which the loop treats as a cancel.
+            peo.AllowNone = true;
+
+
+            ObjectId curBlockElement;
+            // A default ObjectId is null, which is what tells the loop below that no action has
+            // been found yet.
+            curBlockElement = new ObjectId();
+
+            Database db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+
+            // A pickfirst set is used only when it holds exactly one object; otherwise the user is
+            // prompted instead.
+            PromptSelectionResult impliedSelection = ed.SelectImplied();
+            if (impliedSelection.Status == PromptStatus.OK &&
+                impliedSelection.Value.Count == 1)
+            {
+                using (Transaction myT = db.TransactionManager.StartTransaction())
+                {
+                    AcAe.BlockLookupActionEntity currentEntity = myT.GetObject(impliedSelection.Value[0].ObjectId, OpenMode.ForRead)
+                        as AcAe.BlockLookupActionEntity;
+                    if (currentEntity != null)
+                    {
+                        curBlockElement = currentEntity.Element;
+                    }
+                    myT.Commit();
+                }
+            }
+
+
+            // Loops until a lookup action entity is chosen; picking any other entity prints an
+            // error and prompts again, and only a cancel or empty pick leaves the loop.
+            while (curBlockElement.IsNull)
+            {
+                // Get the entity for the lookup action
+                PromptEntityResult per = ed.GetEntity(peo);
+                // Return if the user presses ENTER, ESC, 
+                // or cancels for another reason.
+                if (per.Status != PromptStatus.OK)
+                    return;
+
+                using (Transaction myT = db.TransactionManager.StartTransaction())
+                {
+                    AcAe.BlockLookupActionEntity currentEntity = myT.GetObject(per.ObjectId, OpenMode.ForRead)
+                                                                    as AcAe.BlockLookupActionEntity;
+                    if (currentEntity != null)
+                    {
+                        curBlockElement = currentEntity.Element;
+                        // Breaking here leaves the transaction without Commit, so it is disposed
+                        // and aborted; nothing was modified, so no change is lost.
+                        break;
+                    }
+
+                    strPromptMessage = LocalResources.GetString("ErrNotLookupAction");
+                    ed.WriteMessage(strPromptMessage);
+                    myT.Commit();
+                }
+            }
+
+
+            // The loop only ends with a null element on cancel, which already returned, so this
+            // guards the implied path too.
+            if (!curBlockElement.IsNull)
+                LookupDialogApplication.InvokeLookupDialog(curBlockElement);
+        }
+
+
+        [CommandMethod("AcAeNetCommands", "BESETTINGS", "BESETTINGS", CommandFlags.Modal, "BESETTINGS")]
+        public void BESettings()
+        {
+            var win = new BESettingsWindow();
+            Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowModalWindow(win);
+        }
+    }
+}

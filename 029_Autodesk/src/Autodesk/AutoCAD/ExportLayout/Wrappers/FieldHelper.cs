@@ -1,0 +1,12 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.ExportLayout.Wrappers
+{
+    /// <summary>
+    /// Placeholder type with no members yet.
+    /// </summary>
+    public sealed class FieldHelper
+    {
+    }
+}

@@ -1,0 +1,33 @@
+namespace BraraLix.Interfaces
+{
+    /// <summary>
+    /// Each member is a key passed to IDialogLocalization.GetString; the implementation must return
+    /// text for every one, including any added later.
+    /// </summary>
+    public enum DialogLocalizationStringNames
+    {
+        SaveDialogTitle,
+        OpenDialogTitle,
+        Open,
+        Save,
+        Cancel,
+        Name,
+        DateModified,
+        Size,
+        KiloBytes,
+        OpenFrom,
+        SaveIn,
+        PackageReferencedFilesWithDrawing,
+        AutoCADWebAndMobile,
+        FileName,
+        Yes,
+        No,
+        ForbiddenCharactersToolTipText,
+        SaveOverwriteFileConfirmationText,
+        SaveOverwriteFileConfirmationCaption,
+        Ok,
+        OpenDialogMessageBoxCaption,
+        OpenDialogMessageBoxText,
+        FilesOfType
+    }
+}

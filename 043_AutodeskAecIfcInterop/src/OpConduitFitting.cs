@@ -1,0 +1,69 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.Aec.Building.DatabaseServices;
+using Autodesk.Aec.Building.Elec.DatabaseServices;
+using Autodesk.Aec.Ifc.FrameWork;
+
+using Autodesk.Aec.Ifc.Interop.res;
+
+
+namespace Autodesk.Aec.Ifc.Interop
+{
+	/// <summary>
+	/// Conduit fittings share the cable carrier fitting type with cable tray fittings.
+	/// </summary>
+	internal class OpConduitFitting : OpFitting
+	{
+		public OpConduitFitting(ObjectId id, Matrix3d transformation)
+		: base(id, transformation)
+		{
+			ResName = AecIfcInteropCommon.FLOWFITTING;
+			IfcTypeEnt = IFCMEPTypeEnt.IfcCableCarrierFittingType;
+		}
+
+		public OpConduitFitting(Autodesk.Aec.Ifc.FrameWork.FwProductBase obj)
+		: base(obj)
+		{
+			ResName = AecIfcInteropCommon.FLOWFITTING;
+		}
+
+		protected override Autodesk.Aec.Ifc.FrameWork.FwElementBase createFwObject(ref string strid, ref string strname)
+		{
+			return new Autodesk.Aec.Ifc.FrameWork.FwFlowFitting(ref strid, ref strname);
+		}
+
+		/// <summary>
+		/// Bend, Reducer, Cross and Tee map one to one. Every other fitting type is exported as
+		/// USERDEFINED.
+		/// </summary>
+		protected override FwStyleBase createFwTypeObject(DictionaryRecord style)
+		{
+			FwIfcCableCarrierFittingTypeEnumVal predefinedType = FwIfcCableCarrierFittingTypeEnumVal.USERDEFINED;
+
+			// The style must be a ConduitFittingStyle, because its Type is read without a null
+			// check.
+			ConduitFittingStyle fittingStyle = style as ConduitFittingStyle;
+			Autodesk.Aec.Building.DatabaseServices.Type aecbPredefinedType = fittingStyle.Type;
+			switch (aecbPredefinedType)
+			{
+				case (Autodesk.Aec.Building.DatabaseServices.Type.Bend):
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.BEND;
+					break;
+				case (Autodesk.Aec.Building.DatabaseServices.Type.Reducer):
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.REDUCER;
+					break;
+				case (Autodesk.Aec.Building.DatabaseServices.Type.Cross):
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.CROSS;
+					break;
+				case (Autodesk.Aec.Building.DatabaseServices.Type.Tee):
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.TEE;
+					break;
+			}
+
+			string fwName = style.AlternateName;
+			FwCableCarrierFittingType fwType = new FwCableCarrierFittingType(fwName, predefinedType);
+
+			return fwType;
+		}
+	}
+}

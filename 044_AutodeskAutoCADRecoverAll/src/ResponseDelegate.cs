@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Autodesk.AutoCAD.RecoverAll
+{
+    /// <summary>
+    /// Callback signature taking two integers and a string, returning nothing.
+    /// </summary>
+    public delegate void ResponseDelegate(int i, int j, string str);
+}

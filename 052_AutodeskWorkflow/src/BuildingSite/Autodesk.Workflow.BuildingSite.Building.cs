@@ -1,0 +1,20 @@
+using System;
+using Autodesk.Workflow.Runtime;
+
+namespace Autodesk.Workflow.BuildingSite
+{
+    /// <summary>
+    /// Disposable managed handle to a native building object.
+    /// </summary>
+    public class Building : Runtime.DisposableWrapper
+    {
+        internal unsafe global::Workflow.BuildingSite.Building* GetImpObj()
+        {
+            // Reinterprets the stored handle as the native building type with no type check.
+            IntPtr ptr = base.UnmanagedObject;
+            return (global::Workflow.BuildingSite.Building*)ptr.ToPointer();
+        }
+
+    }
+    // End of class Building
+} // End of namespace Autodesk.Workflow.BuildingSite

@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+
+
+namespace Autodesk.Workflow.BuildingSite.Representations
+{
+    /// <summary>
+    /// Graphics representation wrapper for property lines.
+    /// </summary>
+    public class PropertyLineRepresentation : Autodesk.Workflow.Representations.GraphicsRepresentation
+    {
+        /// <summary>
+        /// The pointer is cast up to the native GraphicsRepresentation so the base wrapper owns it
+        /// according to autoDelete.
+        /// </summary>
+        internal unsafe PropertyLineRepresentation(global::Workflow.BuildingSite.Representations.PropertyLineRepresentation * unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base((global::Workflow.Representations.GraphicsRepresentation *) unmanagedPointer, autoDelete)
+        {
+        }
+
+        internal unsafe global::Workflow.BuildingSite.Representations.PropertyLineRepresentation * GetImpObj()
+        {
+            // Casts back to the derived native type; valid only when the wrapper was constructed
+            // from that type.
+            IntPtr pointer1 = base.UnmanagedObject;
+            return (global::Workflow.BuildingSite.Representations.PropertyLineRepresentation *) pointer1.ToPointer();
+        }
+    }
+}

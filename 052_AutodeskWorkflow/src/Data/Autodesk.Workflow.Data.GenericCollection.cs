@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+
+
+namespace Autodesk.Workflow.Data
+{
+    /// <summary>
+    /// Enumerable wrapper over a native collection of generic data items.
+    /// </summary>
+    public class GenericCollection : Runtime.DisposableWrapper, IEnumerable
+    {
+        #region IEnumerable Members
+
+        public virtual unsafe IEnumerator GetEnumerator()
+        {
+            // The enumerator receives the raw native pointer, so it must not outlive this
+            // wrapper's native object.
+            return new GenericCollectionEnumerator(this.GetImpObj());
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The stored pointer is reinterpreted as the native collection type declared here.
+        /// </summary>
+        internal unsafe global::Workflow.Collections.DirectionVector * GetImpObj()
+        {
+            IntPtr pointer1 = base.UnmanagedObject;
+            return (global::Workflow.Collections.DirectionVector *) pointer1.ToPointer();
+        }
+    }
+
+    /// <summary>
+    /// Keeps the native collection pointer plus a flag marking that enumeration has not yet
+    /// started.
+    /// </summary>
+    class GenericCollectionEnumerator : IEnumerator
+    {
+        private unsafe global::Workflow.Collections.DirectionVector * _col;
+        private bool _first;
+
+        public unsafe GenericCollectionEnumerator(global::Workflow.Collections.DirectionVector * col)
+        {
+            this._col = col;
+            this._first = true;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Autodesk.Workflow.Runtime;
+
+namespace Autodesk.Workflow.Data
+{
+    /// <summary>
+    /// Disposable managed handle to native units header data.
+    /// </summary>
+    public class UnitsHeader : Runtime.DisposableWrapper
+    {
+        internal unsafe global::Workflow.Data.UnitsHeader* GetImpObj()
+        {
+            // Reinterprets the stored handle as the native units header with no type check.
+            IntPtr ptr = base.UnmanagedObject;
+            return (global::Workflow.Data.UnitsHeader*)ptr.ToPointer();
+        }
+
+    }
+    // End of class UnitsHeader
+} // End of namespace Autodesk.Workflow.Data

@@ -1,0 +1,26 @@
+using System.Security.Permissions;
+using System.Runtime.InteropServices;
+using Autodesk.Workflow.Runtime;
+using ImpObj = Workflow.Representations.ReportRepresentation;
+
+namespace Autodesk.Workflow.Representations
+{
+    public partial class ReportRepresentation : Representation
+    {
+        /// <summary>
+        /// Upcasts to the native Representation for the base; autoDelete true makes this wrapper
+        /// free it.
+        /// </summary>
+        internal unsafe ReportRepresentation(ImpObj* unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base((global::Workflow.Representations.Representation*)unmanagedPointer, autoDelete)
+        {
+        }
+
+        /// <summary>
+        /// Hides the base GetImpObj; a Representation reference returns the base type.
+        /// </summary>
+        internal unsafe ImpObj* GetImpObj()
+        {
+            return (ImpObj*) UnmanagedObject.ToPointer();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+
+
+namespace Autodesk.Workflow.Resources
+{
+	/// <summary>
+	/// Enumerable wrapper over a native collection of graphics resources.
+	/// </summary>
+	public class GraphicsResourceCollection : Runtime.DisposableWrapper, IEnumerable
+	{
+		#region IEnumerable Members
+
+		public virtual unsafe IEnumerator GetEnumerator()
+		{
+			// The enumerator takes the raw native pointer, so it depends on this wrapper staying
+			// alive.
+			return new GraphicsResourceCollectionEnumerator(this.GetImpObj());
+		}
+
+		#endregion
+
+		internal unsafe global::Workflow.Resources.GraphicsResourceCollection * GetImpObj()
+		{
+			IntPtr pointer1 = base.UnmanagedObject;
+			return (global::Workflow.Resources.GraphicsResourceCollection *) pointer1.ToPointer();
+		}
+	}
+}
