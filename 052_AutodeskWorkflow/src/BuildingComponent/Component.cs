@@ -11,6 +11,18 @@ namespace Autodesk.Workflow.BuildingComponent
 {
     public partial class Component : DisposableWrapper
     {
+        internal unsafe Component(ImpObj* unmanagedPointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoDelete) : base(new System.IntPtr(unmanagedPointer), autoDelete)
+        {
+        }
+
+        /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.Component_Delete(GetImpObj());
+        }
+
         /// <summary>
         /// Reinterprets the stored pointer as the native component; it is null once the wrapper has
         /// been detached.

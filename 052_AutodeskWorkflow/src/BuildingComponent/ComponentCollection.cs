@@ -12,6 +12,14 @@ namespace Autodesk.Workflow.BuildingComponent
       return new global::Autodesk.Workflow.BuildingComponent.ComponentCollectionEnumerator(this.GetImpObj());
     }
     
+    /// <summary>
+    /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+    /// </summary>
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      global::NativeModule.ComponentCollection_Delete(GetImpObj());
+    }
+
     internal unsafe global::Workflow.BuildingComponent.ComponentCollection* GetImpObj()
     {
       global::System.IntPtr unmanagedPointer = this.UnmanagedObject;
@@ -28,12 +36,31 @@ namespace Autodesk.Workflow.BuildingComponent
     private unsafe global::Workflow.BuildingComponent.ComponentCollection* _col;
     
     private bool _first;
+    private int _index;
     
     public unsafe ComponentCollectionEnumerator(global::Workflow.BuildingComponent.ComponentCollection* col)
     {
       this._col = col;
       // Marks that no element has been visited yet, so the first move starts at the beginning.
       this._first = true;
+    }
+
+    public unsafe object Current
+    {
+      get { return new global::Autodesk.Workflow.BuildingComponent.Component(global::NativeModule.ComponentCollection_Item(_col, _index), false); }
+    }
+
+    public unsafe bool MoveNext()
+    {
+      // The first move starts at the beginning, each later one steps to the next element.
+      _index = _first ? 0 : _index + 1;
+      _first = false;
+      return _index < global::NativeModule.ComponentCollection_Count(_col);
+    }
+
+    public void Reset()
+    {
+      _first = true;
     }
   }
 }

@@ -21,6 +21,14 @@ namespace Autodesk.Workflow.BuildingSite
         #endregion
 
         /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.BuildingCollection_Delete(GetImpObj());
+        }
+
+        /// <summary>
         /// The stored pointer is reinterpreted as the native building collection.
         /// </summary>
         internal unsafe global::Workflow.BuildingSite.BuildingCollection* GetImpObj()
@@ -38,10 +46,29 @@ namespace Autodesk.Workflow.BuildingSite
     {
         private unsafe global::Workflow.BuildingSite.BuildingCollection* _col;
         private bool _first;
+        private int _index;
 
         public unsafe BuildingCollectionEnumerator(global::Workflow.BuildingSite.BuildingCollection* col)
         {
             _col = col;
+            _first = true;
+        }
+
+        public unsafe object Current
+        {
+            get { return new global::Autodesk.Workflow.BuildingSite.Building(global::NativeModule.BuildingCollection_Item(_col, _index), false); }
+        }
+
+        public unsafe bool MoveNext()
+        {
+            // The first move starts at the beginning, each later one steps to the next element.
+            _index = _first ? 0 : _index + 1;
+            _first = false;
+            return _index < global::NativeModule.BuildingCollection_Count(_col);
+        }
+
+        public void Reset()
+        {
             _first = true;
         }
     }

@@ -8,6 +8,14 @@ namespace Autodesk.Workflow.Data
     /// </summary>
     public class UnitsHeader : Runtime.DisposableWrapper
     {
+        /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.UnitsHeader_Delete(GetImpObj());
+        }
+
         internal unsafe global::Workflow.Data.UnitsHeader* GetImpObj()
         {
             // Reinterprets the stored handle as the native units header with no type check.

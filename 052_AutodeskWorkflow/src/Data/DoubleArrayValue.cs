@@ -119,6 +119,21 @@ namespace Autodesk.Workflow.Data
     /// </summary>
     public partial class Vector3d : Vector2d
     {
+        protected Vector3d(double[] arr, int dim, int offset) : base (arr, dim, offset)
+        {
+        }
+
+        internal Vector3d(double[] arr, int offset) : base (arr, 1, offset)
+        {
+        }
+
+        /// <summary>
+        /// Owns a new 3-element array: X, Y and Z at indexes 0, 1 and 2.
+        /// </summary>
+        public Vector3d() : base(new double[3], 1, 0)
+        {
+        }
+
         public virtual double Z
         {
             get
@@ -140,6 +155,13 @@ namespace Autodesk.Workflow.Data
     /// </summary>
     public class Vector4d : Vector3d
     {
+        /// <summary>
+        /// Owns a new 4-element array: X, Y, Z and T at indexes 0 to 3.
+        /// </summary>
+        public Vector4d() : base(new double[4], 1, 0)
+        {
+        }
+
         public virtual double T
         {
             get
@@ -229,6 +251,13 @@ namespace Autodesk.Workflow.Data
     /// </summary>
     public class Matrix4x4 : Matrix3x3
     {
+        /// <summary>
+        /// Owns a new 12-element array: the three rows, then the origin.
+        /// </summary>
+        public Matrix4x4() : base(new double[12])
+        {
+        }
+
         public virtual Vector3d Origin
         {
             get

@@ -6,6 +6,18 @@ namespace Autodesk.Workflow.Data
 {
     public partial class Table : DisposableWrapper
     {
+        internal unsafe Table(ImpObj* unmanagedPointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoDelete) : base(new System.IntPtr(unmanagedPointer), autoDelete)
+        {
+        }
+
+        /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.Table_Delete(GetImpObj());
+        }
+
         /// <summary>
         /// Returns null once the wrapper has been detached.
         /// </summary>

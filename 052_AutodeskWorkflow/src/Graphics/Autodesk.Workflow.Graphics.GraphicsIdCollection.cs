@@ -21,6 +21,14 @@ namespace Autodesk.Workflow.Graphics
 		#endregion
 
 		/// <summary>
+		/// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+		/// </summary>
+		protected override unsafe void DeleteUnmanagedObject()
+		{
+			global::NativeModule.GraphicsIdCollection_Delete(GetImpObj());
+		}
+
+		/// <summary>
 		/// The stored pointer is reinterpreted as the native id collection.
 		/// </summary>
 		internal unsafe global::Workflow.Graphics.GraphicsIdCollection * GetImpObj()
@@ -38,11 +46,30 @@ namespace Autodesk.Workflow.Graphics
 	{
 		private unsafe global::Workflow.Graphics.GraphicsIdCollection * _col;
 		private bool _first;
+		private int _index;
 
 		public unsafe GraphicsIdCollectionEnumerator(global::Workflow.Graphics.GraphicsIdCollection * col)
 		{
 			this._col = col;
 			this._first = true;
+		}
+
+		public unsafe object Current
+		{
+			get { return new global::Autodesk.Workflow.Graphics.GraphicsId(global::NativeModule.GraphicsIdCollection_Item(_col, _index), false); }
+		}
+
+		public unsafe bool MoveNext()
+		{
+			// The first move starts at the beginning, each later one steps to the next element.
+			_index = _first ? 0 : _index + 1;
+			_first = false;
+			return _index < global::NativeModule.GraphicsIdCollection_Count(_col);
+		}
+
+		public void Reset()
+		{
+			_first = true;
 		}
 	}
 }

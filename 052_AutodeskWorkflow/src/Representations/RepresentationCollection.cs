@@ -17,6 +17,14 @@ namespace Autodesk.Workflow.Representations
         }
 
         /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.RepresentationCollection_Delete(GetImpObj());
+        }
+
+        /// <summary>
         /// Returns null once the wrapper has been detached.
         /// </summary>
         internal unsafe ImpObj* GetImpObj()
@@ -29,10 +37,29 @@ namespace Autodesk.Workflow.Representations
     {
         private unsafe ImpObj* _col = null;
         private bool _first = true;
+        private int _index;
 
         public unsafe RepresentationCollectionEnumerator(ImpObj* col)
         {
             _col = col;
+        }
+
+        public unsafe object Current
+        {
+            get { return new global::Autodesk.Workflow.Representations.Representation(global::NativeModule.RepresentationCollection_Item(_col, _index), false); }
+        }
+
+        public unsafe bool MoveNext()
+        {
+            // The first move starts at the beginning, each later one steps to the next element.
+            _index = _first ? 0 : _index + 1;
+            _first = false;
+            return _index < global::NativeModule.RepresentationCollection_Count(_col);
+        }
+
+        public void Reset()
+        {
+            _first = true;
         }
     }
 }

@@ -21,6 +21,14 @@ namespace Autodesk.Workflow.Resources
 		#endregion
 
 		/// <summary>
+		/// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+		/// </summary>
+		protected override unsafe void DeleteUnmanagedObject()
+		{
+			global::NativeModule.DataResourceCollection_Delete(GetImpObj());
+		}
+
+		/// <summary>
 		/// The stored pointer is reinterpreted as the native data resource collection.
 		/// </summary>
 		internal unsafe global::Workflow.Resources.DataResourceCollection * GetImpObj()
@@ -38,11 +46,30 @@ namespace Autodesk.Workflow.Resources
 	{
 		private unsafe global::Workflow.Resources.DataResourceCollection * _col;
 		private bool _first;
+		private int _index;
 
 		public unsafe DataResourceCollectionEnumerator(global::Workflow.Resources.DataResourceCollection * col)
 		{
 			this._col = col;
 			this._first = true;
+		}
+
+		public unsafe object Current
+		{
+			get { return new global::Autodesk.Workflow.Resources.DataResource(global::NativeModule.DataResourceCollection_Item(_col, _index), false); }
+		}
+
+		public unsafe bool MoveNext()
+		{
+			// The first move starts at the beginning, each later one steps to the next element.
+			_index = _first ? 0 : _index + 1;
+			_first = false;
+			return _index < global::NativeModule.DataResourceCollection_Count(_col);
+		}
+
+		public void Reset()
+		{
+			_first = true;
 		}
 	}
 }

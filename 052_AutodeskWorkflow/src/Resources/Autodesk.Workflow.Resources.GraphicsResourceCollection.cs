@@ -20,6 +20,14 @@ namespace Autodesk.Workflow.Resources
 
 		#endregion
 
+		/// <summary>
+		/// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+		/// </summary>
+		protected override unsafe void DeleteUnmanagedObject()
+		{
+			global::NativeModule.GraphicsResourceCollection_Delete(GetImpObj());
+		}
+
 		internal unsafe global::Workflow.Resources.GraphicsResourceCollection * GetImpObj()
 		{
 			IntPtr pointer1 = base.UnmanagedObject;

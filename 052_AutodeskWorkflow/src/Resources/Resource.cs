@@ -7,6 +7,18 @@ namespace Autodesk.Workflow.Resources
 {
     public partial class Resource : DisposableWrapper
     {
+        internal unsafe Resource(ImpObj* unmanagedPointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoDelete) : base(new System.IntPtr(unmanagedPointer), autoDelete)
+        {
+        }
+
+        /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.Resource_Delete(GetImpObj());
+        }
+
         /// <summary>
         /// Returns null after detach; the pointer is valid only while the native object lives.
         /// </summary>

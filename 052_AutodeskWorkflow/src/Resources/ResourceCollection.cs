@@ -17,6 +17,14 @@ namespace Autodesk.Workflow.Resources
         }
     
         /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.ResourceCollection_Delete(GetImpObj());
+        }
+
+        /// <summary>
         /// Reinterprets the wrapped unmanaged handle as the native collection pointer; valid only
         /// while this wrapper is not disposed.
         /// </summary>

@@ -148,6 +148,19 @@ namespace Autodesk.Workflow.Runtime
         }
 
         /// <summary>
+        /// Deletes the native object when this wrapper owns it and holds one, then drops the
+        /// pointer, so IsDisposed reads true afterwards.
+        /// </summary>
+        private void DisposeUnmanagedResources()
+        {
+            if (_autoDelete && _imp != IntPtr.Zero)
+            {
+                DeleteUnmanagedObject();
+            }
+            Detach();
+        }
+
+        /// <summary>
         /// Resets the native pointer contained in this wrapper object to NULL (zero), and disables
         /// resource finalization for this wrapper.
         /// </summary>

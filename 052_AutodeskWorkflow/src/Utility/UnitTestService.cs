@@ -67,6 +67,53 @@ namespace Autodesk.Workflow.Utility
         }
 
         /// <summary>
+        /// Deletes each native object this service holds and sets its field back to null; fields
+        /// that were never set are skipped. The data tables are deleted through their Table base.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            if (_comp != null) { global::NativeModule.IDesignComponent_Delete(_comp); _comp = null; }
+            if (_pkg != null) { global::NativeModule.PackageFile_Delete(_pkg); _pkg = null; }
+            if (_connectorCol != null) { global::NativeModule.ConnectorCollection_Delete(_connectorCol); _connectorCol = null; }
+            if (_table != null) { global::NativeModule.Table_Delete(_table); _table = null; }
+            if (_standardData != null) { global::NativeModule.StandardData_Delete(_standardData); _standardData = null; }
+            if (_genericCol != null) { global::NativeModule.GenericCollection_Delete(_genericCol); _genericCol = null; }
+            if (_graphicsIdCol != null) { global::NativeModule.GraphicsIdCollection_Delete(_graphicsIdCol); _graphicsIdCol = null; }
+            if (_resourceCol != null) { global::NativeModule.ResourceCollection_Delete(_resourceCol); _resourceCol = null; }
+            if (_graphicsResCol != null) { global::NativeModule.GraphicsResourceCollection_Delete(_graphicsResCol); _graphicsResCol = null; }
+            if (_dataResCol != null) { global::NativeModule.DataResourceCollection_Delete(_dataResCol); _dataResCol = null; }
+            if (_repCol != null) { global::NativeModule.RepresentationCollection_Delete(_repCol); _repCol = null; }
+            if (_bldCol != null) { global::NativeModule.BuildingCollection_Delete(_bldCol); _bldCol = null; }
+            if (_basePt != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _basePt); _basePt = null; }
+            if (_bldData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _bldData); _bldData = null; }
+            if (_fpData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _fpData); _fpData = null; }
+            if (_doorCol != null) { global::NativeModule.DoorCollection_Delete(_doorCol); _doorCol = null; }
+            if (_floorCol != null) { global::NativeModule.FloorCollection_Delete(_floorCol); _floorCol = null; }
+            if (_roofCol != null) { global::NativeModule.RoofCollection_Delete(_roofCol); _roofCol = null; }
+            if (_rdCol != null) { global::NativeModule.RoofDrainCollection_Delete(_rdCol); _rdCol = null; }
+            if (_componentCol != null) { global::NativeModule.ComponentCollection_Delete(_componentCol); _componentCol = null; }
+            if (_airTermData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _airTermData); _airTermData = null; }
+            if (_caseWrkData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _caseWrkData); _caseWrkData = null; }
+            if (_commDeviceData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _commDeviceData); _commDeviceData = null; }
+            if (_componentData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _componentData); _componentData = null; }
+            if (_dataDeviceData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _dataDeviceData); _dataDeviceData = null; }
+            if (_ductAccData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _ductAccData); _ductAccData = null; }
+            if (_doorData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _doorData); _doorData = null; }
+            if (_elecEquipData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _elecEquipData); _elecEquipData = null; }
+            if (_elecFixData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _elecFixData); _elecFixData = null; }
+            if (_fireAlarmDevData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _fireAlarmDevData); _fireAlarmDevData = null; }
+            if (_genModelData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _genModelData); _genModelData = null; }
+            if (_lightingFixtureData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _lightingFixtureData); _lightingFixtureData = null; }
+            if (_mechEquipData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _mechEquipData); _mechEquipData = null; }
+            if (_pipeAccData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _pipeAccData); _pipeAccData = null; }
+            if (_plumbFixData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _plumbFixData); _plumbFixData = null; }
+            if (_secDevData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _secDevData); _secDevData = null; }
+            if (_specEquipData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _specEquipData); _specEquipData = null; }
+            if (_teleDevData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _teleDevData); _teleDevData = null; }
+            if (_windowData != null) { global::NativeModule.Table_Delete((global::Workflow.Data.Table*) _windowData); _windowData = null; }
+        }
+
+        /// <summary>
         /// Each read creates a new wrapper over the same native package; the false argument is
         /// passed so that this wrapper is not treated as the owner, leaving the pointer to this
         /// service.

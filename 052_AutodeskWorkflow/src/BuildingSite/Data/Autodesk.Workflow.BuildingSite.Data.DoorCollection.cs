@@ -21,6 +21,14 @@ namespace Autodesk.Workflow.BuildingSite.Data
         #endregion
 
         /// <summary>
+        /// Deletes the native object; DisposableWrapper calls this only while this wrapper owns it.
+        /// </summary>
+        protected override unsafe void DeleteUnmanagedObject()
+        {
+            global::NativeModule.DoorCollection_Delete(GetImpObj());
+        }
+
+        /// <summary>
         /// The stored pointer is reinterpreted as the native collection type declared here.
         /// </summary>
         internal unsafe global::Workflow.Collections.Coordinate3 * GetImpObj()
@@ -38,11 +46,30 @@ namespace Autodesk.Workflow.BuildingSite.Data
     {
         private unsafe global::Workflow.Collections.Coordinate3 * _col;
         private bool _first;
+        private int _index;
 
         public unsafe DoorCollectionEnumerator(global::Workflow.Collections.Coordinate3 * col)
         {
             this._col = col;
             this._first = true;
+        }
+
+        public unsafe object Current
+        {
+            get { return new global::Autodesk.Workflow.BuildingSite.Data.Door(global::NativeModule.DoorCollection_Item(_col, _index), false); }
+        }
+
+        public unsafe bool MoveNext()
+        {
+            // The first move starts at the beginning, each later one steps to the next element.
+            _index = _first ? 0 : _index + 1;
+            _first = false;
+            return _index < global::NativeModule.DoorCollection_Count(_col);
+        }
+
+        public void Reset()
+        {
+            _first = true;
         }
     }
 }

@@ -1,0 +1,32 @@
+// Native classes of the absent native half of this mixed-mode module, declared as the module's
+// own are ([NativeCppClass] sized structs). They are only handled through pointers here; the
+// size is a placeholder, the native layout is not known.
+namespace Workflow.Representations
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass]
+    internal struct GraphicsRepresentation
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass]
+    internal struct ReportRepresentation
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass]
+    internal struct Representation
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass]
+    internal struct RepresentationCollection
+    {
+        private long _storage;
+    }
+}
