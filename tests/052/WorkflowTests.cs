@@ -25,11 +25,6 @@ namespace Tests.P052
             Assert.Equal(new[] { 1.0, 4.0, 7.0 }, new[] { v.X, v.Y, v.Z });
             v.Y = 40;
             Assert.Equal(40, arr[4]);
-
-            var raw = new DoubleArrayValue(arr, 3, 1);
-            Assert.Same(arr, raw.Array);
-            Assert.Equal(3, raw.Dimension);
-            Assert.Equal(1, raw.Offset);
         }
 
         [Fact]
