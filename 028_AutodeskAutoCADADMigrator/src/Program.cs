@@ -1,5 +1,5 @@
 using System;
-using Autodesk.AutoCAD.ADAppManager;
+using Autodesk.AutoCAD.ADMigrator;
 
 namespace Autodesk.AutoCAD.ADMigrator
 {
