@@ -1,0 +1,49 @@
+// Stand-in for the host CAD program's BlockTableRecord: not the real host. Holds its entities in order.
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public sealed class BlockTableRecord : SymbolTableRecord, IEnumerable
+    {
+        public const string ModelSpace = "*Model_Space";
+        public const string PaperSpace = "*Paper_Space";
+
+        private List<ObjectId> entities = new List<ObjectId>();
+        private ObjectId layoutId;
+        private Point3d origin;
+        private bool isFromExternalReference, isFromOverlayReference;
+
+        public ObjectId LayoutId { get => layoutId; set { AssertWriteEnabled(); layoutId = value; } }
+        public bool IsLayout => !layoutId.IsNull;
+        public bool IsAnonymous => Name.StartsWith("*") && !IsLayout;
+        public Point3d Origin { get => origin; set { AssertWriteEnabled(); origin = value; } }
+        public bool IsFromExternalReference { get => isFromExternalReference; set { AssertWriteEnabled(); isFromExternalReference = value; } }
+        public bool IsFromOverlayReference { get => isFromOverlayReference; set { AssertWriteEnabled(); isFromOverlayReference = value; } }
+
+        /// <summary>Adds the entity to the drawing and to this block; it takes the current layer if it has none.</summary>
+        public ObjectId AppendEntity(Entity entity)
+        {
+            if (database == null) throw new Runtime.Exception(ErrorStatus.NoDatabase);
+            AssertWriteEnabled();
+            var id = entity.database == database ? entity.ObjectId : database.AddDBObject(entity);
+            entity.SetDatabaseDefaults(database);
+            entity.OwnerId = ObjectId;
+            entities.Add(id);
+            return id;
+        }
+
+        /// <summary>Entities that are not erased, in order.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            foreach (var id in entities.ToArray())
+                if (id.IsValid && !id.IsErased) yield return id;
+        }
+
+        public IEnumerable IncludingErased => entities.ToArray();
+
+        internal void RemoveEntityId(ObjectId id) { AssertWriteEnabled(); entities.Remove(id); }
+    }
+}

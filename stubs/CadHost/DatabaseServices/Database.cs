@@ -1,0 +1,225 @@
+// Stand-in for the host CAD program's Database: not the real host. An in-memory drawing: objects by
+// handle, the symbol tables, the named objects dictionary with its layouts. ReadDwgFile and SaveAs use
+// the plain drawing text of CadHost.DrawingText (no DWG).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public sealed class Database : IDisposable
+    {
+        private readonly SortedDictionary<long, DBObject> objects = new SortedDictionary<long, DBObject>();
+        private readonly Dictionary<Type, ObjectId> tables = new Dictionary<Type, ObjectId>();
+        private long nextHandle = 1;
+        private ObjectId namedObjectsDictionaryId;
+        private ObjectId clayer;
+        private string currentLayout = "Model";
+
+        public Database(bool buildDefaultDrawing, bool noDocument)
+        {
+            TransactionManager = new TransactionManager(this);
+            if (buildDefaultDrawing) EnsureDefaults();
+        }
+
+        public TransactionManager TransactionManager { get; }
+        public string Filename { get; internal set; } = "";
+        public bool IsDisposed { get; private set; }
+
+        public ObjectId LayerTableId => TableId(typeof(LayerTable));
+        public ObjectId BlockTableId => TableId(typeof(BlockTable));
+        public ObjectId NamedObjectsDictionaryId
+        {
+            get
+            {
+                if (namedObjectsDictionaryId.IsNull) namedObjectsDictionaryId = AddDBObject(new DBDictionary());
+                return namedObjectsDictionaryId;
+            }
+        }
+        public ObjectId LayoutDictionaryId => NamedDictionary("ACAD_LAYOUT");
+
+        /// <summary>The current layer.</summary>
+        public ObjectId Clayer
+        {
+            get => clayer;
+            set
+            {
+                if (!(Lookup(value.Handle.Value) is LayerTableRecord) || value.Database != this) throw new Runtime.Exception(ErrorStatus.InvalidLayer);
+                clayer = value;
+            }
+        }
+
+        /// <summary>True while the model layout is current.</summary>
+        public bool TileMode
+        {
+            get => string.Equals(currentLayout, "Model", StringComparison.OrdinalIgnoreCase);
+            set
+            {
+                if (value == TileMode) return;
+                if (value) { currentLayout = "Model"; return; }
+                foreach (var l in Layouts()) if (!l.ModelType) { currentLayout = l.LayoutName; return; }
+            }
+        }
+
+        /// <summary>Name of the current layout (system variable CTAB).</summary>
+        internal string CurrentLayout
+        {
+            get => currentLayout;
+            set
+            {
+                if (FindLayout(value) == null) throw new Runtime.Exception(ErrorStatus.InvalidInput, "No layout " + value);
+                currentLayout = FindLayout(value).LayoutName;
+            }
+        }
+
+        /// <summary>Model space while TileMode is on, else the block of the current layout.</summary>
+        public ObjectId CurrentSpaceId
+        {
+            get
+            {
+                var layout = FindLayout(currentLayout);
+                if (layout != null && !layout.BlockTableRecordId.IsNull) return layout.BlockTableRecordId;
+                return ((BlockTable)Lookup(BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace];
+            }
+        }
+
+        public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
+        {
+            if (objects.ContainsKey(objHandle.Value)) return new ObjectId(this, objHandle.Value);
+            if (createIfNotFound && objHandle.Value > 0) return new ObjectId(this, objHandle.Value);
+            throw new Runtime.Exception(ErrorStatus.UnknownHandle, "eUnknownHandle: " + objHandle);
+        }
+
+        public bool TryGetObjectId(Handle handle, out ObjectId id)
+        {
+            id = objects.ContainsKey(handle.Value) ? new ObjectId(this, handle.Value) : ObjectId.Null;
+            return !id.IsNull;
+        }
+
+        /// <summary>Adds an object that no other object owns; returns its id.</summary>
+        public ObjectId AddDBObject(DBObject obj) => AddObject(obj, 0);
+
+        public void ReadDwgFile(string fileName, FileShare fileSharing, bool allowCPConversion, string password) => ReadFile(fileName);
+        public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password) => ReadFile(fileName);
+
+        public void SaveAs(string fileName, DwgVersion version)
+        {
+            File.WriteAllText(fileName, CadHost.DrawingText.Write(this));
+            Filename = fileName;
+        }
+
+        public void Dispose() { IsDisposed = true; }
+
+        // ---- for the stand-ins ----
+
+        /// <summary>The object of a handle, or null.</summary>
+        internal DBObject Lookup(long handle) => objects.TryGetValue(handle, out var o) ? o : null;
+
+        internal IEnumerable<DBObject> AllObjects() => new List<DBObject>(objects.Values);
+
+        internal ObjectId AddObject(DBObject obj, long handle)
+        {
+            if (obj.database != null) throw new Runtime.Exception(ErrorStatus.InvalidInput, "eAlreadyInDb");
+            if (handle <= 0) handle = nextHandle;
+            if (objects.ContainsKey(handle)) throw new Runtime.Exception(ErrorStatus.InvalidInput, "Handle " + handle.ToString("X") + " is taken");
+            nextHandle = Math.Max(nextHandle, handle + 1);
+            obj.database = this;
+            obj.handle = handle;
+            objects[handle] = obj;
+            if (obj is SymbolTable && !tables.ContainsKey(obj.GetType())) tables[obj.GetType()] = obj.ObjectId;
+            TransactionManager.TopTransaction?.Created(obj);
+            return obj.ObjectId;
+        }
+
+        /// <summary>Takes an object out of the drawing (a transaction that created it was aborted).</summary>
+        internal void RemoveObject(DBObject obj)
+        {
+            if (obj.database != this) return;
+            objects.Remove(obj.handle);
+            if (obj is SymbolTable) tables.Remove(obj.GetType());
+            if (namedObjectsDictionaryId.Handle.Value == obj.handle) namedObjectsDictionaryId = ObjectId.Null;
+            obj.database = null;
+            obj.handle = 0;
+        }
+
+        /// <summary>The id of the drawing's table of the given class, created when first asked for.</summary>
+        internal ObjectId TableId(Type tableType)
+        {
+            if (tables.TryGetValue(tableType, out var id) && id.IsValid) return id;
+            return AddObject((DBObject)Activator.CreateInstance(tableType, true), 0);
+        }
+
+        internal ObjectId FindLayer(string name) => ((LayerTable)Lookup(LayerTableId.Handle.Value)).Find(name);
+
+        /// <summary>The dictionary under the given key of the named objects dictionary, created when missing.</summary>
+        internal ObjectId NamedDictionary(string key)
+        {
+            var nod = (DBDictionary)Lookup(NamedObjectsDictionaryId.Handle.Value);
+            if (nod.Contains(key)) return nod.GetAt(key);
+            return nod.SetAt(key, new DBDictionary());
+        }
+
+        internal void SetNamedObjectsDictionary(ObjectId id) => namedObjectsDictionaryId = id;
+        internal void SetCurrentLayoutName(string name) => currentLayout = name;
+
+        internal List<Layout> Layouts()
+        {
+            var list = new List<Layout>();
+            foreach (DBDictionaryEntry e in (DBDictionary)Lookup(LayoutDictionaryId.Handle.Value))
+                if (Lookup(e.Value.Handle.Value) is Layout l) list.Add(l);
+            list.Sort((a, b) => a.TabOrder.CompareTo(b.TabOrder));
+            return list;
+        }
+
+        internal Layout FindLayout(string name)
+        {
+            foreach (var l in Layouts()) if (string.Equals(l.LayoutName, name, StringComparison.OrdinalIgnoreCase)) return l;
+            return null;
+        }
+
+        /// <summary>Adds what every drawing has and this one lacks: layer 0, model and paper space, the
+        /// named objects dictionary, the layouts Model and Layout1, a current layer.</summary>
+        internal void EnsureDefaults()
+        {
+            var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
+            if (!layers.Has("0")) layers.Add(new LayerTableRecord { Name = "0" });
+            var blocks = (BlockTable)Lookup(BlockTableId.Handle.Value);
+            if (!blocks.Has(BlockTableRecord.ModelSpace)) blocks.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
+            if (!blocks.Has(BlockTableRecord.PaperSpace)) blocks.Add(new BlockTableRecord { Name = BlockTableRecord.PaperSpace });
+            var layoutDict = (DBDictionary)Lookup(LayoutDictionaryId.Handle.Value);
+            EnsureLayout(layoutDict, "Model", (BlockTableRecord)Lookup(blocks[BlockTableRecord.ModelSpace].Handle.Value), 0);
+            EnsureLayout(layoutDict, "Layout1", (BlockTableRecord)Lookup(blocks[BlockTableRecord.PaperSpace].Handle.Value), 1);
+            if (!(Lookup(clayer.Handle.Value) is LayerTableRecord) || clayer.Database != this) clayer = layers["0"];
+            if (FindLayout(currentLayout) == null) currentLayout = "Model";
+        }
+
+        private void EnsureLayout(DBDictionary layoutDict, string name, BlockTableRecord block, int tabOrder)
+        {
+            if (block.IsLayout && Lookup(block.LayoutId.Handle.Value) is Layout) return;
+            if (layoutDict.Contains(name)) return;
+            var layout = new Layout { LayoutName = name, TabOrder = tabOrder, ModelType = tabOrder == 0, BlockTableRecordId = block.ObjectId };
+            layoutDict.SetAt(name, layout);
+            block.LayoutId = layout.ObjectId;
+        }
+
+        private void ReadFile(string fileName)
+        {
+            if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + fileName);
+            Clear();
+            CadHost.DrawingText.Read(this, File.ReadAllText(fileName));
+            Filename = fileName;
+        }
+
+        internal void Clear()
+        {
+            foreach (var o in objects.Values) { o.database = null; }
+            objects.Clear();
+            tables.Clear();
+            nextHandle = 1;
+            namedObjectsDictionaryId = ObjectId.Null;
+            clayer = ObjectId.Null;
+            currentLayout = "Model";
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the host CAD program's HostApplicationServices: not the real host.
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class HostApplicationServices
+    {
+        private static Database workingDatabase;
+
+        /// <summary>The drawing the host works on: the active document's unless set.</summary>
+        public static Database WorkingDatabase
+        {
+            get => workingDatabase ?? CadHost.Host.Database;
+            set => workingDatabase = value;
+        }
+
+        public static HostApplicationServices Current { get; } = new HostApplicationServices();
+
+        internal static void ResetWorkingDatabase() => workingDatabase = null;
+    }
+}

@@ -1,0 +1,80 @@
+// Stand-in for the host CAD program's Matrix3d (4x4 affine transform): not the real host.
+namespace Autodesk.AutoCAD.Geometry
+{
+    public struct Matrix3d
+    {
+        private readonly double[] m; // row-major 4x4, null = identity
+
+        private Matrix3d(double[] values) { m = values; }
+
+        public double this[int row, int column] => m == null ? (row == column ? 1 : 0) : m[row * 4 + column];
+
+        public static Matrix3d Identity => new Matrix3d(null);
+        public bool IsIdentity => m == null || Equals(Identity);
+
+        public static Matrix3d Displacement(Vector3d v)
+        {
+            var a = IdentityArray();
+            a[3] = v.X; a[7] = v.Y; a[11] = v.Z;
+            return new Matrix3d(a);
+        }
+
+        public static Matrix3d Scaling(double factor, Point3d center)
+        {
+            var a = IdentityArray();
+            a[0] = a[5] = a[10] = factor;
+            a[3] = center.X * (1 - factor); a[7] = center.Y * (1 - factor); a[11] = center.Z * (1 - factor);
+            return new Matrix3d(a);
+        }
+
+        public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
+        {
+            var u = axis.GetNormal();
+            double c = System.Math.Cos(angle), s = System.Math.Sin(angle), t = 1 - c;
+            var a = IdentityArray();
+            a[0] = t * u.X * u.X + c; a[1] = t * u.X * u.Y - s * u.Z; a[2] = t * u.X * u.Z + s * u.Y;
+            a[4] = t * u.X * u.Y + s * u.Z; a[5] = t * u.Y * u.Y + c; a[6] = t * u.Y * u.Z - s * u.X;
+            a[8] = t * u.X * u.Z - s * u.Y; a[9] = t * u.Y * u.Z + s * u.X; a[10] = t * u.Z * u.Z + c;
+            var r = new Matrix3d(a);
+            return Displacement(center.GetAsVector()) * r * Displacement(-center.GetAsVector());
+        }
+
+        public static Matrix3d operator *(Matrix3d a, Matrix3d b)
+        {
+            var r = new double[16];
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 4; j++)
+                {
+                    double s = 0;
+                    for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j];
+                    r[i * 4 + j] = s;
+                }
+            return new Matrix3d(r);
+        }
+
+        public Matrix3d PreMultiplyBy(Matrix3d left) => left * this;
+        public Matrix3d PostMultiplyBy(Matrix3d right) => this * right;
+
+        public Point3d Transform(Point3d p) => new Point3d(
+            this[0, 0] * p.X + this[0, 1] * p.Y + this[0, 2] * p.Z + this[0, 3],
+            this[1, 0] * p.X + this[1, 1] * p.Y + this[1, 2] * p.Z + this[1, 3],
+            this[2, 0] * p.X + this[2, 1] * p.Y + this[2, 2] * p.Z + this[2, 3]);
+
+        public Vector3d Transform(Vector3d v) => new Vector3d(
+            this[0, 0] * v.X + this[0, 1] * v.Y + this[0, 2] * v.Z,
+            this[1, 0] * v.X + this[1, 1] * v.Y + this[1, 2] * v.Z,
+            this[2, 0] * v.X + this[2, 1] * v.Y + this[2, 2] * v.Z);
+
+        private static double[] IdentityArray() => new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
+
+        public override bool Equals(object obj)
+        {
+            if (!(obj is Matrix3d o)) return false;
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 4; j++)
+                    if (this[i, j] != o[i, j]) return false;
+            return true;
+        }
+        public override int GetHashCode() => this[0, 3].GetHashCode() ^ this[1, 3].GetHashCode();
+    }
+}

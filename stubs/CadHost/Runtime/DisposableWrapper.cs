@@ -1,0 +1,19 @@
+// Stand-in for the host CAD program's DisposableWrapper: not the real host.
+using System;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+    public abstract class DisposableWrapper : IDisposable
+    {
+        public bool IsDisposed { get; private set; }
+
+        public void Dispose()
+        {
+            if (IsDisposed) return;
+            DeleteUnmanagedObject();
+            IsDisposed = true;
+        }
+
+        protected virtual void DeleteUnmanagedObject() { }
+    }
+}

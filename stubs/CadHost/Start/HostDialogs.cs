@@ -1,0 +1,122 @@
+// Part of the host stand-in (not the real host): modal dialogs. A WinForms form is shown for real (under
+// Xvfb). Once it is shown, Host.DialogHandler drives it (a test sets controls, clicks buttons); when the
+// handler returns with the form still open, true closes it with OK and false with Cancel. Without a handler the
+// form is printed and input lines drive it: "name=value" sets a control, "click name" clicks a button, an
+// empty line or end of input closes it (Cancel). WPF does not run here: a WPF window is reported, not shown.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace CadHost
+{
+    public static partial class Host
+    {
+        /// <summary>Called with the form once Application.ShowModalDialog has shown it.</summary>
+        public static Func<Form, bool> DialogHandler { get; set; }
+
+        internal static DialogResult ShowDialog(Form form)
+        {
+            EventHandler shown = null;
+            shown = (s, e) =>
+            {
+                form.Shown -= shown;
+                bool accept = false;
+                try
+                {
+                    if (DialogHandler != null) accept = DialogHandler(form);
+                    else DriveFromInput(form);
+                }
+                catch (System.Exception ex)
+                {
+                    Write("\n; error in dialog: " + Inner(ex).Message + "\n");
+                }
+                if (!form.IsDisposed && form.Visible && form.DialogResult == DialogResult.None)
+                    form.DialogResult = accept ? DialogResult.OK : DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            try
+            {
+                return form.ShowDialog();
+            }
+            catch (System.Exception ex)
+            {
+                form.Shown -= shown;
+                Write("\nThe dialog \"" + form.Text + "\" cannot be shown here: " + Inner(ex).Message + "\n");
+                return DialogResult.Cancel;
+            }
+        }
+
+        internal static bool? ReportWpfWindow(object window)
+        {
+            Write("\nThe WPF window " + window?.GetType().FullName + " is not shown: WPF does not run under the host stand-in.\n");
+            return null;
+        }
+
+        private static void DriveFromInput(Form form)
+        {
+            Write("\nDialog \"" + form.Text + "\":\n");
+            Describe(form, "  ");
+            while (form.Visible && form.DialogResult == DialogResult.None)
+            {
+                Write("Dialog (name=value, click name, Enter closes): ");
+                var line = ReadLine();
+                if (line == null || line.Trim().Length == 0) { form.DialogResult = DialogResult.Cancel; return; }
+                line = line.Trim();
+                if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
+                {
+                    var target = Find(form, line.Substring(6).Trim());
+                    if (target is Button b) b.PerformClick();
+                    else if (target != null) target.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(target, new object[] { EventArgs.Empty });
+                    else Write("No control " + line.Substring(6).Trim() + "\n");
+                    Application.DoEvents();
+                    continue;
+                }
+                int eq = line.IndexOf('=');
+                var control = eq > 0 ? Find(form, line.Substring(0, eq).Trim()) : null;
+                if (control == null) { Write("No control " + (eq > 0 ? line.Substring(0, eq) : line) + "\n"); continue; }
+                SetControl(control, line.Substring(eq + 1));
+                Application.DoEvents();
+            }
+        }
+
+        private static Control Find(Form form, string name) => form.Controls.Find(name, true).FirstOrDefault();
+
+        private static void SetControl(Control control, string value)
+        {
+            switch (control)
+            {
+                case CheckBox c: c.Checked = value.Trim() == "1" || value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); break;
+                case RadioButton r: r.Checked = value.Trim() == "1" || value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); break;
+                case NumericUpDown n: n.Value = decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
+                case ListControl l:
+                    int index = -1;
+                    var items = l is ComboBox cb ? (System.Collections.IList)cb.Items : ((ListBox)l).Items;
+                    for (int i = 0; i < items.Count; i++) if (l.GetItemText(items[i]) == value) { index = i; break; }
+                    if (index < 0 && int.TryParse(value, out var n2)) index = n2;
+                    if (index >= 0 && index < items.Count) l.SelectedIndex = index;
+                    else if (l is ComboBox combo) combo.Text = value;
+                    break;
+                default: control.Text = value; break;
+            }
+        }
+
+        private static void Describe(Control parent, string indent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                var line = indent + (string.IsNullOrEmpty(c.Name) ? "(unnamed)" : c.Name) + " " + c.GetType().Name;
+                if (!string.IsNullOrEmpty(c.Text)) line += " \"" + c.Text + "\"";
+                if (c is CheckBox cb) line += cb.Checked ? " [x]" : " [ ]";
+                if (c is RadioButton rb) line += rb.Checked ? " (*)" : " ( )";
+                if (c is ListControl l)
+                {
+                    var items = l is ComboBox combo ? (System.Collections.IList)combo.Items : ((ListBox)l).Items;
+                    line += " items: " + string.Join(" | ", items.Cast<object>().Select(l.GetItemText)) + " selected: " + l.SelectedIndex;
+                }
+                if (!c.Enabled) line += " (disabled)";
+                Write(line + "\n");
+                if (c.Controls.Count > 0 && !(c is ListControl)) Describe(c, indent + "  ");
+            }
+        }
+    }
+}
