@@ -1,0 +1,4 @@
+// Stand-in for the host's AdImpTaskDialogVerificationHandler (held by the UI-core module's native half through a GC handle): not the real host.
+public class AdImpTaskDialogVerificationHandler
+{
+}

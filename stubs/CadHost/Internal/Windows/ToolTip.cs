@@ -1,0 +1,7 @@
+// Stand-in for the host's tooltip: not the real host.
+namespace Autodesk.Internal.Windows
+{
+    public class ToolTip
+    {
+    }
+}

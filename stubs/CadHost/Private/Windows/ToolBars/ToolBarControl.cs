@@ -1,0 +1,11 @@
+// Stand-in for the host's WPF tool-bar control: not the real host.
+using System.Windows;
+using Autodesk.Windows.ToolBars;
+
+namespace Autodesk.Private.Windows.ToolBars
+{
+    public class ToolBarControl : FrameworkElement
+    {
+        public ToolBarSource Source { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the arguments of the host's task-dialog callback: not the real host.
+namespace Autodesk.Windows
+{
+    public class TaskDialogCallbackArgs
+    {
+    }
+}
