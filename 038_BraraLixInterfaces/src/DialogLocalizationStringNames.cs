@@ -28,6 +28,25 @@ namespace BraraLix.Interfaces
         Ok,
         OpenDialogMessageBoxCaption,
         OpenDialogMessageBoxText,
-        FilesOfType
+        FilesOfType,
+        RootFolder,
+        NameColumnHeader,
+        TimeColumnHeader,
+        SizeColumnHeader,
+        SelectedFileName,
+        FilesOfTypeLabel,
+        SizeTextSuffix,
+        CancelText,
+        ForbiddenCharactersText,
+        CurrentFolderSourceLabel,
+        CurrentFolderDestinationLabel,
+        DlgOpenTitle,
+        DlgSaveTitle,
+        DlgOpenOkText,
+        DlgSaveOkText,
+        UserMustSelectExistingFile,
+        FileNameNotFound,
+        HasChangesStateSave,
+        FileAlreadyExists
     }
 }

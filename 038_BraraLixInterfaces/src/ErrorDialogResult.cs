@@ -1,11 +1,12 @@
 namespace BraraLix.Interfaces
 {
     /// <summary>
-    /// The only two choices ShowErrorDialog can return.
+    /// The choices ShowErrorDialog can return.
     /// </summary>
     public enum ErrorDialogResult
     {
 	    TryAgain,
-	    Cancel
+	    Cancel,
+	    HaveErrorDialogRetry
     }
 }

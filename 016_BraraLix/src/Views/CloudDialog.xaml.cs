@@ -10,7 +10,7 @@ using BraraLix.Extensions;
 using BraraLix.Interfaces;
 using BraraLix.Models;
 using BraraLix.ViewModels;
-using Base;
+using BraraLix.Base;
 
 namespace BraraLix.Views
 {

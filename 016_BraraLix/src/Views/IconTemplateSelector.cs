@@ -27,7 +27,7 @@ namespace BraraLix.Views
 
             switch (fileSystemItem.Type)
             {
-                case FileSystemModel.FileTypeEnum.Folder:
+                case FileSystemModel.FolderEnum.Folder:
                     return FolderTemplate;
                 default:
                     if (fileSystemItem.Extension != null)

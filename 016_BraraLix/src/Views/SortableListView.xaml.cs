@@ -1,4 +1,4 @@
-using Base;
+using BraraLix.Base;
 using System;
 using System.Collections;
 using System.Collections.Specialized;
