@@ -191,7 +191,7 @@ namespace BraraLix.Views
         {
             if (sender is GridViewColumnHeader headerClicked)
             {
-                // The header Tag is the property path used for sorting ("Name", "Modified",
+                // The header Tag is the property path used for sorting ("Name", "LastModified",
                 // "Size"), so it must be set on every header.
                 var headerTag = headerClicked.Tag.ToString();
                 // Only one column sorts at a time: the previous arrow and sort are removed before
