@@ -4,7 +4,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using Xunit;
-using Module1 = P013::Module1;
 using CCFSCloudStorageVersion = P013::SyveTro.CCFSCloudStorageVersion;
 using CloudStorageVersion = P013::ccfs.CloudStorageVersion;
 using cy = P013::cy;
@@ -26,19 +25,19 @@ namespace Tests.P013
             IntPtr holder = Marshal.AllocHGlobal(8), record = Marshal.AllocHGlobal(8);
             IntPtr original = Marshal.AllocHGlobal(8), renamed = Marshal.AllocHGlobal(8);
             var tcs = new TaskCompletionSource<CCFSCloudStorageVersion[]>();
-            Module1.eyb((cy*)holder, tcs);
+            P013::Module1.eyb((cy*)holder, tcs);
             // The native side copies the holder into the success callback record, then invokes it.
-            Module1.ewp((P013::p.v.__l2.cx*)record, (cy*)holder);
+            P013::Module1.ewp((P013::p.v.__l2.cx*)record, (cy*)holder);
             Assert.NotEqual(Slot(holder), Slot(record));
-            Module1.fkw((P013::p.v.__l2.cx*)record, (CloudStorageVersion*)original, (CloudStorageVersion*)renamed);
+            P013::Module1.fkw((P013::p.v.__l2.cx*)record, (CloudStorageVersion*)original, (CloudStorageVersion*)renamed);
             Assert.True(tcs.Task.IsCompleted);
             CCFSCloudStorageVersion[] result = tcs.Task.Result;
             Assert.Equal(2, result.Length);
             Assert.True(result[0].m_version == (CloudStorageVersion*)original);
             Assert.True(result[1].m_version == (CloudStorageVersion*)renamed);
             // Each copy owns one handle: both are freed and zeroed.
-            Module1.ews((P013::p.v.__l2.cx*)record);
-            Module1.eya((cy*)holder);
+            P013::Module1.ews((P013::p.v.__l2.cx*)record);
+            P013::Module1.eya((cy*)holder);
             Assert.Equal(0L, Slot(record));
             Assert.Equal(0L, Slot(holder));
             foreach (IntPtr p in new[] { holder, record, original, renamed }) Marshal.FreeHGlobal(p);
@@ -50,20 +49,20 @@ namespace Tests.P013
             IntPtr pairRecord = Marshal.AllocHGlobal(8), singleRecord = Marshal.AllocHGlobal(8);
             var pair = new TaskCompletionSource<CCFSCloudStorageVersion[]>();
             var single = new TaskCompletionSource<CCFSCloudStorageVersion>();
-            Module1.eyb((cy*)pairRecord, pair);
-            Module1.exv((dd*)singleRecord, single);
+            P013::Module1.eyb((cy*)pairRecord, pair);
+            P013::Module1.exv((dd*)singleRecord, single);
             P013::std.error_code error = default;
             *(int*)&error = 7;
-            Module1.flc((P013::p.w.__l2.db*)pairRecord, &error);
+            P013::Module1.flc((P013::p.w.__l2.db*)pairRecord, &error);
             error = default;
             *(int*)&error = 12;
-            Module1.flk((P013::p.u.__l2.dg*)singleRecord, &error);
+            P013::Module1.flk((P013::p.u.__l2.dg*)singleRecord, &error);
             Assert.True(pair.Task.IsFaulted);
             Assert.True(single.Task.IsFaulted);
             Assert.Equal(7, Assert.IsType<ExternalException>(pair.Task.Exception.InnerException).ErrorCode);
             Assert.Equal(12, Assert.IsType<ExternalException>(single.Task.Exception.InnerException).ErrorCode);
-            Module1.exa((P013::p.w.__l2.db*)pairRecord);
-            Module1.exo((P013::p.u.__l2.dg*)singleRecord);
+            P013::Module1.exa((P013::p.w.__l2.db*)pairRecord);
+            P013::Module1.exo((P013::p.u.__l2.dg*)singleRecord);
             Marshal.FreeHGlobal(pairRecord);
             Marshal.FreeHGlobal(singleRecord);
         }
@@ -73,15 +72,15 @@ namespace Tests.P013
         {
             IntPtr holder = Marshal.AllocHGlobal(8), record = Marshal.AllocHGlobal(8), version = Marshal.AllocHGlobal(8);
             var tcs = new TaskCompletionSource<CCFSCloudStorageVersion>();
-            Module1.exv((dd*)holder, tcs);
-            Module1.exd((P013::p.q.__l2.dc*)record, (dd*)holder);
-            Module1.fle((P013::p.q.__l2.dc*)record, (CloudStorageVersion*)version);
+            P013::Module1.exv((dd*)holder, tcs);
+            P013::Module1.exd((P013::p.q.__l2.dc*)record, (dd*)holder);
+            P013::Module1.fle((P013::p.q.__l2.dc*)record, (CloudStorageVersion*)version);
             Assert.True(tcs.Task.Result.m_version == (CloudStorageVersion*)version);
-            Module1.exg((P013::p.q.__l2.dc*)record);
-            Module1.exu((dd*)holder);
+            P013::Module1.exg((P013::p.q.__l2.dc*)record);
+            P013::Module1.exu((dd*)holder);
             // A freed slot holds no handle any more: a second release fails instead of freeing another.
             Assert.Equal(0L, Slot(holder));
-            Assert.ThrowsAny<InvalidOperationException>(() => Module1.exu((dd*)holder));
+            Assert.ThrowsAny<InvalidOperationException>(() => P013::Module1.exu((dd*)holder));
             foreach (IntPtr p in new[] { holder, record, version }) Marshal.FreeHGlobal(p);
         }
     }

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Autodesk.Internal.Windows;
 using Autodesk.Windows;
 using Xunit;
-using Module1 = P045::Module1;
 
 namespace Tests.P045
 {
@@ -27,10 +26,10 @@ namespace Tests.P045
         {
             var added = new RibbonItem();
             var removed = new RibbonItem();
-            Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, removed));
-            Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, removed));
-            Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, added));
-            Module1.OnItemsCollectionChanged(null, null);
+            P045::Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, removed));
+            P045::Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, removed));
+            P045::Module1.OnItemsCollectionChanged(null, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, added));
+            P045::Module1.OnItemsCollectionChanged(null, null);
             Assert.False(ReachesRefresh(() => removed.IsVisible = false));
             Assert.False(ReachesRefresh(() => added.IsEnabled = false));
             Assert.True(ReachesRefresh(() => added.IsVisible = false));
@@ -41,13 +40,13 @@ namespace Tests.P045
         {
             foreach (int flag in new[] { 1, 2, 4, 8, 16, 32 })
             {
-                Assert.Equal(flag, Module1.MapStandardButton(flag));
-                Assert.Equal(flag, Module1.MapStandardButton((P045::Autodesk.UICore.AdMessageBox.StandardButton)flag));
+                Assert.Equal(flag, P045::Module1.MapStandardButton(flag));
+                Assert.Equal(flag, P045::Module1.MapStandardButton((P045::Autodesk.UICore.AdMessageBox.StandardButton)flag));
             }
-            Assert.Equal(1 | 8 | 32, Module1.MapStandardButton(1 | 8 | 32));
-            Assert.Equal(64 | 1, Module1.MapStandardButton(64 | 1));
-            Assert.Equal(3, Module1.MapStandardButton((P045::Autodesk.UICore.AdMessageBox.StandardButton)3));
-            Assert.Equal(0, Module1.MapStandardButton(0));
+            Assert.Equal(1 | 8 | 32, P045::Module1.MapStandardButton(1 | 8 | 32));
+            Assert.Equal(64 | 1, P045::Module1.MapStandardButton(64 | 1));
+            Assert.Equal(3, P045::Module1.MapStandardButton((P045::Autodesk.UICore.AdMessageBox.StandardButton)3));
+            Assert.Equal(0, P045::Module1.MapStandardButton(0));
         }
 
         [Fact]
@@ -55,26 +54,26 @@ namespace Tests.P045
         {
             IntPtr block = Marshal.AllocHGlobal(8);
             var settings = new HideableDialogSettingsDictionary();
-            Module1.RootInit((P045::eu*)block);
-            Module1.RootSet((P045::eu*)block, settings);
+            P045::Module1.RootInit((P045::eu*)block);
+            P045::Module1.RootSet((P045::eu*)block, settings);
             var c = (P045::AdImpHideableDialogSettingsDictionary*)block;
             fixed (char* id = "PurgeAll", title = "Purge", empty = "", app = "App", other = "Other")
             {
-                Assert.False(Module1.AddHideableDialog(c, empty, title, null, null, null));
-                Assert.False(Module1.AddHideableDialog(c, null, title, null, null, null));
-                Assert.True(Module1.AddHideableDialog(c, id, title, empty, app, null));
-                Assert.True(Module1.ContainsHideableDialog(c, id));
+                Assert.False(P045::Module1.AddHideableDialog(c, empty, title, null, null, null));
+                Assert.False(P045::Module1.AddHideableDialog(c, null, title, null, null, null));
+                Assert.True(P045::Module1.AddHideableDialog(c, id, title, empty, app, null));
+                Assert.True(P045::Module1.ContainsHideableDialog(c, id));
                 HideableDialogSettings s = settings["PurgeAll"];
                 Assert.Equal("Purge", s.Title);
                 Assert.Null(s.Category);
                 Assert.Equal("App", s.Application);
-                Assert.True(Module1.SetHideableDialogResult(c, id, 6));
-                Assert.True(Module1.SetHideableDialogCategory(c, id, other));
-                Assert.Equal(6, Module1.GetHideableDialogResult(c, id));
+                Assert.True(P045::Module1.SetHideableDialogResult(c, id, 6));
+                Assert.True(P045::Module1.SetHideableDialogCategory(c, id, other));
+                Assert.Equal(6, P045::Module1.GetHideableDialogResult(c, id));
                 Assert.Equal("Other", s.Category);
-                Assert.False(Module1.ContainsHideableDialog(c, other));
-                Assert.False(Module1.SetHideableDialogTitle(c, other, title));
-                Assert.Equal(0, Module1.GetHideableDialogResult(c, other));
+                Assert.False(P045::Module1.ContainsHideableDialog(c, other));
+                Assert.False(P045::Module1.SetHideableDialogTitle(c, other, title));
+                Assert.Equal(0, P045::Module1.GetHideableDialogResult(c, other));
                 Assert.Single(settings);
             }
             GCHandle.FromIntPtr(Marshal.ReadIntPtr(block)).Free();
