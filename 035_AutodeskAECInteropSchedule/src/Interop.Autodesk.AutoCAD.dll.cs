@@ -61,7 +61,13 @@ namespace Autodesk.AEC.Interop.Schedule
             this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer) A_1, false);
         }
 
-        public void add_Modified(IAcadObjectEvents_ModifiedEventHandler A_1)
+        public event IAcadObjectEvents_ModifiedEventHandler Modified
+        {
+            add { this.AddModified(value); }
+            remove { this.RemoveModified(value); }
+        }
+
+        private void AddModified(IAcadObjectEvents_ModifiedEventHandler A_1)
         {
             // add and remove lock the same object, so Init, Advise and Unadvise never interleave.
             Monitor.Enter(this);
@@ -79,7 +85,7 @@ namespace Autodesk.AEC.Interop.Schedule
                 // between finds a null delegate and is dropped. If Advise throws, the helper is
                 // never added to the list.
                 this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                // The cookie is kept so that remove_Modified can Unadvise exactly this sink.
+                // The cookie is kept so that RemoveModified can Unadvise exactly this sink.
                 helper.m_dwCookie = pdwCookie;
                 helper.m_ModifiedDelegate = A_1;
                 this.m_aEventSinkHelpers.Add(helper);
@@ -92,7 +98,7 @@ namespace Autodesk.AEC.Interop.Schedule
 
         public void Dispose()
         {
-            this.Finalize();
+            // The class has no finalizer of its own, so object's (which does nothing) was the only one to call.
             GC.SuppressFinalize(this);
         }
 
@@ -105,11 +111,11 @@ namespace Autodesk.AEC.Interop.Schedule
             ((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out point);
             this.m_ConnectionPoint = (IConnectionPoint) point;
             // The list and the connection point are set together here and cleared together in
-            // remove_Modified. Code that checks one relies on the other matching it.
+            // RemoveModified. Code that checks one relies on the other matching it.
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void remove_Modified(IAcadObjectEvents_ModifiedEventHandler A_1)
+        private void RemoveModified(IAcadObjectEvents_ModifiedEventHandler A_1)
         {
             Monitor.Enter(this);
             try
@@ -132,7 +138,7 @@ namespace Autodesk.AEC.Interop.Schedule
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             // The count was read before RemoveAt, so a value of 1 means the sink
                             // just removed was the last one. The connection point is then released
-                            // and the list nulled, so the next add_Modified runs Init again. With
+                            // and the list nulled, so the next AddModified runs Init again. With
                             // three sinks the count is 3, and the other two stay advised.
                             if (count <= 1)
                             {

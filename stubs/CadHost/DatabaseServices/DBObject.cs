@@ -121,8 +121,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             copy.erased = false;
             copy.extensionDictionary = ObjectId.Null;
             copy.openMode = OpenMode.ForWrite;
+            copy.comObject = null;
             return copy;
         }
+
+        // ---- the object as automation (COM) clients see it ----
+        private CadHost.ComObject comObject;
+
+        public object AcadObject => comObject ?? (comObject = new CadHost.ComObject(this));
+
+        internal void NotifyModified() => comObject?.RaiseModified();
 
         // ---- state copies for transactions ----
         private static readonly Dictionary<Type, FieldInfo[]> fieldsByType = new Dictionary<Type, FieldInfo[]>();
@@ -135,7 +143,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 var list = new List<FieldInfo>();
                 for (var t = type; t != null && t != typeof(Drawable); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (f.Name != nameof(database) || t != typeof(DBObject)) list.Add(f);
+                        if ((f.Name != nameof(database) && f.Name != nameof(comObject)) || t != typeof(DBObject)) list.Add(f);
                 return fieldsByType[type] = list.ToArray();
             }
         }

@@ -52,6 +52,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 foreach (var s in saved) if (!parent.saved.ContainsKey(s.Key)) parent.saved[s.Key] = s.Value;
                 foreach (var c in created) if (!parent.created.Contains(c)) parent.created.Add(c);
             }
+            else
+            {
+                foreach (var s in saved) if (s.Key.OpenedAs == OpenMode.ForWrite) s.Key.NotifyModified();
+            }
             End();
         }
 

@@ -1,0 +1,9 @@
+// Stand-in for the host's building-design automation type AecSchedulePropertySetDef: not the real host.
+using Autodesk.AutoCAD.Interop.Common;
+
+namespace Autodesk.AEC.Interop.Schedule
+{
+    public interface AecSchedulePropertySetDef : AcadObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the host's building-design automation type AecsMemberStyle: not the real host.
+using Autodesk.AutoCAD.Interop.Common;
+
+namespace Autodesk.AEC.Interop.Structural
+{
+    public interface AecsMemberStyle : AcadObject
+    {
+    }
+}
