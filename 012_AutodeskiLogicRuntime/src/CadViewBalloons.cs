@@ -306,6 +306,14 @@ namespace Autodesk.iLogic.Runtime
             Curve = curve;
             DistanceSquared = dSq;
         }
+
+        /// <summary>
+        /// The intent that attaches a leader node to this point of the curve.
+        /// </summary>
+        public GeometryIntent CreateGeometryIntent(Sheet sheet, InventorServerObject app)
+        {
+            return sheet.CreateGeometryIntent(Curve, app.TransientGeometry.CreatePoint2d(Point.X, Point.Y));
+        }
     }
 
     internal class LeaderNodeWithOldPos

@@ -3,12 +3,12 @@ using Inventor;
 
 namespace Autodesk.iLogic.Runtime
 {
-  public class DocumentUtils
+  public static class DocumentUtils
   {
     /// <summary>
     /// Unsaved documents fall back to DisplayName; saved ones give the file name with extension.
     /// </summary>
-    public static string DisplayNameExt(Inventor.Document doc)
+    public static string DisplayNameExt(this Inventor.Document doc)
     {
       string fullFileName = doc.FullFileName;
       if (string.IsNullOrEmpty(fullFileName))

@@ -4,5 +4,10 @@ namespace Inventor
     /// <summary>The server side of the host: what a rule may ask of the running host.</summary>
     public interface InventorServer
     {
+        LanguageTools LanguageTools { get; }
+
+        SoftwareVersion SoftwareVersion { get; }
+
+        int Locale { get; }
     }
 }

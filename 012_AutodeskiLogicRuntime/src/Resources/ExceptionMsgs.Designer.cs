@@ -48,7 +48,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The document &apos;{1}&apos; is a factory with member model states. Such assemblies distribute varying component subsets depending on the design view configuration. This is called optional functionality, and is typically used for factory parts. Using {0} to read the active names of components is supported. Using {0} to activate a model state in a component only succeeds when all work from both the before model state and the after model state is present in the document..
+        ///   Looks up a localized string similar to {0} fails. The assembly &apos;{1}&apos; has no model states.
         /// </summary>
         internal static string AssemblyHasNoModelStates {
             get {
@@ -57,7 +57,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The border {0} is not found in the drawing {1}..
+        ///   Looks up a localized string similar to The border {0} is not found in the drawing.
         /// </summary>
         internal static string BorderNotFound {
             get {
@@ -66,7 +66,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The border {0} is not found in the file {1}..
+        ///   Looks up a localized string similar to The border {1} is not found in the file {0}.
         /// </summary>
         internal static string BorderNotFoundInFile {
             get {
@@ -75,7 +75,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Some views on sheet {0} have cut-and-pasted automatic-start-mark dimensions. These dimensions must be deleted before the view scale can be changed..
+        ///   Looks up a localized string similar to The scale of view {0} follows its base view and cannot be changed.
         /// </summary>
         internal static string CannotChangeViewScale {
             get {
@@ -84,7 +84,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot get the active model state df {0}.ActiveModelState. The component is a member of a model states factory..
+        ///   Looks up a localized string similar to Cannot get the active model state of {0}. The component is a member of a model states factory.
         /// </summary>
         internal static string CannotGetActiveModelStateInMember {
             get {
@@ -93,7 +93,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} cannot determine the model states of {1}. {1} is suppressed..
+        ///   Looks up a localized string similar to {0} cannot determine the model states of {1}. {1} is suppressed.
         /// </summary>
         internal static string CannotReadModelStatesInSuppressedComponent {
             get {
@@ -102,7 +102,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} cannot be used as a parameter trigger..
+        ///   Looks up a localized string similar to {0} cannot be used in a rule triggered by a parameter change.
         /// </summary>
         internal static string CannotSaveTriggeredByParameterChange {
             get {
@@ -111,7 +111,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &apos;{0}() fails. A model state &apos;{1}&apos; appears to be present in component &apos;{2}&apos;..
+        ///   Looks up a localized string similar to {0}() fails. A model state &apos;{1}&apos; appears to be present in component &apos;{2}&apos;.
         /// </summary>
         internal static string CannotSetModelStateInComponentGeneralFailure {
             get {
@@ -120,7 +120,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}() fails. Model states can only be set in components that are model states factories and members. This is not the case for the component {1}..
+        ///   Looks up a localized string similar to {0}() fails. Model states can only be set in components that are model states factories and members. This is not the case for the component {1}.
         /// </summary>
         internal static string CannotSetModelStateInComponentNotMember {
             get {
@@ -129,7 +129,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} is not supported. ActiveModelState of drawings is retrieved correctly though..
+        ///   Looks up a localized string similar to {0} is not supported in the drawing {1}. ActiveModelState of drawings is retrieved correctly though.
         /// </summary>
         internal static string CannotSetModelStateInDrawing {
             get {
@@ -138,7 +138,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} is not supported. The document is a member of a model states factory..
+        ///   Looks up a localized string similar to {0} is not supported in {1}. The document is a member of a model states factory.
         /// </summary>
         internal static string CannotSetModelStateInMemberDocument {
             get {
@@ -147,7 +147,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} cannot find model states of {1}. {1} is virtual..
+        ///   Looks up a localized string similar to {0} cannot find model states of {1}. {1} is virtual.
         /// </summary>
         internal static string CannotSetModelStateVirtualComponent {
             get {
@@ -156,7 +156,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A reference to suppressed component {0} cannot be used by this function..
+        ///   Looks up a localized string similar to {0}: a reference to suppressed component {1} cannot be used by this function.
         /// </summary>
         internal static string ComponentIsSuppressed {
             get {
@@ -165,7 +165,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Component {0} was not found..
+        ///   Looks up a localized string similar to Component {0} was not found.
         /// </summary>
         internal static string ComponentNotFound {
             get {
@@ -174,7 +174,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The active model state cannot be switched to a substitute state in a document that is inherited into a context. &apos;{0}()&apos; fails for state &apos;{1}&apos;..
+        ///   Looks up a localized string similar to The active model state cannot be switched to a substitute state in a document that is inherited into a context. &apos;{0}()&apos; fails for state &apos;{1}&apos;.
         /// </summary>
         internal static string DocumentCannotSwitchToSubstitute {
             get {
@@ -183,7 +183,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Document &apos;{0}&apos; is not a drawing..
+        ///   Looks up a localized string similar to {0}: document &apos;{1}&apos; is not a drawing.
         /// </summary>
         internal static string DocumentIsNotADrawing {
             get {
@@ -192,7 +192,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The layer {0} is not found in the drawing {1}..
+        ///   Looks up a localized string similar to The layer {0} is not found in the drawing.
         /// </summary>
         internal static string DrawingLayerNotFound {
             get {
@@ -201,7 +201,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The drawing resource file &apos;{0}&apos; cannot be opened. It appears to be missing or corrupted..
+        ///   Looks up a localized string similar to {0}: the drawing resource file &apos;{1}&apos; cannot be opened. It appears to be missing or corrupted.
         /// </summary>
         internal static string DrawingResourceFileCannotBeOpened {
             get {
@@ -210,7 +210,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A drawing resource file {0} is not found..
+        ///   Looks up a localized string similar to {0}: the drawing resource file {1} is not found.
         /// </summary>
         internal static string DrawingResourceFileNotFound {
             get {
@@ -219,7 +219,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The sheet {0} is not found in the drawing {1}..
+        ///   Looks up a localized string similar to {0}: the sheet {1} is not found in the drawing.
         /// </summary>
         internal static string DrawingSheetNotFound {
             get {
@@ -228,7 +228,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The view {0} is not found in the drawing {2}. Treat all text parameters as case sensitive..
+        ///   Looks up a localized string similar to {0}: the view {1} is not found on the sheet. Treat all text parameters as case sensitive.
         /// </summary>
         internal static string DrawingViewNotFound {
             get {
@@ -237,7 +237,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Parameter &apos;leastSignificantDimension&apos; must be two or greater..
+        ///   Looks up a localized string similar to The least significant dimension of the points array must be two.
         /// </summary>
         internal static string LeastSignificantDimensionMustBeTwo {
             get {
@@ -246,7 +246,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} failed. Model state {1} was not found in {2} .
+        ///   Looks up a localized string similar to {0} failed. Model state {1} was not found in {2}.
         /// </summary>
         internal static string ModelStateNotFoundInComponent {
             get {
@@ -255,7 +255,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} failed. Model state {1} was not found in {2} .
+        ///   Looks up a localized string similar to {0} failed. Model state {1} was not found in {2}.
         /// </summary>
         internal static string ModelStateNotFoundInDocument {
             get {
@@ -264,7 +264,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The document &apos;{1}&apos; is a part without model states..
+        ///   Looks up a localized string similar to {0} fails. The document &apos;{1}&apos; is a part without model states.
         /// </summary>
         internal static string PartHasNoModelStates {
             get {
@@ -273,7 +273,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Function &apos;{0}&apos; does not support fractionFactor = {1}. Use  0.5, 0.25, 0.125, 0.0625, 0.03125, 0.015625, or 0.0078125..
+        ///   Looks up a localized string similar to Function &apos;{0}&apos; does not support fractionFactor = {1}. Use 0.5, 0.25, 0.125, 0.0625, 0.03125, 0.015625, or 0.0078125.
         /// </summary>
         internal static string RoundToFractionInvalid {
             get {
@@ -282,7 +282,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to RadioBox labels Button1Label and Button2Label must be unique..
+        ///   Looks up a localized string similar to RadioBox labels Button1Label and Button2Label must be unique: both are &apos;{0}&apos;.
         /// </summary>
         internal static string SecondRadioBoxLabelIsTheSame {
             get {
@@ -291,7 +291,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Sheet Size formatting value must be the number 7..
+        ///   Looks up a localized string similar to {0}: the sheet size &apos;{1}&apos; is not valid.
         /// </summary>
         internal static string SheetSizeNotValid {
             get {
@@ -300,7 +300,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The iLogic rules in this file could not be run. This is most likely because the document opened was not the type expected or the file may be corrupt. The expected document is {0}..
+        ///   Looks up a localized string similar to {0} cannot launch the file {1}.
         /// </summary>
         internal static string ThisDocLaunchError {
             get {
@@ -309,7 +309,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The title block {0} is not found in the drawing {1}..
+        ///   Looks up a localized string similar to The title block {0} is not found in the drawing.
         /// </summary>
         internal static string TitleBlockNotFound {
             get {
@@ -318,7 +318,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The title block {0} is not found in the file {1}..
+        ///   Looks up a localized string similar to The title block {1} is not found in the file {0}.
         /// </summary>
         internal static string TitleBlockNotFoundInFile {
             get {
@@ -327,7 +327,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to UCS &apos;{0}&apos; not found..
+        ///   Looks up a localized string similar to {0}: UCS &apos;{1}&apos; not found in {2}.
         /// </summary>
         internal static string UcsNotFound {
             get {
@@ -336,7 +336,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An Inventor UCS/workpoint/named geometry called &apos;{0}&apos; was not found in {1}. Named geometry refers to named planes and axes..
+        ///   Looks up a localized string similar to {0}: a UCS called &apos;{1}&apos; was not found in {2}.
         /// </summary>
         internal static string UcsNotFoundInDocument {
             get {
@@ -345,7 +345,7 @@ namespace Autodesk.iLogic.Runtime.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A work point or named geometry named &apos;{0}&apos; was not found. Named geometry refers to names planes and axes..
+        ///   Looks up a localized string similar to {0}: a work point or named geometry named &apos;{1}&apos; was not found in {2}. Named geometry refers to named planes and axes.
         /// </summary>
         internal static string WorkPointOrNamedEntityNotFound {
             get {

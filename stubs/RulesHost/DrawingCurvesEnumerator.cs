@@ -1,0 +1,17 @@
+// Stand-in for the second CAD host's DrawingCurvesEnumerator: not the real host.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Inventor
+{
+    public class DrawingCurvesEnumerator : IEnumerable
+    {
+        private readonly List<DrawingCurve> items;
+
+        internal DrawingCurvesEnumerator(List<DrawingCurve> items) { this.items = items; }
+
+        public int Count => items.Count;
+
+        public IEnumerator GetEnumerator() => items.GetEnumerator();
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the second CAD host's PageOrientationTypeEnum: not the real host.
+namespace Inventor
+{
+    public enum PageOrientationTypeEnum
+    {
+        kDefaultPageOrientation,
+        kLandscapePageOrientation,
+        kPortraitPageOrientation
+    }
+}
