@@ -7,8 +7,8 @@ using Autodesk.iLogic.Types;
 
 AssemblyUtil.FindComponent = (doc, component, caller, entity) =>
     AssemblyUtil.FindOccurrence(doc as AssemblyDocument, ComponentArgument.GetDisplayName(component));
-AssemblyUtil.FindEntity = (doc, component, entity, caller) => null;
-CadDoc.CreateNamedEntities = doc => null;
+AssemblyUtil.FindEntity = (doc, component, entity, caller) => null;   // this drawing names no entities
+CadDoc.CreateNamedEntities = doc => null;                             // nor named entities
 
 var server = new InventorServerObject();
 var drawing = new DrawingDocument { FullFileName = "/tmp/example.idw" };

@@ -9,8 +9,6 @@ namespace Inventor
     {
         private readonly List<Balloon> items = new List<Balloon>();
 
-        public int Count => items.Count;
-
         public void Add(Balloon balloon) { items.Add(balloon); }
 
         public IEnumerator GetEnumerator() => items.GetEnumerator();

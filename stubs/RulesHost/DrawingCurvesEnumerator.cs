@@ -10,8 +10,6 @@ namespace Inventor
 
         internal DrawingCurvesEnumerator(List<DrawingCurve> items) { this.items = items; }
 
-        public int Count => items.Count;
-
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 }

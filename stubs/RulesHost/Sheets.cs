@@ -13,8 +13,6 @@ namespace Inventor
 
         internal Sheets(DrawingDocument drawing) { this.drawing = drawing; }
 
-        public int Count => items.Count;
-
         /// <summary>Adds a custom size sheet, sizes in database units (cm).</summary>
         public Sheet Add(string name, double width, double height)
         {
