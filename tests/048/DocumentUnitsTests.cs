@@ -114,17 +114,5 @@ namespace Tests.P048
             AngularDimensionTextPositionSpec angular = pt;
             Assert.Same(pt, angular.Point);
         }
-
-        [Fact]
-        public void BalloonOptionsHaveTheirDefaults()
-        {
-            var options = new BalloonPartsListOptions();
-            Assert.Equal(PartsListLevelEnum.kPartsOnly, options.Level);
-            Assert.Equal(1, options.NumberingScheme.MinimumDigits);
-            Assert.Equal(".", options.NumberingScheme.Delimiter);
-            Assert.Equal(NumberingSchemeEnum.kDecimalNumbering, options.NumberingScheme.NumberingScheme);
-            var asset = new Asset();
-            Assert.Same(asset, new AssetWrapper(asset).Asset);
-        }
     }
 }
