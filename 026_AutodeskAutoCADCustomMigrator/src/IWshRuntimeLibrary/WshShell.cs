@@ -75,4 +75,12 @@ namespace IWshRuntimeLibrary
 
     }
 
+    /// <summary>
+    /// The shell's COM class (its CLSID): created with new and used through IWshShell. It exists
+    /// on Windows only.
+    /// </summary>
+    [ComImport, Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8"), ClassInterface(ClassInterfaceType.None)]
+    public class WshShell
+    {
+    }
 }

@@ -42,6 +42,31 @@ namespace Autodesk.AutoCAD.Customization
 
         public List<WSRibbonTabSourceReference> WSRibbonTabSourceReferences { get; } = new List<WSRibbonTabSourceReference>();
 
+        // Customization file format of the stand-in host's release.
+        private const int HostMajorVer = 24;
+        private const int HostMinorVer = 3;
+
+        /// <summary>Format version of the running host; -1 until a section has been created with no file.</summary>
+        public static int CurrMajorVer { get; private set; } = -1;
+
+        public static int CurrMinorVer { get; private set; } = -1;
+
+        /// <summary>An empty section of the running host.</summary>
+        public CustomizationSection()
+        {
+            CurrMajorVer = HostMajorVer;
+            CurrMinorVer = HostMinorVer;
+        }
+
+        /// <summary>Reads the file with its partial files; their names are the PartialCuiFile elements.</summary>
+        public CustomizationSection(string fileName) : this(fileName, false, true)
+        {
+            foreach (XmlElement element in load(fileName).GetElementsByTagName("PartialCuiFile"))
+                PartialCuiFiles.Add(element.InnerText.Trim());
+        }
+
+        public List<string> PartialCuiFiles { get; } = new List<string>();
+
         private static XmlDocument load(string fileName)
         {
             XmlDocument document = new XmlDocument();
