@@ -32,14 +32,17 @@ namespace Autodesk.AutoCAD.CustomMigrator
             k2018_dxf = 65
         }
 
-        // Search path values written as ';' separated lists.
+        // Folder values that the entries read as ';' separated lists.
         private static readonly string[] MultiPathValues =
         {
             "General\\ACAD",
             "General\\Support",
             "General\\AVEMAPS",
             "General\\ToolPalettePath",
-            "General\\AuthorPalettePath"
+            "General\\AuthorPalettePath",
+            "General\\PrinterConfigDir",
+            "General\\PrinterStyleSheetDir",
+            "General\\PrinterDescDir"
         };
 
         // Prefix under which app bundles keep their entries of the support search path.

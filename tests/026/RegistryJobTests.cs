@@ -31,6 +31,8 @@ namespace Tests.P026
                 Sandbox.Set(cu, src + @"\Profiles\p1\General", "Moved", @"C:\Users\u\Src\Support\a.lin");
                 Sandbox.Set(cu, src + @"\Profiles\p1\General", "Forced", @"C:\Users\u\Src\Support\b.lin");
                 Sandbox.Set(cu, src + @"\Profiles\p1\skip", "X", "1");
+                Sandbox.Set(cu, src + @"\Profiles\p1\General", "ACAD", @"C:\Users\u\Src\Support;D:\mine");
+                Sandbox.Set(Registry.LocalMachine, dest + @"\Profiles\p1\General", "ACAD", @"%RoamableRootFolder%Support");
                 Sandbox.Set(cu, dest + @"\Profiles\p1\General", "Old", "stale");
                 Sandbox.Set(cu, dest + @"\Profiles\keep\General", "K", "k");
 
@@ -49,6 +51,8 @@ namespace Tests.P026
                 Assert.Null(Sandbox.Get(cu, general, "Old"));            // a migrated profile is replaced
                 Assert.Null(Sandbox.Get(cu, general, "Moved"));          // a path that translates elsewhere needs ForceMigrate
                 Assert.Equal(@"C:\Users\u\Dest\Support\b.lin", Sandbox.Get(cu, general, "Forced"));
+                // A search path keeps the destination's default first and adds the source's own folders.
+                Assert.Equal(@"C:\Users\u\Dest\Support;D:\mine", Sandbox.Get(cu, general, "ACAD"));
                 Assert.Null(cu.OpenSubKey(dest + @"\Profiles\p1\skip"));
                 Assert.Equal("k", Sandbox.Get(cu, dest + @"\Profiles\keep\General", "K"));
                 Assert.Contains("ProfileMigrated: Profile: p1", log.Messages);
