@@ -15,5 +15,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public static HostApplicationServices Current { get; } = new HostApplicationServices();
 
         internal static void ResetWorkingDatabase() => workingDatabase = null;
+
+        /// <summary>The host's per-user registry key (below Registry.CurrentUser / LocalMachine).</summary>
+        public string UserRegistryProductRootKey => @"Software\CadHost\R1\Product";
     }
 }

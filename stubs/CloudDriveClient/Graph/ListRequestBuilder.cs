@@ -1,0 +1,10 @@
+// Stand-in for the cloud-drive (Graph) client library: not the real library.
+namespace Microsoft.Graph
+{
+    public class ListRequestBuilder : BaseRequestBuilder
+    {
+        public ListRequestBuilder(string requestUrl, GraphServiceClient client) : base(requestUrl, client) { }
+
+        public DriveRequestBuilder Drive => new DriveRequestBuilder(AppendSegment("drive"), Client);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the cloud-drive (Graph) client library: not the real library.
+namespace Microsoft.Graph
+{
+    public class Site
+    {
+        public SiteCollection SiteCollection { get; set; }
+    }
+}
