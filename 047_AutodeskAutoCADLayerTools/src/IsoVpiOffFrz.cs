@@ -484,7 +484,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 // the layout handle and the viewport handle or "0". The application must be
                 // registered (above) before its xdata can be set.
                 dict.XData = new ResultBuffer(new TypedValue(1001, RegAppName),
-                    new TypedValue(1000, dbObj.Handle),
+                    new TypedValue(1000, dbObj.Handle.ToString()),
                     new TypedValue(1000, strV));
                 myT.Commit();
             }

@@ -134,7 +134,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 m_ed.WriteMessage("\n" + LocalResources.GetString("IDS_LAYERTOOLS_ERROR_IN_COMMAND"));
                 return false;
             }
-            if (pr.Status == PromptStatus.Keyword)
+            if (pr.Status == PromptStatus.OK || pr.Status == PromptStatus.Keyword)
             {
                 if (pr.StringResult.CompareTo("Yes") == 0)
                 {

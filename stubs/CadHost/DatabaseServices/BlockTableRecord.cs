@@ -45,5 +45,34 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerable IncludingErased => entities.ToArray();
 
         internal void RemoveEntityId(ObjectId id) { AssertWriteEnabled(); entities.Remove(id); }
+
+        /// <summary>Erasing a block erases the entities it owns (and unerasing gives them back).</summary>
+        public override void Erase(bool erasing)
+        {
+            base.Erase(erasing);
+            foreach (var id in entities)
+                if (database?.Lookup(id.Handle.Value) is Entity e && e.IsErased != erasing) e.Erase(erasing);
+        }
+
+        /// <summary>The draw order table of this block (in its extension dictionary, created when first asked for).</summary>
+        public ObjectId DrawOrderTableId
+        {
+            get
+            {
+                if (ExtensionDictionary.IsNull) CreateExtensionDictionary();
+                var dict = (DBDictionary)database.Lookup(ExtensionDictionary.Handle.Value);
+                return dict.Contains("ACAD_SORTENTS") ? dict.GetAt("ACAD_SORTENTS") : dict.SetAt("ACAD_SORTENTS", new DrawOrderTable());
+            }
+        }
+
+        /// <summary>The inserts (BlockReference) of this block that are not erased.</summary>
+        public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
+        {
+            var ids = new ObjectIdCollection();
+            if (database == null) return ids;
+            foreach (var obj in database.AllObjects())
+                if (obj is BlockReference r && !r.IsErased && r.BlockTableRecord == ObjectId) ids.Add(r.ObjectId);
+            return ids;
+        }
     }
 }

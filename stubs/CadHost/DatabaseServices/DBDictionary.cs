@@ -18,6 +18,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             var id = newValue.database == database ? newValue.ObjectId : database.AddDBObject(newValue);
             newValue.OwnerId = ObjectId;
+            if (searchKey == "*")
+            {
+                // "*" asks for a new anonymous key
+                int n = 1;
+                while (entries.ContainsKey("*A" + n)) n++;
+                searchKey = "*A" + n;
+            }
             entries[searchKey] = id;
             return id;
         }

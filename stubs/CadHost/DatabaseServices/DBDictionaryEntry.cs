@@ -6,5 +6,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string Key { get; }
         public ObjectId Value { get; }
         public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
+
+        public static explicit operator System.Collections.DictionaryEntry(DBDictionaryEntry entry) => new System.Collections.DictionaryEntry(entry.Key, entry.Value);
     }
 }

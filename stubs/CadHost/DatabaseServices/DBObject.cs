@@ -110,6 +110,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             dict.OwnerId = ObjectId;
         }
 
+        internal void SetExtensionDictionary(ObjectId id) => extensionDictionary = id;
+
         /// <summary>A copy that belongs to no database yet (same class, same values).</summary>
         public virtual object Clone()
         {

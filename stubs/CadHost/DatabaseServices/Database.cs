@@ -58,7 +58,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 if (value == TileMode) return;
                 if (value) { currentLayout = "Model"; return; }
-                foreach (var l in Layouts()) if (!l.ModelType) { currentLayout = l.LayoutName; return; }
+                foreach (var l in Layouts()) if (!l.ModelType) { currentLayout = l.LayoutName; PaperSpaceActive = true; return; }
             }
         }
 
@@ -69,17 +69,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set
             {
                 if (FindLayout(value) == null) throw new Runtime.Exception(ErrorStatus.InvalidInput, "No layout " + value);
+                if (!string.Equals(currentLayout, FindLayout(value).LayoutName, StringComparison.OrdinalIgnoreCase)) PaperSpaceActive = true;
                 currentLayout = FindLayout(value).LayoutName;
             }
         }
 
-        /// <summary>Model space while TileMode is on, else the block of the current layout.</summary>
+        /// <summary>Model space while TileMode is on or a floating viewport is active, else the block of the current layout.</summary>
         public ObjectId CurrentSpaceId
         {
             get
             {
                 var layout = FindLayout(currentLayout);
-                if (layout != null && !layout.BlockTableRecordId.IsNull) return layout.BlockTableRecordId;
+                if (layout != null && !layout.BlockTableRecordId.IsNull && (TileMode || PaperSpaceActive)) return layout.BlockTableRecordId;
                 return ((BlockTable)Lookup(BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace];
             }
         }
@@ -220,6 +221,44 @@ namespace Autodesk.AutoCAD.DatabaseServices
             namedObjectsDictionaryId = ObjectId.Null;
             clayer = ObjectId.Null;
             currentLayout = "Model";
+        }
+    
+        // ---- layer tools (part 047) ----
+
+        /// <summary>In a layout: true while paper space is active (CVPORT 1), false while a floating viewport is.</summary>
+        internal bool PaperSpaceActive { get; set; } = true;
+
+        public ObjectId RegAppTableId => TableId(typeof(RegAppTable));
+        public ObjectId GroupDictionaryId => NamedDictionary("ACAD_GROUP");
+
+        private LayerStateManager layerStateManager;
+        public LayerStateManager LayerStateManager => layerStateManager ?? (layerStateManager = new LayerStateManager(this));
+
+        /// <summary>Copies the objects into the owner (a block: appended to it; a dictionary: anonymous keys);
+        /// the mapping gives each source id its copy.</summary>
+        public void DeepCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, bool deferXlation)
+        {
+            var owner = Lookup(id.Handle.Value);
+            foreach (ObjectId source in identifiers)
+            {
+                var obj = Lookup(source.Handle.Value);
+                if (obj == null || obj.IsErased) continue;
+                var copy = (DBObject)obj.Clone();
+                if (owner is BlockTableRecord block && copy is Entity entity) block.AppendEntity(entity);
+                else if (owner is DBDictionary dict) dict.SetAt("*", copy);
+                else { AddDBObject(copy); copy.OwnerId = id; }
+                mapping.Add(new IdPair(source, copy.ObjectId, true, true, true));
+            }
+        }
+
+        /// <summary>The viewports of every layout (with the paper space viewports, Number 1, if asked).</summary>
+        public ObjectIdCollection GetViewports(bool bGetPaperspaceVports)
+        {
+            var ids = new ObjectIdCollection();
+            foreach (var layout in Layouts())
+                foreach (ObjectId vpId in layout.GetViewports())
+                    if (bGetPaperspaceVports || ((Viewport)Lookup(vpId.Handle.Value)).Number != 1) ids.Add(vpId);
+            return ids;
         }
     }
 }

@@ -77,6 +77,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The point a pick at the prompt reports (PromptEntityResult.PickedPoint).</summary>
         public virtual Point3d PickPoint => Point3d.Origin;
 
+        private LineWeight lineWeight = LineWeight.ByLayer;
+        public LineWeight LineWeight { get => lineWeight; set { AssertWriteEnabled(); lineWeight = value; } }
+
         public void Highlight() { }
         public void Unhighlight() { }
         public void RecordGraphicsModified(bool setModified) { }

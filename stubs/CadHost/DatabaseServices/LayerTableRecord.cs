@@ -11,6 +11,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private string description = "";
         private ObjectId linetypeObjectId;
 
+        /// <summary>A layer name may not be empty nor hold any of &lt; &gt; / \ " : ; ? * , = ` (eInvalidInput).</summary>
+        public override string Name
+        {
+            get => base.Name;
+            set
+            {
+                if (string.IsNullOrWhiteSpace(value) || value.IndexOfAny("<>/\\\":;?*,=`".ToCharArray()) >= 0)
+                    throw new Runtime.Exception(Runtime.ErrorStatus.InvalidInput, "eInvalidInput: layer name " + value);
+                base.Name = value;
+            }
+        }
+
         public bool IsOff { get => isOff; set { AssertWriteEnabled(); isOff = value; } }
         public bool IsFrozen { get => isFrozen; set { AssertWriteEnabled(); isFrozen = value; } }
         public bool IsLocked { get => isLocked; set { AssertWriteEnabled(); isLocked = value; } }

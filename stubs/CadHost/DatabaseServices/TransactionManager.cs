@@ -31,6 +31,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             TopTransaction.AddNewlyCreatedDBObject(obj, add);
         }
 
+        /// <summary>Queues a redraw of what changed (the stand-in draws nothing).</summary>
+        public void QueueForGraphicsFlush() { }
+        public void FlushGraphics() { }
+
         internal Transaction Below(Transaction t)
         {
             int i = stack.IndexOf(t);

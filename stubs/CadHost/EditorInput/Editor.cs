@@ -39,15 +39,14 @@ namespace Autodesk.AutoCAD.EditorInput
                 var line = Ask(options.Display(null));
                 if (line == null) return new PromptEntityResult(PromptStatus.Cancel, null, ObjectId.Null, Point3d.Origin);
                 line = line.Trim();
+                // As the host: Enter gives None when allowed, else Error (with text ""); a pick that hits
+                // no object gives Error with no text.
                 if (line.Length == 0)
-                {
-                    if (options.AllowNone) return new PromptEntityResult(PromptStatus.None, "", ObjectId.Null, Point3d.Origin);
-                    continue;
-                }
+                    return new PromptEntityResult(options.AllowNone ? PromptStatus.None : PromptStatus.Error, "", ObjectId.Null, Point3d.Origin);
                 var kw = options.Keywords.Match(line);
                 if (kw != null) return new PromptEntityResult(PromptStatus.Keyword, kw.GlobalName, ObjectId.Null, Point3d.Origin);
                 var ent = FindEntity(line.Split(' ')[0]);
-                if (ent == null) { WriteMessage("*Invalid selection*\n"); continue; }
+                if (ent == null) return new PromptEntityResult(PromptStatus.Error, null, ObjectId.Null, Point3d.Origin);
                 if (options.AllowedClasses.Count > 0 && !options.AllowedClasses.Any(c => c.Value ? ent.GetType() == c.Key : c.Key.IsInstanceOfType(ent)))
                 {
                     WriteMessage((options.RejectMessage ?? "Object of wrong type.") + "\n");
@@ -102,6 +101,8 @@ namespace Autodesk.AutoCAD.EditorInput
                             var args = new SelectionTextInputEventArgs(token);
                             options.RaiseUnknown(args);
                             Merge(chosen, args);
+                            if (args.ErrorMessage == null) WriteMessage("*Invalid selection*\n");
+                            else if (args.ErrorMessage.Length > 0) WriteMessage(args.ErrorMessage + "\n");
                         }
                         else WriteMessage("*Invalid selection*\n");
                         continue;
@@ -256,9 +257,70 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         // ---- viewports ----
-        public ObjectId CurrentViewportObjectId { get; set; }
-        public void SwitchToModelSpace() { }
-        public void SwitchToPaperSpace() { }
+        private ObjectId currentViewport;
+
+        /// <summary>The active viewport: none in the model layout; in a layout the paper space viewport
+        /// (Number 1) while paper space is active, else the floating viewport made current (the first one).</summary>
+        public ObjectId CurrentViewportObjectId
+        {
+            get
+            {
+                var db = Database;
+                if (db.TileMode) return ObjectId.Null;
+                var layout = db.FindLayout(db.CurrentLayout);
+                if (layout == null) return ObjectId.Null;
+                var vps = layout.GetViewports();
+                ObjectId paper = ObjectId.Null, floating = ObjectId.Null;
+                foreach (ObjectId id in vps)
+                {
+                    var vp = (Viewport)db.Lookup(id.Handle.Value);
+                    if (vp.Number == 1) { if (paper.IsNull) paper = id; }
+                    else if (floating.IsNull || id == currentViewport) floating = id;
+                }
+                return db.PaperSpaceActive || floating.IsNull ? paper : floating;
+            }
+            set => currentViewport = value;
+        }
+
+        public void SwitchToModelSpace()
+        {
+            var db = Database;
+            if (db.TileMode) return;
+            var layout = db.FindLayout(db.CurrentLayout);
+            foreach (ObjectId id in layout.GetViewports())
+                if (((Viewport)db.Lookup(id.Handle.Value)).Number != 1) { db.PaperSpaceActive = false; return; }
+            throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "No floating viewport");
+        }
+
+        public void SwitchToPaperSpace() { Database.PaperSpaceActive = true; }
+
+        /// <summary>The version a command was started with (1: the plain command line).</summary>
+        public int GetCommandVersion() => 1;
+
+        /// <summary>A nested pick: a handle of an insert picks the first entity of its block (containers: the insert);
+        /// any other entity is picked with no containers.</summary>
+        public PromptNestedEntityResult GetNestedEntity(PromptNestedEntityOptions options)
+        {
+            var peo = new PromptEntityOptions(options.Message) { AllowNone = options.AllowNone, AllowObjectOnLockedLayer = true, AppendKeywordsToMessage = options.AppendKeywordsToMessage };
+            foreach (Keyword k in options.Keywords) peo.Keywords.Add(k.GlobalName, k.LocalName, k.DisplayName, k.Visible, k.Enabled);
+            var r = GetEntity(peo);
+            if (r.Status != PromptStatus.OK) return new PromptNestedEntityResult(r.Status, r.StringResult, r.ObjectId, r.PickedPoint, null);
+            if (Database.Lookup(r.ObjectId.Handle.Value) is BlockReference insert && Database.Lookup(insert.BlockTableRecord.Handle.Value) is BlockTableRecord block)
+                foreach (ObjectId id in block)
+                    return new PromptNestedEntityResult(PromptStatus.OK, "", id, r.PickedPoint, new[] { insert.ObjectId });
+            return new PromptNestedEntityResult(PromptStatus.OK, "", r.ObjectId, r.PickedPoint, null);
+        }
+
+        /// <summary>Runs the jig: its sampler reads one input line; an accepted point updates it.</summary>
+        public PromptResult Drag(Jig jig)
+        {
+            var prompts = new JigPrompts(this);
+            var status = jig.Sampler(prompts);
+            var last = prompts.Last ?? new PromptResult(PromptStatus.Cancel, null);
+            if (status == SamplerStatus.Cancel || last.Status == PromptStatus.Cancel) return new PromptResult(PromptStatus.Cancel, null);
+            if (last.Status == PromptStatus.OK) jig.UpdateJig();
+            return new PromptResult(last.Status, last.StringResult);
+        }
 
         // ---- helpers for the stand-ins ----
         internal Database Database => Document.Database;
@@ -286,6 +348,8 @@ namespace Autodesk.AutoCAD.EditorInput
         private bool Accept(Entity ent, PromptSelectionOptions options, SelectionFilter filter)
         {
             if (filter != null && !filter.Accepts(ent)) return false;
+            if (options.RejectObjectsFromNonCurrentSpace && ent.OwnerId != Database.CurrentSpaceId) { WriteMessage("1 was not in current space.\n"); return false; }
+            if (options.RejectPaperspaceViewport && ent is Viewport vp && vp.Number == 1) return false;
             if (options.RejectObjectsOnLockedLayers && ent.IsOnLockedLayer) { WriteMessage("1 was on a locked layer.\n"); return false; }
             return true;
         }

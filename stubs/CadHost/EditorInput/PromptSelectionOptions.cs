@@ -16,6 +16,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public bool ForceSubSelections { get; set; }
         public bool SelectEverythingInAperture { get; set; }
         public bool RejectPaperspaceViewport { get; set; }
+        public bool RejectObjectsFromNonCurrentSpace { get; set; }
 
         public event SelectionTextInputEventHandler KeywordInput;
         public event SelectionTextInputEventHandler UnknownInput;

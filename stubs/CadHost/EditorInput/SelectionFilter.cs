@@ -1,7 +1,7 @@
 // Stand-in for the host CAD program's SelectionFilter: not the real host.
-// Group 0 (class, e.g. "LINE") and 8 (layer) with wildcards * ? and "," alternatives; others are ignored.
+// Group 0 (class, e.g. "LINE") and 8 (layer) with the host's wildcards (CoreUtils.WcMatch) and -4 operators;
+// other group codes are ignored.
 using System.Linq;
-using System.Text.RegularExpressions;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 
@@ -15,20 +15,36 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public TypedValue[] GetFilter() => (TypedValue[])values.Clone();
 
+        /// <summary>True when the entity passes the filter: tests in sequence are all required, except inside
+        /// -4 "&lt;or" ... "or&gt;" (one is enough) and "&lt;not" ... "not&gt;".</summary>
         internal bool Accepts(Entity entity)
         {
-            foreach (var v in values)
-            {
-                if (v.TypeCode == 0 && !Matches(RXClass.GetClass(entity.GetType()).DxfName, v.Value as string)) return false;
-                if (v.TypeCode == 8 && !Matches(entity.Layer, v.Value as string)) return false;
-            }
-            return true;
+            int i = 0;
+            return Group(entity, ref i, "and");
         }
 
-        internal static bool Matches(string text, string pattern)
+        private bool Group(Entity entity, ref int i, string op)
         {
-            if (pattern == null) return true;
-            return pattern.Split(',').Any(p => Regex.IsMatch(text ?? "", "^" + Regex.Escape(p.Trim()).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase));
+            var results = new System.Collections.Generic.List<bool>();
+            while (i < values.Length)
+            {
+                var v = values[i++];
+                if (v.TypeCode == -4)
+                {
+                    var s = ((v.Value as string) ?? "").Trim().ToLowerInvariant();
+                    if (s.StartsWith("<")) { results.Add(Group(entity, ref i, s.Substring(1))); continue; }
+                    break; // closing operator
+                }
+                if (v.TypeCode == 0) results.Add(Internal.CoreUtils.WcMatch(RXClass.GetClass(entity.GetType()).DxfName, v.Value as string));
+                else if (v.TypeCode == 8) results.Add(Internal.CoreUtils.WcMatch(entity.Layer, v.Value as string));
+            }
+            switch (op)
+            {
+                case "or": return results.Any(r => r);
+                case "xor": return results.Count(r => r) == 1;
+                case "not": return !results.All(r => r);
+                default: return results.All(r => r);
+            }
         }
     }
 }

@@ -15,5 +15,9 @@ namespace Autodesk.AutoCAD.EditorInput
         public string Input { get; }
         public void AddObjects(ObjectId[] ids) => Added.AddRange(ids);
         public void RemoveObjects(ObjectId[] ids) => Removed.AddRange(ids);
+
+        /// <summary>The message shown for the input ("" shows none).</summary>
+        internal string ErrorMessage { get; private set; }
+        public void SetErrorMessage(string errorMessage) => ErrorMessage = errorMessage;
     }
 }

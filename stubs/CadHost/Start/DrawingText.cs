@@ -6,7 +6,8 @@
 // public settable properties by reflection, so new stand-ins are read and written without changes here.
 // Unknown keys go to DBObject.ExtraProperties. Entities go to model space unless they say Owner=<handle>;
 // a record XxxTableRecord goes to the table XxxTable; an object in a dictionary says Owner=<handle> Key=<key>;
-// the named objects dictionary is the DBDictionary with Key=*NOD.
+// the named objects dictionary is the DBDictionary with Key=*NOD; a DBDictionary owned by another object (Owner=
+// only) is that object's extension dictionary.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -107,7 +108,11 @@ namespace CadHost
                     block.AppendEntity(ent);
                 }
                 else if (owner is DBDictionary dict && item.Get("Key") != null) dict.SetAt(item.Get("Key"), obj);
-                else if (owner != null) obj.OwnerId = owner.ObjectId;
+                else if (owner != null)
+                {
+                    obj.OwnerId = owner.ObjectId;
+                    if (obj is DBDictionary && owner.ExtensionDictionary.IsNull) owner.SetExtensionDictionary(obj.ObjectId);
+                }
                 else if (obj is SymbolTableRecord record)
                 {
                     var full = record.GetType().FullName;
@@ -201,7 +206,7 @@ namespace CadHost
                 sb.Append(" Owner=").Append(owner.Handle).Append(" Key=").Append(Quote(dict.NameAt(obj.ObjectId)));
             else if (obj is DBDictionary && db != null && obj.ObjectId == db.NamedObjectsDictionaryId)
                 sb.Append(" Key=").Append(NodKey);
-            else if (owner != null && !(owner is SymbolTable)
+            else if (owner != null && (!(owner is SymbolTable) || owner.ExtensionDictionary == obj.ObjectId)
                      && !(obj is Entity && owner is BlockTableRecord b && b.Name == BlockTableRecord.ModelSpace))
                 sb.Append(" Owner=").Append(owner.Handle);
             foreach (var e in obj.ExtraProperties) sb.Append(' ').Append(e.Key).Append('=').Append(Quote(e.Value));

@@ -21,6 +21,8 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            { "SETBYLAYERMODE", (short)255 },
+            { "VSCURRENT", "2dWireframe" },
         };
     }
 }
