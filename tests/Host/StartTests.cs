@@ -5,7 +5,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 using Xunit;
 
-namespace Tests.Host
+namespace Tests.HostStart
 {
     public class StartTests
     {
