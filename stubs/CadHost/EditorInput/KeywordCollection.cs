@@ -1,5 +1,6 @@
 // Stand-in for the host CAD program's KeywordCollection: not the real host.
-// Typed input matches a keyword by its local or global name ("_" + global name), whole or a unique start.
+// Typed input matches a keyword by its local or global name ("_" + global name), its capital letters
+// ("X" for eXit), or a unique start of its name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,9 +44,13 @@ namespace Autodesk.AutoCAD.EditorInput
             }
             return live.FirstOrDefault(k => string.Equals(k.LocalName, input, StringComparison.OrdinalIgnoreCase))
                 ?? live.FirstOrDefault(k => string.Equals(k.GlobalName, input, StringComparison.OrdinalIgnoreCase))
+                ?? Unique(live.Where(k => string.Equals(Capitals(k.LocalName), input, StringComparison.OrdinalIgnoreCase)))
                 ?? Unique(live.Where(k => k.LocalName.StartsWith(input, StringComparison.OrdinalIgnoreCase)))
                 ?? Unique(live.Where(k => k.GlobalName.StartsWith(input, StringComparison.OrdinalIgnoreCase)));
         }
+
+        /// <summary>The capital letters of a keyword ("eXit" -> "X", "LType" -> "LT"): the host's shortcut.</summary>
+        private static string Capitals(string name) => new string((name ?? "").Where(char.IsUpper).ToArray());
 
         private static Keyword Unique(IEnumerable<Keyword> candidates)
         {
