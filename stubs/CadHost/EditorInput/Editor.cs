@@ -327,7 +327,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
         internal static string Ask(string prompt)
         {
-            CadHost.Host.Write(prompt);
+            CadHost.Host.WritePrompt(prompt);
             return CadHost.Host.ReadLine();
         }
 
