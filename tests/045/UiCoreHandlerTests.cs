@@ -37,6 +37,25 @@ namespace Tests.P045
         }
 
         [Fact]
+        public void MenuButtonIsInTheRibbonOnlyWhenARibbonShowsIt()
+        {
+            RibbonControl saved = ComponentManager.Ribbon;
+            try
+            {
+                ComponentManager.Ribbon = null;
+                Assert.False(Module1.ImpIsMenuButtonInRibbon(null));
+                ComponentManager.Ribbon = new RibbonControl();
+                Assert.False(Module1.ImpIsMenuButtonInRibbon(null));
+                ComponentManager.Ribbon.DisplayAppMenuButtonInRibbonVisible = true;
+                Assert.True(Module1.ImpIsMenuButtonInRibbon(null));
+            }
+            finally
+            {
+                ComponentManager.Ribbon = saved;
+            }
+        }
+
+        [Fact]
         public void MapStandardButtonKeepsKnownFlagsAndReturnsOtherInputUnchanged()
         {
             foreach (int flag in new[] { 1, 2, 4, 8, 16, 32 })

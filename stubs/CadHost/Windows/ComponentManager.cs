@@ -15,7 +15,15 @@ namespace Autodesk.Windows
 
         public static QuickAccessToolBarLocation QuickAccessToolBarLocation { get; set; }
 
-        public static ToolBarControl InfoCenterToolBar { get; set; }
+        // Kept as object: a field of a WPF control type would make this class need the WPF
+        // framework assembly (absent under Mono) just to load.
+        private static object infoCenterToolBar;
+
+        public static ToolBarControl InfoCenterToolBar
+        {
+            get => (ToolBarControl)infoCenterToolBar;
+            set => infoCenterToolBar = value;
+        }
 
         public static ToolBarHwndSource InfoCenterToolBarHost { get; set; }
 
@@ -36,8 +44,9 @@ namespace Autodesk.Windows
         public static bool IsNCActive { get; set; }
 
         private static bool clicUIVisible;
-        private static Color quickAccessToolBarGradientTop, quickAccessToolBarGradientBottom;
-        private static Color infoCenterGradientTop, infoCenterGradientBottom;
+        // Kept boxed, for the same reason.
+        private static object quickAccessToolBarGradientTop, quickAccessToolBarGradientBottom;
+        private static object infoCenterGradientTop, infoCenterGradientBottom;
 
         public static void SetQuickAccessToolBarGradientBrush(Color top, Color bottom)
         {
