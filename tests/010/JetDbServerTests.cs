@@ -11,8 +11,9 @@ namespace Tests.P010
     /// <summary>
     /// The OLE DB providers are Windows components: these tests reach only what needs no live provider.
     /// Mono's System.Data has no OLE DB at all (each of its OleDb types throws NotImplementedException
-    /// when built): there the tests check that each factory call reaches the framework's OleDb, and the
-    /// value checks run only where the framework has it.
+    /// when built): there the tests check that the parameter factories reach the framework's OleDb (a
+    /// connection or command is not built there: Mono's half-built one throws again from its finalizer
+    /// and ends the process), and the value checks run only where the framework has OLE DB.
     /// </summary>
     public class JetDbServerTests
     {
@@ -39,7 +40,6 @@ namespace Tests.P010
                 Assert.Throws<NotImplementedException>(() => server.CreateOleDbParameter("@Name", (int)OleDbType.VarWChar));
                 Assert.Throws<NotImplementedException>(() => server.CreateOleDbParameter2("@Area", 12));
                 Assert.Throws<NotImplementedException>(() => server.CreateOleDbParameterX("@Id", 7));
-                Assert.Throws<NotImplementedException>(() => server.CreateOleDbConnection(ConnectionString));
                 return;
             }
             IOleDbParameter typed = server.CreateOleDbParameter("@Name", (int)OleDbType.VarWChar);
