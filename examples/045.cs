@@ -1,7 +1,7 @@
 // Part 045: what the UI-core module's native half does with Module1 for the hideable-dialog settings:
 // its wrapper holds a GC handle to the task dialog's shared settings dictionary, and it adds and edits
 // entries through Module1. The frame, ribbon and task-dialog jobs need the native half or WPF.
-// Run: csharp -r:out/CadHost.exe -r:out/045_part.dll examples/045_part.cs
+// Run: csharp -r:out/CadHost.exe -r:out/045_part.dll examples/045.cs
 // Module1 is internal, so the example calls it by reflection; native blocks are passed as IntPtr.
 using System.Reflection;
 using System.Runtime.InteropServices;

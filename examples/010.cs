@@ -1,5 +1,5 @@
 // Part 010: a native caller's use of the OLE DB COM server, through its automation interfaces.
-// Run: csharp -r:System.Data -r:out/CadHost.exe -r:out/010_AutodeskAec.dll examples/010_AutodeskAec.cs
+// Run: csharp -r:System.Data -r:out/CadHost.exe -r:out/010_AutodeskAec.dll examples/010.cs
 // Mono's System.Data has no OLE DB (its OleDb types throw NotImplementedException): there the example
 // stops after the first parameter, before it builds a connection.
 using Autodesk.Aec.JetDb32;

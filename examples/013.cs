@@ -1,6 +1,6 @@
 // Part 013: what the cloud-storage module's native half does with Module1 when a version pair is
 // ready: it stores the waiting task's completion source in a callback block, then calls the thunk.
-// Run: csharp -r:out/013_part.dll examples/013_part.cs
+// Run: csharp -r:out/013_part.dll examples/013.cs
 // Module1 is internal, so the example calls it by reflection; native blocks are passed as IntPtr.
 using System.Reflection;
 using System.Runtime.InteropServices;
