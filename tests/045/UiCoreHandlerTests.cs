@@ -42,11 +42,11 @@ namespace Tests.P045
             try
             {
                 ComponentManager.Ribbon = null;
-                Assert.False(Module1.ImpIsMenuButtonInRibbon(null));
+                Assert.False(P045::Module1.ImpIsMenuButtonInRibbon(null));
                 ComponentManager.Ribbon = new RibbonControl();
-                Assert.False(Module1.ImpIsMenuButtonInRibbon(null));
+                Assert.False(P045::Module1.ImpIsMenuButtonInRibbon(null));
                 ComponentManager.Ribbon.DisplayAppMenuButtonInRibbonVisible = true;
-                Assert.True(Module1.ImpIsMenuButtonInRibbon(null));
+                Assert.True(P045::Module1.ImpIsMenuButtonInRibbon(null));
             }
             finally
             {
