@@ -17,7 +17,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public Database Database { get; }
         public Editor Editor { get; }
         public string Name { get; internal set; }
-        public bool IsReadOnly => false;
+        public bool IsReadOnly { get; internal set; }
         public bool IsActive => CadHost.Host.Document == this;
         public Hashtable UserData { get; } = new Hashtable();
         public TransactionManager TransactionManager => Database.TransactionManager;
@@ -29,5 +29,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// after the input already queued.</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
             => CadHost.Host.Queue(command);
+
+        /// <summary>Closes a drawing that DocumentCollection.Open opened, without saving it.</summary>
+        public void CloseAndDiscard()
+        {
+            if (IsActive) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "the stand-in keeps its current drawing open");
+            Database.Dispose();
+        }
     }
 }

@@ -45,5 +45,37 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerable IncludingErased => entities.ToArray();
 
         internal void RemoveEntityId(ObjectId id) { AssertWriteEnabled(); entities.Remove(id); }
+
+        // ---- external references: the block's drawing is the text file PathName (relative to the host drawing) ----
+        private string pathName = "";
+
+        public string PathName { get => pathName; set { AssertWriteEnabled(); pathName = value ?? ""; } }
+
+        internal string ResolvedPath()
+        {
+            if (pathName.Length == 0) return null;
+            var dir = string.IsNullOrEmpty(database?.Filename) ? System.IO.Directory.GetCurrentDirectory() : System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(database.Filename));
+            return System.IO.Path.GetFullPath(System.IO.Path.Combine(dir, pathName.Replace('\\', System.IO.Path.DirectorySeparatorChar)));
+        }
+
+        public XrefStatus XrefStatus
+        {
+            get
+            {
+                if (!IsFromExternalReference) return XrefStatus.NotAnXref;
+                var path = ResolvedPath();
+                if (path == null) return XrefStatus.Unresolved;
+                return System.IO.File.Exists(path) ? XrefStatus.Resolved : XrefStatus.FileNotFound;
+            }
+        }
+
+        /// <summary>The referenced drawing read from its file, or null when it is not found.</summary>
+        public Database GetXrefDatabase(bool includeUnresolved)
+        {
+            if (XrefStatus != XrefStatus.Resolved) return null;
+            var db = new Database(false, true);
+            db.ReadDwgFile(ResolvedPath(), System.IO.FileShare.Read, true, null);
+            return db;
+        }
     }
 }

@@ -221,5 +221,24 @@ namespace Autodesk.AutoCAD.DatabaseServices
             clayer = ObjectId.Null;
             currentLayout = "Model";
         }
+
+        /// <summary>Saves the drawing text; with bakAndRename and ISAVEBAK=1 an existing file is kept as name.bak.</summary>
+        public void SaveAs(string fileName, bool bakAndRename, DwgVersion version, SecurityParameters security)
+        {
+            if (bakAndRename && File.Exists(fileName) && System.Convert.ToInt32(CadHost.Host.GetSystemVariable("ISAVEBAK")) == 1)
+                File.Copy(fileName, Path.ChangeExtension(fileName, ".bak"), true);
+            SaveAs(fileName, version);
+        }
+
+        /// <summary>The drawing and its external references (blocks with IsFromExternalReference and a PathName).</summary>
+        public XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
+        {
+            var graph = new XrefGraph();
+            graph.Add(new XrefGraphNode(Path.GetFileNameWithoutExtension(Filename ?? ""), ObjectId.Null, XrefStatus.NotAnXref));
+            foreach (var block in System.Linq.Enumerable.OfType<BlockTableRecord>(AllObjects()))
+                if (!block.IsErased && block.IsFromExternalReference)
+                    graph.Add(new XrefGraphNode(block.Name, block.ObjectId, block.XrefStatus));
+            return graph;
+        }
     }
 }

@@ -299,5 +299,18 @@ namespace Autodesk.AutoCAD.EditorInput
         private static PromptSelectionResult Selected(List<ObjectId> ids) => new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids.ToArray()));
 
         internal void ClearImplied() => implied = new ObjectId[0];
+
+        // ---- files ----
+        /// <summary>False: commands show their dialogs (the stand-in still reads file names as typed lines).</summary>
+        public bool UseCommandLineInterface { get; set; }
+
+        /// <summary>A typed file name (quotes removed); an empty line = None, end of input = Cancel.</summary>
+        public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options)
+        {
+            var line = Ask(options.Message.EndsWith(":") ? options.Message + " " : options.Message + ": ");
+            if (line == null) return new PromptFileNameResult(PromptStatus.Cancel, null);
+            line = line.Trim().Trim('"');
+            return new PromptFileNameResult(line.Length == 0 ? PromptStatus.None : PromptStatus.OK, line);
+        }
     }
 }

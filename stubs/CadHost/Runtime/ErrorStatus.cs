@@ -25,6 +25,8 @@ namespace Autodesk.AutoCAD.Runtime
         NotInDatabase = 99,
         NoDatabase = 100,
         NotTopTransaction = 4032,
-        NoActiveTransactions = 4030
+        NoActiveTransactions = 4030,
+        NotAnEntity = 11,
+        FileAccessErr = 1046
     }
 }

@@ -21,6 +21,9 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            { "SDI", (short)0 },
+            { "AUDITCTL", (short)0 },
+            { "ISAVEBAK", (short)1 },
         };
     }
 }

@@ -3,5 +3,8 @@ namespace Autodesk.Windows
 {
     public class ActiveTaskDialog
     {
+        private readonly System.Collections.Generic.Dictionary<int, bool> enabled = new System.Collections.Generic.Dictionary<int, bool>();
+
+        public void EnableButton(int buttonId, bool enable) => enabled[buttonId] = enable;
     }
 }

@@ -3,5 +3,8 @@ namespace Autodesk.Windows
 {
     public class TaskDialogCallbackArgs
     {
+        public TaskDialogNotification Notification { get; internal set; }
+        public int ButtonId { get; internal set; }
+        public bool VerificationFlagChecked { get; internal set; }
     }
 }

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.RecoverAll;
+using Xunit;
+
+namespace Tests.P044
+{
+    using Host = CadHost.Host;
+
+    public class RecoverAllTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "p044-" + Guid.NewGuid().ToString("N"));
+        string host => Path.Combine(dir, "host.txt");
+
+        public RecoverAllTests()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(host, "2 LayerTableRecord Name=Walls\n" +
+                "20 BlockTableRecord Name=XA IsFromExternalReference=true PathName=xa.txt\n" +
+                "21 BlockTableRecord Name=XB IsFromExternalReference=true PathName=missing.txt\n" +
+                "30 Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0\n");
+            File.WriteAllText(Path.Combine(dir, "xa.txt"), "10 Line StartPoint=0,0,0 EndPoint=5,5,0\n");
+            Host.Reset();
+            Host.Load(typeof(Commands).Assembly);
+        }
+
+        public void Dispose() { Host.DialogHandler = null; try { Directory.Delete(dir, true); } catch { } }
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+
+        [Theory]
+        [InlineData("RECOVERALL")]
+        [InlineData("(RECOVERALL)")]
+        public void RecoversHostAndFoundXrefSavesThemAndReportsAll(string command)
+        {
+            System.Collections.Generic.Dictionary<string, string> reported = null;
+            Host.DialogHandler = f => { reported = Field<RecoverEngine>(f, "engine_").XrefFullPaths; return true; };
+            var output = Host.Run(command, host);
+
+            Assert.True(File.Exists(Path.ChangeExtension(host, ".bak")), output);
+            Assert.True(File.Exists(Path.ChangeExtension(host, ".adt")));
+            Assert.True(File.Exists(Path.Combine(dir, "xa.bak")));
+            Assert.True(File.Exists(Path.Combine(dir, "xa.adt")));
+            Assert.Equal(2, reported.Count);
+            Assert.Null(reported[Path.Combine(dir, "xa.txt")]);
+            Assert.Equal("The drawing was not found.", reported["missing.txt"]);
+            Assert.Equal((short)0, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("AUDITCTL"));
+        }
+
+        [Fact]
+        public void CancellingTheFilePromptChangesNothing()
+        {
+            bool shown = false;
+            Host.DialogHandler = f => shown = true;
+            var before = File.ReadAllText(host);
+            Host.Run("RECOVERALL");
+            Assert.False(shown);
+            Assert.Equal(before, File.ReadAllText(host));
+            Assert.Empty(Directory.GetFiles(dir, "*.adt"));
+            Assert.Equal((short)0, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("AUDITCTL"));
+        }
+
+        // Mono's WebBrowser has no engine (the page set on it is dropped), so the report is built here as
+        // ReportDialogLoad builds it: each section by BuildSection, then the XSLT text of the resources.
+        [Fact]
+        public void ReportSkipsPathLinesCollapsesBlankRunsAndFlagsMissingLogs()
+        {
+            File.WriteAllText(Path.ChangeExtension(host, ".adt"), "C:\\plans\\host.dwg\nfirst\n\n\n\nsecond\n");
+            var dialog = new ReportLogDialog();
+            var build = typeof(ReportLogDialog).GetMethod("BuildSection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var xml = new StringWriter();
+            using (var writer = new System.Xml.XmlTextWriter(xml))
+            {
+                writer.WriteStartElement("Report");
+                build.Invoke(dialog, new object[] { writer, true, host, null });
+                build.Invoke(dialog, new object[] { writer, false, Path.Combine(dir, "xa.txt"), null });
+                build.Invoke(dialog, new object[] { writer, false, Path.Combine(dir, "bad.txt"), "broken" });
+                build.Invoke(dialog, new object[] { writer, false, "C:", "skipped" });
+                writer.WriteEndElement();
+            }
+            var xslt = new System.Xml.Xsl.XslCompiledTransform();
+            xslt.Load(new System.Xml.XmlTextReader(new StringReader(LocalResources.XSLTFile1)));
+            var args = new System.Xml.Xsl.XsltArgumentList();
+            args.AddParam("DrawingHeader", "", LocalResources.DrawingHeader);
+            var html = new StringWriter();
+            xslt.Transform(new System.Xml.XmlTextReader(new StringReader(xml.ToString())), args, html);
+
+            Assert.DoesNotContain("plans", xml.ToString());
+            Assert.Contains("first\n\nsecond", xml.ToString().Replace("\r", ""));
+            Assert.Contains("<Drawing name=\"xa.txt\"", xml.ToString());
+            Assert.Contains(LocalResources.LogFileNotFoundError, xml.ToString());
+            Assert.DoesNotContain("skipped", xml.ToString());
+            Assert.Contains(">Drawing<", html.ToString());
+            Assert.Contains("host.txt (Success)", html.ToString());
+            Assert.Contains("bad.txt (Fail)", html.ToString());
+            Assert.Contains("broken", html.ToString());
+            Assert.Contains("app://toggle/", html.ToString());
+        }
+    }
+}
