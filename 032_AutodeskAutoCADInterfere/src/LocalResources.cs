@@ -21,21 +21,21 @@ namespace Autodesk.AutoCAD.Interfere
             return mResourceManager.GetString(name);
         }
         /// <summary>
-        /// This shares mResourceManager with GetString, so the first call fixes the resource set.
-        /// If GetString ran first, later calls read LocalResources. If GetObject ran first,
-        /// GetString reads GlobalResources.
+        /// Reads the layout values of GlobalResources, through its own manager so GetString keeps
+        /// reading LocalResources.
         /// </summary>
         public static object GetObject(string name)
         {
-            if (mResourceManager == null)
+            if (mGlobalResourceManager == null)
             {
-                mResourceManager = new ResourceManager(typeof(GlobalResources));
+                mGlobalResourceManager = new ResourceManager(typeof(GlobalResources));
             }
-            return mResourceManager.GetObject(name,
+            return mGlobalResourceManager.GetObject(name,
                                              CultureInfo.InvariantCulture);
         }
 
         static ResourceManager mResourceManager;
+        static ResourceManager mGlobalResourceManager;
 
     }
 }

@@ -240,5 +240,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     graph.Add(new XrefGraphNode(block.Name, block.ObjectId, block.XrefStatus));
             return graph;
         }
+
+        // ---- interference checking settings and visual styles ----
+        private Colors.Color interferecolor = Colors.Color.FromColorIndex(Colors.ColorMethod.ByAci, 1);
+        private ObjectId interfereobjvs, interferevpvs;
+
+        public Colors.Color Interferecolor { get => interferecolor; set => interferecolor = value; }
+        public ObjectId Interfereobjvs { get => interfereobjvs; set => interfereobjvs = value; }
+        public ObjectId Interferevpvs { get => interferevpvs; set => interferevpvs = value; }
+
+        /// <summary>The names of the visual styles in the ACAD_VISUALSTYLE dictionary.</summary>
+        public System.Collections.Specialized.StringCollection GetVisualStyleList()
+        {
+            var names = new System.Collections.Specialized.StringCollection();
+            var dictId = NamedDictionary("ACAD_VISUALSTYLE");
+            if (!dictId.IsNull && Lookup(dictId.Handle.Value) is DBDictionary dict)
+                foreach (DBDictionaryEntry entry in dict) names.Add(entry.Key);
+            return names;
+        }
     }
 }

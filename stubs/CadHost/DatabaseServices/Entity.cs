@@ -80,5 +80,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Highlight() { }
         public void Unhighlight() { }
         public void RecordGraphicsModified(bool setModified) { }
+
+        /// <summary>The entity's bounding box; an entity without a shape here has none (eNotApplicable).</summary>
+        public virtual Extents3d GeometricExtents => throw new Exception(ErrorStatus.NotApplicable, "eNotApplicable: no extents for " + GetType().Name);
+
+        /// <summary>Takes the layer, colour, linetype and visibility of the other entity.</summary>
+        public void SetPropertiesFrom(Entity entity)
+        {
+            AssertWriteEnabled();
+            if (entity.database == database || database == null) { layerId = entity.layerId; pendingLayer = entity.pendingLayer; }
+            color = entity.color;
+            linetype = entity.linetype;
+            visible = entity.visible;
+        }
     }
 }

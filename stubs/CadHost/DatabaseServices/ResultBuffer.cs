@@ -14,7 +14,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Add(TypedValue value) => values.Add(value);
         public void Add(object value) => values.Add((TypedValue)value);
         public TypedValue[] AsArray() => values.ToArray();
-        public IEnumerator GetEnumerator() => values.GetEnumerator();
+        public ResultBufferEnumerator GetEnumerator() => new ResultBufferEnumerator(values);
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public override string ToString()
         {

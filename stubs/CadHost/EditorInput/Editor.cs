@@ -312,5 +312,18 @@ namespace Autodesk.AutoCAD.EditorInput
             line = line.Trim().Trim('"');
             return new PromptFileNameResult(line.Length == 0 ? PromptStatus.None : PromptStatus.OK, line);
         }
+
+        // ---- nested entities and the view ----
+        /// <summary>The stand-in has no block references to pick into: a nested pick is a plain pick.</summary>
+        public PromptNestedEntityResult GetNestedEntity(PromptNestedEntityOptions options)
+        {
+            var r = GetEntity(options);
+            return new PromptNestedEntityResult(r.Status, r.StringResult, r.ObjectId, r.PickedPoint);
+        }
+
+        private ViewTableRecord currentView = new ViewTableRecord();
+
+        public ViewTableRecord GetCurrentView() => new ViewTableRecord { CenterPoint = currentView.CenterPoint, Width = currentView.Width, Height = currentView.Height };
+        public void SetCurrentView(ViewTableRecord value) => currentView = new ViewTableRecord { CenterPoint = value.CenterPoint, Width = value.Width, Height = value.Height };
     }
 }

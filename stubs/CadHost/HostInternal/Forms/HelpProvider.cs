@@ -6,5 +6,17 @@ namespace Autodesk.AutoCAD.Internal.Forms
         public string HelpTopic { get; set; }
 
         public void InvokeHelp() => CadHost.Host.Write("\nHelp topic: " + HelpTopic + "\n");
+
+        public string HelpPrefix { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string> topics = new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string>();
+        private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+
+        /// <summary>The help topic of a control (F1 on it).</summary>
+        public void Add(System.Windows.Forms.Control control, string helpId) => topics[control] = helpId;
+
+        public void SetToolTip(System.Windows.Forms.Control control, string text) => toolTip.SetToolTip(control, text);
+
+        public void InvokeHelp(string topic) => CadHost.Host.Write("\nHelp topic: " + (string.IsNullOrEmpty(HelpPrefix) ? "" : HelpPrefix + ".") + topic + "\n");
     }
 }
