@@ -97,5 +97,32 @@ namespace Tests.P044
             Assert.Contains("broken", html.ToString());
             Assert.Contains("app://toggle/", html.ToString());
         }
+
+        [Fact]
+        public void CancelInTheProgressDialogMarksEveryRemainingDrawing()
+        {
+            string[] xrefs = new[] { "xa.txt", "xb.txt", "xc.txt" }.Select(n => Path.Combine(dir, n)).ToArray();
+            File.Copy(xrefs[0], xrefs[1]);
+            File.Copy(xrefs[0], xrefs[2]);
+            using (var engine = new RecoverEngine())
+            {
+                foreach (var x in xrefs) engine.XrefFullPaths[x] = null;
+                // Cancel is clicked while the second drawing's progress is shown (a handler added during the run
+                // comes after the dialog's own).
+                ResponseDelegate click = (i, j, name) =>
+                {
+                    if (i == 2) typeof(ProgressDialog).GetMethod("cancel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(engine.ProgressDialog, new object[] { null, EventArgs.Empty });
+                };
+                engine.progressEvent += (i, j, name) => { if (i == 1) engine.progressEvent += click; };
+                engine.RecoverAllXrefs();
+                Assert.Null(engine.XrefFullPaths[xrefs[0]]);
+                Assert.Equal(LocalResources.CommandCanceledError, engine.XrefFullPaths[xrefs[1]]);
+                Assert.Equal(LocalResources.CommandCanceledError, engine.XrefFullPaths[xrefs[2]]);
+                Assert.True(engine.ProgressDialog.IsDisposed);
+            }
+            Assert.True(File.Exists(Path.Combine(dir, "xa.bak")));
+            Assert.False(File.Exists(Path.Combine(dir, "xc.adt")));
+        }
     }
 }
