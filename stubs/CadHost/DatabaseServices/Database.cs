@@ -260,5 +260,42 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     if (bGetPaperspaceVports || ((Viewport)Lookup(vpId.Handle.Value)).Number != 1) ids.Add(vpId);
             return ids;
         }
+
+        /// <summary>Saves the drawing text; with bakAndRename and ISAVEBAK=1 an existing file is kept as name.bak.</summary>
+        public void SaveAs(string fileName, bool bakAndRename, DwgVersion version, SecurityParameters security)
+        {
+            if (bakAndRename && File.Exists(fileName) && System.Convert.ToInt32(CadHost.Host.GetSystemVariable("ISAVEBAK")) == 1)
+                File.Copy(fileName, Path.ChangeExtension(fileName, ".bak"), true);
+            SaveAs(fileName, version);
+        }
+
+        /// <summary>The drawing and its external references (blocks with IsFromExternalReference and a PathName).</summary>
+        public XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
+        {
+            var graph = new XrefGraph();
+            graph.Add(new XrefGraphNode(Path.GetFileNameWithoutExtension(Filename ?? ""), ObjectId.Null, XrefStatus.NotAnXref));
+            foreach (var block in System.Linq.Enumerable.OfType<BlockTableRecord>(AllObjects()))
+                if (!block.IsErased && block.IsFromExternalReference)
+                    graph.Add(new XrefGraphNode(block.Name, block.ObjectId, block.XrefStatus));
+            return graph;
+        }
+
+        // ---- interference checking settings and visual styles ----
+        private Colors.Color interferecolor = Colors.Color.FromColorIndex(Colors.ColorMethod.ByAci, 1);
+        private ObjectId interfereobjvs, interferevpvs;
+
+        public Colors.Color Interferecolor { get => interferecolor; set => interferecolor = value; }
+        public ObjectId Interfereobjvs { get => interfereobjvs; set => interfereobjvs = value; }
+        public ObjectId Interferevpvs { get => interferevpvs; set => interferevpvs = value; }
+
+        /// <summary>The names of the visual styles in the ACAD_VISUALSTYLE dictionary.</summary>
+        public System.Collections.Specialized.StringCollection GetVisualStyleList()
+        {
+            var names = new System.Collections.Specialized.StringCollection();
+            var dictId = NamedDictionary("ACAD_VISUALSTYLE");
+            if (!dictId.IsNull && Lookup(dictId.Handle.Value) is DBDictionary dict)
+                foreach (DBDictionaryEntry entry in dict) names.Add(entry.Key);
+            return names;
+        }
     }
 }

@@ -23,6 +23,9 @@ namespace CadHost
             { "USERS1", "" },
             { "SETBYLAYERMODE", (short)255 },
             { "VSCURRENT", "2dWireframe" },
+            { "SDI", (short)0 },
+            { "AUDITCTL", (short)0 },
+            { "ISAVEBAK", (short)1 },
         };
     }
 }
