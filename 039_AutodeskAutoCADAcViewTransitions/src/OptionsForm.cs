@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Internal;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace Autodesk.AutoCAD.AcViewTransitionsUi
 {

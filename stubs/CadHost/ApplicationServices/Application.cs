@@ -19,5 +19,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CoreApp.ShowModalWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CoreApp.ShowModalWindow(owner, formToShow);
+
+        public static void InvokeHelp(string helpFile, string helpTopic) => CoreApp.InvokeHelp(helpFile, helpTopic);
     }
 }

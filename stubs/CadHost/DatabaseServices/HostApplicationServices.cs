@@ -14,6 +14,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static HostApplicationServices Current { get; } = new HostApplicationServices();
 
+        /// <summary>The product name that message boxes show as their caption.</summary>
+        public string Product => "CadHost";
+
         internal static void ResetWorkingDatabase() => workingDatabase = null;
     }
 }

@@ -36,7 +36,7 @@ namespace CadHost
             form.Shown += shown;
             try
             {
-                return form.ShowDialog();
+                return ShowDialogWatched(form);
             }
             catch (System.Exception ex)
             {
@@ -65,7 +65,8 @@ namespace CadHost
                 if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
                 {
                     var target = Find(form, line.Substring(6).Trim());
-                    if (target is Button b) b.PerformClick();
+                    // As a user's click: the button takes the focus first, which validates the control left.
+                    if (target is Button b) { b.Focus(); if (ActiveLeaf(form) == b || !b.CanSelect) b.PerformClick(); }
                     else if (target != null) target.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(target, new object[] { EventArgs.Empty });
                     else Write("No control " + line.Substring(6).Trim() + "\n");
                     Application.DoEvents();
@@ -74,10 +75,13 @@ namespace CadHost
                 int eq = line.IndexOf('=');
                 var control = eq > 0 ? Find(form, line.Substring(0, eq).Trim()) : null;
                 if (control == null) { Write("No control " + (eq > 0 ? line.Substring(0, eq) : line) + "\n"); continue; }
+                control.Focus();
                 SetControl(control, line.Substring(eq + 1));
                 Application.DoEvents();
             }
         }
+
+        private static Control ActiveLeaf(ContainerControl c) => c.ActiveControl is ContainerControl inner ? ActiveLeaf(inner) ?? inner : c.ActiveControl;
 
         private static Control Find(Form form, string name) => form.Controls.Find(name, true).FirstOrDefault();
 
@@ -88,6 +92,11 @@ namespace CadHost
                 case CheckBox c: c.Checked = value.Trim() == "1" || value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); break;
                 case RadioButton r: r.Checked = value.Trim() == "1" || value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); break;
                 case NumericUpDown n: n.Value = decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
+                case TrackBar t:
+                    // As a user's drag: the value, then the Scroll event.
+                    t.Value = int.Parse(value.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                    t.GetType().GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(t, new object[] { EventArgs.Empty });
+                    break;
                 case ListControl l:
                     int index = -1;
                     var items = l is ComboBox cb ? (System.Collections.IList)cb.Items : ((ListBox)l).Items;
@@ -108,6 +117,7 @@ namespace CadHost
                 if (!string.IsNullOrEmpty(c.Text)) line += " \"" + c.Text + "\"";
                 if (c is CheckBox cb) line += cb.Checked ? " [x]" : " [ ]";
                 if (c is RadioButton rb) line += rb.Checked ? " (*)" : " ( )";
+                if (c is TrackBar tb) line += " value: " + tb.Value;
                 if (c is ListControl l)
                 {
                     var items = l is ComboBox combo ? (System.Collections.IList)combo.Items : ((ListBox)l).Items;

@@ -21,6 +21,9 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            { "VTDURATION", (short)750 },
+            { "VTENABLE", (short)3 },
+            { "VTFPS", 7.0 },
         };
     }
 }

@@ -20,5 +20,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         /// <summary>WPF does not run here: the window is reported, not shown.</summary>
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
+
+        /// <summary>No help system here: the help file and topic asked for are printed.</summary>
+        public static void InvokeHelp(string helpFile, string helpTopic) => CadHost.Host.Write("\nHelp: " + (helpFile ?? "(host help)") + ", topic " + helpTopic + "\n");
     }
 }
