@@ -49,10 +49,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void Remove(ObjectId objectId) => Remove(NameAt(objectId));
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<DBDictionaryEntry> GetEnumerator()
         {
             foreach (var e in Live()) yield return new DBDictionaryEntry(e.Key, e.Value);
         }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         private SortedDictionary<string, ObjectId> Live()
         {

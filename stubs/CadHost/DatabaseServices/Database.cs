@@ -38,6 +38,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
         public ObjectId LayoutDictionaryId => NamedDictionary("ACAD_LAYOUT");
+        /// <summary>The multiline styles' dictionary (ACAD_MLINESTYLE), created when missing.</summary>
+        public ObjectId MLStyleDictionaryId => NamedDictionary("ACAD_MLINESTYLE");
+        /// <summary>The current multiline style.</summary>
+        public ObjectId CmlstyleID { get; set; }
 
         /// <summary>The current layer.</summary>
         public ObjectId Clayer
