@@ -22,5 +22,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CoreApp.ShowModalWindow(owner, formToShow);
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow => CoreApp.MainWindow;
+        public static void InvokeHelp(string helpFile, string helpTopic) => CoreApp.InvokeHelp(helpFile, helpTopic);
     }
 }

@@ -7,6 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Value { get; }
         public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
 
-        public static explicit operator System.Collections.DictionaryEntry(DBDictionaryEntry entry) => new System.Collections.DictionaryEntry(entry.Key, entry.Value);
+        /// <summary>An entry read as a DictionaryEntry (key and ObjectId), e.g. foreach (DictionaryEntry e in dict).</summary>
+        public static implicit operator System.Collections.DictionaryEntry(DBDictionaryEntry entry) => new System.Collections.DictionaryEntry(entry.Key, entry.Value);
     }
 }

@@ -26,6 +26,9 @@ namespace CadHost
             { "SDI", (short)0 },
             { "AUDITCTL", (short)0 },
             { "ISAVEBAK", (short)1 },
+            { "VTDURATION", (short)750 },
+            { "VTENABLE", (short)3 },
+            { "VTFPS", 7.0 },
         };
     }
 }

@@ -25,5 +25,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
+        /// <summary>No help system here: the help file and topic asked for are printed.</summary>
+        public static void InvokeHelp(string helpFile, string helpTopic) => CadHost.Host.Write("\nHelp: " + (helpFile ?? "(host help)") + ", topic " + helpTopic + "\n");
     }
 }
