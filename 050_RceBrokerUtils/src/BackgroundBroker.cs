@@ -119,14 +119,19 @@ namespace RceBrokerUtils
             Progress = e.UserState.ToString();
 
             if (RceBroker.ProgressBarExists)
-            {
-                if (Application.Current.Dispatcher != null)
-                    Application.Current.Dispatcher.BeginInvoke(new Action(() =>
-                    {
-                        if (RceBroker.RCEProgressBar != null)
-                            RceBroker.RCEProgressBar.WorkLabel = Progress;
-                    }));
-            }
+                ShowProgress();
+        }
+
+        // Kept apart from OnProgressChanged so that method runs where WPF is absent (Mono) while
+        // no progress window exists.
+        private void ShowProgress()
+        {
+            if (Application.Current.Dispatcher != null)
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    if (RceBroker.RCEProgressBar != null)
+                        RceBroker.RCEProgressBar.WorkLabel = Progress;
+                }));
         }
 
         public BrokerResult Result
@@ -321,6 +326,8 @@ namespace RceBrokerUtils
 
                             if (brokerTask.HasExited)
                             {
+                                // Waits for the output and error lines still on their way.
+                                brokerTask.WaitForExit();
                                 break;
                             }
 

@@ -20,13 +20,19 @@ namespace RceBrokerUtils
             if (!RceBroker.ProgressBarExists || RceBroker.RCEProgressBar == null)
                 return BrokerResult.Empty;
 
+            HideProgressBar();
+            return BrokerResult.Empty;
+        }
+
+        // Kept apart from OnExit so that method runs where WPF is absent (Mono) while no progress
+        // window exists.
+        private static void HideProgressBar()
+        {
             if (Application.Current.Dispatcher != null)
                 Application.Current.Dispatcher.BeginInvoke(new System.Action(() =>
                 {
                     RceBroker.RCEProgressBar.Hide();
                 }));
-
-            return BrokerResult.Empty;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace RceBrokerUtils
     {
 
         /// <summary>Concatenate all errors and clear the collection.</summary>
-        public string Clear()
+        public new string Clear()
         {
           var sb = new StringBuilder();
 
