@@ -1,6 +1,5 @@
 using System;
 using Autodesk.PRIRORIODesktopSDK.Facets;
-using Autodesk.PRIRORIODesktopSDK.Status;
 
 namespace Autodesk.PRIRORIODesktopSDK
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Autodesk.PRIRORIODesktopSDK.Facets;
-using Autodesk.PRIRORIODesktopSDK.Status;
 using Autodesk;
 
 namespace Autodesk.PRIRORIODesktopSDK
@@ -108,8 +107,7 @@ namespace Autodesk.PRIRORIODesktopSDK
         /// <returns></returns>
         public static Int32 SetLibraryPath(String inLibraryPath)
         {
-            LibraryPath.sLibraryPath = inLibraryPath;
-            return PRIRORIO_SDK_ERR_SUCCESS;
+            return LibraryMessageSender.SetLibraryPath(inLibraryPath);
         }
 
         /// <summary>

@@ -1,0 +1,7 @@
+namespace Autodesk.PRIRORIODesktopSDK.Facets
+{
+    /// <summary>The user facet: who uses the product.</summary>
+    public class User : Facet
+    {
+    }
+}
