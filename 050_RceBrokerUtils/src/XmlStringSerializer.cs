@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace RceBrokerUtils
@@ -14,10 +15,12 @@ namespace RceBrokerUtils
 
         public static string ToXmlString<T>(T value)
         {
-            using (var writer = new StringWriter())
+            // No declaration: a string's would say UTF-16, while the files are written as UTF-8.
+            using (var text = new StringWriter())
             {
-                new XmlSerializer(typeof(T)).Serialize(writer, value);
-                return writer.ToString();
+                using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true, Indent = true }))
+                    new XmlSerializer(typeof(T)).Serialize(writer, value);
+                return text.ToString();
             }
         }
     }

@@ -11,6 +11,38 @@ namespace Tests.P051
     public class ModuleTests
     {
         [Fact]
+        public unsafe void ExtractRevitVersionsGivesTheEngineVersions()
+        {
+            Engine.Init();
+            int engine, translator, geometry;
+
+            Assert.True(P051::Module1.ExtractRevitVersions(&engine, &translator, &geometry));
+
+            Assert.Equal((2024, 7, 229), (engine, translator, geometry));
+            RceBroker.Shutdown(false);
+        }
+
+        [Fact]
+        public unsafe void StartExtract3DViewsRunsTheViewJobsInTheBackground()
+        {
+            Engine.Init();
+            string model = Engine.Model("shed.rvt", "view: 3D", "roof");
+            try
+            {
+                fixed (char* file = model)
+                    Assert.True(P051::Module1.StartExtract3DViews(file));
+                Assert.NotNull(BackgroundBroker.Instance);
+
+                RceBroker.WaitBrokersToComplete();
+                Assert.Null(BackgroundBroker.Instance);
+            }
+            finally
+            {
+                RceBroker.Shutdown(false);
+            }
+        }
+
+        [Fact]
         public void GetRceProcessIdThrowsWithTwoEngineHosts()
         {
             Engine.Init();
