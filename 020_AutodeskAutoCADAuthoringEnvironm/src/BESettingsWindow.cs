@@ -5,7 +5,6 @@ using System.Windows.Input;
 
 
 using Autodesk.AutoCAD.Windows;
-using Autodesk.AutoCAD.Windows.Data;
 
 
 
@@ -13,13 +12,12 @@ using System;
 
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Internal;
-using Autodesk.AutoCAD.Internal.Windows;
 using Color = Autodesk.AutoCAD.Colors.Color;
 using ColorConverter = Autodesk.AutoCAD.Colors.ColorConverter;
 
 namespace Autodesk.AutoCAD.AuthoringEnvironment
 {
-    public partial class BESettingsWindow : Window
+    public partial class BESettingsWindow : System.Windows.Window
     {
         #region Constructors
 

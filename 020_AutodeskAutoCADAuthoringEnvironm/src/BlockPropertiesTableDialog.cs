@@ -330,7 +330,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                 else
                 {
                     DataGridViewPasteTextBoxColumn textCol = new DataGridViewPasteTextBoxColumn();
-                    if (DwgDataType.DwgText == param.DataType)
+                    if (DwgDataType.DwgText == (DwgDataType)param.DataType)
                     {
                         using (DBObject obj = param.ParameterObject)
                         {
@@ -532,6 +532,9 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             {
                 int index = e.RowIndex - 1;
                 if (index < 0) return;
+                // A cancelled new row is the row being edited; a grid that drops and re-adds its
+                // placeholder by itself (as Mono's does when its handle is made) edits no row there.
+                if (mMainGrid.CurrentCell == null || mMainGrid.CurrentCell.RowIndex != index) return;
 
                 mTable.Rows.Remove(index);
 
@@ -573,7 +576,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 
                 // Only text parameters without a value set can have their unmatched value edited
                 // or set to Last; every other column is read-only and grey.
-                if (!(DwgDataType.DwgText == param.DataType && param.ValueSet == null))
+                if (!(DwgDataType.DwgText == (DwgDataType)param.DataType && param.ValueSet == null))
                 {
                     col.ReadOnly = true;
                     col.DefaultCellStyle.ForeColor = col.DefaultCellStyle.SelectionForeColor = Color.Gray;
@@ -1813,7 +1816,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             object value = GetResultBufferValue(buf);
             if (value == null) return string.Empty;
 
-            DwgDataType dataType = parameter.DataType;
+            DwgDataType dataType = (DwgDataType)parameter.DataType;
             if (dataType == DwgDataType.DwgReal)
             {
                 string unitType = Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("LUNITS").ToString();
@@ -1872,7 +1875,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         {
             if (string.IsNullOrEmpty(str)) return new ResultBuffer();
 
-            DwgDataType dataType = parameter.DataType;
+            DwgDataType dataType = (DwgDataType)parameter.DataType;
             try
             {
                 switch (dataType)

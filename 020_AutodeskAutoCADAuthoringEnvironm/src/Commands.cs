@@ -105,5 +105,38 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             var win = new BESettingsWindow();
             Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowModalWindow(win);
         }
+
+        // The host's block-table command: in the block editor, shows the block properties table of
+        // the picked parameter for editing; OK keeps the edits, Cancel drops them.
+        [CommandMethod("AcAeNetCommands", "BTABLE", "BTABLE", CommandFlags.Modal, "BTABLE")]
+        public void BTable()
+        {
+            Editor ed = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+            if ((short)Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("BLOCKEDITOR") == 0)
+            {
+                ed.WriteMessage(LocalResources.GetString("CmdNotAllowed"));
+                return;
+            }
+
+            PromptEntityResult per = ed.GetEntity(new PromptEntityOptions(LocalResources.GetString("PromptSelectBTable")));
+            if (per.Status != PromptStatus.OK)
+                return;
+
+            Database db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+            using (Transaction myT = db.TransactionManager.StartTransaction())
+            {
+                AcAe.BlockParameterEntity entity = myT.GetObject(per.ObjectId, OpenMode.ForRead) as AcAe.BlockParameterEntity;
+                AcAe.BlockPropertiesTable table = entity == null ? null : myT.GetObject(entity.Element, OpenMode.ForWrite) as AcAe.BlockPropertiesTable;
+                if (table == null)
+                {
+                    ed.WriteMessage(LocalResources.GetString("ErrNotBTable"));
+                    return;
+                }
+
+                BlockPropertiesTableDialog dlg = new BlockPropertiesTableDialog(table, true, -1, true);
+                if (Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowModalDialog(dlg) == System.Windows.Forms.DialogResult.OK)
+                    myT.Commit();
+            }
+        }
     }
 }

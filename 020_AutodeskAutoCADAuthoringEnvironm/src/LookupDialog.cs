@@ -11,10 +11,8 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Internal.DatabaseServices;
-using Autodesk.AutoCAD.Internal.Windows;
 using Autodesk.AutoCAD.Internal.Forms;
 using Autodesk.AutoCAD.Internal;
-using Autodesk.AutoCAD.Internal.Utility;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Windows;
 
@@ -330,7 +328,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 
             bool bOK = true;
 
-            if (error != ValidationError.None)
+            if (error != ValidationError.Success)
             {
                 bOK = false;
                 // Button2 makes No the default in the closing Yes/No box. With the single OK
@@ -377,7 +375,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             // The return value is ignored here because an audit always reports true. Validate has
             // already shown any error, so only the no-error case needs a message.
             Validate(false, out error);
-            if (error == ValidationError.None)
+            if (error == ValidationError.Success)
             {
                 TaskDialog dialog = TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironNoErrorsFound, null);
 

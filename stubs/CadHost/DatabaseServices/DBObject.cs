@@ -181,5 +181,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return value;
         }
+
+        // ---- block authoring ----
+        /// <summary>The parameter interface of a block parameter's property or of an attribute definition; null for other objects.</summary>
+        public Internal.DatabaseServices.IParameter GetParameterInterface(string propertyName, bool create)
+            => this is Internal.DatabaseServices.BlockParameter || this is AttributeDefinition ? new Internal.DatabaseServices.ParameterInterface(this, propertyName) : null;
     }
 }

@@ -29,6 +29,10 @@ namespace CadHost
             { "VTDURATION", (short)750 },
             { "VTENABLE", (short)3 },
             { "VTFPS", 7.0 },
+            { "CPROFILE", "<<Unnamed Profile>>" },
+            { "LUNITS", (short)2 },
+            { "LUPREC", (short)4 },
+            { "AUPREC", (short)0 },
         };
     }
 }

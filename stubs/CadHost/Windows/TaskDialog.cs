@@ -31,6 +31,9 @@ namespace Autodesk.Windows
             return dialog;
         }
 
+        // Generic so that Show(null) still means the owner handle overload.
+        public int Show<TOwner>(TOwner owner) where TOwner : System.Windows.Forms.IWin32Window => Show((System.IntPtr?)null);
+
         public int Show(System.IntPtr? owner)
         {
             var active = new ActiveTaskDialog();

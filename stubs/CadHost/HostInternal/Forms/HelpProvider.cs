@@ -17,6 +17,14 @@ namespace Autodesk.AutoCAD.Internal.Forms
 
         public void SetToolTip(System.Windows.Forms.Control control, string text) => toolTip.SetToolTip(control, text);
 
+        /// <summary>The host's tooltip of the dialog's controls.</summary>
+        public Autodesk.Internal.Windows.ToolTip ToolTip { get; } = new Autodesk.Internal.Windows.ToolTip();
+
+        private readonly System.Collections.Generic.List<System.ComponentModel.Component> toolTipOwners = new System.Collections.Generic.List<System.ComponentModel.Component>();
+
+        /// <summary>Gives the control the host's tooltip, whose content its NeedToolTip handlers supply.</summary>
+        public void SetToolTip(System.ComponentModel.Component control) { if (!toolTipOwners.Contains(control)) toolTipOwners.Add(control); }
+
         public void InvokeHelp(string topic) => CadHost.Host.Write("\nHelp topic: " + (string.IsNullOrEmpty(HelpPrefix) ? "" : HelpPrefix + ".") + topic + "\n");
     }
 }

@@ -1,0 +1,140 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.AuthoringEnvironment;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Internal.DatabaseServices;
+using Xunit;
+
+namespace Tests.P020
+{
+    using Host = CadHost.Host;
+
+    public class BlockAuthoringTests
+    {
+        // As examples/020_lookup.txt: a block's evaluation graph with a parameter, a lookup parameter, a lookup
+        // action, a block properties table, and the entities that show the action and the table.
+        const string Drawing = @"
+20 EvalGraph
+21 BlockParameter Owner=20 NodeId=1 Name=Distance1 Properties=Distance:1:1
+22 BlockLookupParameter Owner=20 NodeId=2 Name=Lookup1 Properties=Lookup:5:0
+23 BlockLookupAction Owner=20 NodeId=3 Name=Lookup1 Columns=""1,Distance,1,1,0,0,;2,Lookup,5,0,1,0,Custom"" Cells=5|Small|10|Large
+24 BlockPropertiesTable Owner=20 NodeId=4 Name=""Block Table1"" ColumnList=25/Distance RowList=5;10
+25 BlockParameter Owner=20 NodeId=5 Name=Distance2 Properties=Distance:1:1:5/10/15
+30 BlockLookupActionEntity Element=23
+31 BlockParameterEntity Element=24
+32 Line StartPoint=0,0,0 EndPoint=10,0,0";
+
+        static void Start(bool inBlockEditor)
+        {
+            Host.Reset();
+            Host.OpenDrawingText(Drawing);
+            Host.Load(typeof(Commands).Assembly);
+            if (inBlockEditor) Host.Run("BLOCKEDITOR", "1");
+        }
+
+        static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+
+        static T Get<T>(string handle) where T : DBObject
+        {
+            using (var tr = Host.Database.TransactionManager.StartTransaction())
+                return (T)tr.GetObject(Host.Database.GetObjectId(false, new Handle(Convert.ToInt64(handle, 16)), 0), OpenMode.ForRead);
+        }
+
+        [Fact]
+        public void BlookupTableOutsideTheBlockEditorSaysItCannotRun()
+        {
+            Start(false);
+            bool shown = false;
+            Host.DialogHandler = f => shown = true;
+            var output = Host.Run("BLOOKUPTABLE", "30");
+            Assert.Contains("only allowed in the block editor", output);
+            Assert.False(shown);
+        }
+
+        [Fact]
+        public void BlookupTablePromptsAgainForAnotherObject()
+        {
+            Start(true);
+            Form shown = null;
+            Host.DialogHandler = f => { shown = f; return false; };
+            var output = Host.Run("BLOOKUPTABLE", "32", "30");
+            Assert.Contains("not a lookup action", output);
+            Assert.Equal("LookupDialog", shown.GetType().Name);
+        }
+
+        [Fact]
+        public void LookupDialogLoadsTheTableParsesRangesRefusesBadOnesAndOkSaves()
+        {
+            Start(true);
+            string[] loaded = null, afterBad = null;
+            Host.DialogHandler = f =>
+            {
+                var input = Find<DataGrid>(f, "InputGrid");
+                var output = Find<DataGrid>(f, "OutputGrid");
+                loaded = new[] { input[0, 0], output[0, 0], input[1, 0], output[1, 0] }.Select(o => o.ToString()).ToArray();
+                input[0, 0] = "<10";
+                input[1, 0] = "[ 2 , 5 ]";
+                input[1, 0] = "[5,2]";     // lower end after the upper: refused
+                input[0, 0] = "<<3";       // no range: refused
+                afterBad = new[] { input[0, 0], input[1, 0] }.Select(o => o.ToString()).ToArray();
+                Find<Button>(f, "OkBtn").PerformClick();
+                return true;
+            };
+            Host.Run("BLOOKUPTABLE", "30");
+            Assert.Equal(new[] { "5", "Small", "10", "Large" }, loaded);
+            Assert.Equal(new[] { "<10", "[2,5]" }, afterBad);
+            var action = Get<BlockLookupAction>("23");
+            Assert.Equal("<10|Small|[2,5]|Large", action.Cells);
+            Assert.EndsWith(",Custom", action.Columns);
+            var key = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(@"Software\CadHost\R1\Product\Profiles\<<Unnamed Profile>>\Dialogs\LookupDialog");
+            Assert.NotEqual("", key.GetValue("DialogRectangle", ""));
+        }
+
+        [Fact]
+        public void AuditReportsAnEmptyInputCellAndCancelKeepsTheTable()
+        {
+            Start(true);
+            string message = null;
+            Host.DialogHandler = f =>
+            {
+                if (f.GetType().Name != "LookupDialog") { message = f.Text; return true; }
+                Find<DataGrid>(f, "OutputGrid")[2, 0] = "Medium";   // a new row with no input value
+                Find<Button>(f, "AuditBtn").PerformClick();
+                return false;
+            };
+            var output = Host.Run("BLOOKUPTABLE", "30");
+            Assert.NotNull(message);
+            Assert.Contains("An input cell is empty.", output);
+            Assert.Equal("5|Small|10|Large", Get<BlockLookupAction>("23").Cells);
+        }
+
+        [Fact]
+        public void BtableShowsTheBlockPropertiesTableAndOkKeepsTheEdits()
+        {
+            Start(true);
+            string[] cells = null;
+            Host.DialogHandler = f =>
+            {
+                var grid = Find<DataGridView>(f, "mMainGrid");
+                cells = new[] { grid.Columns[0].HeaderText, grid[0, 0].Value.ToString(), grid[0, 1].Value.ToString() };
+                Find<CheckBox>(f, "mMustMatch").Checked = false;
+                return true;
+            };
+            Host.Run("BTABLE", "31");
+            Assert.Equal(new[] { "Distance2", "5.0000", "10.0000" }, cells);
+            Assert.False(Get<BlockPropertiesTable>("24").MustMatch);
+
+            Host.DialogHandler = f => { Find<CheckBox>(f, "mMustMatch").Checked = true; return false; };
+            Host.Run("BTABLE", "31");
+            Assert.False(Get<BlockPropertiesTable>("24").MustMatch);
+        }
+
+        [Fact]
+        public void BesettingsEndsInAWindowThatIsNotShown()
+        {
+            Start(false);
+            Assert.Contains("WPF", Host.Run("BESETTINGS"));
+        }
+    }
+}
