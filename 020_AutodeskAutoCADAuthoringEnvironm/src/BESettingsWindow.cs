@@ -138,6 +138,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             this.mcbFullyConst.SetColorTabs(Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.ACITab | Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.TrueColorTab);
             this.mcbPartConst.SetColorTabs(Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.ACITab | Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.TrueColorTab);
             this.mcbOverConst.SetColorTabs(Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.ACITab | Autodesk.AutoCAD.Windows.ColorDialog.ColorTabs.TrueColorTab);
+
+            // The font list, Simplex first; saving reads the selected item.
+            foreach (UIFontInfo fontInfo in UIFontInfo.GetFontInfos())
+                this.mcbFontName.Items.Add(fontInfo);
         }
 
         /// <summary>

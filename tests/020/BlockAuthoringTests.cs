@@ -21,6 +21,7 @@ namespace Tests.P020
 23 BlockLookupAction Owner=20 NodeId=3 Name=Lookup1 Columns=""1,Distance,1,1,0,0,;2,Lookup,5,0,1,0,Custom"" Cells=5|Small|10|Large
 24 BlockPropertiesTable Owner=20 NodeId=4 Name=""Block Table1"" ColumnList=25/Distance RowList=5;10
 25 BlockParameter Owner=20 NodeId=5 Name=Distance2 Properties=Distance:1:1:5/10/15
+26 BlockParameter Owner=20 NodeId=6 Name=Angle1 Kind=Rotation Properties=Angle:1:2
 30 BlockLookupActionEntity Element=23
 31 BlockParameterEntity Element=24
 32 Line StartPoint=0,0,0 EndPoint=10,0,0";
@@ -128,6 +129,62 @@ namespace Tests.P020
             Host.DialogHandler = f => { Find<CheckBox>(f, "mMustMatch").Checked = true; return false; };
             Host.Run("BTABLE", "31");
             Assert.False(Get<BlockPropertiesTable>("24").MustMatch);
+        }
+
+        [Fact]
+        public void AddPropertiesOffersOnlyUnusedParametersAndAddsTheChosenInputColumn()
+        {
+            Start(true);
+            string[][] offered = null;
+            string closingMessage = null;
+            Host.DialogHandler = f =>
+            {
+                switch (f.GetType().Name)
+                {
+                    case "LookupDialog":
+                        Find<Button>(f, "AddPropertyBtn").PerformClick();
+                        Find<Button>(f, "OkBtn").PerformClick();
+                        return true;
+                    case "AddParameterDialog":
+                        var list = Find<ListView>(f, "ParameterList");
+                        offered = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+                        list.Items[0].Selected = true;
+                        return true;
+                    default:
+                        closingMessage = f.Text;   // the new column is empty: close anyway
+                        return true;
+                }
+            };
+            var output = Host.Run("BLOOKUPTABLE", "30");
+            Assert.Equal(new[] { new[] { "Angle", "Angle1" } }, offered);
+            Assert.NotNull(closingMessage);
+            Assert.Contains("An input cell is empty.", output);
+            var action = Get<BlockLookupAction>("23");
+            Assert.Equal(3, action.NumberOfInputColumns + action.NumberOfOutputColumns);
+            Assert.Contains("6,Angle,1,2,0", action.Columns);
+        }
+
+        [Fact]
+        public void NewParameterAddsAUserParameterColumnAndCancelDropsIt()
+        {
+            Start(true);
+            string[] headers = null;
+            Host.DialogHandler = f =>
+            {
+                if (f.GetType().Name == "NewParameterDialog")
+                {
+                    Assert.Equal("user1", Find<TextBox>(f, "textBox1").Text);
+                    return true;
+                }
+                var strip = Find<ToolStrip>(f, "toolStrip1");
+                strip.Items.Cast<ToolStripItem>().First(i => i.Name == "mNewPropBtn").PerformClick();
+                headers = Find<DataGridView>(f, "mMainGrid").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                return false;
+            };
+            Host.Run("BTABLE", "31");
+            Assert.Equal(new[] { "Distance2", "user1" }, headers);
+            Assert.Equal(1, Get<BlockPropertiesTable>("24").Columns.Count);
+            Assert.DoesNotContain("user1", CadHost.DrawingText.Write(Host.Database));
         }
 
         [Fact]
