@@ -10,28 +10,31 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
     /// (square bracket: the end is included). The canonical form is stored in the drawing (invariant
     /// numbers, "," between the ends); the system form is what the user types and sees (numbers of
     /// the current culture, its list separator between the ends when its decimal separator is ",").
-    /// Text that is no value or range gives an empty result.
+    /// Angles (units 2) are radians in the canonical form and degrees in the system form. Text that
+    /// is no value or range gives an empty result.
     /// </summary>
     internal class RangeParser
     {
         /// <summary>The canonical text of a typed value or range; "" if it cannot be read.</summary>
         public static void SystemRangeToCanonical(int nUnits, string sSystem, out string sCanonical)
         {
-            sCanonical = Convert(sSystem, CultureInfo.CurrentCulture, CultureInfo.InvariantCulture);
+            sCanonical = Convert(sSystem, CultureInfo.CurrentCulture, CultureInfo.InvariantCulture, nUnits == UnitsAngle ? Math.PI / 180.0 : 1.0, "R");
         }
 
         /// <summary>The text to show for a canonical value or range; "" if it cannot be read.</summary>
         public static void CanonicalToSystemRange(int nUnits, string sCanonical, out string sSystem)
         {
-            sSystem = Convert(sCanonical, CultureInfo.InvariantCulture, CultureInfo.CurrentCulture);
+            sSystem = Convert(sCanonical, CultureInfo.InvariantCulture, CultureInfo.CurrentCulture, nUnits == UnitsAngle ? 180.0 / Math.PI : 1.0, "G15");
         }
+
+        private const int UnitsAngle = 2;
 
         private static string Separator(CultureInfo culture)
         {
             return culture.NumberFormat.NumberDecimalSeparator == "," ? culture.TextInfo.ListSeparator : ",";
         }
 
-        private static string Convert(string sText, CultureInfo from, CultureInfo to)
+        private static string Convert(string sText, CultureInfo from, CultureInfo to, double dScale, string sFormat)
         {
             if (sText == null)
                 return "";
@@ -42,7 +45,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             double d1, d2;
             // single value
             if (ReadNumber(s, from, out d1))
-                return WriteNumber(d1, to);
+                return WriteNumber(d1 * dScale, to, sFormat);
 
             // open range: <v, <=v, >v, >=v
             if (s[0] == '<' || s[0] == '>')
@@ -56,7 +59,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                 }
                 if (!ReadNumber(sRest.Trim(), from, out d1))
                     return "";
-                return sOp + WriteNumber(d1, to);
+                return sOp + WriteNumber(d1 * dScale, to, sFormat);
             }
 
             // interval: [a,b] (a,b) [a,b) (a,b]
@@ -70,8 +73,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             if (d1 > d2)
                 return "";
             StringBuilder sb = new StringBuilder();
-            sb.Append(cOpen).Append(WriteNumber(d1, to)).Append(Separator(to));
-            sb.Append(WriteNumber(d2, to)).Append(cClose);
+            sb.Append(cOpen).Append(WriteNumber(d1 * dScale, to, sFormat)).Append(Separator(to));
+            sb.Append(WriteNumber(d2 * dScale, to, sFormat)).Append(cClose);
             return sb.ToString();
         }
 
@@ -80,9 +83,9 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             return double.TryParse(s, NumberStyles.Float, culture, out d) && !double.IsNaN(d) && !double.IsInfinity(d);
         }
 
-        private static string WriteNumber(double d, CultureInfo culture)
+        private static string WriteNumber(double d, CultureInfo culture, string sFormat)
         {
-            return d.ToString("R", culture);
+            return d.ToString(sFormat, culture);
         }
     }
 }

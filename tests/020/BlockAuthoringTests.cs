@@ -132,36 +132,34 @@ namespace Tests.P020
         }
 
         [Fact]
-        public void AddPropertiesOffersOnlyUnusedParametersAndAddsTheChosenInputColumn()
+        public void AddPropertiesOffersOnlyUnusedParametersAndAnAngleColumnStoresRadians()
         {
             Start(true);
             string[][] offered = null;
-            string closingMessage = null;
+            string shownAngle = null;
             Host.DialogHandler = f =>
             {
-                switch (f.GetType().Name)
+                if (f.GetType().Name == "AddParameterDialog")
                 {
-                    case "LookupDialog":
-                        Find<Button>(f, "AddPropertyBtn").PerformClick();
-                        Find<Button>(f, "OkBtn").PerformClick();
-                        return true;
-                    case "AddParameterDialog":
-                        var list = Find<ListView>(f, "ParameterList");
-                        offered = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
-                        list.Items[0].Selected = true;
-                        return true;
-                    default:
-                        closingMessage = f.Text;   // the new column is empty: close anyway
-                        return true;
+                    var list = Find<ListView>(f, "ParameterList");
+                    offered = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+                    list.Items[0].Selected = true;
+                    return true;
                 }
+                Find<Button>(f, "AddPropertyBtn").PerformClick();
+                var input = Find<DataGrid>(f, "InputGrid");
+                input[0, 1] = "90";
+                input[1, 1] = "[0,45)";
+                shownAngle = input[0, 1].ToString();
+                Find<Button>(f, "OkBtn").PerformClick();
+                return true;
             };
-            var output = Host.Run("BLOOKUPTABLE", "30");
+            Host.Run("BLOOKUPTABLE", "30");
             Assert.Equal(new[] { new[] { "Angle", "Angle1" } }, offered);
-            Assert.NotNull(closingMessage);
-            Assert.Contains("An input cell is empty.", output);
+            Assert.Equal("90", shownAngle);
             var action = Get<BlockLookupAction>("23");
-            Assert.Equal(3, action.NumberOfInputColumns + action.NumberOfOutputColumns);
             Assert.Contains("6,Angle,1,2,0", action.Columns);
+            Assert.Equal("5|1.5707963267948966|Small|10|[0,0.78539816339744828)|Large", action.Cells);
         }
 
         [Fact]

@@ -88,7 +88,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 UserParamType = (Internal.DatabaseServices.UserParameterType)Enum.Parse(typeof(Internal.DatabaseServices.UserParameterType), type.ToString()),
                 ShowInPalette = showInPalette,
                 Angular = type == UserParameterType.Angular,
-                Properties = "Value:" + dataType + ":" + (int)type,
+                Properties = "Value:" + dataType + ":" + (type == UserParameterType.Distance ? 1 : type == UserParameterType.Angular ? 2
+                    : type == UserParameterType.Area ? 3 : type == UserParameterType.Volume ? 4 : 0),
             };
             using (var tr = db.TransactionManager.StartTransaction())
             {

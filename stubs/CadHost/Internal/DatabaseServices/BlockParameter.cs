@@ -1,7 +1,8 @@
 // Stand-in for the host CAD program's dynamic-block parameter: not the real host. A node of a block's
 // evaluation graph. Its properties are read from the drawing text as
 // Properties="Name[=ConnectionName]:dataType:unitsType[:v1/v2/...],..." (data type as the host's DWG
-// data types: 1 real, 2 int32, 3 int16, 5 text; an optional list of values is the property's value set).
+// data types: 1 real, 2 int32, 3 int16, 5 text; units: 0 none, 1 distance, 2 angle, 3 area, 4 volume; an
+// optional list of values is the property's value set).
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.AutoCAD.Internal.DatabaseServices
