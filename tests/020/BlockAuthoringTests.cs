@@ -65,6 +65,19 @@ namespace Tests.P020
         }
 
         [Fact]
+        public void BlookupTableTakesTheLookupActionFromThePickfirstSet()
+        {
+            Start(true);
+            Form shown = null;
+            Host.DialogHandler = f => { shown = f; return false; };
+            var id = Host.Database.GetObjectId(false, new Handle(0x30), 0);
+            Host.Document.Editor.SetImpliedSelection(new[] { id });
+            var output = Host.Run("BLOOKUPTABLE");
+            Assert.DoesNotContain("Select a lookup action", output);
+            Assert.Equal("LookupDialog", shown.GetType().Name);
+        }
+
+        [Fact]
         public void LookupDialogLoadsTheTableParsesRangesRefusesBadOnesAndOkSaves()
         {
             Start(true);

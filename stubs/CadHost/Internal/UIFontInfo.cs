@@ -14,8 +14,6 @@ namespace Autodesk.AutoCAD.Internal
         public string Name { get; }
         public bool IsTrueType { get; }
 
-        public override string ToString() => Name;
-
         /// <summary>Every font: the shape fonts first (Simplex first), then the TrueType fonts.</summary>
         public static IList<UIFontInfo> GetFontInfos()
         {
