@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Autodesk.iLogic.Interfaces;
 
 namespace Autodesk.iLogic.Exec
 {

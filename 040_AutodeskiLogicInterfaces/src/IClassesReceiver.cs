@@ -1,0 +1,7 @@
+namespace Autodesk.iLogic.Interfaces
+{
+    /// <summary>Receives the classes found by scanning a rule's assembly.</summary>
+    public interface IClassesReceiver
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.iLogic.Interfaces
+{
+    public enum RuleSourceType
+    {
+        MainRule,
+        ResourceFile,
+        ExternalRule
+    }
+}
