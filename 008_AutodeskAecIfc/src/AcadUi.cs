@@ -761,12 +761,12 @@ namespace Autodesk.Aec.Ifc
 			try
 			{	
 				UserConfigurationManager ucMngr = AcadApp.UserConfigurationManager;
-				Autodesk.AutoCAD.ApplicationServices.IConfigurationSection iProfSect = ucMngr.OpenCurrentProfile();
-				Autodesk.AutoCAD.ApplicationServices.IConfigurationSection iDialogsSect = iProfSect.OpenSubsection("Dialogs");
+				Autodesk.AutoCAD.Runtime.IConfigurationSection iProfSect = ucMngr.OpenCurrentProfile();
+				Autodesk.AutoCAD.Runtime.IConfigurationSection iDialogsSect = iProfSect.OpenSubsection("Dialogs");
 				// A dialog that never stored a location has no subsection, and this returns an
 				// empty string.
 				if (!iDialogsSect.ContainsSubsection(sDialogName)) return string.Empty;
-				Autodesk.AutoCAD.ApplicationServices.IConfigurationSection iSpecDialogSect = iDialogsSect.OpenSubsection(sDialogName);
+				Autodesk.AutoCAD.Runtime.IConfigurationSection iSpecDialogSect = iDialogsSect.OpenSubsection(sDialogName);
 				object sgetInitDir = iSpecDialogSect.ReadProperty("InitialDirectory", string.Empty);
 				// Convert.ToString turns a null property value into an empty string, so this path
 				// never returns null.
@@ -813,8 +813,8 @@ namespace Autodesk.Aec.Ifc
 			// Unlike GetDialogsInitialDirectory, nothing here is caught, so profile errors reach
 			// the caller.
 			UserConfigurationManager ucMngr= AcadApp.UserConfigurationManager;
-			Autodesk.AutoCAD.ApplicationServices.IConfigurationSection iProfSect = ucMngr.OpenCurrentProfile();
-			Autodesk.AutoCAD.ApplicationServices.IConfigurationSection iConfigSect = iProfSect.OpenSubsection("General");
+			Autodesk.AutoCAD.Runtime.IConfigurationSection iProfSect = ucMngr.OpenCurrentProfile();
+			Autodesk.AutoCAD.Runtime.IConfigurationSection iConfigSect = iProfSect.OpenSubsection("General");
 			object objTxt= iConfigSect.ReadProperty("ACADHELP", string.Empty);
 			// A value that is not a string gives null, while a missing property gives the empty
 			// default.

@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 using System.Text;
 using System.Diagnostics;

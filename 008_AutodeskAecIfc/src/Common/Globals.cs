@@ -9,6 +9,12 @@ namespace Autodesk.Aec.Ifc.Common
         /// </summary>
         public static readonly string s_CustomPsetPrefix = "ADT_Pset_|Pset_ADT_";
 
+        /// <summary>
+        /// Whether a style's custom properties go out as a property set named with the default custom
+        /// prefix (read by the framework's window style; off leaves the set unnamed).
+        /// </summary>
+        public static bool ExportAsPset { get; set; } = true;
+
         public static string GetDefaultCustomPsetPrefixName()
         {
             string[] prefixes = s_CustomPsetPrefix.Split('|');

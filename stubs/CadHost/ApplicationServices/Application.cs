@@ -7,6 +7,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public static class Application
     {
         public static DocumentCollection DocumentManager => CoreApp.DocumentManager;
+        public static UserConfigurationManager UserConfigurationManager => CoreApp.UserConfigurationManager;
 
         public static object GetSystemVariable(string name) => CoreApp.GetSystemVariable(name);
         public static void SetSystemVariable(string name, object value) => CoreApp.SetSystemVariable(name, value);

@@ -29,5 +29,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// after the input already queued.</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
             => CadHost.Host.Queue(command);
+
+        /// <summary>The document's graphics-system manager (no display here).</summary>
+        public Autodesk.AutoCAD.GraphicsSystem.Manager GraphicsManager { get; } = new Autodesk.AutoCAD.GraphicsSystem.Manager();
     }
 }

@@ -299,5 +299,28 @@ namespace Autodesk.AutoCAD.EditorInput
         private static PromptSelectionResult Selected(List<ObjectId> ids) => new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids.ToArray()));
 
         internal void ClearImplied() => implied = new ObjectId[0];
+
+        // ---- file names (the dialog is answered by one input line: the file name; Enter takes the initial name) ----
+        public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options) => GetFileName(options, true);
+        public PromptFileNameResult GetFileNameForSave(PromptSaveFileOptions options) => GetFileName(options, false);
+
+        private PromptFileNameResult GetFileName(PromptFileOptions options, bool mustExist)
+        {
+            var initial = string.IsNullOrEmpty(options.InitialFileName) ? null
+                : System.IO.Path.Combine(options.InitialDirectory ?? "", options.InitialFileName);
+            while (true)
+            {
+                var line = Ask(options.Display(initial));
+                if (line == null) return new PromptFileNameResult(PromptStatus.Cancel, null);
+                line = line.Trim().Trim('"');
+                if (line.Length == 0)
+                {
+                    if (initial == null) return new PromptFileNameResult(PromptStatus.None, "");
+                    line = initial;
+                }
+                if (mustExist && !System.IO.File.Exists(line)) { WriteMessage("File not found: " + line + "\n"); continue; }
+                return new PromptFileNameResult(PromptStatus.OK, line);
+            }
+        }
     }
 }

@@ -21,6 +21,9 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            { "CPROFILE", "<<Unnamed Profile>>" },
+            { "LUNITS", (short)2 },
+            { "LUPREC", (short)4 },
         };
     }
 }

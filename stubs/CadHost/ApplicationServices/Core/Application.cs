@@ -8,6 +8,9 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
 
+        /// <summary>The user profile (kept in memory for the session).</summary>
+        public static UserConfigurationManager UserConfigurationManager { get; } = new UserConfigurationManager();
+
         public static object GetSystemVariable(string name) => CadHost.Host.GetSystemVariable(name);
         public static void SetSystemVariable(string name, object value) => CadHost.Host.SetSystemVariable(name, value);
 

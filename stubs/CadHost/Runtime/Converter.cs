@@ -1,0 +1,33 @@
+// Stand-in for the host CAD program's Converter (distances to text): not the real host.
+// Current takes LUNITS; a precision below 0 takes LUPREC. Engineering/architectural give feet and inches.
+using System;
+using System.Globalization;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+    public static class Converter
+    {
+        public static string DistanceToString(double value, DistanceUnitFormat format, int precision)
+        {
+            if (format == DistanceUnitFormat.Current) format = (DistanceUnitFormat)Convert.ToInt32(CadHost.Host.GetSystemVariable("LUNITS"));
+            if (precision < 0) precision = Convert.ToInt32(CadHost.Host.GetSystemVariable("LUPREC"));
+            var inv = CultureInfo.InvariantCulture;
+            switch (format)
+            {
+                case DistanceUnitFormat.Scientific:
+                    return value.ToString("0." + new string('0', precision) + "E+00", inv);
+                case DistanceUnitFormat.Engineering:
+                case DistanceUnitFormat.Architectural:
+                    {
+                        var sign = value < 0 ? "-" : "";
+                        var abs = Math.Abs(value);
+                        var feet = Math.Floor(abs / 12.0);
+                        var inches = abs - feet * 12.0;
+                        return sign + feet.ToString(inv) + "'-" + inches.ToString("F" + precision, inv) + "\"";
+                    }
+                default:
+                    return value.ToString("F" + precision, inv);
+            }
+        }
+    }
+}
