@@ -36,5 +36,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             if (IsActive) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "the stand-in keeps its current drawing open");
             Database.Dispose();
         }
+        /// <summary>The document's graphics-system manager (no display here).</summary>
+        public Autodesk.AutoCAD.GraphicsSystem.Manager GraphicsManager { get; } = new Autodesk.AutoCAD.GraphicsSystem.Manager();
     }
 }

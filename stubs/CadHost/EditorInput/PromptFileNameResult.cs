@@ -1,8 +1,9 @@
-// Stand-in for the host CAD program's PromptFileNameResult: not the real host.
+// Stand-in for the host CAD program's PromptFileNameResult: not the real host. StringResult is the file name.
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public sealed class PromptFileNameResult : PromptResult
+    public class PromptFileNameResult : PromptResult
     {
-        internal PromptFileNameResult(PromptStatus status, string stringResult) : base(status, stringResult) { }
+        internal PromptFileNameResult(PromptStatus status, string fileName) : base(status, fileName) { }
+        public bool ReadOnly => false;
     }
 }

@@ -1,13 +1,11 @@
-// Stand-in for the host CAD program's PromptOpenFileOptions: not the real host. The stand-in reads the file name
-// as a typed line.
+// Stand-in for the host CAD program's PromptOpenFileOptions: not the real host.
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public class PromptOpenFileOptions : PromptOptions
+    public class PromptOpenFileOptions : PromptFileOptions
     {
         public PromptOpenFileOptions(string message) : base(message) { }
 
-        public string DialogCaption { get; set; }
-        public string Filter { get; set; }
-        public int FilterIndex { get; set; }
+        public bool SearchPath { get; set; }
+        public bool TransferRemoteFiles { get; set; }
     }
 }

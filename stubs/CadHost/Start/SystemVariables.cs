@@ -29,6 +29,9 @@ namespace CadHost
             { "VTDURATION", (short)750 },
             { "VTENABLE", (short)3 },
             { "VTFPS", 7.0 },
+            { "CPROFILE", "<<Unnamed Profile>>" },
+            { "LUNITS", (short)2 },
+            { "LUPREC", (short)4 },
         };
     }
 }
