@@ -6,6 +6,7 @@ using Autodesk.Aec.PropertyManagement.Attributes;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using AecProvider = Autodesk.Aec.PropertyManagement;
+using AutoCADDatabase = Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 {
@@ -64,7 +65,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 // COM-backed descriptor: the value is read through the interop property with this
                 // exact name, so the string must match the Acad interface member.
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.LoftedSurface, Interop.Common.AcadLoftedSurface>("NumCrossSections",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.LoftedSurface, Autodesk.AutoCAD.Interop.Common.AcadLoftedSurface>("NumCrossSections",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_NUM_CROSS_SECTIONS)));
             }
 
@@ -72,22 +73,22 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 // Profile rotation and twist are angles and are edited with the angle editor;
                 // scale is a unitless real and bank is a yes/no flag.
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Interop.Common.AcadSweptSurface>("ProfileRotation",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Autodesk.AutoCAD.Interop.Common.AcadSweptSurface>("ProfileRotation",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_PROFILE_ROTATION),
                     Autodesk.Aec.BuiltinType.Angle,
                     Autodesk.Aec.UserInterfaceEditorType.AngleEdit));
 
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Interop.Common.AcadSweptSurface>("Twist",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Autodesk.AutoCAD.Interop.Common.AcadSweptSurface>("Twist",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_TWIST),
                     Autodesk.Aec.BuiltinType.Angle,
                     Autodesk.Aec.UserInterfaceEditorType.AngleEdit));
 
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Interop.Common.AcadSweptSurface>("Scale",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Autodesk.AutoCAD.Interop.Common.AcadSweptSurface>("Scale",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_SCALE),
                     Autodesk.Aec.BuiltinType.Real,
                     Autodesk.Aec.UserInterfaceEditorType.UnitDouble));
 
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Interop.Common.AcadSweptSurface>("Bank",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.SweptSurface, Autodesk.AutoCAD.Interop.Common.AcadSweptSurface>("Bank",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_BANK),
                     Autodesk.Aec.BuiltinType.Boolean,
                     Autodesk.Aec.UserInterfaceEditorType.Boolean));
@@ -95,7 +96,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
             if (this.TargetObject.GetType() == typeof(AutoCADDatabase.ExtrudedSurface))
             {
-                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.ExtrudedSurface, Interop.Common.AcadExtrudedSurface>("TaperAngle",
+                m_properties.Add(new _GCOMPropertyDescriptor<AutoCADDatabase.ExtrudedSurface, Autodesk.AutoCAD.Interop.Common.AcadExtrudedSurface>("TaperAngle",
                     new LocalizableString(LocalizableString.CommonStringResources, (uint)SurfaceProperties.Constants.IDS_SURFACE_TAPER_ANGLE),
                     Autodesk.Aec.BuiltinType.Angle,
                     Autodesk.Aec.UserInterfaceEditorType.AngleEdit));

@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Aec.PropertyManagement;
 using Autodesk.Aec.Geometry;
 using AecProvider = Autodesk.Aec.PropertyManagement;
+using AutoCADDatabase = Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 {

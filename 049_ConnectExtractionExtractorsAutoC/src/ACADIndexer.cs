@@ -51,6 +51,7 @@ public class ACADIndexer {
         AcadDb = HostApplicationServices.WorkingDatabase;
 
         if (AcadDb != null) {
+            AcadDb.DwgFileOpened += callbackDwgFileOpened;
             Utils.ReportUnresolvedXrefs(AcadDb);
             Utils.ReportMissingFonts(AcadDb);
             Utils.ReportMissingPlotStyleTables(AcadDb);
@@ -74,6 +75,8 @@ public class ACADIndexer {
         if (m_hasProxyEntities)
             Utils.ReportProxyObject(AcadDb);
 
+        if (AcadDb != null)
+            AcadDb.DwgFileOpened -= callbackDwgFileOpened;
         AcadDb = null;
     }
 

@@ -1,5 +1,4 @@
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.PropertyManagement.CustomPropertyProviders.ArchitecturalObjects;
 using static Autodesk.Aec.PropertyManagement.PropertyUtilities;
 
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid

@@ -1,6 +1,5 @@
 using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.PropertyManagement;
-using Autodesk.Aec.PropertyManagement.CustomPropertyProviders.ArchitecturalObjects;
 
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 {

@@ -45,5 +45,30 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerable IncludingErased => entities.ToArray();
 
         internal void RemoveEntityId(ObjectId id) { AssertWriteEnabled(); entities.Remove(id); }
+    
+        // ---- added for parts 006 and 049 ----
+        private string pathName = "";
+        private string comments = "";
+        private System.Drawing.Bitmap previewIcon;
+
+        public string PathName { get => pathName; set { AssertWriteEnabled(); pathName = value; } }
+        public string Comments { get => comments; set { AssertWriteEnabled(); comments = value; } }
+        public System.Drawing.Bitmap PreviewIcon { get => previewIcon; set { AssertWriteEnabled(); previewIcon = value; } }
+        public bool HasPreviewIcon => previewIcon != null;
+
+        /// <summary>NotAnXref for a plain block; an xref is Resolved when its file is there.</summary>
+        public XrefStatus XrefStatus =>
+            !IsFromExternalReference ? XrefStatus.NotAnXref
+            : System.IO.File.Exists(pathName) ? XrefStatus.Resolved : XrefStatus.FileNotFound;
+
+        /// <summary>The block references (not erased) that insert this block.</summary>
+        public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
+        {
+            var ids = new ObjectIdCollection();
+            if (database == null) return ids;
+            foreach (var obj in database.AllObjects())
+                if (obj is BlockReference r && !r.IsErased && r.BlockTableRecord == ObjectId) ids.Add(r.ObjectId);
+            return ids;
+        }
     }
 }

@@ -209,6 +209,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Clear();
             CadHost.DrawingText.Read(this, File.ReadAllText(fileName));
             Filename = fileName;
+            DwgFileOpened?.Invoke(this, new DatabaseIOEventArgs(fileName));
         }
 
         internal void Clear()
@@ -220,6 +221,72 @@ namespace Autodesk.AutoCAD.DatabaseServices
             namedObjectsDictionaryId = ObjectId.Null;
             clayer = ObjectId.Null;
             currentLayout = "Model";
+        }
+    
+        // ---- added for parts 006 and 049: header values, more tables and dictionaries, purge ----
+
+        private readonly string fingerprintGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+        private readonly string versionGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+
+        /// <summary>Raised after ReadDwgFile has read a drawing into this database.</summary>
+        public event DatabaseIOEventHandler DwgFileOpened;
+
+        public DatabaseSummaryInfo SummaryInfo { get; set; } = new DatabaseSummaryInfo();
+        public string FingerprintGuid => fingerprintGuid;
+        public string VersionGuid => versionGuid;
+        public DwgVersion OriginalFileVersion { get; internal set; } = DwgVersion.Current;
+        public DateTime Tdcreate { get; set; } = DateTime.Now;
+        public DateTime Tdupdate { get; set; } = DateTime.Now;
+        public double Elevation { get; set; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+        public string Menu { get; set; } = "";
+        public ObjectId Dimblk { get; set; }
+        public ObjectId Dimblk1 { get; set; }
+        public ObjectId Dimblk2 { get; set; }
+        public string Dimpost { get; set; } = "";
+        public string Dimapost { get; set; } = "";
+        public string HyperlinkBase { get; set; } = "";
+        public string StyleSheet { get; set; } = "";
+        public string ProjectName { get; set; } = "";
+        /// <summary>The block of the xref this drawing was loaded as; Null for a drawing of its own.</summary>
+        public ObjectId XrefBlockId { get; internal set; }
+
+        public ObjectId DimStyleTableId => TableId(typeof(DimStyleTable));
+        public ObjectId LinetypeTableId => TableId(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => TableId(typeof(TextStyleTable));
+        public ObjectId ViewportTableId => TableId(typeof(ViewportTable));
+        public ObjectId ViewTableId => TableId(typeof(ViewTable));
+        public ObjectId MLeaderStyleDictionaryId => NamedDictionary("ACAD_MLEADERSTYLE");
+        public ObjectId TableStyleDictionaryId => NamedDictionary("ACAD_TABLESTYLE");
+        public ObjectId MaterialDictionaryId => NamedDictionary("ACAD_MATERIAL");
+        public ObjectId PlotSettingsDictionaryId => NamedDictionary("ACAD_PLOTSETTINGS");
+
+        /// <summary>Keeps in the collection only the ids that nothing uses: not layer 0 or the current
+        /// layer, not a layout's block, not named by another live object's id property (an entity's
+        /// layer, a reference's block, ...), not owning live objects.</summary>
+        public void Purge(ObjectIdCollection ids)
+        {
+            var used = new HashSet<long>();
+            used.Add(clayer.Handle.Value);
+            var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
+            used.Add(layers["0"].Handle.Value);
+            foreach (var obj in objects.Values)
+            {
+                if (obj.IsErased) continue;
+                if (obj is BlockTableRecord btr && (btr.IsLayout || btr.Name.StartsWith("*Model_Space") || btr.Name.StartsWith("*Paper_Space"))) used.Add(obj.handle);
+                if (obj is SymbolTable || obj is DBDictionary) used.Add(obj.handle);
+                if (!(obj is SymbolTable) && !(obj is DBDictionary) && !obj.OwnerId.IsNull && !(Lookup(obj.OwnerId.Handle.Value) is SymbolTable) && !(Lookup(obj.OwnerId.Handle.Value) is DBDictionary)) used.Add(obj.OwnerId.Handle.Value);
+                foreach (var p in obj.GetType().GetProperties())
+                {
+                    if (p.PropertyType != typeof(ObjectId) || p.GetIndexParameters().Length != 0) continue;
+                    if (p.Name == "ObjectId" || p.Name == "Id" || p.Name == "OwnerId" || p.Name == "ExtensionDictionary" || p.Name == "LayoutId") continue;
+                    var id = (ObjectId)p.GetValue(obj, null);
+                    if (!id.IsNull && id.Handle.Value != obj.handle) used.Add(id.Handle.Value);
+                }
+            }
+            for (int i = ids.Count - 1; i >= 0; i--)
+                if (used.Contains(ids[i].Handle.Value)) ids.RemoveAt(i);
         }
     }
 }

@@ -80,5 +80,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Highlight() { }
         public void Unhighlight() { }
         public void RecordGraphicsModified(bool setModified) { }
+    
+        // ---- added for parts 006 and 049 ----
+        private HyperLinkCollection hyperlinks = new HyperLinkCollection();
+        public HyperLinkCollection Hyperlinks => hyperlinks;
+        public bool IsAProxy => this is ProxyEntity;
     }
 }

@@ -38,5 +38,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override int GetHashCode() => IsNull ? 0 : handle.GetHashCode();
         public int CompareTo(ObjectId other) => handle.CompareTo(other.handle);
         public override string ToString() => "(" + (IsNull ? "0" : Handle.ToString()) + ")";
+    
+        // ---- added for part 049 ----
+        /// <summary>The object's address in the host's memory; here its handle.</summary>
+        public System.IntPtr OldIdPtr => new System.IntPtr(handle);
     }
 }

@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class TransactionManager
+    public class TransactionManager : System.IDisposable
     {
         private readonly List<Transaction> stack = new List<Transaction>();
 
@@ -44,5 +44,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         internal void Ended(Transaction t) => stack.Remove(t);
+    
+        // ---- added for part 049 ----
+        /// <summary>The manager belongs to its drawing: a using block around it leaves it working.</summary>
+        public void Dispose() { }
     }
 }

@@ -1,0 +1,42 @@
+// Stand-in for the host's property framework (_GCOMPropertyDescriptor): not the real host. Reads
+// the named property from the entity's automation object (else from the entity itself).
+using System.Reflection;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Interop.Common;
+
+namespace Autodesk.Aec.PropertyManagement
+{
+    public class _GCOMPropertyDescriptor<TENTITY, TCOM> : SimplePropertyDescriptor, IPropertyValueProvider
+        where TENTITY : DBObject
+    {
+        public _GCOMPropertyDescriptor(string property, LocalizableString locName)
+            : this(property, locName, BuiltinType.NotUsed, UserInterfaceEditorType.Unknown) { }
+
+        public _GCOMPropertyDescriptor(string property, LocalizableString locName, BuiltinType unitType, UserInterfaceEditorType editor)
+        {
+            Name = property;
+            DisplayName = locName.LocalText;
+            Description = DisplayName;
+            UnitType = unitType;
+            EditorType = System.Enum.GetName(typeof(UserInterfaceEditorType), editor);
+            ValueProvider = this;
+        }
+
+        public virtual object getPropertyValue(object obj)
+        {
+            TENTITY entity = obj as TENTITY;
+            if (entity == null) return null;
+            if (entity.AcadObject is TCOM && entity.AcadObject is IAcadObject acadObj)
+                return getValueInterop(acadObj);
+            return readProperty(entity);
+        }
+
+        protected virtual object getValueInterop(IAcadObject acadObj) => readProperty(acadObj);
+
+        private object readProperty(object target)
+        {
+            PropertyInfo property = target.GetType().GetProperty(Name, BindingFlags.Public | BindingFlags.Instance);
+            return property == null ? null : property.GetValue(target, null);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the host's ContentType (Autodesk.AutoCAD.DatabaseServices): not the real host.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum ContentType
+    {
+        NoneContent,
+        BlockContent,
+        MTextContent,
+        ToleranceContent,
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the host CAD program's DgnReference: not the real host.
+using System;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class DgnReference : UnderlayReference
+    {
+        public DgnReference() { }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the host CAD program's Xline: not the real host.
+using System;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class Xline : Curve
+    {
+        public Xline() { }
+    }
+}

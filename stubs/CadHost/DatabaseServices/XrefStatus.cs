@@ -1,0 +1,18 @@
+// Stand-in for the host's XrefStatus (Autodesk.AutoCAD.DatabaseServices): not the real host.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum XrefStatus
+    {
+        NotAnXref,
+        Resolved,
+        Unloaded,
+        Unreferenced,
+        FileNotFound,
+        Unresolved,
+    }
+}

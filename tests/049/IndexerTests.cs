@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.DwgIndx;
+using Connect.Extraction.Extractors.AutoCADExtractor;
+using Xunit;
+using Options = Connect.Extraction.Extractors.AutoCADExtractor.ACADIndexer.ACADIndexerOptions;
+
+namespace Tests.P049
+{
+    using Host = global::CadHost.Host;
+
+    public class IndexerTests
+    {
+        private const string Drawing =
+            "2 LayerTableRecord Name=Walls\n" +
+            "3 LayerTableRecord Name=Notes\n" +
+            "4 LayerTableRecord Name=Unused\n" +
+            "20 BlockTableRecord Name=Door\n" +
+            "21 Line Owner=20 StartPoint=0,0,0 EndPoint=1,0,0\n" +
+            "30 Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0\n" +
+            "31 DBText Layer=Notes TextString=\"Living room\" Position=2,2,0\n" +
+            "32 BlockReference Layer=Walls BlockTableRecord=20 Position=5,0,0\n";
+
+        private static string Open(out ACADIndexer indexer)
+        {
+            Host.Reset();
+            string path = Path.Combine(Path.GetTempPath(), "p049_drawing.txt");
+            File.WriteAllText(path, Drawing);
+            Host.OpenDrawing(path);
+            indexer = new ACADIndexer();
+            Assert.True(indexer.OpenDwgFile(path));
+            return path;
+        }
+
+        private static object Value(List<IndexObjectProperty> props, string element, string name) =>
+            props.FirstOrDefault(p => p.ElementId == element && p.DisplayName == name)?.Value;
+
+        [Fact]
+        public void FilePropertiesNameTheFileAndItsVersion()
+        {
+            string path = Open(out var indexer);
+            var props = indexer.IndexFile(path, Options.FileProperties, out IndexStatus status);
+            indexer.CloseDwgFile();
+            Assert.Equal(IndexStatus.IndexStatusCode.Property, status.Status);
+            Assert.Empty(status.Exceptions);
+            Assert.Equal("p049_drawing.txt", Value(props, path, "Name"));
+            Assert.Equal(new FileInfo(path).Length, Value(props, path, "File Size"));
+            Assert.Equal("2018", Value(props, Host.Database.Filename, "DWGVersion"));
+            Assert.DoesNotContain(props, p => p.ElementId == "30");
+        }
+
+        [Fact]
+        public void DeepIndexGivesEachEntityItsHandleLayerAndSubclassAndUsage()
+        {
+            string path = Open(out var indexer);
+            var props = indexer.IndexFile(path, Options.DeepIndex, out IndexStatus status);
+            indexer.CloseDwgFile();
+            Assert.Equal(IndexStatus.IndexStatusCode.Property, status.Status);
+            Assert.Equal("30", Value(props, "30", "Handle"));
+            Assert.Equal("Walls", Value(props, "30", "Layer"));
+            Assert.Equal("AcDbLine", Value(props, "30", "SubClass"));
+            Assert.Equal("Notes", Value(props, "31", "Layer"));
+            Assert.Equal("AcDbBlockReference", Value(props, "32", "SubClass"));
+            Assert.Equal("20", Value(props, "32", "BlockId"));
+            // The purge finds the unused layer: usage is known, false for it and true for the others.
+            Assert.Equal(false, Value(props, "4", "Usage"));
+            Assert.Equal(true, Value(props, "2", "Usage"));
+            Assert.DoesNotContain(props, p => p.DisplayName == "Name" && p.ElementId == path);
+        }
+
+        [Fact]
+        public void FullContentsHoldTheTexts()
+        {
+            string path = Open(out var indexer);
+            var props = indexer.IndexFile(path, Options.FullContents, out IndexStatus status);
+            Assert.Contains(props, p => "Living room".Equals(p.Value));
+            Assert.DoesNotContain(props, p => p.DisplayName == "Handle");
+        }
+
+        [Fact]
+        public void MissingFileFailsWithItsErrorAndNoDrawingGivesNothing()
+        {
+            string path = Open(out var indexer);
+            var props = indexer.IndexFile(path + ".missing", Options.FileProperties, out IndexStatus status);
+            Assert.Equal(IndexStatus.IndexStatusCode.Failed, status.Status);
+            Assert.IsType<FileNotFoundException>(Assert.Single(status.Exceptions));
+
+            indexer.CloseDwgFile();
+            props = indexer.IndexFile(path, Options.FileProperties | Options.DeepIndex, out status);
+            Assert.Empty(props);
+            Assert.Equal(IndexStatus.IndexStatusCode.None, status.Status);
+        }
+
+        [Fact]
+        public void ReadingIntoTheOpenDrawingMakesItTheWorkingOne()
+        {
+            string path = Open(out var indexer);
+            Database opened = indexer.AcadDb;
+            try
+            {
+                HostApplicationServices.WorkingDatabase = new Database(true, true);
+                opened.ReadDwgFile(path, FileOpenMode.OpenForReadAndAllShare, false, null);
+                Assert.Same(opened, HostApplicationServices.WorkingDatabase);
+
+                indexer.CloseDwgFile();
+                HostApplicationServices.WorkingDatabase = new Database(true, true);
+                opened.ReadDwgFile(path, FileOpenMode.OpenForReadAndAllShare, false, null);
+                Assert.NotSame(opened, HostApplicationServices.WorkingDatabase);
+            }
+            finally { HostApplicationServices.WorkingDatabase = null; }
+        }
+
+        [Fact]
+        public void PropertyBuildersNameXrefsAndDependentSymbols()
+        {
+            Assert.Equal("Overlay", ACADIndexer.GetXrefTypeProperty("1A", true).Value);
+            Assert.Equal("Attach", ACADIndexer.GetXrefTypeProperty("1A", false).Value);
+            Assert.Equal(26L, ACADIndexer.GetDbOldIdPtrProperty("1A", new System.IntPtr(26)).Value);
+
+            Host.Reset();
+            Host.OpenDrawingText("2 LayerTableRecord Name=Plan|Walls\n3 LayerTableRecord Name=Walls\n");
+            var layers = (LayerTable)Host.Database.LayerTableId.GetObject(OpenMode.ForRead);
+            Assert.Equal("Plan|2", ACADIndexer.GetDependentElementLabel(layers["Plan|Walls"]));
+            Assert.Equal("3", ACADIndexer.GetDependentElementLabel(layers["Walls"]));
+        }
+    }
+}
