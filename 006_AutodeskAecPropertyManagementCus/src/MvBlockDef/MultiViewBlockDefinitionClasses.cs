@@ -4,6 +4,7 @@ using System.Text;
 
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.PropertyManagement;
 using Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 using Autodesk.Aec.Utility;

@@ -47,7 +47,11 @@ namespace Autodesk.Aec.PropertyManagement
             return true;
         }
 
-        public object getValue(IPropertyDescriptor descriptor) => m_propValues[descriptor];
+        public virtual object getValue(IPropertyDescriptor descriptor) => m_propValues[descriptor];
+
+        /// <summary>The value as text (invariant culture).</summary>
+        public virtual string getFormattedValue(IPropertyDescriptor descriptor) =>
+            System.Convert.ToString(getValue(descriptor), System.Globalization.CultureInfo.InvariantCulture);
 
         protected virtual void addPropertyDescriptors() { }
 

@@ -13,10 +13,28 @@ namespace Autodesk.Aec.PropertyManagement
 
         public SimplePropertyProvider(IPropertyProvider parentProvider) { ParentProvider = parentProvider; }
 
+        /// <summary>Which of the two objects.</summary>
+        public enum ObjectIndex
+        {
+            Object1 = 0,
+            Object2 = 1,
+            First = 0,
+            Second = 1,
+        }
+
+        private string m_name;
+
         public IPropertyProvider ParentProvider { get; protected set; }
+
+        /// <summary>How many objects the provider covers (1 or 2).</summary>
+        public int ObjectCount => (m_objProps1?.TargetObject != null ? 1 : 0) + (m_objProps2?.TargetObject != null ? 1 : 0);
+
+        public virtual bool supportsType(Type type) => ClassType != null && type != null && ClassType.IsAssignableFrom(type);
+
+        protected virtual string getName() => m_name;
         public Type ClassType { get; set; }
         public LocalizableString LocalName { get; set; }
-        public string Name { get; set; }
+        public string Name { get => getName(); set => m_name = value; }
 
         public IObjectProperties objectPropertiesAt(int index) => index == 0 ? m_objProps1 : index == 1 ? m_objProps2 : null;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Aec.PropertyManagement
 {
-    public class TypePropertyDescriptor : SimplePropertyDescriptor, IPropertyValueProvider
+    public class TypePropertyDescriptor : SimplePropertyDescriptor
     {
         private readonly Dictionary<Type, string> m_labels = new Dictionary<Type, string>();
 
@@ -19,7 +19,7 @@ namespace Autodesk.Aec.PropertyManagement
 
         public void Add(Type type, string label) { m_labels[type] = label; }
 
-        public virtual object getPropertyValue(object obj)
+        public override object getPropertyValue(object obj)
         {
             if (obj == null) return null;
             return m_labels.TryGetValue(obj.GetType(), out var label) ? label : null;

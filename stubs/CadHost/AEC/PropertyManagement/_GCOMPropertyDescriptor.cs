@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.Interop.Common;
 
 namespace Autodesk.Aec.PropertyManagement
 {
-    public class _GCOMPropertyDescriptor<TENTITY, TCOM> : SimplePropertyDescriptor, IPropertyValueProvider
+    public class _GCOMPropertyDescriptor<TENTITY, TCOM> : SimplePropertyDescriptor
         where TENTITY : DBObject
     {
         public _GCOMPropertyDescriptor(string property, LocalizableString locName)
@@ -22,7 +22,7 @@ namespace Autodesk.Aec.PropertyManagement
             ValueProvider = this;
         }
 
-        public virtual object getPropertyValue(object obj)
+        public override object getPropertyValue(object obj)
         {
             TENTITY entity = obj as TENTITY;
             if (entity == null) return null;

@@ -5,7 +5,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.PropertyManagement
 {
-    public class _GEnumVerticesPropertyDescriptor<TENTITY, TVERTEX> : SimplePropertyDescriptor, IPropertyValueProvider
+    public class _GEnumVerticesPropertyDescriptor<TENTITY, TVERTEX> : SimplePropertyDescriptor
         where TENTITY : Entity, IEnumerable
         where TVERTEX : Vertex
     {
@@ -17,7 +17,7 @@ namespace Autodesk.Aec.PropertyManagement
             ValueProvider = this;
         }
 
-        public virtual object getPropertyValue(object obj)
+        public override object getPropertyValue(object obj)
         {
             TENTITY entity = obj as TENTITY;
             if (entity == null) return null;

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace Autodesk.Aec.PropertyManagement
 {
-    public class _GGetVerticesPropertyDescriptorShort<TENTITY> : SimplePropertyDescriptor, IPropertyValueProvider
+    public class _GGetVerticesPropertyDescriptorShort<TENTITY> : SimplePropertyDescriptor
     {
         public _GGetVerticesPropertyDescriptorShort(string property, LocalizableString locName)
         {
@@ -19,15 +19,15 @@ namespace Autodesk.Aec.PropertyManagement
 
         public string MethodGet { get; set; }
 
-        public virtual object getPropertyValue(object obj)
+        public override object getPropertyValue(object obj)
         {
             if (!(obj is TENTITY) || MethodGet == null) return null;
             MethodInfo method = obj.GetType().GetMethod(MethodGet, new[] { typeof(short) });
             if (method == null) return null;
-            ArrayList points = new ArrayList();
+            Autodesk.AutoCAD.Geometry.Point3dCollection points = new Autodesk.AutoCAD.Geometry.Point3dCollection();
             for (short i = 0; i < 4; i++)
             {
-                try { points.Add(method.Invoke(obj, new object[] { i })); }
+                try { points.Add((Autodesk.AutoCAD.Geometry.Point3d)method.Invoke(obj, new object[] { i })); }
                 catch (TargetInvocationException) { break; }
             }
             return points;
