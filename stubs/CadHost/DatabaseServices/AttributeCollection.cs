@@ -11,5 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int Count => ids.Count;
         public ObjectId this[int index] => ids[index];
         public IEnumerator GetEnumerator() => ids.GetEnumerator();
+    
+        public ObjectId AppendAttribute(AttributeReference attribute) { ids.Add(attribute.ObjectId); return attribute.ObjectId; }
     }
 }

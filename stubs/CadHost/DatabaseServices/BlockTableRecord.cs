@@ -65,6 +65,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
 
+
+        private string comments = "";
+        private System.Drawing.Bitmap previewIcon;
+
+        public string Comments { get => comments; set { AssertWriteEnabled(); comments = value; } }
+        public System.Drawing.Bitmap PreviewIcon { get => previewIcon; set { AssertWriteEnabled(); previewIcon = value; } }
+        public bool HasPreviewIcon => previewIcon != null;
+
         /// <summary>The inserts (BlockReference) of this block that are not erased.</summary>
         public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
         {
