@@ -20,5 +20,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CoreApp.ShowModalWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CoreApp.ShowModalWindow(owner, formToShow);
+
+        /// <summary>The host's help: the stand-in has no help files, it prints the topic asked for.</summary>
+        public static void InvokeHelp(string helpFile, string helpTopic) => CadHost.Host.Write("\nHelp: " + (helpFile ?? "") + "#" + helpTopic + "\n");
     }
 }

@@ -181,5 +181,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return value;
         }
+    
+
+        /// <summary>Whether the object is shown in the context (an annotation scale): the drawing text lists an
+        /// object's contexts by handle in its property bag, e.g. `AnnotationScales=31,33`.</summary>
+        public bool HasContext(ObjectContext context)
+        {
+            if (context == null || !extraProperties.TryGetValue("AnnotationScales", out var list)) return false;
+            foreach (var h in list.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                if (long.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out var handle) && handle == context.handle) return true;
+            return false;
+        }
     }
 }

@@ -260,5 +260,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     if (bGetPaperspaceVports || ((Viewport)Lookup(vpId.Handle.Value)).Number != 1) ids.Add(vpId);
             return ids;
         }
+    
+
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager(this));
     }
 }

@@ -18,5 +18,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>The host's per-user registry key (below Registry.CurrentUser / LocalMachine).</summary>
         public string UserRegistryProductRootKey => @"Software\CadHost\R1\Product";
+
+        /// <summary>The product name the host shows in its message boxes' titles.</summary>
+        public string Product => "CadHost";
     }
 }

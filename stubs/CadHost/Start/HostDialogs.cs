@@ -93,6 +93,7 @@ namespace CadHost
                     var items = l is ComboBox cb ? (System.Collections.IList)cb.Items : ((ListBox)l).Items;
                     for (int i = 0; i < items.Count; i++) if (l.GetItemText(items[i]) == value) { index = i; break; }
                     if (index < 0 && int.TryParse(value, out var n2)) index = n2;
+                    if (l is ListBox multi && multi.SelectionMode != SelectionMode.One && index >= 0) multi.ClearSelected();
                     if (index >= 0 && index < items.Count) l.SelectedIndex = index;
                     else if (l is ComboBox combo) combo.Text = value;
                     break;

@@ -23,6 +23,7 @@ namespace CadHost
             { "USERS1", "" },
             { "SETBYLAYERMODE", (short)255 },
             { "VSCURRENT", "2dWireframe" },
+            { "MEASUREMENT", (short)1 },
         };
     }
 }

@@ -3,5 +3,7 @@ namespace Autodesk.Windows
 {
     public class TaskDialogCallbackArgs
     {
+        public TaskDialogNotification Notification { get; set; }
+        public int ButtonId { get; set; }
     }
 }
