@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.Geometry;
+using System.Linq;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -10,7 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public DBText() { }
 
         private string m_textString;
-        public string TextString { get => m_textString; set { AssertWriteEnabled(); m_textString = value; } }
+        public string TextString { get => m_textString; set { AssertWriteEnabled(); m_textString = new string((value ?? "").Select(c => char.IsControl(c) ? ' ' : c).ToArray()); } }
         private Point3d m_position;
         public Point3d Position { get => m_position; set { AssertWriteEnabled(); m_position = value; } }
         private double m_height;

@@ -368,5 +368,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             for (int i = ids.Count - 1; i >= 0; i--)
                 if (used.Contains(ids[i].Handle.Value)) ids.RemoveAt(i);
         }
+    
+
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager(this));
     }
 }

@@ -14,7 +14,8 @@ namespace Autodesk.AutoCAD.Internal
         /// <summary>The string of the given name in the resources named after the type (Namespace.Type.resources).</summary>
         public static string GetString(Type type, string name) => new ResourceManager(type).GetString(name, GetCultureInfo());
 
-        public static string FormatInvariant(string format, params object[] args) => string.Format(CultureInfo.InvariantCulture, format, args);
+        public static string FormatInvariant(string format, params object[] args) =>
+            args == null || args.Length == 0 ? format : string.Format(CultureInfo.InvariantCulture, format, args);
 
         /// <summary>The type's resource string of the given name, formatted with the current culture.</summary>
         public static string FormatByLocale(Type type, string name, params object[] args) => string.Format(CultureInfo.CurrentCulture, GetString(type, name), args);

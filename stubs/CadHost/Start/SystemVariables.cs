@@ -32,6 +32,7 @@ namespace CadHost
             { "CPROFILE", "<<Unnamed Profile>>" },
             { "LUNITS", (short)2 },
             { "LUPREC", (short)4 },
+            { "MEASUREMENT", (short)1 },
         };
     }
 }

@@ -8,6 +8,8 @@ namespace Autodesk.AutoCAD.Internal
 
         public static string Source() => "host task dialogs";
 
+        public static string ScaleListResetScaleList => "ScaleListResetScaleList";
+
         /// <summary>Title, instruction, buttons (id, text), default button of a dialog id; null if unknown.</summary>
         internal static object[] Find(int id)
         {
