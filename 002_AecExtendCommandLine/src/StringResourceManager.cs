@@ -19,11 +19,11 @@ namespace AecExtendCommandLine
         /// <summary>
         /// Reverse lookup: returns the key of the first resource whose text equals name ordinally,
         /// or null. It looks only in the resource set already loaded for m_cultureInfo, without
-        /// parent cultures. It relies on GetString having initialized the manager, which the
-        /// searcher's static constructor always does.
+        /// parent cultures.
         /// </summary>
         public static string GetKey(string name)
         {
+            initializeResourceManager();
             ResourceSet rs = m_resourceManager.GetResourceSet(m_cultureInfo, false, false);
             foreach (object obj in rs)
             {

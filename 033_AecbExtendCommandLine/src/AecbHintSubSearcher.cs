@@ -11,7 +11,6 @@ using Autodesk.Aec.Building.Hvac.DatabaseServices;
 using Autodesk.Aec.Building.Plumbing.DatabaseServices;
 using Autodesk.Aec.Building.Piping.DatabaseServices;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Modeling;
 using Autodesk.AutoCAD.ViewModel.CommandLine;
 
 namespace AecbExtendCommandLine

@@ -25,6 +25,7 @@ namespace Autodesk.AutoCAD.Runtime
         NotInDatabase = 99,
         NoDatabase = 100,
         NotTopTransaction = 4032,
-        NoActiveTransactions = 4030
+        NoActiveTransactions = 4030,
+        WrongObjectType = 45
     }
 }

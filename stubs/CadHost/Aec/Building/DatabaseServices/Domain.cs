@@ -1,0 +1,12 @@
+// Stand-in for the building-systems layer's domain of a system or connector: not the real host.
+namespace Autodesk.Aec.Building.DatabaseServices
+{
+    public enum Domain
+    {
+        Electrical,
+        CableTray,
+        Conduit,
+        DomainHvac,
+        kHvac = DomainHvac,
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the building-design layer's style dictionary: not the real host. A style dictionary is a
+// DBDictionary in the named objects dictionary (its key is given by each subclass, created on first use); its
+// records are the objects in it, by name.
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public abstract class Dictionary
+    {
+        private readonly Database database;
+        private readonly ObjectId dictionaryId;
+
+        protected Dictionary(Database db, string key)
+        {
+            database = db;
+            dictionaryId = db.NamedDictionary(key);
+        }
+
+        private DBDictionary Entries => (DBDictionary)database.Lookup(dictionaryId.Handle.Value);
+
+        /// <summary>The style records, in name order.</summary>
+        public ObjectIdCollection Records
+        {
+            get
+            {
+                var records = new ObjectIdCollection();
+                foreach (DBDictionaryEntry e in Entries) records.Add(e.Value);
+                return records;
+            }
+        }
+
+        public string NameAt(ObjectId id) => Entries.NameAt(id);
+
+        /// <summary>The record's display name (DictionaryRecord.AlternateName), else its name.</summary>
+        public string NameAlternateAt(ObjectId id)
+        {
+            var name = NameAt(id);
+            var record = database.Lookup(id.Handle.Value) as DictionaryRecord;
+            return string.IsNullOrEmpty(record?.AlternateName) ? name : record.AlternateName;
+        }
+
+        /// <summary>Finds a record by name (ObjectId.Null if absent).</summary>
+        internal ObjectId Find(string name) => Entries.Contains(name) ? Entries.GetAt(name) : ObjectId.Null;
+    }
+}
