@@ -9,6 +9,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
     using Autodesk.AutoCAD.DatabaseServices;
 
     using Autodesk.AutoCAD.ApplicationServices.Core;
+    using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
     using Autodesk.AutoCAD.EditorInput;
 
     #region Class AecbDuctTransitionUtilityApp

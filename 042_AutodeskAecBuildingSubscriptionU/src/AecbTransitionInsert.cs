@@ -5,6 +5,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
     using Autodesk.AutoCAD.Runtime;
 
     using Autodesk.Aec.Building.DatabaseServices;
+    using Autodesk.Aec.Building.Hvac.DatabaseServices;
     using Autodesk.Aec.Building.ApplicationServices;
     using Autodesk.Aec.ApplicationServices;
     using Autodesk.Aec.DatabaseServices;

@@ -76,5 +76,37 @@ namespace Autodesk.AutoCAD.Geometry
             return true;
         }
         public override int GetHashCode() => this[0, 3].GetHashCode() ^ this[1, 3].GetHashCode();
+
+        /// <summary>The transform that maps the first coordinate system onto the second.</summary>
+        public static Matrix3d AlignCoordinateSystem(Point3d fromOrigin, Vector3d fromXAxis, Vector3d fromYAxis, Vector3d fromZAxis,
+            Point3d toOrigin, Vector3d toXAxis, Vector3d toYAxis, Vector3d toZAxis)
+        {
+            var from = FromAxes(fromOrigin, fromXAxis, fromYAxis, fromZAxis);
+            var to = FromAxes(toOrigin, toXAxis, toYAxis, toZAxis);
+            return to * from.Inverse();
+        }
+
+        private static Matrix3d FromAxes(Point3d o, Vector3d x, Vector3d y, Vector3d z) =>
+            new Matrix3d(new double[] { x.X, y.X, z.X, o.X, x.Y, y.Y, z.Y, o.Y, x.Z, y.Z, z.Z, o.Z, 0, 0, 0, 1 });
+
+        /// <summary>The inverse of this affine transform.</summary>
+        public Matrix3d Inverse()
+        {
+            double a = this[0, 0], b = this[0, 1], c = this[0, 2], d = this[1, 0], e = this[1, 1], f = this[1, 2], g = this[2, 0], h = this[2, 1], k = this[2, 2];
+            double det = a * (e * k - f * h) - b * (d * k - f * g) + c * (d * h - e * g);
+            double[] r = { (e * k - f * h) / det, (c * h - b * k) / det, (b * f - c * e) / det,
+                           (f * g - d * k) / det, (a * k - c * g) / det, (c * d - a * f) / det,
+                           (d * h - e * g) / det, (b * g - a * h) / det, (a * e - b * d) / det };
+            double tx = this[0, 3], ty = this[1, 3], tz = this[2, 3];
+            return new Matrix3d(new double[] {
+                r[0], r[1], r[2], -(r[0] * tx + r[1] * ty + r[2] * tz),
+                r[3], r[4], r[5], -(r[3] * tx + r[4] * ty + r[5] * tz),
+                r[6], r[7], r[8], -(r[6] * tx + r[7] * ty + r[8] * tz),
+                0, 0, 0, 1 });
+        }
+
+        /// <summary>The transform's origin and axes.</summary>
+        public CoordinateSystem3d CoordinateSystem3d => new CoordinateSystem3d(Transform(Point3d.Origin),
+            Transform(Vector3d.XAxis), Transform(Vector3d.YAxis), Transform(Vector3d.ZAxis));
     }
 }

@@ -33,5 +33,13 @@ namespace Autodesk.AutoCAD.Geometry
         public override bool Equals(object obj) => obj is Vector3d v && v == this;
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 17);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
+        public double GetAngleTo(Vector3d v)
+        {
+            double d = GetNormal().DotProduct(v.GetNormal());
+            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, d)));
+        }
+        public bool IsParallelTo(Vector3d v) => GetNormal().CrossProduct(v.GetNormal()).Length < 1e-9;
+        public bool IsCodirectionalTo(Vector3d v) => IsParallelTo(v) && DotProduct(v) > 0;
+        public bool IsPerpendicularTo(Vector3d v) => Math.Abs(GetNormal().DotProduct(v.GetNormal())) < 1e-9;
     }
 }

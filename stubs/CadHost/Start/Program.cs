@@ -20,6 +20,7 @@ namespace CadHost
         public static int Start(string[] args, TextReader input, TextWriter output, string pluginDirectory, bool echoInput)
         {
             Host.Reset();
+            Host.UseOutput(output);
             if (!string.IsNullOrEmpty(pluginDirectory) && Directory.Exists(pluginDirectory))
             {
                 var files = Directory.GetFiles(pluginDirectory, "*.dll")

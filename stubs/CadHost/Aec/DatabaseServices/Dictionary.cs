@@ -1,5 +1,6 @@
 // Stand-in for the building-design layer's style dictionary: not the real host. A style dictionary is a
-// DBDictionary in the named objects dictionary (its key is given by each subclass, created on first use); its
+// DBDictionary in the named objects dictionary (its key is given by each subclass; a drawing without it has no such
+// styles); its
 // records are the objects in it, by name.
 using Autodesk.AutoCAD.DatabaseServices;
 
@@ -13,10 +14,11 @@ namespace Autodesk.Aec.DatabaseServices
         protected Dictionary(Database db, string key)
         {
             database = db;
-            dictionaryId = db.NamedDictionary(key);
+            var nod = (DBDictionary)db.Lookup(db.NamedObjectsDictionaryId.Handle.Value);
+            dictionaryId = nod.Contains(key) ? nod.GetAt(key) : ObjectId.Null;
         }
 
-        private DBDictionary Entries => (DBDictionary)database.Lookup(dictionaryId.Handle.Value);
+        private DBDictionary Entries => (dictionaryId.IsNull ? null : database.Lookup(dictionaryId.Handle.Value) as DBDictionary) ?? new DBDictionary();
 
         /// <summary>The style records, in name order.</summary>
         public ObjectIdCollection Records

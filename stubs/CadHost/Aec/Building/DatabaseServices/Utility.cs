@@ -11,5 +11,11 @@ namespace Autodesk.Aec.Building.DatabaseServices
             var record = id.GetObject(OpenMode.ForRead) as Autodesk.Aec.DatabaseServices.DictionaryRecord;
             return record != null && string.Equals(record.Name, "Standard", System.StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>The shape's name as shown to the user.</summary>
+        public static string GetLocalString(BuiltInShape shape) => shape.ToString().TrimStart('k');
+
+        /// <summary>The connection type's name as shown to the user.</summary>
+        public static string GetLocalString(ConnectionType type) => type.ToString().TrimStart('k');
     }
 }

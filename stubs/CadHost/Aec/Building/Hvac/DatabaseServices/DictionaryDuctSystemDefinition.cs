@@ -6,5 +6,8 @@ namespace Autodesk.Aec.Building.Hvac.DatabaseServices
     public class DictionaryDuctSystemDefinition : Autodesk.Aec.DatabaseServices.Dictionary
     {
         public DictionaryDuctSystemDefinition(Database db) : base(db, "AECB_DUCT_SYSTEM_DEFINITIONS") { }
+
+        /// <summary>The drawing's "Standard" duct system (ObjectId.Null when it has none).</summary>
+        public static ObjectId GetStandardDefinition(Database db) => new DictionaryDuctSystemDefinition(db).Find("Standard");
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the building-systems layer's multi-view part: not the real host.
+namespace Autodesk.Aec.Building.DatabaseServices
+{
+    public class MultiViewPart : Member
+    {
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the building-systems layer's Duct: not the real host.
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.Building.Hvac.DatabaseServices
+{
+    public class Duct : Autodesk.Aec.Building.DatabaseServices.Member
+    {
+        private ObjectId routingPreferenceId;
+
+        /// <summary>The duct part catalog preference style the part was routed with.</summary>
+        public ObjectId RoutingPreferenceId { get => routingPreferenceId; set { AssertWriteEnabled(); routingPreferenceId = value; } }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the building-systems layer's DuctCustomFitting: not the real host.
+namespace Autodesk.Aec.Building.Hvac.DatabaseServices
+{
+    public class DuctCustomFitting : Autodesk.Aec.Building.DatabaseServices.Member
+    {
+    }
+}

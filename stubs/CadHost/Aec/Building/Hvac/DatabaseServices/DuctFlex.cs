@@ -1,0 +1,7 @@
+// Stand-in for the building-systems layer's DuctFlex: not the real host.
+namespace Autodesk.Aec.Building.Hvac.DatabaseServices
+{
+    public class DuctFlex : Autodesk.Aec.Building.DatabaseServices.Member
+    {
+    }
+}

@@ -1,0 +1,45 @@
+// Part of the host stand-in (not the real host): commands' local names; the start's output; a message box that a part shows (System.Windows.Forms.
+// MessageBox) is printed at the prompt and closed, as if its first button were pressed, so that a job run from
+// standard input or a test does not wait on a window nobody sees.
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace CadHost
+{
+    public static partial class Host
+    {
+        private static bool watchingMessageBoxes;
+
+        private static void WatchMessageBoxes()
+        {
+            if (watchingMessageBoxes) return;
+            watchingMessageBoxes = true;
+            Application.Idle += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    var type = form.GetType();
+                    if (type.DeclaringType != typeof(MessageBox) || !form.Visible) continue;
+                    var text = type.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
+                    WritePrompt("[" + form.Text + "] " + text + "\n");
+                    form.DialogResult = DialogResult.OK;
+                    form.Close();
+                    break;
+                }
+            };
+        }
+
+        /// <summary>A command's local name: the string of its localizedNameId in the resources of its class (as
+        /// the host reads them), or null when there is none.</summary>
+        private static string LocalName(Type type, Autodesk.AutoCAD.Runtime.CommandMethodAttribute c)
+        {
+            if (string.IsNullOrEmpty(c.LocalizedNameId) || type.Assembly.GetManifestResourceInfo(type.FullName + ".resources") == null) return null;
+            try { return new System.Resources.ResourceManager(type.FullName, type.Assembly).GetString(c.LocalizedNameId); }
+            catch (System.Exception) { return null; }
+        }
+
+        /// <summary>Where the start's output goes (plug-ins' loading messages too).</summary>
+        internal static void UseOutput(System.IO.TextWriter writer) => output = writer;
+    }
+}
