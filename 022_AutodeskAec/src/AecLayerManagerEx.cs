@@ -1,8 +1,6 @@
 using Autodesk.AutoCAD.Runtime;
 
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.DatabaseServices.Filters;
-using Autodesk.AutoCAD.BoundaryRepresentation;
 
 using System;
 using System.Collections.Specialized;
@@ -18,7 +16,6 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.Internal.Forms;
 using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Internal.Reactors;
 using System.Collections.Generic;
 
 using DBTransactionManager = Autodesk.AutoCAD.DatabaseServices.TransactionManager;

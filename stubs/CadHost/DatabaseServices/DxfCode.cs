@@ -10,6 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Int16 = 70,
         Int32 = 90,
         ExtendedDataRegAppName = 1001,
-        ExtendedDataAsciiString = 1000
+        ExtendedDataAsciiString = 1000,
+        Bool = 290
     }
 }

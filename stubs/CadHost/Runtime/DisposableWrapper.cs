@@ -15,5 +15,8 @@ namespace Autodesk.AutoCAD.Runtime
         }
 
         protected virtual void DeleteUnmanagedObject() { }
+
+        /// <summary>The native object behind the wrapper: the stand-in has none (IntPtr.Zero).</summary>
+        public IntPtr UnmanagedObject => IntPtr.Zero;
     }
 }
