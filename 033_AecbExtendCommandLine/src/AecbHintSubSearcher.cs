@@ -11,7 +11,7 @@ using Autodesk.Aec.Building.Hvac.DatabaseServices;
 using Autodesk.Aec.Building.Plumbing.DatabaseServices;
 using Autodesk.Aec.Building.Piping.DatabaseServices;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Modeling;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.AutoCAD.ViewModel.CommandLine;
 
 namespace AecbExtendCommandLine

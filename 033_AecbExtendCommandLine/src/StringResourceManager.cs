@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
-using Autodesk.AutoCAD.Runtime.SystemObjects;
+using static Autodesk.AutoCAD.Runtime.SystemObjects;
 
 namespace AecbExtendCommandLine
 {

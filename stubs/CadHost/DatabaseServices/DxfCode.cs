@@ -18,6 +18,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ExtendedDataHandle = 1005,
         ExtendedDataReal = 1040,
         ExtendedDataInteger16 = 1070,
-        ExtendedDataInteger32 = 1071
+        ExtendedDataInteger32 = 1071,
+        Bool = 290
     }
 }

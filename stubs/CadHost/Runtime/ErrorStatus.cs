@@ -27,6 +27,7 @@ namespace Autodesk.AutoCAD.Runtime
         NotTopTransaction = 4032,
         NoActiveTransactions = 4030,
         NotAnEntity = 11,
-        FileAccessErr = 1046
+        FileAccessErr = 1046,
+        WrongObjectType = 45
     }
 }
