@@ -1871,6 +1871,12 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                 return (ColumnHeader)this[index];
             }
 
+            /// <summary>Adds a column with the given text (default width), as an ExColumnHeader.</summary>
+            public override System.Windows.Forms.ColumnHeader Add(string str)
+            {
+                return Add(str, 60, System.Windows.Forms.HorizontalAlignment.Left);
+            }
+
             /// <summary>Inserts an element into the collection at the specified index.</summary>
             public virtual void Insert(int index, ExColumnHeader val)
             {

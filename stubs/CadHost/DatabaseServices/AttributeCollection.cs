@@ -11,5 +11,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int Count => ids.Count;
         public ObjectId this[int index] => ids[index];
         public IEnumerator GetEnumerator() => ids.GetEnumerator();
+    
+
+        internal void Add(ObjectId id) => ids.Add(id);
     }
 }

@@ -101,7 +101,12 @@ namespace CadHost
                 var owner = ownerText == null ? null : db.Lookup(((ObjectId)Convert(db, typeof(ObjectId), ownerText)).Handle.Value);
                 if (ownerText != null && owner == null) throw new FormatException("no object " + ownerText);
                 var obj = item.Obj;
-                if (obj is Entity ent)
+                if (obj is AttributeReference attribute && owner is BlockReference insert)
+                {
+                    attribute.OwnerId = insert.ObjectId;
+                    insert.AttributeCollection.Add(attribute.ObjectId);
+                }
+                else if (obj is Entity ent)
                 {
                     var block = owner as BlockTableRecord
                         ?? (BlockTableRecord)db.Lookup(((BlockTable)db.Lookup(db.BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace].Handle.Value);

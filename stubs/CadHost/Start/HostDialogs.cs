@@ -3,7 +3,11 @@
 // handler returns with the form still open, true closes it with OK and false with Cancel. Without a handler the
 // form is printed and input lines drive it: "name=value" sets a control, "click name" clicks a button, an
 // empty line or end of input closes it (Cancel). WPF does not run here: a WPF window is reported, not shown.
+// Other forms that open while a dialog is up (a message box, a file dialog the part shows itself) are handed to
+// the handler (or the input) the same way; their unnamed controls are reached by their text or as TypeN
+// (e.g. ComboBox1, the first combo box).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -34,6 +38,9 @@ namespace CadHost
                     form.DialogResult = accept ? DialogResult.OK : DialogResult.Cancel;
             };
             form.Shown += shown;
+            known.Add(form);
+            bool outermost = watcher == null;
+            if (outermost) watcher = NewWatcher();
             try
             {
                 return form.ShowDialog();
@@ -43,6 +50,52 @@ namespace CadHost
                 form.Shown -= shown;
                 Write("\nThe dialog \"" + form.Text + "\" cannot be shown here: " + Inner(ex).Message + "\n");
                 return DialogResult.Cancel;
+            }
+            finally
+            {
+                known.Remove(form);
+                if (outermost) { watcher.Stop(); watcher.Dispose(); watcher = null; known.Clear(); }
+            }
+        }
+
+        private static Timer watcher;
+        private static readonly HashSet<Form> known = new HashSet<Form>();
+
+        /// <summary>A form that opened by itself while a dialog is up (message box, file dialog) is driven
+        /// like a dialog: by the handler (true = OK, false = Cancel if still open) or by the input lines.</summary>
+        private static Timer NewWatcher()
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => WatchOtherForms();
+            timer.Start();
+            return timer;
+        }
+
+        private static void WatchOtherForms()
+        {
+            foreach (Form other in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (known.Contains(other) || !other.Visible || !other.Modal) continue;
+                known.Add(other);
+                bool accept = false;
+                // a timer does not tick again while its Tick runs: a second one watches for forms this one opens
+                var nested = NewWatcher();
+                try
+                {
+                    if (DialogHandler != null) accept = DialogHandler(other);
+                    else DriveFromInput(other);
+                }
+                catch (System.Exception ex)
+                {
+                    Write("\n; error in dialog: " + Inner(ex).Message + "\n");
+                }
+                finally
+                {
+                    nested.Stop();
+                    nested.Dispose();
+                }
+                if (!other.IsDisposed && other.Visible && other.DialogResult == DialogResult.None)
+                    other.DialogResult = accept ? DialogResult.OK : DialogResult.Cancel;
             }
         }
 
@@ -55,6 +108,9 @@ namespace CadHost
         private static void DriveFromInput(Form form)
         {
             Write("\nDialog \"" + form.Text + "\":\n");
+            // a message box draws its text itself: Mono's keeps it in a private field
+            if (form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(form) is string message)
+                Write("  " + message + "\n");
             Describe(form, "  ");
             while (form.Visible && form.DialogResult == DialogResult.None)
             {
@@ -79,7 +135,18 @@ namespace CadHost
             }
         }
 
-        private static Control Find(Form form, string name) => form.Controls.Find(name, true).FirstOrDefault();
+        private static Control Find(Form form, string name) =>
+            form.Controls.Find(name, true).FirstOrDefault() ?? All(form).FirstOrDefault(c => c.Text == name && (c is ButtonBase))
+            ?? All(form).FirstOrDefault(c => TypeIndexName(c) == name);
+
+        private static string TypeIndexName(Control c)
+        {
+            Control root = c.FindForm() ?? c;
+            return c.GetType().Name + (All(root).Where(o => o.GetType() == c.GetType()).ToList().IndexOf(c) + 1);
+        }
+
+        private static IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c is ListControl ? Enumerable.Empty<Control>() : All(c)));
 
         private static void SetControl(Control control, string value)
         {
@@ -97,6 +164,15 @@ namespace CadHost
                     if (index >= 0 && index < items.Count) l.SelectedIndex = index;
                     else if (l is ComboBox combo) combo.Text = value;
                     break;
+                case ListView view:
+                    // the items named (comma-separated) are checked (a list with check boxes) or selected, the others not
+                    var wanted = value.Split(',').Select(v => v.Trim()).ToList();
+                    foreach (ListViewItem item in view.Items)
+                    {
+                        if (view.CheckBoxes) item.Checked = wanted.Contains(item.Text);
+                        else item.Selected = wanted.Contains(item.Text);
+                    }
+                    break;
                 default: control.Text = value; break;
             }
         }
@@ -105,7 +181,7 @@ namespace CadHost
         {
             foreach (Control c in parent.Controls)
             {
-                var line = indent + (string.IsNullOrEmpty(c.Name) ? "(unnamed)" : c.Name) + " " + c.GetType().Name;
+                var line = indent + (string.IsNullOrEmpty(c.Name) ? "(" + TypeIndexName(c) + ")" : c.Name) + " " + c.GetType().Name;
                 if (!string.IsNullOrEmpty(c.Text)) line += " \"" + c.Text + "\"";
                 if (c is CheckBox cb) line += cb.Checked ? " [x]" : " [ ]";
                 if (c is RadioButton rb) line += rb.Checked ? " (*)" : " ( )";
@@ -114,6 +190,8 @@ namespace CadHost
                     var items = l is ComboBox combo ? (System.Collections.IList)combo.Items : ((ListBox)l).Items;
                     line += " items: " + string.Join(" | ", items.Cast<object>().Select(l.GetItemText)) + " selected: " + l.SelectedIndex;
                 }
+                if (c is ListView view)
+                    line += " items: " + string.Join(" | ", view.Items.Cast<ListViewItem>().Select(i => (view.CheckBoxes ? (i.Checked ? "[x] " : "[ ] ") : "") + i.Text));
                 if (!c.Enabled) line += " (disabled)";
                 Write(line + "\n");
                 if (c.Controls.Count > 0 && !(c is ListControl)) Describe(c, indent + "  ");
