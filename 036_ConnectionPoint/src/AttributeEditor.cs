@@ -225,7 +225,7 @@ public class AttributeEditor : System.Windows.Forms.Form
     {
         // Anything other than the imperial string, including no unit property at all, loads sizes
         // in millimetres.
-        Autodesk.AutoCAD.DatabaseServices.Unit u = _uint == LocalResources.IDS_ABC_IMPERIAL ? Autodesk.AutoCAD.DatabaseServices.Unit.Inches : Autodesk.AutoCAD.DatabaseServices.Unit.Millimeters;
+        Autodesk.AutoCAD.DatabaseServices.Unit u = _uint == LocalResources.IDS_ABC_IMPERIAL ? Autodesk.AutoCAD.DatabaseServices.Unit.Feet : Autodesk.AutoCAD.DatabaseServices.Unit.Millimeters;
         switch (key)
         {
             case PIPE_SIZE:

@@ -83,5 +83,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Highlight() { }
         public void Unhighlight() { }
         public void RecordGraphicsModified(bool setModified) { }
+    
+
+        /// <summary>Highlights a nested part: no graphics here, as Highlight().</summary>
+        public void Highlight(FullSubentityPath subId, bool highlightAll) { }
     }
 }

@@ -363,5 +363,8 @@ namespace Autodesk.AutoCAD.EditorInput
         private static PromptSelectionResult Selected(List<ObjectId> ids) => new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids.ToArray()));
 
         internal void ClearImplied() => implied = new ObjectId[0];
+    
+
+        public PromptNestedEntityResult GetNestedEntity(string message) => GetNestedEntity(new PromptNestedEntityOptions(message));
     }
 }

@@ -164,6 +164,13 @@ namespace CadHost
                     if (index >= 0 && index < items.Count) l.SelectedIndex = index;
                     else if (l is ComboBox combo) combo.Text = value;
                     break;
+                case DataGridView grid:
+                    // "row name:value" sets the last cell of the row whose first cell shows that name
+                    int colon = value.IndexOf(':');
+                    var row = colon < 0 ? null : grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[0].FormattedValue?.ToString() == value.Substring(0, colon).Trim());
+                    if (row == null) { Write("No row " + (colon < 0 ? value : value.Substring(0, colon)) + "\n"); break; }
+                    row.Cells[row.Cells.Count - 1].Value = value.Substring(colon + 1).Trim();
+                    break;
                 case ListView view:
                     // the items named (comma-separated) are checked (a list with check boxes) or selected, the others not
                     var wanted = value.Split(',').Select(v => v.Trim()).ToList();
@@ -190,11 +197,13 @@ namespace CadHost
                     var items = l is ComboBox combo ? (System.Collections.IList)combo.Items : ((ListBox)l).Items;
                     line += " items: " + string.Join(" | ", items.Cast<object>().Select(l.GetItemText)) + " selected: " + l.SelectedIndex;
                 }
+                if (c is DataGridView grid)
+                    line += " rows: " + string.Join(" | ", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].FormattedValue + ": " + r.Cells[r.Cells.Count - 1].FormattedValue));
                 if (c is ListView view)
                     line += " items: " + string.Join(" | ", view.Items.Cast<ListViewItem>().Select(i => (view.CheckBoxes ? (i.Checked ? "[x] " : "[ ] ") : "") + i.Text));
                 if (!c.Enabled) line += " (disabled)";
                 Write(line + "\n");
-                if (c.Controls.Count > 0 && !(c is ListControl)) Describe(c, indent + "  ");
+                if (c.Controls.Count > 0 && !(c is ListControl) && !(c is DataGridView)) Describe(c, indent + "  ");
             }
         }
     }
