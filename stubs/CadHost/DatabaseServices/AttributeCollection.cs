@@ -13,5 +13,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerator GetEnumerator() => ids.GetEnumerator();
     
         public ObjectId AppendAttribute(AttributeReference attribute) { ids.Add(attribute.ObjectId); return attribute.ObjectId; }
+
+        internal void Add(ObjectId id) => ids.Add(id);
     }
 }

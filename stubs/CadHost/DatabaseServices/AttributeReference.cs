@@ -15,6 +15,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public MText MTextAttribute { get => m_mTextAttribute; set { AssertWriteEnabled(); m_mTextAttribute = value; } }
 
         private string m_tag;
-        public string Tag { get => m_tag; set { AssertWriteEnabled(); m_tag = value; } }
+        public string Tag { get => m_tag; set { AssertWriteEnabled(); m_tag = (value ?? "").ToUpperInvariant(); } }
     }
 }

@@ -101,5 +101,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private HyperLinkCollection hyperlinks = new HyperLinkCollection();
         public HyperLinkCollection Hyperlinks => hyperlinks;
         public bool IsAProxy => this is ProxyEntity;
+    
+
+        /// <summary>Highlights a nested part: no graphics here, as Highlight().</summary>
+        public void Highlight(FullSubentityPath subId, bool highlightAll) { }
     }
 }

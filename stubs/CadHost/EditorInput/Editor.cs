@@ -396,5 +396,8 @@ namespace Autodesk.AutoCAD.EditorInput
                 return new PromptFileNameResult(PromptStatus.OK, line);
             }
         }
+    
+
+        public PromptNestedEntityResult GetNestedEntity(string message) => GetNestedEntity(new PromptNestedEntityOptions(message));
     }
 }

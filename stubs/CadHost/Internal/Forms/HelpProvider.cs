@@ -1,5 +1,6 @@
 // Stand-in for the host CAD program's help provider of palette items and dialogs: not the real host. It shows an
 // item's tooltip text, and prints the help topic it would open.
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Autodesk.AutoCAD.Internal.Forms
@@ -24,5 +25,7 @@ namespace Autodesk.AutoCAD.Internal.Forms
         public void SetToolTip(Control control, string text) => toolTip.SetToolTip(control, text);
 
         public void InvokeHelp(string topic) => CadHost.Host.Write("\nHelp topic: " + (string.IsNullOrEmpty(HelpPrefix) ? "" : HelpPrefix + ".") + topic + "\n");
+
+        public string GetContextId(Control control) => topics.TryGetValue(control, out var id) ? id : null;
     }
 }
