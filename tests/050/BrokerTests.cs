@@ -82,6 +82,8 @@ namespace Tests.P050
         {
             Engine.Init();
             RceBroker.Shutdown(false);
+            // Shutdown ends the hosts of earlier tests; they are counted until they are gone.
+            Assert.True(SpinWait.SpinUntil(() => RceBroker.GetRceHostCounts() == 0, 10000));
             string model = Engine.Model("tower.rvt", "view: 3D", "floor 1", "floor 2");
             var reports = new List<Dictionary<string, string>>();
             PRIRORIOUtils.PRIRORIOWrite = (waypoint, type, arguments) => { lock (reports) reports.Add(arguments); };

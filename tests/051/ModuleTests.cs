@@ -47,6 +47,8 @@ namespace Tests.P051
         {
             Engine.Init();
             RceBroker.Shutdown(false);
+            // Shutdown ends the hosts of earlier tests; they are counted until they are gone.
+            Assert.True(SpinWait.SpinUntil(() => RceBroker.GetRceHostCounts() == 0, 10000));
             Process first = Engine.StartHost();
             Process second = Engine.StartHost();
             try
@@ -58,8 +60,8 @@ namespace Tests.P051
             }
             finally
             {
-                first.Kill();
-                second.Kill();
+                foreach (var host in new[] { first, second })
+                    if (!host.HasExited) host.Kill();
             }
         }
     }
