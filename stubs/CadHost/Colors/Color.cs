@@ -48,5 +48,7 @@ namespace Autodesk.AutoCAD.Colors
         public override bool Equals(object obj) => obj is Color c && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
         public override int GetHashCode() => ((int)ColorMethod << 24) ^ ColorIndex ^ (Red << 16) ^ (Green << 8) ^ Blue;
         public override string ToString() => IsByLayer ? "BYLAYER" : IsByBlock ? "BYBLOCK" : ToText();
+        // ---- added for part 006 ----
+        public string ColorNameForDisplay => IsByLayer ? "ByLayer" : IsByBlock ? "ByBlock" : IsByAci ? ColorIndex.ToString(System.Globalization.CultureInfo.InvariantCulture) : ToText();
     }
 }

@@ -18,5 +18,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId BlockTableRecord { get => m_blockTableRecord; set { AssertWriteEnabled(); m_blockTableRecord = value; } }
         private double m_rotation;
         public double Rotation { get => m_rotation; set { AssertWriteEnabled(); m_rotation = value; } }
+        private Scale3d m_scaleFactors = new Scale3d(1);
+        public Scale3d ScaleFactors { get => m_scaleFactors; set { AssertWriteEnabled(); m_scaleFactors = value; } }
     }
 }

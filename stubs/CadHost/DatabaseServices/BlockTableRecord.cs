@@ -36,7 +36,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>Entities that are not erased, in order.</summary>
-        public IEnumerator GetEnumerator()
+        public BlockTableRecordEnumerator GetEnumerator() => new BlockTableRecordEnumerator(Live());
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        private IEnumerable<ObjectId> Live()
         {
             foreach (var id in entities.ToArray())
                 if (id.IsValid && !id.IsErased) yield return id;
@@ -70,5 +73,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (obj is BlockReference r && !r.IsErased && r.BlockTableRecord == ObjectId) ids.Add(r.ObjectId);
             return ids;
         }
+        // ---- added for part 006 ----
+        private UnitsValue m_units;
+        public UnitsValue Units { get => m_units; set { AssertWriteEnabled(); m_units = value; } }
+        public bool HasAttributeDefinitions { get { foreach (ObjectId id in entities) if (id.IsValid && !id.IsErased && database.Lookup(id.Handle.Value) is AttributeDefinition) return true; return false; } }
     }
 }

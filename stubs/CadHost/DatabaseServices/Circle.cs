@@ -13,5 +13,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d Center { get => m_center; set { AssertWriteEnabled(); m_center = value; } }
         private double m_radius;
         public double Radius { get => m_radius; set { AssertWriteEnabled(); m_radius = value; } }
+        public override double Area => Math.PI * Radius * Radius;
     }
 }

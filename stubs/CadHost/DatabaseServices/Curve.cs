@@ -7,5 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public abstract class Curve : Entity
     {
+        /// <summary>The area the curve encloses (0 for an open or straight curve).</summary>
+        public virtual double Area => 0;
     }
 }

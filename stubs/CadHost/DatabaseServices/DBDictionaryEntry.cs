@@ -6,5 +6,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string Key { get; }
         public ObjectId Value { get; }
         public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
+
+        // added for part 006
+        public static explicit operator System.Collections.DictionaryEntry(DBDictionaryEntry entry) => new System.Collections.DictionaryEntry(entry.Key, entry.Value);
     }
 }

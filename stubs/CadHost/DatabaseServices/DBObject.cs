@@ -179,5 +179,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return value;
         }
+        // ---- added for part 006: annotative objects and their contexts (annotation scales) ----
+        private AnnotativeStates m_annotative = AnnotativeStates.NotApplicable;
+        public AnnotativeStates Annotative { get => m_annotative; set { AssertWriteEnabled(); m_annotative = value; } }
+        private readonly System.Collections.Generic.List<string> m_contexts = new System.Collections.Generic.List<string>();
+        public void AddContext(ObjectContext context) { AssertWriteEnabled(); if (!m_contexts.Contains(context.Name)) m_contexts.Add(context.Name); }
+        public bool HasContext(ObjectContext context) => context != null && m_contexts.Contains(context.Name);
     }
 }

@@ -17,5 +17,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Height { get => m_height; set { AssertWriteEnabled(); m_height = value; } }
         private double m_rotation;
         public double Rotation { get => m_rotation; set { AssertWriteEnabled(); m_rotation = value; } }
+        private AttachmentPoint m_justify = AttachmentPoint.BottomLeft;
+        public AttachmentPoint Justify { get => m_justify; set { AssertWriteEnabled(); m_justify = value; } }
     }
 }

@@ -288,5 +288,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             for (int i = ids.Count - 1; i >= 0; i--)
                 if (used.Contains(ids[i].Handle.Value)) ids.RemoveAt(i);
         }
+        // ---- added for part 006: units and annotation scales ----
+        public UnitsValue Insunits { get; set; } = UnitsValue.Undefined;
+        private AnnotationScale cannoscale;
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager { get { if (objectContextManager == null) { objectContextManager = new ObjectContextManager(); objectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES").AddContext(Cannoscale); } return objectContextManager; } }
+        /// <summary>The current annotation scale ("1:1" unless set); setting it adds it to the scales.</summary>
+        public AnnotationScale Cannoscale { get => cannoscale ?? (cannoscale = new AnnotationScale("1:1")); set { cannoscale = value; ObjectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES").AddContext(value); } }
     }
 }

@@ -18,5 +18,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         private string m_patternName;
         public string PatternName { get => m_patternName; set { AssertWriteEnabled(); m_patternName = value; } }
+        private double m_gradientShift;
+        public double GradientShift { get => m_gradientShift; set { AssertWriteEnabled(); m_gradientShift = value; } }
+        public GradientColor[] GetGradientColors() => new[] { new GradientColor(Color, 0), new GradientColor(Color, 1) };
     }
 }

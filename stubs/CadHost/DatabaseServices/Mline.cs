@@ -8,5 +8,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Mline : Entity
     {
         public Mline() { }
+        private readonly List<Point3d> m_vertices = new List<Point3d>();
+        public int NumberOfVertices => m_vertices.Count;
+        public Point3d VertexAt(int index) => m_vertices[index];
+        public void AppendSegment(Point3d point) { AssertWriteEnabled(); m_vertices.Add(point); }
     }
 }

@@ -5,8 +5,16 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class PolyFaceMesh : Entity
+    public class PolyFaceMesh : Entity, System.Collections.IEnumerable
     {
         public PolyFaceMesh() { }
+
+        /// <summary>The ids of the mesh's vertices (the vertex objects it owns), in handle order.</summary>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            if (database == null) yield break;
+            foreach (var o in database.AllObjects())
+                if (o is PolyFaceMeshVertex && !o.IsErased && o.OwnerId == ObjectId) yield return o.ObjectId;
+        }
     }
 }

@@ -8,5 +8,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Polyline : Curve
     {
         public Polyline() { }
+        private readonly List<Point2d> m_points = new List<Point2d>();
+        private readonly List<double> m_bulges = new List<double>();
+        private readonly List<double> m_startWidths = new List<double>();
+        private readonly List<double> m_endWidths = new List<double>();
+        private bool m_closed;
+        public bool Closed { get => m_closed; set { AssertWriteEnabled(); m_closed = value; } }
+        public int NumberOfVertices => m_points.Count;
+        public void AddVertexAt(int index, Point2d point, double bulge, double startWidth, double endWidth) { AssertWriteEnabled(); m_points.Insert(index, point); m_bulges.Insert(index, bulge); m_startWidths.Insert(index, startWidth); m_endWidths.Insert(index, endWidth); }
+        public Point2d GetPoint2dAt(int index) => m_points[index];
+        public double GetStartWidthAt(int index) => m_startWidths[index];
+        public double GetEndWidthAt(int index) => m_endWidths[index];
+        /// <summary>The segment from the vertex: none after the last vertex of an open polyline, a point when both ends meet, an arc with a bulge.</summary>
+        public SegmentType GetSegmentType(int index) { if (index >= m_points.Count || (!m_closed && index == m_points.Count - 1)) return SegmentType.Empty; var next = m_points[(index + 1) % m_points.Count]; if (next.X == m_points[index].X && next.Y == m_points[index].Y) return SegmentType.Coincident; return m_bulges[index] != 0 ? SegmentType.Arc : SegmentType.Line; }
+        /// <summary>The area of the closed straight-sided outline (shoelace).</summary>
+        public override double Area { get { double a = 0; for (int i = 0; i < m_points.Count; i++) { var p = m_points[i]; var q = m_points[(i + 1) % m_points.Count]; a += p.X * q.Y - q.X * p.Y; } return Math.Abs(a) / 2; } }
     }
 }

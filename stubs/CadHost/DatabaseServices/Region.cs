@@ -8,5 +8,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Region : Entity
     {
         public Region() { }
+        private Extents3d m_geometricExtents;
+        public Extents3d GeometricExtents { get => m_geometricExtents; set { AssertWriteEnabled(); m_geometricExtents = value; } }
     }
 }

@@ -9,6 +9,7 @@ namespace Autodesk.AutoCAD.Geometry
         public double Y { get; }
 
         public Point2d(double x, double y) { X = x; Y = y; }
+        public Point2d(double[] xy) : this(xy[0], xy[1]) { }
 
         public static Point2d Origin => new Point2d(0, 0);
         public static bool operator ==(Point2d a, Point2d b) => a.X == b.X && a.Y == b.Y;

@@ -33,5 +33,24 @@ namespace Autodesk.AutoCAD.Geometry
         public override bool Equals(object obj) => obj is Vector3d v && v == this;
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 17);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
+    
+        // ---- added for part 006 ----
+        /// <summary>The angle (0 to pi) between the two vectors.</summary>
+        public double GetAngleTo(Vector3d v)
+        {
+            double l = Length * v.Length;
+            if (l == 0) return 0;
+            return Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / l)));
+        }
+
+        /// <summary>The angle (0 to 2 pi) of the vector projected on the plane, from the plane's x axis.</summary>
+        public double AngleOnPlane(Plane plane)
+        {
+            CoordinateSystem3d cs = plane.GetCoordinateSystem();
+            double a = Math.Atan2(DotProduct(cs.Yaxis), DotProduct(cs.Xaxis));
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
+
+        public Vector3d RotateBy(double angle, Vector3d axis) => Matrix3d.Rotation(angle, axis, Point3d.Origin).Transform(this);
     }
 }

@@ -25,6 +25,9 @@ namespace Autodesk.AutoCAD.Runtime
         NotInDatabase = 99,
         NoDatabase = 100,
         NotTopTransaction = 4032,
-        NoActiveTransactions = 4030
+        NoActiveTransactions = 4030,
+        // added for part 006
+        WrongObjectType = 6,
+        BadEntityType = 4054,
     }
 }

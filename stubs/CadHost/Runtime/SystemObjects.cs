@@ -11,5 +11,6 @@ namespace Autodesk.AutoCAD.Runtime
     public static class SystemObjects
     {
         public static Hashtable ServiceDictionary { get; } = new Hashtable();
+        public static DynamicLinker DynamicLinker { get; } = new DynamicLinker();
     }
 }

@@ -8,6 +8,7 @@ namespace Autodesk.Aec.PropertyManagement
     {
         object TargetObject { get; set; }
         string Name { get; }
+        IObjectProperties Parent { get; }
         ArrayList PropertyDescriptors { get; set; }
         void collectPropertyDescriptors();
         bool collectValues();

@@ -5,6 +5,7 @@ namespace Autodesk.Aec.PropertyManagement
     public interface IPropertyProvider
     {
         string Name { get; }
+        string DisplayName { get; }
         IPropertyProvider ParentProvider { get; }
         IObjectProperties objectPropertiesAt(int index);
         bool collectPropertyDescriptors();

@@ -10,8 +10,12 @@ namespace Autodesk.Aec.PropertyManagement
             AECOMMON, AcOpm, AecAArch, AecArchBaseResourceDll, AecBase, AecBaseEx, AecBaseResourceDll, AecGlobalBase,
             AecPropDataMgd, AecPropertyUI, AecXArchBaseResourceDll, AecXBaseResourceDll, AecXbase, ArchBaseOplugs,
             ArchKitOplugs, AutoCAD, BaseResourceDll, DefaultResourceModule, Dynamic, STANDARDS, XBASE, aecdispS91,
-            aecdispS97, aecpropertymgd, kAecXBase,
+            aecdispS97, aecpropertymgd, kAecXBase, CommonStrings, StandardProperties, AutomapStrings,
         }
+
+        public const CommonResourceDll CommonStringResources = CommonResourceDll.CommonStrings;
+        public const CommonResourceDll StandardPropertiesResources = CommonResourceDll.StandardProperties;
+        public const CommonResourceDll AutomapStringResources = CommonResourceDll.AutomapStrings;
 
         private readonly string m_text;
 

@@ -36,6 +36,18 @@ namespace Autodesk.Aec.PropertyManagement
 
         public IPropertyProviderFactory getFactory(Type factoryType) => m_factories.TryGetValue(factoryType, out var f) ? f : null;
 
+        /// <summary>The provider of the first registered factory that makes one for the two objects
+        /// (the name and category narrow nothing here); else null.</summary>
+        public IPropertyProvider createProvider(object obj1, object obj2, string name, string category, IPropertyProvider parent)
+        {
+            foreach (Type type in m_types)
+            {
+                IPropertyProvider provider = m_factories[type].createProvider(obj1, obj2, parent);
+                if (provider != null) return provider;
+            }
+            return null;
+        }
+
         /// <summary>The providers that the registered factories make for the object (a factory that
         /// throws gives none).</summary>
         public IList<IPropertyProvider> getProviders(object obj)

@@ -27,8 +27,12 @@ namespace Autodesk.Aec.PropertyManagement
 
         public static void dispose(Transaction tr) { if (tr != null) tr.Dispose(); }
 
-        /// <summary>Objects opened through a transaction are closed by it: nothing to do here.</summary>
-        public static void disposeOfObject(DBObject obj) { }
+        /// <summary>Objects opened through a transaction are closed by it; other disposable helpers
+        /// (enumerators, collections) are disposed.</summary>
+        public static void disposeOfObject(object obj)
+        {
+            if (obj is IDisposable disposable && !(obj is DBObject)) disposable.Dispose();
+        }
 
         public static bool isObjectId(object obj) => obj is ObjectId;
 

@@ -24,9 +24,11 @@ namespace Autodesk.Aec.PropertyManagement
 
         public ArrayList PropertyDescriptors { get => m_descriptors; set => m_descriptors = value; }
 
-        public Hashtable Values => m_propValues;
+        public Hashtable PropertyValues => m_propValues;
 
-        public string Name => useParentName() && Parent != null ? Parent.Name : getLocalString();
+        private string m_name;
+        public string Name { get => m_name ?? (useParentName() && Parent != null ? Parent.Name : getLocalString()); set => m_name = value; }
+        public string DisplayName { get; set; }
 
         public virtual void collectPropertyDescriptors()
         {

@@ -35,6 +35,20 @@ namespace Autodesk.Aec.PropertyManagement
         public Type ClassType { get; set; }
         public LocalizableString LocalName { get; set; }
         public string Name { get => getName(); set => m_name = value; }
+        private string m_displayName;
+        public string DisplayName { get => m_displayName ?? (LocalName == null ? Name : LocalName.LocalText); set => m_displayName = value; }
+        public string Description { get; set; }
+        /// <summary>Whether only the properties whose values differ between the two objects are shown.</summary>
+        public bool DifferencesOnly { get; set; }
+
+        /// <summary>True when both objects give equal values for every descriptor of the first's properties.</summary>
+        protected virtual bool impArePropertiesEquivalent(object obj1, object obj2)
+        {
+            if (m_objProps1 == null || m_objProps2 == null) return false;
+            m_objProps1.TargetObject = obj1;
+            m_objProps2.TargetObject = obj2;
+            return arePropertiesEquivalent();
+        }
 
         public IObjectProperties objectPropertiesAt(int index) => index == 0 ? m_objProps1 : index == 1 ? m_objProps2 : null;
 
@@ -50,8 +64,9 @@ namespace Autodesk.Aec.PropertyManagement
             if (m_objProps1 == null)
                 return false;
             m_objProps1.collectPropertyDescriptors();
-            if (m_objProps2 != null)
-                m_objProps2.collectPropertyDescriptors();
+            // The two objects are compared by the same descriptors: the first object's.
+            if (m_objProps2 != null && m_objProps2.PropertyDescriptors == null)
+                m_objProps2.PropertyDescriptors = m_objProps1.PropertyDescriptors;
             return m_objProps1.PropertyDescriptors != null;
         }
 
@@ -61,6 +76,14 @@ namespace Autodesk.Aec.PropertyManagement
             if (m_objProps2 != null)
                 m_objProps2.collectValues();
             return ok;
+        }
+
+        /// <summary>Reads the values of the given objects (the targets of the two object properties).</summary>
+        protected virtual bool collectValues(object obj1, object obj2)
+        {
+            if (m_objProps1 != null) m_objProps1.TargetObject = obj1;
+            if (m_objProps2 != null) m_objProps2.TargetObject = obj2;
+            return collectValues();
         }
 
         public virtual bool collectProperties() => collectPropertyDescriptors() && collectValues();

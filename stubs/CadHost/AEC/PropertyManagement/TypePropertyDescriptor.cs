@@ -19,6 +19,8 @@ namespace Autodesk.Aec.PropertyManagement
 
         public void Add(Type type, string label) { m_labels[type] = label; }
 
+        public string GetTypeName(Type type) => m_labels.TryGetValue(type, out var label) ? label : null;
+
         public override object getPropertyValue(object obj)
         {
             if (obj == null) return null;

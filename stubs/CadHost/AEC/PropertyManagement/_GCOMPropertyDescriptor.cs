@@ -12,6 +12,15 @@ namespace Autodesk.Aec.PropertyManagement
         public _GCOMPropertyDescriptor(string property, LocalizableString locName)
             : this(property, locName, BuiltinType.NotUsed, UserInterfaceEditorType.Unknown) { }
 
+        /// <summary>A point value (the automation object gives it as x, y, z numbers) is made a Point3d.</summary>
+        public _GCOMPropertyDescriptor(string property, LocalizableString locName, bool isPoint)
+            : this(property, locName, BuiltinType.NotUsed, UserInterfaceEditorType.Unknown)
+        {
+            m_isPoint = isPoint;
+        }
+
+        private readonly bool m_isPoint;
+
         public _GCOMPropertyDescriptor(string property, LocalizableString locName, BuiltinType unitType, UserInterfaceEditorType editor)
         {
             Name = property;
@@ -28,7 +37,9 @@ namespace Autodesk.Aec.PropertyManagement
             if (entity == null) return null;
             if (entity.AcadObject is TCOM && entity.AcadObject is IAcadObject acadObj)
                 return getValueInterop(acadObj);
-            return readProperty(entity);
+            object value = readProperty(entity);
+            if (m_isPoint && value is double[] xyz && xyz.Length == 3) return new Autodesk.AutoCAD.Geometry.Point3d(xyz);
+            return value;
         }
 
         protected virtual object getValueInterop(IAcadObject acadObj) => readProperty(acadObj);

@@ -23,6 +23,9 @@ namespace Autodesk.Aec.PropertyManagement
 
         public PropertyCollectionBehaviorType Behavior => m_behavior;
 
+        /// <summary>The behavior a factory has unless it names another.</summary>
+        protected const PropertyCollectionBehaviorType BehaviorType = PropertyCollectionBehaviorType.BehaviorSingle;
+
         public virtual ArrayList SupportedTypes => new ArrayList { typeof(TTYPE) };
 
         public virtual IPropertyProvider createProvider(object object1, object object2, IPropertyProvider parent)
@@ -34,14 +37,15 @@ namespace Autodesk.Aec.PropertyManagement
             return (IPropertyProvider)Activator.CreateInstance(typeof(TPROVIDER), object1, object2, parent);
         }
 
-        protected virtual bool isValid(object obj) => isValid(obj, m_supportsSubclassesForValidity);
+        protected virtual bool isValid(object obj) => isValid(obj, !m_supportsSubclassesForValidity);
 
-        /// <summary>Null passes; else the object is a TTYPE (exactly, unless subclasses are allowed).</summary>
-        protected bool isValid(object obj, bool supportsSubclasses)
+        /// <summary>Null passes; else the object is a TTYPE (exactly that class when asked for a unique
+        /// class instance).</summary>
+        protected bool isValid(object obj, bool uniqueClassInstance)
         {
             if (obj == null)
                 return true;
-            return supportsSubclasses ? obj is TTYPE : obj.GetType() == typeof(TTYPE);
+            return uniqueClassInstance ? obj.GetType() == typeof(TTYPE) : obj is TTYPE;
         }
     }
 }

@@ -9,6 +9,8 @@ namespace Autodesk.Aec.PropertyManagement
     {
         public _GSimplePropertyProvider() { ClassType = typeof(TTYPE); }
 
+        public _GSimplePropertyProvider(bool multiObject) { ClassType = typeof(TTYPE); MultiObject = multiObject; }
+
         public _GSimplePropertyProvider(object obj1, object obj2, IPropertyProvider parentProvider)
             : this(obj1, obj2, parentProvider, false, false) { }
 

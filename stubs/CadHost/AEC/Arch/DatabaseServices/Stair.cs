@@ -1,0 +1,19 @@
+// Stand-in for the host's Stair (Autodesk.Aec.Arch.DatabaseServices): not the real host.
+using System.Collections.Generic;
+
+namespace Autodesk.Aec.Arch.DatabaseServices
+{
+    public class Stair : Autodesk.Aec.DatabaseServices.Geo
+    {
+        public Stair() { }
+        private bool m_allowRisersInLandingArea;
+        public bool AllowRisersInLandingArea { get => m_allowRisersInLandingArea; set { AssertWriteEnabled(); m_allowRisersInLandingArea = value; } }
+        private StairCalculatorData m_calculatorData = new StairCalculatorData();
+        public StairCalculatorData CalculatorData { get => m_calculatorData; set { AssertWriteEnabled(); m_calculatorData = value; } }
+        private StairCreator m_creator;
+        public StairCreator Creator { get => m_creator; set { AssertWriteEnabled(); m_creator = value; } }
+        private readonly List<Autodesk.Aec.Modeler.Body> m_landingBodies = new List<Autodesk.Aec.Modeler.Body>();
+        public int LandingBodyCount => m_landingBodies.Count;
+        public Autodesk.Aec.Modeler.Body LandingBodyAt(int index) => m_landingBodies[index];
+    }
+}

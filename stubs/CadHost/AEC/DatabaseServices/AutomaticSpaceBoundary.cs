@@ -1,0 +1,11 @@
+// Stand-in for the host's AutomaticSpaceBoundary (Autodesk.Aec.DatabaseServices): not the real host.
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public enum AutomaticSpaceBoundary
+    {
+        ByStyle = 0,
+        Yes = 1,
+        No = 2,
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using Autodesk.Aec.PropertyManagement;
+using Autodesk.AutoCAD.DatabaseServices;
+using Xunit;
+
+namespace Tests.P006
+{
+    using Host = global::CadHost.Host;
+
+    public class PropertyProviderTests
+    {
+        private const string Drawing =
+            "20 BlockTableRecord Name=Door Units=Millimeters\n" +
+            "21 Line Owner=20 StartPoint=0,0,0 EndPoint=1,0,0\n" +
+            "30 DBText TextString=\"Living room\" Position=2,2,0 Height=0.25 Rotation=0.5\n" +
+            "31 BlockReference BlockTableRecord=20 Position=5,0,0 ScaleFactors=0.001,0.002,0.001 Rotation=1.5\n" +
+            "32 Wall Description=\"Outer wall\" DontCleanup=true\n" +
+            "33 Table BlockTableRecord=20 Position=9,9,0\n";
+
+        private static PropertyProviderManager Open()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(Drawing);
+            Host.Load(typeof(AecCustomPropertyProvider).Assembly);
+            return PropertyProviderManager.getInstance();
+        }
+
+        private static Type[] PartFactories(PropertyProviderManager mgr) =>
+            mgr.RegisteredFactoryTypes.Where(t => t.Assembly == typeof(AecCustomPropertyProvider).Assembly).ToArray();
+
+        [Fact]
+        public void InitializeRegistersTheFactoriesThatTerminateUnregisters()
+        {
+            var mgr = Open();
+            var registered = PartFactories(mgr);
+            Assert.Equal(75, registered.Length);
+            Assert.Equal(75, registered.Distinct().Count());
+            Assert.All(registered, t => Assert.True(typeof(IPropertyProviderFactory).IsAssignableFrom(t)));
+
+            var app = new AecCustomPropertyProvider();
+            app.Initialize();                       // registering again is refused by the manager and skipped
+            Assert.Equal(registered, PartFactories(mgr));
+            app.Terminate();
+            Assert.Empty(PartFactories(mgr));
+            app.Terminate();                        // unregistering what is gone is skipped too
+            app.Initialize();
+            Assert.Equal(registered, PartFactories(mgr));
+        }
+
+        [Fact]
+        public void TextBlockReferenceAndWallShowTheirValuesFromTheDrawing()
+        {
+            Open();
+            Host.Database.Insunits = UnitsValue.Meters;
+            string output = Host.Run("PROPERTIES 30 31 32");
+            Assert.Contains("Height = 0.25", output);
+            Assert.Contains("Rotation = 0.5", output);
+            Assert.Contains("Position = {X=2, Y=2, Z=0}", output);
+            // The block is drawn in millimetres in a drawing in metres: the scale is given in block units.
+            Assert.Contains("Scale = {X=1, Y=2, Z=1}", output);
+            Assert.Contains("Rotation = 1.5", output);
+            Assert.Contains("CleanupAutomatically = False", output);
+            Assert.Contains("75 provider factories registered", Host.Run("PROPERTYPROVIDERS", ""));
+            Assert.Contains("DBTextPropertyProviderFactory", Host.Run("PROPERTYPROVIDERS DBText"));
+        }
+
+        [Fact]
+        public void TablesGetNoRotationAndTextFactoryTakesNoAttributes()
+        {
+            var mgr = Open();
+            var table = Host.Database.GetObjectId(false, new Handle(0x33), 0).GetObject(OpenMode.ForRead);
+            // The block reference factory takes block references only (not tables); its properties leave
+            // out the rotation of a table.
+            Assert.DoesNotContain(mgr.getProviders(table), p => p is Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BlockReferencePropertyProvider);
+            var props = new Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BlockReferenceProperties(table);
+            props.collectPropertyDescriptors();
+            var names = props.PropertyDescriptors.Cast<IPropertyDescriptor>().Select(d => d.Name).ToList();
+            Assert.Equal(new[] { "Scale", "Position" }, names);
+
+            var attribute = new AttributeReference { TextString = "A", Height = 1 };
+            Assert.DoesNotContain(mgr.getProviders(attribute), p => p is Autodesk.Aec.PropertyManagement.CustomPropertyProviders.DBTextPropertyProvider);
+            Assert.Contains(mgr.getProviders(new DBText()), p => p is Autodesk.Aec.PropertyManagement.CustomPropertyProviders.DBTextPropertyProvider);
+        }
+    }
+}
