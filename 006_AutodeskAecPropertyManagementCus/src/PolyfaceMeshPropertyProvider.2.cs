@@ -6,10 +6,9 @@ using Autodesk.Aec.PropertyManagement;
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 {
     /// <summary>
-    /// Provider for polyface meshes; its second type argument is Face, while the paired factory
-    /// registers it for PolyFaceMesh.
+    /// Provider for polyface meshes, the kind its paired factory registers it for.
     /// </summary>
-    public class PolyfaceMeshPropertyProvider : _GSimplePropertyProvider<PolyfaceMeshProperties, Face>
+    public class PolyfaceMeshPropertyProvider : _GSimplePropertyProvider<PolyfaceMeshProperties, PolyFaceMesh>
     {
         /// <summary>
         /// Used by the factory for each object it handles; every argument goes straight to the base

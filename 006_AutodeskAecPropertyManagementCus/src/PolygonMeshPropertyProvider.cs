@@ -6,10 +6,9 @@ using Autodesk.Aec.PropertyManagement;
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 {
     /// <summary>
-    /// Provider for polygon meshes; its second type argument is Face, while the factory registers
-    /// it for PolygonMesh.
+    /// Provider for polygon meshes, the kind its factory registers it for.
     /// </summary>
-    public class PolygonMeshPropertyProvider : _GSimplePropertyProvider<PolygonMeshProperties, Face>
+    public class PolygonMeshPropertyProvider : _GSimplePropertyProvider<PolygonMeshProperties, PolygonMesh>
     {
         /// <summary>
         /// Used by the factory for each object it handles; every argument goes straight to the base

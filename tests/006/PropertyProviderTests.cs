@@ -16,7 +16,10 @@ namespace Tests.P006
             "30 DBText TextString=\"Living room\" Position=2,2,0 Height=0.25 Rotation=0.5\n" +
             "31 BlockReference BlockTableRecord=20 Position=5,0,0 ScaleFactors=0.001,0.002,0.001 Rotation=1.5\n" +
             "32 Wall Description=\"Outer wall\" DontCleanup=true\n" +
-            "33 Table BlockTableRecord=20 Position=9,9,0\n";
+            "33 Table BlockTableRecord=20 Position=9,9,0\n" +
+            "40 PolyFaceMesh\n" +
+            "41 PolyFaceMeshVertex Owner=40 Position=1,2,0\n" +
+            "42 PolyFaceMeshVertex Owner=40 Position=3,4,0\n";
 
         private static PropertyProviderManager Open()
         {
@@ -66,7 +69,7 @@ namespace Tests.P006
         }
 
         [Fact]
-        public void TablesGetNoRotationAndTextFactoryTakesNoAttributes()
+        public void TablesGetNoRotationTextFactoryTakesNoAttributesAndMeshesListTheirVertices()
         {
             var mgr = Open();
             var table = Host.Database.GetObjectId(false, new Handle(0x33), 0).GetObject(OpenMode.ForRead);
@@ -81,6 +84,8 @@ namespace Tests.P006
             var attribute = new AttributeReference { TextString = "A", Height = 1 };
             Assert.DoesNotContain(mgr.getProviders(attribute), p => p is Autodesk.Aec.PropertyManagement.CustomPropertyProviders.DBTextPropertyProvider);
             Assert.Contains(mgr.getProviders(new DBText()), p => p is Autodesk.Aec.PropertyManagement.CustomPropertyProviders.DBTextPropertyProvider);
+
+            Assert.Contains("Vertices = [(1,2,0); (3,4,0)]", Host.Run("PROPERTIES 40"));
         }
     }
 }

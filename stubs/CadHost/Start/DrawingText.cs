@@ -100,7 +100,8 @@ namespace CadHost
                 var owner = ownerText == null ? null : db.Lookup(((ObjectId)Convert(db, typeof(ObjectId), ownerText)).Handle.Value);
                 if (ownerText != null && owner == null) throw new FormatException("no object " + ownerText);
                 var obj = item.Obj;
-                if (obj is Entity ent)
+                if (obj is Vertex && owner is Entity) obj.OwnerId = owner.ObjectId;   // a vertex belongs to its polyline or mesh
+                else if (obj is Entity ent)
                 {
                     var block = owner as BlockTableRecord
                         ?? (BlockTableRecord)db.Lookup(((BlockTable)db.Lookup(db.BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace].Handle.Value);
