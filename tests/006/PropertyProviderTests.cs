@@ -14,7 +14,7 @@ namespace Tests.P006
             "20 BlockTableRecord Name=Door Units=Millimeters\n" +
             "21 Line Owner=20 StartPoint=0,0,0 EndPoint=1,0,0\n" +
             "30 DBText TextString=\"Living room\" Position=2,2,0 Height=0.25 Rotation=0.5\n" +
-            "31 BlockReference BlockTableRecord=20 Position=5,0,0 ScaleFactors=0.001,0.002,0.001 Rotation=1.5\n" +
+            "31 BlockReference BlockTableRecord=20 Position=5,0,0 ScaleFactors=0.001,0.002,0.001 Rotation=1.5 BoundSpaces=Yes\n" +
             "32 Wall Description=\"Outer wall\" DontCleanup=true\n" +
             "33 Table BlockTableRecord=20 Position=9,9,0\n" +
             "40 PolyFaceMesh\n" +
@@ -64,6 +64,10 @@ namespace Tests.P006
             Assert.Contains("Scale = {X=1, Y=2, Z=1}", output);
             Assert.Contains("Rotation = 1.5", output);
             Assert.Contains("CleanupAutomatically = False", output);
+            // Bound spaces are a setting of plain drawing entities (through their ids), not of walls.
+            Assert.Contains("BoundSpaces = No", output);
+            Assert.Contains("BoundSpaces = Yes", output);
+            Assert.Contains("BoundSpaces = \n", output.Substring(output.IndexOf("32 Wall", StringComparison.Ordinal)));
             Assert.Contains("75 provider factories registered", Host.Run("PROPERTYPROVIDERS", ""));
             Assert.Contains("DBTextPropertyProviderFactory", Host.Run("PROPERTYPROVIDERS DBText"));
         }

@@ -65,7 +65,10 @@ namespace CadHost
                 {
                     using (var tr = Host.Database.TransactionManager.StartTransaction())
                     {
-                        foreach (var p in PropertyProviderManager.getInstance().getProperties(obj))
+                        // Providers of drawing objects take the object; those of property sets, notes and
+                        // bound spaces take its id.
+                        var manager = PropertyProviderManager.getInstance();
+                        foreach (var p in manager.getProperties(obj).Concat(manager.getProperties(obj.ObjectId)))
                             Host.Write("  " + p.Item1 + ": " + p.Item2 + " = " + Format(p.Item3) + "\n");
                         tr.Commit();
                     }

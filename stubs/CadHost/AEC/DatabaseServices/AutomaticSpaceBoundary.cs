@@ -4,8 +4,8 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public enum AutomaticSpaceBoundary
     {
-        ByStyle = 0,
+        No = 0,
         Yes = 1,
-        No = 2,
+        ByStyle = 2,
     }
 }

@@ -12,8 +12,6 @@ namespace Autodesk.Aec.DatabaseServices
         public string DisplayName { get => m_displayName; set { AssertWriteEnabled(); m_displayName = value; } }
         private AcDb.ObjectId m_styleId;
         public AcDb.ObjectId StyleId { get => m_styleId; set { AssertWriteEnabled(); m_styleId = value; } }
-        private AutomaticSpaceBoundary m_boundSpaces = AutomaticSpaceBoundary.ByStyle;
-        public AutomaticSpaceBoundary BoundSpaces { get => m_boundSpaces; set { AssertWriteEnabled(); m_boundSpaces = value; } }
         public Autodesk.Aec.DatabaseServices.ResolvedMaterialCollection Materials { get; } = new Autodesk.Aec.DatabaseServices.ResolvedMaterialCollection();
     }
 }

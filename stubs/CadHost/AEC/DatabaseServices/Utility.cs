@@ -5,7 +5,11 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public static class Utility
     {
-        /// <summary>Whether the entity bounds spaces (its own setting); other objects leave the value as it is.</summary>
-        public static void GetAutomaticallyBoundSpaces(AcDb.DBObject obj, AcDb.ObjectIdCollection blockRefPath, ref AutomaticSpaceBoundary source) { if (obj is Entity e) source = e.BoundSpaces; }
+        /// <summary>Whether a drawing object bounds spaces: its setting "BoundSpaces" (Yes, No, ByStyle; the
+        /// drawing text keeps it with the object), No when it has none.</summary>
+        public static void GetAutomaticallyBoundSpaces(AcDb.DBObject obj, AcDb.ObjectIdCollection blockRefPath, ref AutomaticSpaceBoundary source)
+        {
+            source = obj.ExtraProperties.TryGetValue("BoundSpaces", out var text) && System.Enum.TryParse(text, true, out AutomaticSpaceBoundary value) ? value : AutomaticSpaceBoundary.No;
+        }
     }
 }

@@ -70,7 +70,9 @@ namespace Autodesk.Aec.PropertyManagement
             return m_objProps1.PropertyDescriptors != null;
         }
 
-        public virtual bool collectValues()
+        public virtual bool collectValues() => readValues();
+
+        private bool readValues()
         {
             bool ok = m_objProps1 != null && m_objProps1.collectValues();
             if (m_objProps2 != null)
@@ -83,7 +85,7 @@ namespace Autodesk.Aec.PropertyManagement
         {
             if (m_objProps1 != null) m_objProps1.TargetObject = obj1;
             if (m_objProps2 != null) m_objProps2.TargetObject = obj2;
-            return collectValues();
+            return readValues();
         }
 
         public virtual bool collectProperties() => collectPropertyDescriptors() && collectValues();
