@@ -125,5 +125,24 @@ namespace Tests.P049
             Assert.Equal("Plan|2", ACADIndexer.GetDependentElementLabel(layers["Plan|Walls"]));
             Assert.Equal("3", ACADIndexer.GetDependentElementLabel(layers["Walls"]));
         }
+
+        [Fact]
+        public void OpeningReportsUnresolvedXrefsAndClosingReportsProxies()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(
+                "20 BlockTableRecord Name=Plan IsFromExternalReference=true PathName=/nowhere/plan.dwg\n" +
+                "30 ProxyEntity OriginalDxfName=CUSTOM_THING\n" +
+                "31 Line StartPoint=0,0,0 EndPoint=1,0,0\n");
+            Utils.Reports.Clear();
+            var indexer = new ACADIndexer();
+            indexer.OpenDwgFile("plan.dwg");
+            Assert.Contains(Utils.Reports, r => r.StartsWith("Unresolved xref: Plan"));
+            Assert.DoesNotContain(Utils.Reports, r => r.StartsWith("Proxy"));
+            var props = indexer.IndexFile("plan.dwg", Options.DeepIndex, out IndexStatus status);
+            Assert.Equal("FileNotFound", Value(props, "20", "XrefStatus"));
+            indexer.CloseDwgFile();
+            Assert.Contains("Proxy objects: 1", Utils.Reports);
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace Autodesk.AutoCAD.DwgIndx
     {
         private static bool s_viewAndLayerStateDataSaved;
 
-        /// <summary>The reports made since the last OnOpenDwg, one line each.</summary>
+        /// <summary>The reports made on the drawings opened, one line each (the caller reads and clears them).</summary>
         public static List<string> Reports { get; } = new List<string>();
 
         /// <summary>The names of the layer states and views of the last drawing read.</summary>
@@ -91,10 +91,10 @@ namespace Autodesk.AutoCAD.DwgIndx
             s_viewAndLayerStateDataSaved = true;
         }
 
-        /// <summary>A new drawing: the reports and saved data of the last one go.</summary>
+        /// <summary>The drawing is open and reported on: its layer states and views stay saved until the
+        /// next drawing is opened, which retrieves its own.</summary>
         public static void OnOpenDwg(Database db)
         {
-            Reports.Clear();
             s_viewAndLayerStateDataSaved = false;
         }
 
