@@ -95,5 +95,7 @@ namespace Autodesk.AutoCAD.Colors
             System.Func<double, int> c = v => (int)System.Math.Round(255 * value * (1 - saturation + saturation * v));
             return System.Drawing.Color.FromArgb(c(rgb[0]), c(rgb[1]), c(rgb[2]));
         }
+        // ---- added for part 006 ----
+        public string ColorNameForDisplay => IsByLayer ? "ByLayer" : IsByBlock ? "ByBlock" : IsByAci ? ColorIndex.ToString(System.Globalization.CultureInfo.InvariantCulture) : ToText();
     }
 }

@@ -372,5 +372,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         private ObjectContextManager objectContextManager;
         public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager(this));
+
+        // ---- added for part 006: units and the current annotation scale ----
+        public UnitsValue Insunits { get; set; } = UnitsValue.Undefined;
+        private AnnotationScale cannoscale;
+        /// <summary>The current annotation scale: the one set, else the drawing's scale "1:1", else a new "1:1"
+        /// that is not in the drawing.</summary>
+        public AnnotationScale Cannoscale
+        {
+            get => cannoscale ?? ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext("1:1") as AnnotationScale ?? new AnnotationScale { Name = "1:1" };
+            set => cannoscale = value;
+        }
     }
 }

@@ -41,5 +41,16 @@ namespace Autodesk.AutoCAD.Geometry
         public bool IsParallelTo(Vector3d v) => GetNormal().CrossProduct(v.GetNormal()).Length < 1e-9;
         public bool IsCodirectionalTo(Vector3d v) => IsParallelTo(v) && DotProduct(v) > 0;
         public bool IsPerpendicularTo(Vector3d v) => Math.Abs(GetNormal().DotProduct(v.GetNormal())) < 1e-9;
+    
+        // ---- added for part 006 ----
+        /// <summary>The angle (0 to 2 pi) of the vector projected on the plane, from the plane's x axis.</summary>
+        public double AngleOnPlane(Plane plane)
+        {
+            CoordinateSystem3d cs = plane.GetCoordinateSystem();
+            double a = Math.Atan2(DotProduct(cs.Yaxis), DotProduct(cs.Xaxis));
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
+
+        public Vector3d RotateBy(double angle, Vector3d axis) => Matrix3d.Rotation(angle, axis, Point3d.Origin).Transform(this);
     }
 }

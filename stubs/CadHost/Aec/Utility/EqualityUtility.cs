@@ -6,5 +6,6 @@ namespace Autodesk.Aec.Utility
     public static class EqualityUtility
     {
         public static bool FuzzyEqualDistances(double a, double b, double tolerance) => Math.Abs(a - b) <= tolerance;
+        public const double MediumAngleTolerance = 1e-6;
     }
 }
