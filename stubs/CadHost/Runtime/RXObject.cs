@@ -7,5 +7,20 @@ namespace Autodesk.AutoCAD.Runtime
     {
         public static RXClass GetClass(Type type) => RXClass.GetClass(type);
         public RXClass GetRXClass() => RXClass.GetClass(GetType());
+
+        /// <summary>Host objects known by their native address (the stand-in has no native objects:
+        /// only what was added here is found).</summary>
+        internal static readonly System.Collections.Generic.Dictionary<IntPtr, object> NativeObjects = new System.Collections.Generic.Dictionary<IntPtr, object>();
+
+        /// <summary>The managed wrapper of a native object: null for a null address.</summary>
+        public static object Create(IntPtr unmanagedPointer, bool autoDelete)
+        {
+            if (unmanagedPointer == IntPtr.Zero) return null;
+            lock (NativeObjects)
+            {
+                if (NativeObjects.TryGetValue(unmanagedPointer, out var obj)) return obj;
+            }
+            throw new ArgumentException("no host object at this address", nameof(unmanagedPointer));
+        }
     }
 }

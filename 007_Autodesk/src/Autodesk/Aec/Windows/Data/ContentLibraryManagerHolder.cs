@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Runtime;
 
 namespace Autodesk.Aec.Windows.Data
 {
@@ -280,6 +277,28 @@ namespace Autodesk.Aec.Windows.Data
             {
                 return UnmanagedInterop.IsPure();
             }
+        }
+
+        /// <summary>
+        /// True for the style classes of the building-systems objects (class names "Aecb...").
+        /// </summary>
+        public static bool IsMEPStyleClass(string className)
+        {
+            return className != null && className.StartsWith("Aecb", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Profile folders that hold the content library settings, one for the architectural
+        /// classes and one for the building-systems classes, below the user's application data.
+        /// </summary>
+        public static string ACAContentLibraryDirectory
+        {
+            get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Aec", "ContentLibrary", "ACA"); }
+        }
+
+        public static string MEPContentLibraryDirectory
+        {
+            get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Aec", "ContentLibrary", "MEP"); }
         }
     }
 }

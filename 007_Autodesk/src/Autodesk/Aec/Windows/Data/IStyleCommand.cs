@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Aec.Windows.Geometry;
 namespace Autodesk.Aec.Windows.Data;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Autodesk.Aec.Windows.Geometry;
 namespace Autodesk.Aec.Windows.Data;
 
 /// <summary>

@@ -1,12 +1,8 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Aec.Geometry;
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Runtime;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Geometry;
 using System.Runtime.InteropServices;
