@@ -45,6 +45,23 @@ namespace Autodesk.AutoCAD.Colors
             return FromColorIndex(ColorMethod.ByAci, short.Parse(s, CultureInfo.InvariantCulture));
         }
 
+        public static Color FromEntityColor(EntityColor color)
+        {
+            if (color.ColorMethod == ColorMethod.ByColor) return FromRgb(color.Red, color.Green, color.Blue);
+            return FromColorIndex(color.ColorMethod, color.ColorIndex);
+        }
+
+        /// <summary>The colour as RGB: its own for ByColor, the index's for ByAci, white for ByLayer/ByBlock.</summary>
+        public System.Drawing.Color ColorValue
+        {
+            get
+            {
+                if (IsByColor) return System.Drawing.Color.FromArgb(Red, Green, Blue);
+                int rgb = EntityColor.LookUpRgb(IsByAci ? (byte)ColorIndex : (byte)7);
+                return System.Drawing.Color.FromArgb((rgb >> 16) & 0xFF, (rgb >> 8) & 0xFF, rgb & 0xFF);
+            }
+        }
+
         public override bool Equals(object obj) => obj is Color c && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
         public override int GetHashCode() => ((int)ColorMethod << 24) ^ ColorIndex ^ (Red << 16) ^ (Green << 8) ^ Blue;
         public override string ToString() => IsByLayer ? "BYLAYER" : IsByBlock ? "BYBLOCK" : ToText();

@@ -21,6 +21,14 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            // Settings of the raster-image add-in (parts 041/046), one host variable a setting.
+            { "AutoCloseLoops", (short)1 }, { "ClosedLoopsTol", 0.0 }, { "PanToDecisionPt", (short)1 }, { "RemovalMode", (short)0 }, { "StopAtVectorInt", (short)0 },
+            { "CenterSnap", (short)1 }, { "CornerSnap", (short)1 }, { "EdgeSnap", (short)1 }, { "EndSnap", (short)1 }, { "IntersectionSnap", (short)1 },
+            { "SnapWindowSize", (short)10 }, { "UseRSnap", (short)1 }, { "ShowAperture", (short)0 }, { "OverrideSnap", (short)0 }, { "OverrideOrtho", (short)0 }, { "OverridePolarTracking", (short)0 },
+            { "RubWidth", (short)5 }, { "ShiftLeftClickSelectMode", (short)0 }, { "ImageDetachMode", (short)0 }, { "HiliteColor", 249 },
+            { "MaxJumpLength", 0.0 }, { "StopAtInt", (short)0 }, { "MaxDashLength", 0.0 }, { "MaxBlankLength", 0.0 },
+            { "DeleteVectorOption", (short)0 }, { "DisplayDeleteVectorPrompt", (short)1 }, { "ExpandImageOnVectorMerge", (short)1 }, { "RespectDisplayOrder", (short)1 }, { "CreateNewRasterOnVectorMerge", (short)0 },
+            { "EnableSelectedMask", (short)0 }, { "EnableMaskActive", (short)0 },
         };
     }
 }

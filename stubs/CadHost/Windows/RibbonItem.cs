@@ -22,6 +22,34 @@ namespace Autodesk.Windows
             set { isEnabled = value; OnPropertyChanged(nameof(IsEnabled)); }
         }
 
-        protected void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        protected virtual void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+
+        private object toolTip;
+        private string text;
+
+        public object ToolTip
+        {
+            get => toolTip;
+            set { toolTip = value; OnPropertyChanged(nameof(ToolTip)); }
+        }
+
+        public string Text
+        {
+            get => text;
+            set { text = value; OnPropertyChanged(nameof(Text)); }
+        }
+
+        /// <summary>Raises PropertyChanged (through OnPropertyChanged) for a property of a derived item.</summary>
+        public void NotifyPropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
+
+        /// <summary>Copies the source's ribbon properties into this item (as the ribbon does when it instantiates an item).</summary>
+        public virtual void CopyFrom(RibbonItem source)
+        {
+            if (source == null) return;
+            IsVisible = source.IsVisible;
+            IsEnabled = source.IsEnabled;
+            ToolTip = source.ToolTip;
+            Text = source.Text;
+        }
     }
 }
