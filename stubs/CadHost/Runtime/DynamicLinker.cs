@@ -11,6 +11,9 @@ namespace Autodesk.AutoCAD.Runtime
 
         internal DynamicLinker() { }
 
+        /// <summary>The language of the product: here the user's UI culture.</summary>
+        public int ProductLcid => System.Globalization.CultureInfo.CurrentUICulture.LCID;
+
         public bool LoadApp(string fileName, bool printIt, bool asCmd)
         {
             if (!LoadedApps.Exists(a => string.Equals(a, fileName, StringComparison.OrdinalIgnoreCase)))

@@ -96,7 +96,7 @@ namespace Autodesk.Aec.Windows.ContentLibrary.Data
         /// With bFromDefault set, this reads the machine default file instead of the user file.
         /// Returns null when the file does not load.
         /// </summary>
-        public Aec.Windows.Data.IContentLibrarySetting GetContentSetting(string styleClassName, bool bFromDefault)
+        public IContentLibrarySetting GetContentSetting(string styleClassName, bool bFromDefault)
         {
             var filer = GetFiler(styleClassName);
             ContentLibrarySettingSet settingSet = ContentLibrarySettingSet.LoadXaml(bFromDefault ? filer.DefaultSettingFile : filer.SettingFile);
@@ -109,7 +109,7 @@ namespace Autodesk.Aec.Windows.ContentLibrary.Data
         /// updated, and the default file only with bSaveAsDefault. Listeners are notified even when
         /// a load returned null and nothing was saved.
         /// </summary>
-        public void SaveContentSetting(Aec.Windows.Data.IContentLibrarySetting setting, bool bSaveAsDefault)
+        public void SaveContentSetting(IContentLibrarySetting setting, bool bSaveAsDefault)
         {
             var objClassSetting = setting as ObjectClassSetting;
             if (objClassSetting == null) return;

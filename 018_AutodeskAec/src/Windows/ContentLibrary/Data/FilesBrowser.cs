@@ -23,7 +23,7 @@ namespace Autodesk.Aec.Windows.ContentLibrary.Data
         /// Allows multiple selection, limited to dwg and dwt files. Returns null for a setting that
         /// is not an ObjectClassSetting, or when the dialog is cancelled.
         /// </summary>
-        public IEnumerable<string> SelectFiles(Aec.Windows.Data.IContentLibrarySetting setting)
+        public IEnumerable<string> SelectFiles(IContentLibrarySetting setting)
         {
             var objSetting = setting as ObjectClassSetting;
             if (objSetting != null)
@@ -51,7 +51,7 @@ namespace Autodesk.Aec.Windows.ContentLibrary.Data
         /// through GetFilenames. Returns null on cancel or for a setting that is not an
         /// ObjectClassSetting.
         /// </summary>
-        public IEnumerable<string> SelectFolder(Aec.Windows.Data.IContentLibrarySetting setting)
+        public IEnumerable<string> SelectFolder(IContentLibrarySetting setting)
         {
             var objSetting = setting as ObjectClassSetting;
             if (objSetting != null)
