@@ -4,5 +4,6 @@ namespace Autodesk.AutoCAD.Runtime
     public static class SystemObjects
     {
         public static DynamicLinker DynamicLinker { get; } = new DynamicLinker();
+        public static Dictionary ClassDictionary { get; } = new Dictionary();
     }
 }

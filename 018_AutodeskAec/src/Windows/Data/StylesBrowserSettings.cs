@@ -72,10 +72,10 @@ namespace Autodesk.Aec.Windows.Data
         public static ViewDirectionMode RightView = ViewDirectionMode.Right;
         public static ViewDirectionMode FrontView = ViewDirectionMode.Front;
         public static ViewDirectionMode BackView = ViewDirectionMode.Back;
-        public static ViewDirectionMode SEView = ViewDirectionMode.SE;
-        public static ViewDirectionMode SWView = ViewDirectionMode.SW;
-        public static ViewDirectionMode NEView = ViewDirectionMode.NE;
-        public static ViewDirectionMode NWView = ViewDirectionMode.NW;
+        public static ViewDirectionMode SEView = ViewDirectionMode.IsoSE;
+        public static ViewDirectionMode SWView = ViewDirectionMode.IsoSW;
+        public static ViewDirectionMode NEView = ViewDirectionMode.IsoNE;
+        public static ViewDirectionMode NWView = ViewDirectionMode.IsoNW;
 
         public ViewDirectionMode ViewDirection { get; set; }
         public uint Ratio { get; set; }     // Ratio = Width/Height
