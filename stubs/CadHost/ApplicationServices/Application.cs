@@ -19,5 +19,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CoreApp.ShowModalWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CoreApp.ShowModalWindow(owner, formToShow);
+
+        /// <summary>The host's UI data bindings (the ribbon binds to them).</summary>
+        public static Autodesk.AutoCAD.Windows.Data.DataBindings UIBindings { get; } = new Autodesk.AutoCAD.Windows.Data.DataBindings();
     }
 }

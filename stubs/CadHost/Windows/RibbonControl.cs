@@ -6,5 +6,16 @@ namespace Autodesk.Windows
         public bool OffsetTabs { get; set; }
 
         public bool DisplayAppMenuButtonInRibbonVisible { get; set; }
+
+        /// <summary>The tabs shown (contextual ones included) and the one active.</summary>
+        public System.Collections.ObjectModel.ObservableCollection<RibbonTab> Tabs { get; } = new System.Collections.ObjectModel.ObservableCollection<RibbonTab>();
+
+        public RibbonTab ActiveTab
+        {
+            get => activeTab;
+            set { if (activeTab == value) return; activeTab = value; value?.RaiseActivated(); }
+        }
+
+        private RibbonTab activeTab;
     }
 }

@@ -33,6 +33,14 @@ namespace Autodesk.Windows
             set { toolTip = value; OnPropertyChanged(nameof(ToolTip)); }
         }
 
+        private string id;
+
+        public string Id
+        {
+            get => id;
+            set { id = value; OnPropertyChanged(nameof(Id)); }
+        }
+
         public string Text
         {
             get => text;

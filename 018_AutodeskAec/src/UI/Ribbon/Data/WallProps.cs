@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.ApplicationServices;
 using Autodesk.Aec.Arch.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;

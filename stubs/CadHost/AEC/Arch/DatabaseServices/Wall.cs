@@ -1,0 +1,20 @@
+// Stand-in for the building-design layer's wall object: not the real host. It keeps the counts the ribbon
+// reads (drawing text: "Wall WallModifierCount=2 WallCustomGeometryBodyCount=1 ...").
+using System.Collections;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.Arch.DatabaseServices
+{
+    public class Wall : Entity
+    {
+        private int sweepCount, modifierCount, bodyCount, interferencesCount;
+
+        public int WallCustomGeometrySweepCount { get => sweepCount; set { AssertWriteEnabled(); sweepCount = value; } }
+        public int WallModifierCount { get => modifierCount; set { AssertWriteEnabled(); modifierCount = value; } }
+        public int WallCustomGeometryBodyCount { get => bodyCount; set { AssertWriteEnabled(); bodyCount = value; } }
+        public int WallInterferencesCount { get => interferencesCount; set { AssertWriteEnabled(); interferencesCount = value; } }
+
+        /// <summary>The wall's component overrides (cleanup overrides made in place).</summary>
+        public ICollection WallComponentOverrides { get; } = new ArrayList();
+    }
+}

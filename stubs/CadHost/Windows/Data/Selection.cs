@@ -1,0 +1,31 @@
+// Stand-in for the host's bound selection: not the real host. It is the active drawing's pickfirst set (the
+// implied selection), one data item an object, read when asked.
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+
+namespace Autodesk.AutoCAD.Windows.Data
+{
+    public class Selection : IEnumerable
+    {
+        internal Selection() { }
+
+        private static List<object> Items()
+        {
+            var items = new List<object>();
+            var doc = CadHost.Host.Document;
+            if (doc == null) return items;
+            PromptSelectionResult r = doc.Editor.SelectImplied();
+            if (r.Status == PromptStatus.OK && r.Value != null)
+                foreach (ObjectId id in r.Value.GetObjectIds()) items.Add(new DataItem(id));
+            return items;
+        }
+
+        public int Count => Items().Count;
+
+        public object this[int index] => Items()[index];
+
+        public IEnumerator GetEnumerator() => Items().GetEnumerator();
+    }
+}
