@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Text;
 
-using Autodesk.AutoCAD.Windows.ToolPalette;
 using Autodesk.Windows;
 using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Windows.Data;
@@ -10,11 +9,8 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
 
 using Autodesk.Aec.Building.DatabaseServices;
-using Autodesk.Aec.Building.ApplicationServices;
 using Autodesk.Aec.Building.Elec.DatabaseServices;
-using Autodesk.Aec.Building.Elec.ApplicationServices;
-using Autodesk.Aec.Building.Mep.DatabaseServices;
-using Autodesk.Aec.Building.Mep.ApplicationServices;
+using Autodesk.Aec.UI.Ribbon;
 
 namespace Autodesk.Aec.Building.UI.Ribbon.Data
 {

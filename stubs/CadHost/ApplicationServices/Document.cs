@@ -20,6 +20,13 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public bool IsReadOnly => false;
         public bool IsActive => CadHost.Host.Document == this;
         public Hashtable UserData { get; } = new Hashtable();
+
+        /// <summary>Raised by the host stand-in before and after each registered command it runs.</summary>
+        public event CommandEventHandler CommandWillStart;
+        public event CommandEventHandler CommandEnded;
+
+        internal void RaiseCommandWillStart(string globalName) => CommandWillStart?.Invoke(this, new CommandEventArgs(globalName));
+        internal void RaiseCommandEnded(string globalName) => CommandEnded?.Invoke(this, new CommandEventArgs(globalName));
         public TransactionManager TransactionManager => Database.TransactionManager;
 
         public DocumentLock LockDocument() => new DocumentLock(this);
