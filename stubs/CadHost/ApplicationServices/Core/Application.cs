@@ -22,5 +22,10 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
+
+        /// <summary>Raised when the host begins to quit (the stand-in's Host.Terminate).</summary>
+        public static event BeginQuitEventHandler BeginQuit;
+
+        internal static void RaiseBeginQuit() => BeginQuit?.Invoke(null, System.EventArgs.Empty);
     }
 }

@@ -4,14 +4,11 @@ using System.Windows.Media.Imaging;
 using IO = System.IO;
 using System.Windows.Markup;
 
-using Autodesk.AutoCAD.Aec.Interop;
 using Win = System.Windows;
-using Autodesk.AutoCAD.Aec.UI.Interop;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.Windows.DataBinding;
 using System.Windows.Media.Effects;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Media.Imaging;
 
-using Autodesk.AutoCAD.Aec.Interop;
 using IO = System.IO;
 
 namespace Autodesk.Aec.Windows.Data.Serialization

@@ -4,7 +4,6 @@ using System.Windows.Markup;
 using System.ComponentModel;
 using System.Collections.Generic;
 
-using Autodesk.AutoCAD.Aec.Interop;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Windows.Data.Serialization

@@ -3,9 +3,7 @@ using IO = System.IO;
 using System.Windows.Markup;
 using System.Collections.Generic;
 
-using Autodesk.AutoCAD.Aec.Interop;
 using Win = System.Windows;
-using Autodesk.AutoCAD.Aec.UI.Interop;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 
