@@ -1,4 +1,5 @@
 using Autodesk.AutoCAD.Windows.Data;
+using Autodesk.Aec.UI.Ribbon.Data;
 
 namespace Autodesk.Aec.Building.UI.Ribbon.Data
 {

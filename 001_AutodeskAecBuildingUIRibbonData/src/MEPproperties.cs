@@ -5,7 +5,7 @@ using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Windows.Data;
-using Autodesk.AutoCAD.Windows.ToolPalette;
+using Autodesk.Aec.UI.Ribbon.Data;
 using Autodesk.Windows;
 
 using Autodesk.Aec.Building.ApplicationServices;

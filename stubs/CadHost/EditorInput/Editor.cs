@@ -133,8 +133,8 @@ namespace Autodesk.AutoCAD.EditorInput
             return live.Count > 0 ? Selected(live) : new PromptSelectionResult(PromptStatus.Error, null);
         }
 
-        public void SetImpliedSelection(ObjectId[] selectedObjects) => implied = selectedObjects ?? new ObjectId[0];
-        public void SetImpliedSelection(SelectionSet selectionSet) => implied = selectionSet?.GetObjectIds() ?? new ObjectId[0];
+        public void SetImpliedSelection(ObjectId[] selectedObjects) { implied = selectedObjects ?? new ObjectId[0]; Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.Collections.Selection.NotifyChanged(); }
+        public void SetImpliedSelection(SelectionSet selectionSet) { implied = selectionSet?.GetObjectIds() ?? new ObjectId[0]; Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.Collections.Selection.NotifyChanged(); }
 
         // ---- text, keywords, numbers, points ----
         public PromptResult GetString(string message) => GetString(new PromptStringOptions(message));

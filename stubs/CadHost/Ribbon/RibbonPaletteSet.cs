@@ -6,5 +6,17 @@ namespace Autodesk.AutoCAD.Ribbon
         internal RibbonPaletteSet() { }
 
         public Autodesk.Windows.RibbonControl RibbonControl { get; } = new Autodesk.Windows.RibbonControl();
+
+        /// <summary>Raised when contextual tabs are shown or hidden (ShowContextualTabs, as the selection does).</summary>
+        public event System.EventHandler<ContextualTabEventArgs> ContextualTabDisplayed;
+
+        /// <summary>Shows the contextual tabs (added to the ribbon's tabs) and hides others, raising ContextualTabDisplayed.</summary>
+        public void ShowContextualTabs(System.Collections.Generic.IList<Autodesk.Windows.RibbonTab> displayed, System.Collections.Generic.IList<Autodesk.Windows.RibbonTab> hidden)
+        {
+            var args = new ContextualTabEventArgs(displayed, hidden);
+            foreach (var tab in args.HiddenTabs) RibbonControl.Tabs.Remove(tab);
+            foreach (var tab in args.DisplayedTabs) if (!RibbonControl.Tabs.Contains(tab)) RibbonControl.Tabs.Add(tab);
+            ContextualTabDisplayed?.Invoke(this, args);
+        }
     }
 }

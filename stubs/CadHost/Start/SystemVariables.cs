@@ -12,6 +12,7 @@ namespace CadHost
         {
             { "BLOCKEDITOR", (short)0 },
             { "CMDECHO", (short)1 },
+            { "COLORTHEME", (short)0 },
             { "CVPORT", (short)2 },
             { "FILEDIA", (short)1 },
             { "FULLOPEN", (short)1 },

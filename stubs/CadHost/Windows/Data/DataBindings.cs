@@ -5,6 +5,8 @@ namespace Autodesk.AutoCAD.Windows.Data
     {
         internal DataBindings() { }
 
-        public DataItemCollections Collections { get; } = new DataItemCollections();
+        public BindingCollections Collections { get; } = new BindingCollections();
+
+        public SystemVariables SystemVariables { get; } = new SystemVariables();
     }
 }

@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.EditorInput;
 
 namespace Autodesk.AutoCAD.Windows.Data
 {
-    public class Selection : IEnumerable
+    public class Selection : IEnumerable, System.Collections.Specialized.INotifyCollectionChanged
     {
         internal Selection() { }
 
@@ -27,5 +27,10 @@ namespace Autodesk.AutoCAD.Windows.Data
         public object this[int index] => Items()[index];
 
         public IEnumerator GetEnumerator() => Items().GetEnumerator();
+
+        /// <summary>Raised (Reset) when the pickfirst set is set.</summary>
+        public event System.Collections.Specialized.NotifyCollectionChangedEventHandler CollectionChanged;
+
+        internal void NotifyChanged() => CollectionChanged?.Invoke(this, new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
     }
 }

@@ -5,7 +5,7 @@ namespace Autodesk.Aec.UI.Ribbon.Data
     /// </summary>
     public class DataItemCollections
     {
-        internal DataItemCollections()
+        public DataItemCollections()
         {
         }
     }

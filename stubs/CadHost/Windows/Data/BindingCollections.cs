@@ -1,9 +1,9 @@
 // Stand-in for the host's bound collections: not the real host.
 namespace Autodesk.AutoCAD.Windows.Data
 {
-    public class DataItemCollections
+    public class BindingCollections
     {
-        internal DataItemCollections() { }
+        internal BindingCollections() { }
 
         public Selection Selection { get; } = new Selection();
     }

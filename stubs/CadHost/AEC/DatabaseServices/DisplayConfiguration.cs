@@ -1,0 +1,13 @@
+// Stand-in for the building-design layer's display configuration: not the real host. It names the display set
+// used in the current view (drawing text: DisplaySetId=<handle>).
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public class DisplayConfiguration : DBObject
+    {
+        private ObjectId displaySetId;
+
+        public ObjectId DisplaySetId { get => displaySetId; set { AssertWriteEnabled(); displaySetId = value; } }
+    }
+}
