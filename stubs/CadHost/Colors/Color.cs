@@ -45,6 +45,12 @@ namespace Autodesk.AutoCAD.Colors
             return FromColorIndex(ColorMethod.ByAci, short.Parse(s, CultureInfo.InvariantCulture));
         }
 
+        public static Color FromEntityColor(EntityColor color)
+        {
+            if (color.ColorMethod == ColorMethod.ByColor) return FromRgb(color.Red, color.Green, color.Blue);
+            return FromColorIndex(color.ColorMethod, color.ColorIndex);
+        }
+
         public override bool Equals(object obj) => obj is Color c && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
         public override int GetHashCode() => ((int)ColorMethod << 24) ^ ColorIndex ^ (Red << 16) ^ (Green << 8) ^ Blue;
         public override string ToString() => IsByLayer ? "BYLAYER" : IsByBlock ? "BYBLOCK" : ToText();

@@ -27,5 +27,10 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
         /// <summary>No help system here: the help file and topic asked for are printed.</summary>
         public static void InvokeHelp(string helpFile, string helpTopic) => CadHost.Host.Write("\nHelp: " + (helpFile ?? "(host help)") + ", topic " + helpTopic + "\n");
+
+        /// <summary>Raised when the host begins to quit (the stand-in's Host.Terminate).</summary>
+        public static event BeginQuitEventHandler BeginQuit;
+
+        internal static void RaiseBeginQuit() => BeginQuit?.Invoke(null, System.EventArgs.Empty);
     }
 }

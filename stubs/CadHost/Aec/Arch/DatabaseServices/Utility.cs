@@ -1,6 +1,7 @@
 // Stand-in for the building-design layer's Utility: not the real host. The default style of each add command
 // (keyed as "WallStyle", "DoorStyle", ...) is kept per drawing; the host stand-in's add commands read it.
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 
@@ -21,6 +22,18 @@ namespace Autodesk.Aec.Arch.DatabaseServices
         internal static string GetAecEntityAddDefaultStyle(string key)
         {
             return defaults.GetOrCreateValue(HostApplicationServices.WorkingDatabase).TryGetValue(key, out var name) ? name : null;
+        }
+
+        public static StringCollection GetAvailableWallEndcapStyleNames(Database database) => Names(database, false);
+
+        public static StringCollection GetAvailableOpeningEndcapStyleNames(Database database) => Names(database, true);
+
+        private static StringCollection Names(Database database, bool forOpenings)
+        {
+            var names = new StringCollection();
+            foreach (DBObject obj in database.AllObjects())
+                if (obj is EndcapStyle s && !s.IsErased && s.ForOpenings == forOpenings) names.Add(s.Name);
+            return names;
         }
     }
 }

@@ -14,5 +14,7 @@ namespace Autodesk.Aec.Building.DatabaseServices
         StdPartMajor,
         StdSwitchPage2,
         StdTaperLengthStart,
+        Undefined = kUndefined,
+        EngineeringCircuit = StdTaperLengthStart + 1,
     }
 }

@@ -8,7 +8,10 @@ namespace Autodesk.Aec.Building.DatabaseServices
             Context = context; Index = index; RawDataSource = source; ValueDouble = value;
         }
 
+        public DataField(Context context, Autodesk.AutoCAD.DatabaseServices.ObjectId valueObjectId) { Context = context; ValueObjectId = valueObjectId; }
+
         public Context Context { get; }
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId ValueObjectId { get; }
         public int Index { get; }
         public DataSource RawDataSource { get; }
         public double ValueDouble { get; }

@@ -3,9 +3,11 @@ namespace Autodesk.Aec.Building.DatabaseServices
 {
     public class DataRecord
     {
+        public DataRecord() { }
         internal DataRecord(DataPartLookup part, DataQuery sizes) { Part = part; Sizes = sizes; }
 
         internal DataPartLookup Part { get; }
         internal DataQuery Sizes { get; }
+        public DataFieldCollection DataFields { get; } = new DataFieldCollection();
     }
 }
