@@ -33,5 +33,14 @@ namespace Autodesk.AutoCAD.ApplicationServices
             }
             return doc;
         }
+
+        public event DocumentCollectionEventHandler DocumentCreated;
+        public event DocumentCollectionEventHandler DocumentActivated;
+        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
+        public event DocumentDestroyedEventHandler DocumentDestroyed;
+
+        internal void RaiseDocumentCreated(Document doc) { DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc)); DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(doc)); }
+        internal void RaiseDocumentToBeDestroyed(Document doc) => DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(doc));
+        internal void RaiseDocumentDestroyed(string fileName) => DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs(fileName));
     }
 }

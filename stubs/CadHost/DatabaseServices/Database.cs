@@ -110,9 +110,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void SaveAs(string fileName, DwgVersion version)
         {
-            File.WriteAllText(fileName, CadHost.DrawingText.Write(this));
+            BeginSave?.Invoke(this, new DatabaseIOEventArgs(fileName));
+            try { File.WriteAllText(fileName, CadHost.DrawingText.Write(this)); }
+            catch { AbortSave?.Invoke(this, System.EventArgs.Empty); throw; }
             Filename = fileName;
+            SaveComplete?.Invoke(this, new DatabaseIOEventArgs(fileName));
         }
+
+        public event DatabaseIOEventHandler BeginSave;
+        public event DatabaseIOEventHandler SaveComplete;
+        public event System.EventHandler AbortSave;
 
         public void Dispose() { IsDisposed = true; }
 

@@ -70,6 +70,18 @@ namespace Autodesk.AutoCAD.Runtime
                 values[name ?? ""] = value;
         }
 
+        public object GetValue(string name) => GetValue(name, null);
+
+        public string[] GetSubKeyNames() { lock (sync) return new List<string>(subKeys.Keys).ToArray(); }
+
+        public string[] GetValueNames() { lock (sync) return new List<string>(values.Keys).ToArray(); }
+
+        public void DeleteValue(string name)
+        {
+            lock (sync)
+                if (!values.Remove(name ?? "")) throw new ArgumentException("No value " + name + " in " + Name + ".");
+        }
+
         public void Dispose()
         {
         }

@@ -33,7 +33,7 @@ namespace CadHost
             }
             if (args != null && args.Length > 0)
             {
-                try { Host.OpenDrawing(args[0]); }
+                try { Host.WithOutput(output, () => Host.OpenDocument(args[0], false)); }
                 catch (System.Exception e)
                 {
                     output.WriteLine("Cannot open " + args[0] + ": " + e.Message);
@@ -41,6 +41,7 @@ namespace CadHost
                 }
             }
             Host.RunPrompt(input, output, echoInput);
+            if (!string.IsNullOrEmpty(Host.Database.Filename)) Host.WithOutput(output, Host.CloseDocument);
             Host.Terminate();
             output.WriteLine();
             output.Flush();

@@ -29,6 +29,10 @@ namespace CadHost
             { "VTDURATION", (short)750 },
             { "VTENABLE", (short)3 },
             { "VTFPS", 7.0 },
+            { "CloudCollabSyncLockOption", (short)0 },
+            { "CloudCollabModifiedOption", (short)1 },
+            { "DCDOCSSUPPORT", (short)1 },
+            { "EnableDSTLock", (short)1 },
         };
     }
 }

@@ -12,6 +12,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static UserConfigurationManager UserConfigurationManager { get; } = new UserConfigurationManager();
 
         public static object GetSystemVariable(string name) => CadHost.Host.GetSystemVariable(name);
+        /// <summary>The value, or null when the host has no such system variable.</summary>
+        public static object TryGetSystemVariable(string name) { try { return CadHost.Host.GetSystemVariable(name); } catch (Autodesk.AutoCAD.Runtime.Exception) { return null; } }
         public static void SetSystemVariable(string name, object value) => CadHost.Host.SetSystemVariable(name, value);
 
         public static void ShowAlertDialog(string message) => CadHost.Host.Write("\n** " + message + " **\n");

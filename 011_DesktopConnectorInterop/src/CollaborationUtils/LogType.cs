@@ -1,0 +1,9 @@
+namespace CollaborationUtils
+{
+    public enum LogType
+    {
+        Information,
+        Warning,
+        Error
+    }
+}

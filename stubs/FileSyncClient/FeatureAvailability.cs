@@ -1,0 +1,9 @@
+// Stand-in for the file-sync client's API: not the real client.
+namespace Autodesk.DesktopConnector.API
+{
+    public enum FeatureAvailability
+    {
+        Available,
+        NotAvailable
+    }
+}
