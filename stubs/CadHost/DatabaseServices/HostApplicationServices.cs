@@ -21,5 +21,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>The host's per-user registry key (below Registry.CurrentUser / LocalMachine).</summary>
         public string UserRegistryProductRootKey => @"Software\CadHost\R1\Product";
+
+        /// <summary>The host's per-machine registry key (below Registry.LocalMachine).</summary>
+        public string MachineRegistryProductRootKey => @"Software\CadHost\R1\Product";
     }
 }

@@ -24,6 +24,8 @@ namespace Autodesk.AutoCAD.Runtime
 
         public RegistryKey OpenSubKey(string name, bool writable) => Find(name, false);
 
+        public RegistryKey OpenSubKey(string name, RegistryKeyPermissionCheck permissionCheck, System.Security.AccessControl.RegistryRights rights) => Find(name, false);
+
         public RegistryKey CreateSubKey(string name) => Find(name, true);
 
         private RegistryKey Find(string name, bool create)

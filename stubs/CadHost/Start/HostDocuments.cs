@@ -28,7 +28,8 @@ namespace CadHost
         /// closed first) and DocumentCreated / DocumentActivated are raised. Returns null when the open was vetoed.</summary>
         public static Document OpenDocument(string path, bool readOnly)
         {
-            var full = Path.GetFullPath(path);
+            // A rooted path is kept as typed (the host's drawing paths use backslashes; MONO_IOMAP finds the file).
+            var full = Path.IsPathRooted(path) ? path : Path.GetFullPath(path);
             if (!File.Exists(full)) throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + path);
             var e = new FileOperationsEventArgs(full, readOnly);
             FileOperations.RaiseFileWillOpen(e);
@@ -164,7 +165,7 @@ namespace CadHost
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
 
-            private static List<string> ReferenceFiles(Database db)
+            internal static List<string> ReferenceFiles(Database db)
             {
                 var folder = Path.GetDirectoryName(Path.GetFullPath(string.IsNullOrEmpty(db.Filename) ? "." : db.Filename));
                 var files = new List<string>();

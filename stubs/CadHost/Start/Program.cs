@@ -12,6 +12,8 @@ namespace CadHost
         public static int Main(string[] args)
         {
             var dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            // As Windows looks for a program that the host starts by name in the host program's folder first.
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             return Start(args, Console.In, Console.Out, dir, Console.IsInputRedirected);
         }
 
@@ -20,6 +22,8 @@ namespace CadHost
         public static int Start(string[] args, TextReader input, TextWriter output, string pluginDirectory, bool echoInput)
         {
             Host.Reset();
+            var registry = Environment.GetEnvironmentVariable("CADHOST_REGISTRY");
+            if (!string.IsNullOrEmpty(registry) && File.Exists(registry)) Host.ImportRegistryFile(registry);
             if (!string.IsNullOrEmpty(pluginDirectory) && Directory.Exists(pluginDirectory))
             {
                 var files = Directory.GetFiles(pluginDirectory, "*.dll")

@@ -33,6 +33,7 @@ namespace CadHost
             { "CloudCollabModifiedOption", (short)1 },
             { "DCDOCSSUPPORT", (short)1 },
             { "EnableDSTLock", (short)1 },
+            { "DBMOD", (short)0 },
         };
     }
 }

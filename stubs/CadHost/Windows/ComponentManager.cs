@@ -27,6 +27,8 @@ namespace Autodesk.Windows
 
         public static ToolBarHwndSource InfoCenterToolBarHost { get; set; }
 
+        public static Autodesk.Private.InfoCenter.InfoCenterPaletteManager InfoCenterPaletteManager { get; } = new Autodesk.Private.InfoCenter.InfoCenterPaletteManager();
+
         public static ApplicationMenu ApplicationMenu { get; } = new ApplicationMenu();
 
         public static ComponentManagerSettings Settings { get; } = new ComponentManagerSettings();

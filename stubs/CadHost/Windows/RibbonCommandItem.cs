@@ -3,5 +3,6 @@ namespace Autodesk.Windows
 {
     public class RibbonCommandItem : RibbonItem
     {
+        public System.Windows.Input.ICommand CommandHandler { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace Autodesk.Private.Windows.ToolBars
     public class ToolBarControl : FrameworkElement
     {
         public ToolBarSource Source { get; set; }
+
+        public Autodesk.Internal.InfoCenter.WebServicesLoginButton WebServicesLoginButton { get; } = new Autodesk.Internal.InfoCenter.WebServicesLoginButton();
     }
 }

@@ -1,0 +1,5 @@
+// Stand-in for the host CAD program's CommandEventHandler: not the real host.
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public delegate void CommandEventHandler(object sender, CommandEventArgs e);
+}
