@@ -62,6 +62,15 @@ namespace Tests.P011
         }
 
         [Fact]
+        public void StartingAddsTheDriveFolderToTheFileDialogPlacesOnce()
+        {
+            var places = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(
+                Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.UserRegistryProductRootKey + @"\Profiles\<<Unnamed Profile>>\Dialogs\AllAnavDialogs");
+            var folders = places.GetValueNames().Where(n => n.StartsWith("PlacesOrder") && char.IsDigit(n[n.Length - 1])).Select(n => (string)places.GetValue(n)).ToList();
+            Assert.Equal(new[] { Folder + Path.DirectorySeparatorChar }, folders);
+        }
+
+        [Fact]
         public void ADrawingAnotherUserLockedIsRefusedForEditAndOpensReadOnlyKeepingTheirLock()
         {
             var other = new SyncClient("someone");
