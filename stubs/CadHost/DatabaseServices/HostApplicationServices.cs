@@ -22,6 +22,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The host's per-user registry key (below Registry.CurrentUser / LocalMachine).</summary>
         public string UserRegistryProductRootKey => @"Software\CadHost\R1\Product";
 
-        /// <summary>The product name the host shows in its message boxes' titles.</summary>
+        /// <summary>The host's per-machine registry key (below Registry.LocalMachine).</summary>
+        public string MachineRegistryProductRootKey => @"Software\CadHost\R1\Product";
     }
 }

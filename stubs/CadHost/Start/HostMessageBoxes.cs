@@ -1,6 +1,6 @@
 // Part of the host stand-in (not the real host): commands' local names; the start's output; a message box that a part shows (System.Windows.Forms.
-// MessageBox) is printed at the prompt and closed, as if its first button were pressed, so that a job run from
-// standard input or a test does not wait on a window nobody sees.
+// MessageBox) that nothing answers within half a second is printed at the prompt and closed, as if its first
+// button were pressed, so that a job run from standard input or a test does not wait on a window nobody sees.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -23,15 +23,25 @@ namespace CadHost
                 foreach (Form form in Application.OpenForms)
                 {
                     var type = form.GetType();
-                    if (type.DeclaringType != typeof(MessageBox) || !form.Visible) continue;
-                    var text = type.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
-                    WritePrompt("[" + form.Text + "] " + text + "\n");
-                    form.DialogResult = DialogResult.OK;
-                    form.Close();
+                    if (type.DeclaringType != typeof(MessageBox) || !form.Visible || !pendingMessageBoxes.Add(form)) continue;
+                    // a box that its caller answers itself (e.g. a test's timer) within the grace time is left to it
+                    var grace = new Timer { Interval = 500 };
+                    grace.Tick += (t, a) =>
+                    {
+                        grace.Stop(); grace.Dispose(); pendingMessageBoxes.Remove(form);
+                        if (form.IsDisposed || !form.Visible || form.DialogResult != DialogResult.None) return;
+                        var text = type.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
+                        WritePrompt("[" + form.Text + "] " + text + "\n");
+                        form.DialogResult = DialogResult.OK;
+                        form.Close();
+                    };
+                    grace.Start();
                     break;
                 }
             };
         }
+
+        private static readonly System.Collections.Generic.HashSet<Form> pendingMessageBoxes = new System.Collections.Generic.HashSet<Form>();
 
         /// <summary>A command's local name: the string of its localizedNameId in the resources of its class (as
         /// the host reads them), or null when there is none.</summary>
