@@ -8,7 +8,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Region : Entity
     {
         public Region() { }
-        private Extents3d m_geometricExtents;
-        public Extents3d GeometricExtents { get => m_geometricExtents; set { AssertWriteEnabled(); m_geometricExtents = value; } }
+        private Point3d minPoint, maxPoint;
+
+        public Point3d MinPoint { get => minPoint; set { AssertWriteEnabled(); minPoint = value; } }
+        public Point3d MaxPoint { get => maxPoint; set { AssertWriteEnabled(); maxPoint = value; } }
+
+        public override Extents3d GeometricExtents => new Extents3d(minPoint, maxPoint);
     }
 }
