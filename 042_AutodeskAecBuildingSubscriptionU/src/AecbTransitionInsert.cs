@@ -10,6 +10,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
     using Autodesk.Aec.ApplicationServices;
     using Autodesk.Aec.DatabaseServices;
     using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
+    using PartManager = Autodesk.Aec.Building.ApplicationServices.PartManager;
     using System;
 
 

@@ -23,5 +23,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow => CoreApp.MainWindow;
         public static void InvokeHelp(string helpFile, string helpTopic) => CoreApp.InvokeHelp(helpFile, helpTopic);
+        /// <summary>The host's UI data bindings (the ribbon binds to them).</summary>
+        public static Autodesk.AutoCAD.Windows.Data.DataBindings UIBindings { get; } = new Autodesk.AutoCAD.Windows.Data.DataBindings();
     }
 }

@@ -45,6 +45,12 @@ namespace Autodesk.AutoCAD.Colors
             return FromColorIndex(ColorMethod.ByAci, short.Parse(s, CultureInfo.InvariantCulture));
         }
 
+        public static Color FromEntityColor(EntityColor color)
+        {
+            if (color.ColorMethod == ColorMethod.ByColor) return FromRgb(color.Red, color.Green, color.Blue);
+            return FromColorIndex(color.ColorMethod, color.ColorIndex);
+        }
+
         public override bool Equals(object obj) => obj is Color c && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
         public override int GetHashCode() => ((int)ColorMethod << 24) ^ ColorIndex ^ (Red << 16) ^ (Green << 8) ^ Blue;
         public override string ToString() => IsByLayer ? "BYLAYER" : IsByBlock ? "BYBLOCK" : ToText();
@@ -95,5 +101,7 @@ namespace Autodesk.AutoCAD.Colors
             System.Func<double, int> c = v => (int)System.Math.Round(255 * value * (1 - saturation + saturation * v));
             return System.Drawing.Color.FromArgb(c(rgb[0]), c(rgb[1]), c(rgb[2]));
         }
+        // ---- added for part 006 ----
+        public string ColorNameForDisplay => IsByLayer ? "ByLayer" : IsByBlock ? "ByBlock" : IsByAci ? ColorIndex.ToString(System.Globalization.CultureInfo.InvariantCulture) : ToText();
     }
 }

@@ -192,5 +192,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (long.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out var handle) && handle == context.handle) return true;
             return false;
         }
+
+        // ---- added for part 006: annotative objects ----
+        private AnnotativeStates m_annotative = AnnotativeStates.NotApplicable;
+        public AnnotativeStates Annotative { get => m_annotative; set { AssertWriteEnabled(); m_annotative = value; } }
+
+        /// <summary>Shows the object in the context too (adds its handle to the bag's `AnnotationScales` list).</summary>
+        public void AddContext(ObjectContext context)
+        {
+            AssertWriteEnabled();
+            if (HasContext(context)) return;
+            extraProperties.TryGetValue("AnnotationScales", out var list);
+            extraProperties["AnnotationScales"] = string.IsNullOrEmpty(list) ? context.Handle.ToString() : list + "," + context.Handle.ToString();
+        }
     }
 }

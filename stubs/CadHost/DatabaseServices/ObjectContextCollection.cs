@@ -26,6 +26,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectContext GetContext(string contextName) =>
             Contexts().FirstOrDefault(c => string.Equals(c.Name, contextName, StringComparison.OrdinalIgnoreCase));
 
+        /// <summary>Adds the context to the drawing's dictionary of this collection (under the next free key).</summary>
+        public void AddContext(ObjectContext context)
+        {
+            if (HasContext(context.Name)) return;
+            var dict = (DBDictionary)database.Lookup(dictionaryId.Handle.Value);
+            int n = 0;
+            while (dict.Contains("A" + n)) n++;
+            dict.SetAt("A" + n, context);
+        }
+
         public IEnumerator GetEnumerator() => Contexts().GetEnumerator();
 
         private List<ObjectContext> Contexts()

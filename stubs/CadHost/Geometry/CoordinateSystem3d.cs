@@ -8,6 +8,8 @@ namespace Autodesk.AutoCAD.Geometry
             Origin = origin; Xaxis = xAxis; Yaxis = yAxis; Zaxis = zAxis;
         }
 
+        public CoordinateSystem3d(Point3d origin, Vector3d xAxis, Vector3d yAxis) : this(origin, xAxis, yAxis, xAxis.CrossProduct(yAxis)) { }
+
         public Point3d Origin { get; }
         public Vector3d Xaxis { get; }
         public Vector3d Yaxis { get; }

@@ -28,6 +28,8 @@ namespace Autodesk.AutoCAD.Runtime
         NoActiveTransactions = 4030,
         NotAnEntity = 11,
         FileAccessErr = 1046,
-        WrongObjectType = 45
+        WrongObjectType = 45,
+        // added for part 006
+        BadEntityType = 4054,
     }
 }

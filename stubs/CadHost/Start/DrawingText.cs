@@ -106,6 +106,7 @@ namespace CadHost
                     attribute.OwnerId = insert.ObjectId;
                     insert.AttributeCollection.Add(attribute.ObjectId);
                 }
+                else if (obj is Vertex && owner is Entity) obj.OwnerId = owner.ObjectId;   // a vertex belongs to its polyline or mesh
                 else if (obj is Entity ent)
                 {
                     var block = owner as BlockTableRecord

@@ -12,6 +12,8 @@ namespace CadHost
         public static int Main(string[] args)
         {
             var dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            // As Windows looks for a program that the host starts by name in the host program's folder first.
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             return Start(args, Console.In, Console.Out, dir, Console.IsInputRedirected);
         }
 
@@ -21,6 +23,8 @@ namespace CadHost
         {
             Host.Reset();
             Host.UseOutput(output);
+            var registry = Environment.GetEnvironmentVariable("CADHOST_REGISTRY");
+            if (!string.IsNullOrEmpty(registry) && File.Exists(registry)) Host.ImportRegistryFile(registry);
             if (!string.IsNullOrEmpty(pluginDirectory) && Directory.Exists(pluginDirectory))
             {
                 var files = Directory.GetFiles(pluginDirectory, "*.dll")
@@ -34,7 +38,7 @@ namespace CadHost
             }
             if (args != null && args.Length > 0)
             {
-                try { Host.OpenDrawing(args[0]); }
+                try { Host.WithOutput(output, () => Host.OpenDocument(args[0], false)); }
                 catch (System.Exception e)
                 {
                     output.WriteLine("Cannot open " + args[0] + ": " + e.Message);
@@ -42,6 +46,7 @@ namespace CadHost
                 }
             }
             Host.RunPrompt(input, output, echoInput);
+            if (!string.IsNullOrEmpty(Host.Database.Filename)) Host.WithOutput(output, Host.CloseDocument);
             Host.Terminate();
             output.WriteLine();
             output.Flush();

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.ApplicationServices;
 using Autodesk.Aec.Arch.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -12,6 +11,7 @@ using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 using clsAppServ = Autodesk.AutoCAD.ApplicationServices;
 using AcWin = Autodesk.Windows;
 using TransactionManager = Autodesk.AutoCAD.DatabaseServices.TransactionManager;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 
 
 namespace Autodesk.Aec.UI.Ribbon.Data

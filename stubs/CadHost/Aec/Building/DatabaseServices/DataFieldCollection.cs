@@ -1,15 +1,20 @@
-// Stand-in for the building-systems layer's catalog field list: not the real host.
+// Stand-in for the building-systems layer's catalog field list (a record's data fields): not the real host.
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Autodesk.Aec.Building.DatabaseServices
 {
-    public class DataFieldCollection
+    public class DataFieldCollection : Collection<DataField>
     {
-        private readonly List<DataField> items;
+        public DataFieldCollection() { }
+        internal DataFieldCollection(List<DataField> items) : base(items) { }
 
-        internal DataFieldCollection(List<DataField> items) { this.items = items; }
-
-        public int Count => items.Count;
-        public DataField this[int index] => items[index];
+        /// <summary>The first field of that context, null when there is none.</summary>
+        public DataField FindByContext(Context context)
+        {
+            foreach (DataField field in this)
+                if (field.Context == context) return field;
+            return null;
+        }
     }
 }
