@@ -13,7 +13,7 @@ using System;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Internal;
 using Color = Autodesk.AutoCAD.Colors.Color;
-using ColorConverter = Autodesk.AutoCAD.Colors.ColorConverter;
+using ColorConverter = Autodesk.AutoCAD.Windows.ColorConverter;
 
 namespace Autodesk.AutoCAD.AuthoringEnvironment
 {

@@ -20,6 +20,13 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public bool IsReadOnly { get; internal set; }
         public bool IsActive => CadHost.Host.Document == this;
         public Hashtable UserData { get; } = new Hashtable();
+
+        /// <summary>Raised by the host stand-in before and after each registered command it runs.</summary>
+        public event CommandEventHandler CommandWillStart;
+        public event CommandEventHandler CommandEnded;
+
+        internal void RaiseCommandWillStart(string globalName) => CommandWillStart?.Invoke(this, new CommandEventArgs(globalName));
+        internal void RaiseCommandEnded(string globalName) => CommandEnded?.Invoke(this, new CommandEventArgs(globalName));
         public TransactionManager TransactionManager => Database.TransactionManager;
 
         public DocumentLock LockDocument() => new DocumentLock(this);
@@ -30,11 +37,19 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
             => CadHost.Host.Queue(command);
 
+        public event CommandEventHandler CommandCancelled;
+        public event CommandEventHandler CommandFailed;
+
+        internal void RaiseCommandCancelled(string name) => CommandCancelled?.Invoke(this, new CommandEventArgs(name));
+        internal void RaiseCommandFailed(string name) => CommandFailed?.Invoke(this, new CommandEventArgs(name));
+
         /// <summary>Closes a drawing that DocumentCollection.Open opened, without saving it.</summary>
         public void CloseAndDiscard()
         {
             if (IsActive) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "the stand-in keeps its current drawing open");
             Database.Dispose();
         }
+        /// <summary>The document's graphics-system manager (no display here).</summary>
+        public Autodesk.AutoCAD.GraphicsSystem.Manager GraphicsManager { get; } = new Autodesk.AutoCAD.GraphicsSystem.Manager();
     }
 }

@@ -29,5 +29,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             position = position.TransformBy(transform);
         }
+
+        // added for part 006
+        private Scale3d m_scaleFactors = new Scale3d(1);
+        public Scale3d ScaleFactors { get => m_scaleFactors; set { AssertWriteEnabled(); m_scaleFactors = value; } }
     }
 }

@@ -36,7 +36,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>Entities that are not erased, in order.</summary>
-        public IEnumerator GetEnumerator()
+        public BlockTableRecordEnumerator GetEnumerator() => new BlockTableRecordEnumerator(Live());
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        private IEnumerable<ObjectId> Live()
         {
             foreach (var id in entities.ToArray())
                 if (id.IsValid && !id.IsErased) yield return id;
@@ -64,6 +67,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 return dict.Contains("ACAD_SORTENTS") ? dict.GetAt("ACAD_SORTENTS") : dict.SetAt("ACAD_SORTENTS", new DrawOrderTable());
             }
         }
+
+
+        private string comments = "";
+        private System.Drawing.Bitmap previewIcon;
+
+        public string Comments { get => comments; set { AssertWriteEnabled(); comments = value; } }
+        public System.Drawing.Bitmap PreviewIcon { get => previewIcon; set { AssertWriteEnabled(); previewIcon = value; } }
+        public bool HasPreviewIcon => previewIcon != null;
 
         /// <summary>The inserts (BlockReference) of this block that are not erased.</summary>
         public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
@@ -106,5 +117,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             db.ReadDwgFile(ResolvedPath(), System.IO.FileShare.Read, true, null);
             return db;
         }
+        // ---- added for part 006 ----
+        private UnitsValue m_units;
+        public UnitsValue Units { get => m_units; set { AssertWriteEnabled(); m_units = value; } }
+        public bool HasAttributeDefinitions { get { foreach (ObjectId id in entities) if (id.IsValid && !id.IsErased && database.Lookup(id.Handle.Value) is AttributeDefinition) return true; return false; } }
     }
 }

@@ -186,5 +186,29 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The parameter interface of a block parameter's property or of an attribute definition; null for other objects.</summary>
         public Internal.DatabaseServices.IParameter GetParameterInterface(string propertyName, bool create)
             => this is Internal.DatabaseServices.BlockParameter || this is AttributeDefinition ? new Internal.DatabaseServices.ParameterInterface(this, propertyName) : null;
+    
+
+        /// <summary>Whether the object is shown in the context (an annotation scale): the drawing text lists an
+        /// object's contexts by handle in its property bag, e.g. `AnnotationScales=31,33`.</summary>
+        public bool HasContext(ObjectContext context)
+        {
+            if (context == null || !extraProperties.TryGetValue("AnnotationScales", out var list)) return false;
+            foreach (var h in list.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                if (long.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out var handle) && handle == context.handle) return true;
+            return false;
+        }
+
+        // ---- added for part 006: annotative objects ----
+        private AnnotativeStates m_annotative = AnnotativeStates.NotApplicable;
+        public AnnotativeStates Annotative { get => m_annotative; set { AssertWriteEnabled(); m_annotative = value; } }
+
+        /// <summary>Shows the object in the context too (adds its handle to the bag's `AnnotationScales` list).</summary>
+        public void AddContext(ObjectContext context)
+        {
+            AssertWriteEnabled();
+            if (HasContext(context)) return;
+            extraProperties.TryGetValue("AnnotationScales", out var list);
+            extraProperties["AnnotationScales"] = string.IsNullOrEmpty(list) ? context.Handle.ToString() : list + "," + context.Handle.ToString();
+        }
     }
 }

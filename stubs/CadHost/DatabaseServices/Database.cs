@@ -110,9 +110,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void SaveAs(string fileName, DwgVersion version)
         {
-            File.WriteAllText(fileName, CadHost.DrawingText.Write(this));
+            BeginSave?.Invoke(this, new DatabaseIOEventArgs(fileName));
+            try { File.WriteAllText(fileName, CadHost.DrawingText.Write(this)); }
+            catch { AbortSave?.Invoke(this, System.EventArgs.Empty); throw; }
             Filename = fileName;
+            SaveComplete?.Invoke(this, new DatabaseIOEventArgs(fileName));
         }
+
+        public event DatabaseIOEventHandler BeginSave;
+        public event DatabaseIOEventHandler SaveComplete;
+        public event System.EventHandler AbortSave;
 
         public void Dispose() { IsDisposed = true; }
 
@@ -214,6 +221,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Clear();
             CadHost.DrawingText.Read(this, File.ReadAllText(fileName));
             Filename = fileName;
+            DwgFileOpened?.Invoke(this, new DatabaseIOEventArgs(fileName));
         }
 
         internal void Clear()
@@ -300,6 +308,87 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (!dictId.IsNull && Lookup(dictId.Handle.Value) is DBDictionary dict)
                 foreach (DBDictionaryEntry entry in dict) names.Add(entry.Key);
             return names;
+        }
+
+        // ---- added for parts 006 and 049: header values, more tables and dictionaries, purge ----
+
+        private readonly string fingerprintGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+        private readonly string versionGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+
+        /// <summary>Raised after ReadDwgFile has read a drawing into this database.</summary>
+        public event DatabaseIOEventHandler DwgFileOpened;
+
+        public DatabaseSummaryInfo SummaryInfo { get; set; } = new DatabaseSummaryInfo();
+        public string FingerprintGuid => fingerprintGuid;
+        public string VersionGuid => versionGuid;
+        public DwgVersion OriginalFileVersion { get; internal set; } = DwgVersion.Current;
+        public DateTime Tdcreate { get; set; } = DateTime.Now;
+        public DateTime Tdupdate { get; set; } = DateTime.Now;
+        public double Elevation { get; set; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+        public string Menu { get; set; } = "";
+        public ObjectId Dimblk { get; set; }
+        public ObjectId Dimblk1 { get; set; }
+        public ObjectId Dimblk2 { get; set; }
+        public string Dimpost { get; set; } = "";
+        public string Dimapost { get; set; } = "";
+        public string HyperlinkBase { get; set; } = "";
+        public string StyleSheet { get; set; } = "";
+        public string ProjectName { get; set; } = "";
+        /// <summary>The block of the xref this drawing was loaded as; Null for a drawing of its own.</summary>
+        public ObjectId XrefBlockId { get; internal set; }
+
+        public ObjectId DimStyleTableId => TableId(typeof(DimStyleTable));
+        public ObjectId LinetypeTableId => TableId(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => TableId(typeof(TextStyleTable));
+        public ObjectId ViewportTableId => TableId(typeof(ViewportTable));
+        public ObjectId ViewTableId => TableId(typeof(ViewTable));
+        public ObjectId MLeaderStyleDictionaryId => NamedDictionary("ACAD_MLEADERSTYLE");
+        public ObjectId TableStyleDictionaryId => NamedDictionary("ACAD_TABLESTYLE");
+        public ObjectId MaterialDictionaryId => NamedDictionary("ACAD_MATERIAL");
+        public ObjectId PlotSettingsDictionaryId => NamedDictionary("ACAD_PLOTSETTINGS");
+
+        /// <summary>Keeps in the collection only the ids that nothing uses: not layer 0 or the current
+        /// layer, not a layout's block, not named by another live object's id property (an entity's
+        /// layer, a reference's block, ...), not owning live objects.</summary>
+        public void Purge(ObjectIdCollection ids)
+        {
+            var used = new HashSet<long>();
+            used.Add(clayer.Handle.Value);
+            var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
+            used.Add(layers["0"].Handle.Value);
+            foreach (var obj in new List<DBObject>(objects.Values))
+            {
+                if (obj.IsErased) continue;
+                if (obj is BlockTableRecord btr && (btr.IsLayout || btr.Name.StartsWith("*Model_Space") || btr.Name.StartsWith("*Paper_Space"))) used.Add(obj.handle);
+                if (obj is SymbolTable || obj is DBDictionary) used.Add(obj.handle);
+                if (!(obj is SymbolTable) && !(obj is DBDictionary) && !obj.OwnerId.IsNull && !(Lookup(obj.OwnerId.Handle.Value) is SymbolTable) && !(Lookup(obj.OwnerId.Handle.Value) is DBDictionary)) used.Add(obj.OwnerId.Handle.Value);
+                foreach (var p in obj.GetType().GetProperties())
+                {
+                    if (p.PropertyType != typeof(ObjectId) || p.GetIndexParameters().Length != 0) continue;
+                    if (p.Name == "ObjectId" || p.Name == "Id" || p.Name == "OwnerId" || p.Name == "ExtensionDictionary" || p.Name == "LayoutId" || p.Name == "DrawOrderTableId") continue;
+                    var id = (ObjectId)p.GetValue(obj, null);
+                    if (!id.IsNull && id.Handle.Value != obj.handle) used.Add(id.Handle.Value);
+                }
+            }
+            for (int i = ids.Count - 1; i >= 0; i--)
+                if (used.Contains(ids[i].Handle.Value)) ids.RemoveAt(i);
+        }
+    
+
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager(this));
+
+        // ---- added for part 006: units and the current annotation scale ----
+        public UnitsValue Insunits { get; set; } = UnitsValue.Undefined;
+        private AnnotationScale cannoscale;
+        /// <summary>The current annotation scale: the one set, else the drawing's scale "1:1", else a new "1:1"
+        /// that is not in the drawing.</summary>
+        public AnnotationScale Cannoscale
+        {
+            get => cannoscale ?? ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext("1:1") as AnnotationScale ?? new AnnotationScale { Name = "1:1" };
+            set => cannoscale = value;
         }
     }
 }

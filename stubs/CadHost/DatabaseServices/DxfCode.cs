@@ -15,8 +15,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         HardPointerId = 340,
         ExtendedDataRegAppName = 1001,
         ExtendedDataAsciiString = 1000,
+        ExtendedDataHandle = 1005,
         ExtendedDataReal = 1040,
         ExtendedDataInteger16 = 1070,
-        ExtendedDataInteger32 = 1071
+        ExtendedDataInteger32 = 1071,
+        Bool = 290
     }
 }

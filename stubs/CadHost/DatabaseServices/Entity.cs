@@ -96,5 +96,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             linetype = entity.linetype;
             visible = entity.visible;
         }
+    
+        // ---- added for parts 006 and 049 ----
+        private HyperLinkCollection hyperlinks = new HyperLinkCollection();
+        public HyperLinkCollection Hyperlinks => hyperlinks;
+        public bool IsAProxy => this is ProxyEntity;
+    
+
+        /// <summary>Highlights a nested part: no graphics here, as Highlight().</summary>
+        public void Highlight(FullSubentityPath subId, bool highlightAll) { }
     }
 }

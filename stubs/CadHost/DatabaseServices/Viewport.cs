@@ -46,5 +46,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             centerPoint = centerPoint.TransformBy(transform);
         }
+    
+        private bool nonRectClipOn;
+        public bool NonRectClipOn { get => nonRectClipOn; set { AssertWriteEnabled(); nonRectClipOn = value; } }
     }
 }

@@ -134,8 +134,8 @@ namespace Autodesk.AutoCAD.EditorInput
             return live.Count > 0 ? Selected(live) : new PromptSelectionResult(PromptStatus.Error, null);
         }
 
-        public void SetImpliedSelection(ObjectId[] selectedObjects) => implied = selectedObjects ?? new ObjectId[0];
-        public void SetImpliedSelection(SelectionSet selectionSet) => implied = selectionSet?.GetObjectIds() ?? new ObjectId[0];
+        public void SetImpliedSelection(ObjectId[] selectedObjects) { implied = selectedObjects ?? new ObjectId[0]; Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.Collections.Selection.NotifyChanged(); }
+        public void SetImpliedSelection(SelectionSet selectionSet) { implied = selectionSet?.GetObjectIds() ?? new ObjectId[0]; Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.Collections.Selection.NotifyChanged(); }
 
         // ---- text, keywords, numbers, points ----
         public PromptResult GetString(string message) => GetString(new PromptStringOptions(message));
@@ -368,21 +368,36 @@ namespace Autodesk.AutoCAD.EditorInput
         /// <summary>False: commands show their dialogs (the stand-in still reads file names as typed lines).</summary>
         public bool UseCommandLineInterface { get; set; }
 
-        /// <summary>A typed file name (quotes removed); an empty line = None, end of input = Cancel.</summary>
-        public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options)
-        {
-            var line = Ask(options.Message.EndsWith(":") ? options.Message + " " : options.Message + ": ");
-            if (line == null) return new PromptFileNameResult(PromptStatus.Cancel, null);
-            line = line.Trim().Trim('"');
-            return new PromptFileNameResult(line.Length == 0 ? PromptStatus.None : PromptStatus.OK, line);
-        }
-
-        // ---- nested entities and the view ----
-        /// <summary>The stand-in has no block references to pick into: a nested pick is a plain pick.</summary>
-
+        // ---- the view ----
         private ViewTableRecord currentView = new ViewTableRecord();
 
         public ViewTableRecord GetCurrentView() => new ViewTableRecord { CenterPoint = currentView.CenterPoint, Width = currentView.Width, Height = currentView.Height };
         public void SetCurrentView(ViewTableRecord value) => currentView = new ViewTableRecord { CenterPoint = value.CenterPoint, Width = value.Width, Height = value.Height };
+
+        // ---- file names (the dialog is answered by one input line: the file name; Enter takes the initial name) ----
+        public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options) => GetFileName(options, true);
+        public PromptFileNameResult GetFileNameForSave(PromptSaveFileOptions options) => GetFileName(options, false);
+
+        private PromptFileNameResult GetFileName(PromptFileOptions options, bool mustExist)
+        {
+            var initial = string.IsNullOrEmpty(options.InitialFileName) ? null
+                : System.IO.Path.Combine(options.InitialDirectory ?? "", options.InitialFileName);
+            while (true)
+            {
+                var line = Ask(options.Display(initial));
+                if (line == null) return new PromptFileNameResult(PromptStatus.Cancel, null);
+                line = line.Trim().Trim('"');
+                if (line.Length == 0)
+                {
+                    if (initial == null) return new PromptFileNameResult(PromptStatus.None, "");
+                    line = initial;
+                }
+                if (mustExist && !System.IO.File.Exists(line)) { WriteMessage("File not found: " + line + "\n"); continue; }
+                return new PromptFileNameResult(PromptStatus.OK, line);
+            }
+        }
+    
+
+        public PromptNestedEntityResult GetNestedEntity(string message) => GetNestedEntity(new PromptNestedEntityOptions(message));
     }
 }

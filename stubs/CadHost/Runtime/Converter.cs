@@ -1,24 +1,42 @@
-// Stand-in for the host CAD program's Converter: not the real host. Distances and angles as text in
-// decimal form (LUPREC/AUPREC places; angles in degrees), invariant culture.
+// Stand-in for the host CAD program's Converter (distances to text): not the real host.
+// Current takes LUNITS; a precision below 0 takes LUPREC. Engineering/architectural give feet and inches.
 using System;
 using System.Globalization;
-using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.AutoCAD.Runtime
 {
     public static class Converter
     {
-        private static int Places(string variable, int precision)
-            => precision >= 0 ? precision : System.Convert.ToInt32(CadHost.Host.GetSystemVariable(variable));
+        public static string DistanceToString(double value, DistanceUnitFormat format, int precision)
+        {
+            if (format == DistanceUnitFormat.Current) format = (DistanceUnitFormat)Convert.ToInt32(CadHost.Host.GetSystemVariable("LUNITS"));
+            if (precision < 0) precision = Convert.ToInt32(CadHost.Host.GetSystemVariable("LUPREC"));
+            var inv = CultureInfo.InvariantCulture;
+            switch (format)
+            {
+                case DistanceUnitFormat.Scientific:
+                    return value.ToString("0." + new string('0', precision) + "E+00", inv);
+                case DistanceUnitFormat.Engineering:
+                case DistanceUnitFormat.Architectural:
+                    {
+                        var sign = value < 0 ? "-" : "";
+                        var abs = Math.Abs(value);
+                        var feet = Math.Floor(abs / 12.0);
+                        var inches = abs - feet * 12.0;
+                        return sign + feet.ToString(inv) + "'-" + inches.ToString("F" + precision, inv) + "\"";
+                    }
+                default:
+                    return value.ToString("F" + precision, inv);
+            }
+        }
 
         public static string DistanceToString(double value) => DistanceToString(value, DistanceUnitFormat.Current, -1);
 
-        public static string DistanceToString(double value, DistanceUnitFormat format, int precision)
-            => value.ToString("F" + Places("LUPREC", precision), CultureInfo.InvariantCulture);
-
+        /// <summary>In degrees, AUPREC places.</summary>
         public static string AngleToString(double value)
-            => (value * 180.0 / Math.PI).ToString("F" + Places("AUPREC", -1), CultureInfo.InvariantCulture);
+            => (value * 180.0 / Math.PI).ToString("F" + Convert.ToInt32(CadHost.Host.GetSystemVariable("AUPREC")), CultureInfo.InvariantCulture);
 
+        /// <summary>A decimal number (eInvalidInput if the text is none).</summary>
         public static double StringToDistance(string text)
         {
             if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
@@ -26,6 +44,7 @@ namespace Autodesk.AutoCAD.Runtime
             return value;
         }
 
+        /// <summary>Degrees to radians.</summary>
         public static double StringToAngle(string text) => StringToDistance(text) * Math.PI / 180.0;
     }
 }

@@ -27,6 +27,9 @@ namespace Autodesk.AutoCAD.Runtime
         NotTopTransaction = 4032,
         NoActiveTransactions = 4030,
         NotAnEntity = 11,
-        FileAccessErr = 1046
+        FileAccessErr = 1046,
+        WrongObjectType = 45,
+        // added for part 006
+        BadEntityType = 4054,
     }
 }

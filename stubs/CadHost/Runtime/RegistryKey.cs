@@ -24,6 +24,8 @@ namespace Autodesk.AutoCAD.Runtime
 
         public RegistryKey OpenSubKey(string name, bool writable) => Find(name, false);
 
+        public RegistryKey OpenSubKey(string name, RegistryKeyPermissionCheck permissionCheck, System.Security.AccessControl.RegistryRights rights) => Find(name, false);
+
         public RegistryKey CreateSubKey(string name) => Find(name, true);
 
         private RegistryKey Find(string name, bool create)
@@ -68,6 +70,18 @@ namespace Autodesk.AutoCAD.Runtime
         {
             lock (sync)
                 values[name ?? ""] = value;
+        }
+
+        public object GetValue(string name) => GetValue(name, null);
+
+        public string[] GetSubKeyNames() { lock (sync) return new List<string>(subKeys.Keys).ToArray(); }
+
+        public string[] GetValueNames() { lock (sync) return new List<string>(values.Keys).ToArray(); }
+
+        public void DeleteValue(string name)
+        {
+            lock (sync)
+                if (!values.Remove(name ?? "")) throw new ArgumentException("No value " + name + " in " + Name + ".");
         }
 
         public void Dispose()

@@ -31,11 +31,11 @@ namespace Autodesk.Windows
             return dialog;
         }
 
-        // Generic so that Show(null) still means the owner handle overload.
-        public int Show<TOwner>(TOwner owner) where TOwner : System.Windows.Forms.IWin32Window => Show((System.IntPtr?)null);
-
-        public int Show(System.IntPtr? owner)
+        /// <summary>The owner is a window handle or a form (or null). A dialog of the table above is printed and
+        /// answers its default button; one named by a string id asks for the button (see ShowAsking).</summary>
+        public int Show(object owner)
         {
+            if (DialogId != null) return ShowAsking();
             var active = new ActiveTaskDialog();
             Callback?.Invoke(active, new TaskDialogCallbackArgs { Notification = TaskDialogNotification.Created }, null);
             CadHost.Host.Write("\n" + WindowTitle + ": " + MainInstruction + "\n");
@@ -43,5 +43,26 @@ namespace Autodesk.Windows
             Callback?.Invoke(active, new TaskDialogCallbackArgs { Notification = TaskDialogNotification.ButtonClicked, ButtonId = DefaultButton }, null);
             return DefaultButton;
         }
-}
+
+        /// <summary>A dialog of the host's task-dialog file, by its id (the stand-in has no such file: the id
+        /// is shown and the button is asked for at the prompt).</summary>
+        public static TaskDialog CreateFromFile(string source, string dialogId, object callbackData) =>
+            new TaskDialog { Source = source, DialogId = dialogId, CallbackData = callbackData };
+
+        public string Source { get; private set; }
+        public string DialogId { get; private set; }
+        public object CallbackData { get; set; }
+        public bool VerificationChecked { get; internal set; }
+
+        /// <summary>Asks for the id of the button to press (Enter or end of input = 2, cancel); the callback
+        /// hears the click; returns the button id.</summary>
+        private int ShowAsking()
+        {
+            CadHost.Host.WritePrompt("Task dialog " + DialogId + ", button id <2>: ");
+            var line = CadHost.Host.ReadLine();
+            if (!int.TryParse((line ?? "").Trim(), out int button)) button = 2;
+            Callback?.Invoke(new ActiveTaskDialog(this), new TaskDialogCallbackArgs { Notification = TaskDialogNotification.ButtonClicked, ButtonId = button }, CallbackData);
+            return button;
+        }
+    }
 }

@@ -12,6 +12,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static UserConfigurationManager UserConfigurationManager { get; } = new UserConfigurationManager();
 
         public static object GetSystemVariable(string name) => CadHost.Host.GetSystemVariable(name);
+        /// <summary>The value, or null when the host has no such system variable.</summary>
+        public static object TryGetSystemVariable(string name) { try { return CadHost.Host.GetSystemVariable(name); } catch (Autodesk.AutoCAD.Runtime.Exception) { return null; } }
         public static void SetSystemVariable(string name, object value) => CadHost.Host.SetSystemVariable(name, value);
 
         public static void ShowAlertDialog(string message) => CadHost.Host.Write("\n** " + message + " **\n");
@@ -27,5 +29,10 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
         /// <summary>No help system here: the help file and topic asked for are printed.</summary>
         public static void InvokeHelp(string helpFile, string helpTopic) => CadHost.Host.Write("\nHelp: " + (helpFile ?? "(host help)") + ", topic " + helpTopic + "\n");
+
+        /// <summary>Raised when the host begins to quit (the stand-in's Host.Terminate).</summary>
+        public static event BeginQuitEventHandler BeginQuit;
+
+        internal static void RaiseBeginQuit() => BeginQuit?.Invoke(null, System.EventArgs.Empty);
     }
 }

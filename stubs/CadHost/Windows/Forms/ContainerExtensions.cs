@@ -1,4 +1,4 @@
-// Stand-in for the host's forms library (scaling of containers): not the real host.
+// Stand-in for the host's forms library (container DPI scaling): not the real host.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,8 +6,8 @@ namespace Autodesk.Windows.Forms
 {
     public static class ContainerExtensions
     {
-        /// <summary>Called from a form's ScaleControl; the stand-in scales nothing beyond what WinForms did.</summary>
-        public static void OnScaleControl(this ContainerControl control, SizeF factor)
+        /// <summary>Called from a container's ScaleControl; the stand-in scales nothing beyond what WinForms did.</summary>
+        public static void OnScaleControl(ContainerControl control, SizeF factor)
         {
         }
     }

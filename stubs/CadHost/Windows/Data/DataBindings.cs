@@ -1,0 +1,12 @@
+// Stand-in for the host's UI data bindings root (Application.UIBindings): not the real host.
+namespace Autodesk.AutoCAD.Windows.Data
+{
+    public class DataBindings
+    {
+        internal DataBindings() { }
+
+        public BindingCollections Collections { get; } = new BindingCollections();
+
+        public SystemVariables SystemVariables { get; } = new SystemVariables();
+    }
+}
