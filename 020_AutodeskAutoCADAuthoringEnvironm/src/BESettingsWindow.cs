@@ -5,6 +5,7 @@ using System.Windows.Input;
 
 
 using Autodesk.AutoCAD.Windows;
+using Autodesk.AutoCAD.Windows.Data;
 
 
 
@@ -12,6 +13,7 @@ using System;
 
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Internal;
+using Autodesk.AutoCAD.Internal.Windows;
 using Color = Autodesk.AutoCAD.Colors.Color;
 using ColorConverter = Autodesk.AutoCAD.Windows.ColorConverter;
 

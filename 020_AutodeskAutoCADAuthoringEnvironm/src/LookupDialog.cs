@@ -11,8 +11,10 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Internal.DatabaseServices;
+using Autodesk.AutoCAD.Internal.Windows;
 using Autodesk.AutoCAD.Internal.Forms;
 using Autodesk.AutoCAD.Internal;
+using Autodesk.AutoCAD.Internal.Utility;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Windows;
 

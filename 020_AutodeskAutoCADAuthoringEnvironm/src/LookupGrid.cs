@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.Internal.MultilingualSupport;
 using Autodesk.AutoCAD.Internal.Forms;
 
 namespace Autodesk.AutoCAD.AuthoringEnvironment
