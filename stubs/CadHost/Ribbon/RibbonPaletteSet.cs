@@ -18,5 +18,25 @@ namespace Autodesk.AutoCAD.Ribbon
             foreach (var tab in args.DisplayedTabs) if (!RibbonControl.Tabs.Contains(tab)) RibbonControl.Tabs.Add(tab);
             ContextualTabDisplayed?.Invoke(this, args);
         }
+
+        /// <summary>Sends a host event to every shown tab and to the command buttons on it (each one the sender of its own).</summary>
+        public void OnHostEvent(object sender, Autodesk.Internal.Windows.HostEventArgs args)
+        {
+            foreach (var tab in new System.Collections.Generic.List<Autodesk.Windows.RibbonTab>(RibbonControl.Tabs))
+            {
+                tab.RaiseHostEvent(args);
+                foreach (var panel in tab.Panels)
+                    if (panel.Source != null) RaiseOnItems(panel.Source.Items, args);
+            }
+        }
+
+        private static void RaiseOnItems(Autodesk.Windows.RibbonItemCollection items, Autodesk.Internal.Windows.HostEventArgs args)
+        {
+            foreach (Autodesk.Windows.RibbonItem item in new System.Collections.Generic.List<Autodesk.Windows.RibbonItem>(items))
+            {
+                if (item is RibbonCommandButton button) button.RaiseHostEvent(args);
+                if (item is Autodesk.Windows.RibbonSplitButton split) RaiseOnItems(split.Items, args);
+            }
+        }
     }
 }

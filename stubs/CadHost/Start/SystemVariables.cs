@@ -30,6 +30,7 @@ namespace CadHost
             { "MaxJumpLength", 0.0 }, { "StopAtInt", (short)0 }, { "MaxDashLength", 0.0 }, { "MaxBlankLength", 0.0 },
             { "DeleteVectorOption", (short)0 }, { "DisplayDeleteVectorPrompt", (short)1 }, { "ExpandImageOnVectorMerge", (short)1 }, { "RespectDisplayOrder", (short)1 }, { "CreateNewRasterOnVectorMerge", (short)0 },
             { "EnableSelectedMask", (short)0 }, { "EnableMaskActive", (short)0 },
+            { "AECEIPINPROGRESS", (short)0 },
         };
     }
 }

@@ -17,5 +17,8 @@ namespace Autodesk.Windows
         }
 
         private RibbonTab activeTab;
+
+        /// <summary>The host event routed to the ribbon's tabs and items (HostEventArgs.RoutedEvent).</summary>
+        public static readonly object HostEventEvent = new object();
     }
 }

@@ -15,6 +15,11 @@ namespace Autodesk.Windows
 
         internal void RaiseActivated() => Activated?.Invoke(this, EventArgs.Empty);
 
+        /// <summary>Raised with the tab as sender when the palette sends a host event (RibbonPaletteSet.OnHostEvent).</summary>
+        public event EventHandler<Autodesk.Internal.Windows.HostEventArgs> HostEvent;
+
+        internal void RaiseHostEvent(Autodesk.Internal.Windows.HostEventArgs args) => HostEvent?.Invoke(this, args);
+
         /// <summary>The item with this id in the tab's panels (also inside split buttons); null if none.</summary>
         public RibbonItem FindItem(string id)
         {

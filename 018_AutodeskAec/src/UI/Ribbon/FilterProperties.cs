@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.Ribbon;
 using WindowsControls = System.Windows.Controls;
 using Autodesk.Windows;
 using Autodesk.AutoCAD.Windows;
-using Autodesk.AutoCAD.Windows.Ribbon;
 using Autodesk.AutoCAD.Runtime;
 using System;
 using Autodesk.Aec.UI.Ribbon.Data;

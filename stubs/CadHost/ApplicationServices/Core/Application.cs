@@ -27,5 +27,17 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static event BeginQuitEventHandler BeginQuit;
 
         internal static void RaiseBeginQuit() => BeginQuit?.Invoke(null, System.EventArgs.Empty);
+
+        /// <summary>The variable's value, or null when the host knows no such variable.</summary>
+        public static object TryGetSystemVariable(string name)
+        {
+            try { return CadHost.Host.GetSystemVariable(name); }
+            catch (Autodesk.AutoCAD.Runtime.Exception) { return null; }
+        }
+
+        /// <summary>Raised when the host waits for input (the stand-in: before each "Command: " prompt).</summary>
+        public static event System.EventHandler Idle;
+
+        internal static void RaiseIdle() => Idle?.Invoke(null, System.EventArgs.Empty);
     }
 }

@@ -8,5 +8,8 @@ namespace Autodesk.AutoCAD.Windows.Data
         public BindingCollections Collections { get; } = new BindingCollections();
 
         public SystemVariables SystemVariables { get; } = new SystemVariables();
+
+        /// <summary>Returned by a converter's ConvertBack to leave the bound value as it is.</summary>
+        public static readonly object DoNothing = new object();
     }
 }

@@ -24,6 +24,9 @@ namespace Autodesk.AutoCAD.Windows.Data
 
         public int Count => Items().Count;
 
+        /// <summary>The properties the selected objects share.</summary>
+        public CommonProperties CommonProperties => new CommonProperties(this);
+
         public object this[int index] => Items()[index];
 
         public IEnumerator GetEnumerator() => Items().GetEnumerator();

@@ -22,8 +22,12 @@ namespace Autodesk.AutoCAD.Windows.Data
             }
         }
 
+        /// <summary>Raised (with the variable's name) when a system variable is set.</summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
         internal void NotifyChanged(string name)
         {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(name));
             if (name != null && variables.TryGetValue(name, out var v)) v.NotifyChanged();
         }
     }

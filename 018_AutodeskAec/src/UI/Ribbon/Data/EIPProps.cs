@@ -5,11 +5,9 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Aec.Geometry;
 using Autodesk.Aec.Arch.DatabaseServices;
 using Autodesk.Aec.DatabaseServices;
 using Autodesk.Windows;
-using Autodesk.Aec.Runtime;
 
 using System;
 using System.ComponentModel;

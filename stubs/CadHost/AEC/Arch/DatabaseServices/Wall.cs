@@ -16,5 +16,10 @@ namespace Autodesk.Aec.Arch.DatabaseServices
 
         /// <summary>The wall's component overrides (cleanup overrides made in place).</summary>
         public ICollection WallComponentOverrides { get; } = new ArrayList();
+
+        /// <summary>The roof/floor line edits applied in place, in order, comma-separated
+        /// (AddGable, AddStep, Reverse, Remove); empty when none.</summary>
+        public string RoofLineEditOperations { get => roofLineEditOperations; set { AssertWriteEnabled(); roofLineEditOperations = value; } }
+        private string roofLineEditOperations = "";
     }
 }
