@@ -12,15 +12,11 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Internal.Forms;
 using System.Windows.Ink;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.AutoCAD.Internal.ApplicationServices;
-using Autodesk.AutoCAD.DynamicLinkLibrary;
-using Autodesk.Aec.Utility.CIPUtilites;
-using Autodesk.Aec.Beginner;
+using static Autodesk.Aec.Utility.CIPUtilites;
 
 namespace Autodesk.Aec.Windows.Data
 {
     using TC = System.Windows.Controls;
-    using Autodesk.AutoCAD.GraphicsInterface;
 
 
     /// <summary>

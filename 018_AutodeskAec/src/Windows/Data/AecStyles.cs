@@ -4,13 +4,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
-using Autodesk.Aec.Windows.Plotting;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.UI.Controls;
 using Autodesk.Aec.Utility;
-using Autodesk.Aec.Utility.CIPUtilites;
+using static Autodesk.Aec.Utility.CIPUtilites;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Aec.Windows.Data;
 

@@ -71,7 +71,7 @@ namespace Autodesk.Aec.Windows.Data
                 if (mPreviewShapeSettings == null)
                 {
                     mPreviewShapeSettings =
-                    System.Windows.Application.LoadComponent(new Uri("/AecRibbon;component/Features/Data/StylesBrowser/AecStyleImportPreviewShapes.xaml", UriKind.Relative))
+                    System.Windows.Application.LoadComponent(new Uri("/018_AutodeskAec;component/Features/Data/StylesBrowser/AecStyleImportPreviewShapes.xaml", UriKind.Relative))
                     as StylePreviewShapeSettings;
                 }
                 return mPreviewShapeSettings;

@@ -1,5 +1,3 @@
-using Autodesk.Aec.PropertyData;
-using Autodesk.Aec.PropertyData.Runtime.Automation;
 using Autodesk.AutoCAD.Windows.Data;
 using System;
 using System.Collections.Generic;

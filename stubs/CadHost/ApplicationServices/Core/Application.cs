@@ -20,6 +20,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         /// <summary>WPF does not run here: the window is reported, not shown.</summary>
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
+        public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow, bool persistSizeAndPosition) => CadHost.Host.ReportWpfWindow(formToShow);
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
 
