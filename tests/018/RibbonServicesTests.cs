@@ -102,5 +102,27 @@ namespace Tests.P018
             Assert.False(join.IsEnabled);                           // one face: nothing to join
             RibbonServices.RibbonPaletteSet.ShowContextualTabs(null, new[] { tab });
         }
+
+        [Fact]
+        public void ActivatedDoorWindowEditTabIsTitledForTheObjectUnderEdit()
+        {
+            Load("10 Door\n11 Window\n20 InplaceEditor Entity=10\n");
+            RibbonTab tab = Tab("AECID_IPE_DWOTab");
+            RibbonControl control = RibbonServices.RibbonPaletteSet.RibbonControl;
+            control.ActiveTab = null;
+            RibbonServices.RibbonPaletteSet.ShowContextualTabs(new[] { tab }, null);
+            control.ActiveTab = tab;
+            Assert.Equal("Edit Door In Place", tab.Title);
+
+            control.ActiveTab = null;
+            using (var t = CadHost.Host.Database.TransactionManager.StartTransaction())
+            {
+                ((Autodesk.Aec.DatabaseServices.InplaceEditor)t.GetObject(Id(0x20), OpenMode.ForWrite)).Entity = Id(0x11);
+                t.Commit();
+            }
+            control.ActiveTab = tab;
+            Assert.Equal("Edit Window In Place", tab.Title);
+            RibbonServices.RibbonPaletteSet.ShowContextualTabs(null, new[] { tab });
+        }
     }
 }
