@@ -20,12 +20,6 @@ namespace Autodesk.Aec.Windows.Data
 
         public string CIPWaypoint { get; set; }
 
-        /// <summary>
-        /// The usage data of the last action (its attributes), kept for the usage-data service, which is
-        /// not in this tree.
-        /// </summary>
-        internal CIPAttributeList LastCIPData { get; private set; }
-
         public event EventHandler CanExecuteChanged;
 
         private static StyleGalleryControl GetGallery(object parameter)
@@ -93,7 +87,8 @@ namespace Autodesk.Aec.Windows.Data
 
         /// <summary>
         /// Collects the action's usage data: the control, the waypoint and the style type, then what
-        /// addAttributes adds.
+        /// addAttributes adds. The usage-data service that would receive the list is not in this tree,
+        /// so nothing is sent.
         /// </summary>
         protected void SendCIPData(StyleContext styleContext, Action<CIPAttributeList> addAttributes)
         {
@@ -105,7 +100,6 @@ namespace Autodesk.Aec.Windows.Data
                 attrList.AddAttribute(CIPUtilites.Attributes.StyleType, styleContext.StyleType.Name);
             }
             addAttributes(attrList);
-            LastCIPData = attrList;
         }
     }
 }
