@@ -48,6 +48,7 @@ namespace CadHost
             { "DCDOCSSUPPORT", (short)1 },
             { "EnableDSTLock", (short)1 },
             { "DBMOD", (short)0 },
+            { "AECEIPINPROGRESS", (short)0 },
         };
     }
 }

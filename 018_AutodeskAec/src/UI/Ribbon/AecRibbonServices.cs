@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Ribbon;
 using System.ComponentModel;
 using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Windows;
 using Autodesk.Internal.Windows;
 using Autodesk.AutoCAD.DatabaseServices;

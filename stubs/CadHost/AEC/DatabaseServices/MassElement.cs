@@ -12,5 +12,9 @@ namespace Autodesk.Aec.DatabaseServices
         public Operation ParentOperation { get => m_parentOperation; set { AssertWriteEnabled(); m_parentOperation = value; } }
         /// <summary>The mass group this element belongs to and how it joins it.</summary>
         public void ParentMassing(out AcDb.ObjectId parentId, out Operation operation) { parentId = m_parentId; operation = m_parentOperation; }
+    
+
+        private Autodesk.Aec.Modeler.Body body;
+        public Autodesk.Aec.Modeler.Body Body { get => body; set { AssertWriteEnabled(); body = value; } }
     }
 }

@@ -11,5 +11,16 @@ namespace Autodesk.Aec.DatabaseServices
         {
             source = obj.ExtraProperties.TryGetValue("BoundSpaces", out var text) && System.Enum.TryParse(text, true, out AutomaticSpaceBoundary value) ? value : AutomaticSpaceBoundary.No;
         }
+    
+
+        /// <summary>Whether the mass element's body has faces that can be joined (the stand-in: more than one face).</summary>
+        public static bool MassElementHasFacesToJoin(AcDb.ObjectId massElementId)
+        {
+            using (AcDb.Transaction t = massElementId.Database.TransactionManager.StartOpenCloseTransaction())
+            {
+                var mass = t.GetObject(massElementId, AcDb.OpenMode.ForRead) as MassElement;
+                return mass != null && mass.Body != null && mass.Body.Faces.Count > 1;
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         /// <summary>WPF does not run here: the window is reported, not shown.</summary>
         public static bool? ShowModalWindow(System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
         public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow) => CadHost.Host.ReportWpfWindow(formToShow);
+        public static bool? ShowModalWindow(System.IntPtr owner, System.Windows.Window formToShow, bool persistSizeAndPosition) => CadHost.Host.ReportWpfWindow(formToShow);
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
         /// <summary>No help system here: the help file and topic asked for are printed.</summary>
@@ -34,5 +35,10 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static event BeginQuitEventHandler BeginQuit;
 
         internal static void RaiseBeginQuit() => BeginQuit?.Invoke(null, System.EventArgs.Empty);
+
+        /// <summary>Raised when the host waits for input (the stand-in: before each "Command: " prompt).</summary>
+        public static event System.EventHandler Idle;
+
+        internal static void RaiseIdle() => Idle?.Invoke(null, System.EventArgs.Empty);
     }
 }

@@ -6,5 +6,9 @@ namespace Autodesk.Aec.Arch.DatabaseServices
     {
         public SlabBase() { }
         public Autodesk.Aec.Arch.Geometry.SlabFace Face { get; } = new Autodesk.Aec.Arch.Geometry.SlabFace();
+    
+
+        private string roofLineEditOperations = "";
+        public string RoofLineEditOperations { get => roofLineEditOperations; set { AssertWriteEnabled(); roofLineEditOperations = value; } }
     }
 }

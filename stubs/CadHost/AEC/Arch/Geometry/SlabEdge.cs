@@ -5,5 +5,9 @@ namespace Autodesk.Aec.Arch.Geometry
     public class SlabEdge : RoofSegment
     {
         public SlabEdge() { }
+    
+
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId StyleId { get; set; }
+        public bool HasStyle => !StyleId.IsNull;
     }
 }

@@ -6,5 +6,10 @@ namespace Autodesk.Aec.Arch.Geometry
     {
         public SlabFace() { }
         public SlabLoopCollection Loops { get; } = new SlabLoopCollection();
+    
+
+        private readonly System.Collections.Generic.List<SlabEdge> edges = new System.Collections.Generic.List<SlabEdge>();
+        public int EdgeCount => edges.Count;
+        public SlabEdge EdgeAt(int index) => edges[index];
     }
 }

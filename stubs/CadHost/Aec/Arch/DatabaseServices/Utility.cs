@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Arch.DatabaseServices
 {
-    public static class Utility
+    public class Utility
     {
         private static readonly ConditionalWeakTable<Database, Dictionary<string, string>> defaults =
             new ConditionalWeakTable<Database, Dictionary<string, string>>();
