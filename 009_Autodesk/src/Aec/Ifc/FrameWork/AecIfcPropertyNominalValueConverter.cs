@@ -1,5 +1,3 @@
-using RDSCore;
-using UnitsNet;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

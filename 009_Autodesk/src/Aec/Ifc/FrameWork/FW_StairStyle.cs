@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Autodesk.Aec.Modeling;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Autodesk.Aec.Modeling;
-using Autodesk.Aec.Ifc.BRep;
 using Autodesk.Aec.Ifc.Common;
 
 namespace Autodesk.Aec.Ifc.FrameWork

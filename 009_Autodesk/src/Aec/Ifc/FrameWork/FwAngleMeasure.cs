@@ -4,6 +4,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 {
 	public class FwAngleMeasure : FwUnitMeasureBase
 	{
+		public FwAngleMeasure(FwUnit.enumAngleMeasure angleUnit)
+		{
+			this.m_angleUnit = angleUnit;
+		}
+
 		public FwUnit.enumAngleMeasure AngleUnit
 		{
 			get

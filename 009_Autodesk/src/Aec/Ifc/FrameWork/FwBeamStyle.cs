@@ -2,17 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Autodesk.Aec.Ifc.Serialization;
 
 // open design namespaces
-using Teigha.DatabaseServices;
-using Teigha.Geometry;
-using Teigha.Runtime;
-using TeighaIfcBldgArch = Teigha.IfcBldgArch;
-using MGED = Autodesk.Aec.Modeling.Geometry;
-using MMDA = Autodesk.Aec.DatabaseServices;
-using MMIFC2 = Autodesk.Aec.Ifc.Interface.DatabaseServices;
-using MGE = Autodesk.Aec.Geometry.Elements;
 
 using Autodesk.Aec.Ifc.Common;
 

@@ -2,17 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Geometry.Utility;
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
-using OdDgn4abmLib;
-using Autodesk.Aec.Geometry.Objects;
 using Autodesk.Aec.Ifc.Common;
 
 namespace Autodesk.Aec.Ifc.FrameWork

@@ -1,16 +1,7 @@
 using System;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
-using Autodesk.Aec.Geometry.Objects;
-using Autodesk.Aec.Geometry.Utility;
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
-using OdDgn4abmLib;
-using Autodesk.Aec.Ifc.FrameWork.OdProperty;
 
 
 namespace Autodesk.Aec.Ifc.FrameWork

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Autodesk.Aec.Ifc.Serialization;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

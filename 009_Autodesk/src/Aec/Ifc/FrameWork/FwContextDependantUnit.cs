@@ -1,10 +1,7 @@
 using System;
-using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.Ifc;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using IFCModel = Autodesk.Aec.Ifc.Model;
-using IFCExport = Autodesk.Aec.Ifc.ExporttoIFC;
 
 
 namespace Autodesk.Aec.Ifc.FrameWork

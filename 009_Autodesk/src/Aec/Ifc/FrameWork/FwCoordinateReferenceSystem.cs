@@ -73,7 +73,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe internal bool HasOdIfcHandle()
         {
-            bool result = Common.Module1.gmg(m_pOdImp);
+            bool result = Module1.gmg(m_pOdImp);
             GC.KeepAlive(this);
             return result;
         }
@@ -90,8 +90,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             if (m_pOdImp != null)
             {
-                Common.Module1.gmi(m_pOdImp);
-                Common.Module1.delete(m_pOdImp, 16ul);
+                Module1.gmi(m_pOdImp);
+                Module1.delete(m_pOdImp, 16ul);
             }
             GC.KeepAlive(this);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Autodesk.Aec.Ifc.Serialization;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,16 +1,8 @@
-using Autodesk.Aec.DatabaseServices;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using OdDgn4abmLib;
-using Autodesk.Aec.Ifc.FrameWork.OdProperty;
 
 
-using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
 
 
 namespace Autodesk.Aec.Ifc.FrameWork

@@ -1,17 +1,7 @@
 using System;
-using Autodesk.Aec.DatabaseServices;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
-using Autodesk.Aec.Ifc.FrameWork.OdLine;
-using OdDgn4abmLib;
-using Autodesk.Aec.Ifc.FrameWork.OdSurface;
-using Autodesk.Aec.Ifc.FrameWork.OdMaterial;
 using Autodesk.Aec.Ifc.Common;
 
 namespace Autodesk.Aec.Ifc.FrameWork

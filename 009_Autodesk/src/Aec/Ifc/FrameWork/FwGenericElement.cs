@@ -1,13 +1,6 @@
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
 
-using OdDgn4abmLib;
-using Autodesk.Aec.Ifc.FrameWork.OdProperty;
-using Autodesk.Aec.Ifc.FrameWork.OdRepresentation;
 
 
 

@@ -76,7 +76,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// Built from a native handle; the lists start empty and the segments are not read here.
         /// </summary>
-        public unsafe FwCompositeCurve(IBSE.OdDAIObjectId* hOdCurve)
+        public unsafe FwCompositeCurve(OdDAIObjectId* hOdCurve)
             : base(hOdCurve)
         {
             try
@@ -294,7 +294,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwEllipse(IBSE.OdDAIObjectId* hOdEllipse)
+        public unsafe FwEllipse(OdDAIObjectId* hOdEllipse)
             : base(hOdEllipse)
         {
             try
@@ -437,7 +437,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwCircle(IBSE.OdDAIObjectId* hOdCircle)
+        public unsafe FwCircle(OdDAIObjectId* hOdCircle)
             : base(hOdCircle)
         {
             try
@@ -566,7 +566,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwRay(IBSE.OdDAIObjectId* hOdLine)
+        public unsafe FwRay(OdDAIObjectId* hOdLine)
             : base(hOdLine)
         {
             try

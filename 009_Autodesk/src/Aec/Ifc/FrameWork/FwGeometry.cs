@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Teigha.Core;
-using Teigha.DAI;
-using Teigha.Geometry;
 
 namespace Autodesk.Aec.Ifc.FrameWork;
 

@@ -1,3 +1,4 @@
+using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
 using System;
 using System.Collections.Generic;
 using Autodesk.Aec.Ifc.Common.Interface;

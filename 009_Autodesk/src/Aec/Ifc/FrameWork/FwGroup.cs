@@ -1,11 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.IFC.InterchangeLayer;
-using Autodesk.Aec.ODWrapper.CPP.AEC;
-using Autodesk.Aec.Propertydata.DatabaseServices;
-using Autodesk.Aec.Propertydata.RuntimeServices;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

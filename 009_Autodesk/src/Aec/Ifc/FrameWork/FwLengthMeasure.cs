@@ -4,6 +4,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 {
 	public class FwLengthMeasure : FwUnitMeasureBase
 	{
+		public FwLengthMeasure(FwUnit.enumDrawingUnits lengthUnit)
+		{
+			this.m_lengthUnit = lengthUnit;
+		}
+
 		public FwUnit.enumDrawingUnits LengthUnit
 		{
 			get

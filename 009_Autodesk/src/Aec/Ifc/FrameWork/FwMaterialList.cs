@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.Ifc;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using IFCModel = Autodesk.Aec.Ifc.Model;
-using IFCExport = Autodesk.Aec.Ifc.ExporttoIFC;
 using Autodesk.AutoCAD.ApplicationServices;
 
 

@@ -1,4 +1,3 @@
-using Autodesk.Aec.Ifc.CoreFramework.OdDAIWBase.Internal;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Autodesk.Aec.DatabaseServices;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

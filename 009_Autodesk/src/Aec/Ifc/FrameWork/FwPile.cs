@@ -1,7 +1,3 @@
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Geometry;
-using Autodesk.Aec.PropertyData.DatabaseServices;
-using Autodesk.AecPropDataMgd;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

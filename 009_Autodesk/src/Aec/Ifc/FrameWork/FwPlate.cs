@@ -1,4 +1,3 @@
-using Autodesk.Aec.DatabaseServices;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

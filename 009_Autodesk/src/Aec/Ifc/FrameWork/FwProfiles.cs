@@ -107,7 +107,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwArbitaryClosedProfile(IBSE.OdDAIObjectId* hOdProfile)
+        public unsafe FwArbitaryClosedProfile(OdDAIObjectId* hOdProfile)
             : base(hOdProfile)
         {
             try
@@ -243,7 +243,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwCircleProfile(IBSE.OdDAIObjectId* hOdCircleProfile)
+        public unsafe FwCircleProfile(OdDAIObjectId* hOdCircleProfile)
             : base(hOdCircleProfile)
         {
             try
@@ -402,7 +402,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 throw;
             }
         }
-        public unsafe FwCenterLineProfile(IBSE.OdDAIObjectId* hOdProfile)
+        public unsafe FwCenterLineProfile(OdDAIObjectId* hOdProfile)
             : base(hOdProfile)
         {
             try

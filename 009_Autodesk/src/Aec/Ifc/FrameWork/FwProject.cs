@@ -1,6 +1,5 @@
-using Autodesk.Aec.DatabaseServices;
+using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
 using Autodesk.Aec.Ifc.Common;
-using Autodesk.Aec.OdaP20Ifc20x3F.Runtime;
 using System;
 using System.Collections;
 using System.Collections.Generic;

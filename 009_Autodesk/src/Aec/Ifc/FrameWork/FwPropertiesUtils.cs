@@ -1,6 +1,3 @@
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Geometry;
-using Autodesk.Aec.IFC.InterchangeLayer;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Teigha.TD;
-using Teigha.Core;
 
-using Autodesk.Aec.ArxDbg;
-using Autodesk.Aec.Ifc.FrameWork.Utility;
 using Autodesk.Aec.Ifc.FrameWork;
 
 namespace Autodesk.Aec.Ifc.FrameWork

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using Teigha.TD;
-using Teigha.Core;
 
-using Autodesk.Aec.ArxDbg;
-using Autodesk.Aec.Ifc.FrameWork.Utility;
 using Autodesk.Aec.Ifc.FrameWork;
 
 namespace Autodesk.Aec.Ifc.FrameWork

@@ -1,5 +1,3 @@
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.PropertyData.DatabaseServices;
 using System;
 
 namespace Autodesk.Aec.Ifc.FrameWork

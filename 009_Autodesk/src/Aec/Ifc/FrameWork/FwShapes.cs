@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.Aec.Ifc.DataTypes;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

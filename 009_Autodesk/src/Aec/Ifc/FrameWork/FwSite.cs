@@ -1,20 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Autodesk.Aec.DatabaseServices;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using OdDgn4abmLib;
-using Autodesk.Aec.Ifc.FrameWork.OdSurface;
-using Autodesk.Aec.Ifc.FrameWork.OdGeometry;
-using Autodesk.Aec.Ifc.FrameWork.OdRepresentation;
-using Autodesk.Aec.Geometry.Objects;
-using Autodesk.Aec.Ifc.FrameWork.OdProperty;
 
 
 namespace Autodesk.Aec.Ifc.FrameWork

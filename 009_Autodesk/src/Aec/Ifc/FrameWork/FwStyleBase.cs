@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.Geometry;
-using Autodesk.Aec.IFC.InterchangeLayer;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

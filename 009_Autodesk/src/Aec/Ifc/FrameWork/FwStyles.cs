@@ -1,6 +1,4 @@
 using System;
-using Autodesk.Aec.Ifc.CoreFramework;
-using Autodesk.Aec.Ifc.CoreFramework.OdDAIWBase.Internal;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Autodesk.Aec.Ifc.CoreFramework;
-using Autodesk.Aec.Ifc.CoreFramework.OdDAIWBase.Internal;
-using Autodesk.Aec.Ifc.FrameWork.Internal;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms ;
 using System.Runtime.InteropServices ;
-using Autodesk.Aec.DatabaseServices;
 
-using AecPropertyData5Lib;
-using OdPropertyData;
-using OdPs;
-using OdDa;
 
 using Autodesk.Aec.Ifc.Common;
 
 using Autodesk.Aec.Ifc.FrameWork.OdDaiUtil;
-using Autodesk.Aec.Ifc.FrameWork.OdProperty;
-using Autodesk.Aec.Ifc.FrameWork.OdRepresentation;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

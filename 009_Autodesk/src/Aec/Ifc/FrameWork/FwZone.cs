@@ -1,6 +1,3 @@
-using Autodesk.Aec.Ifc.CoreFramework;
-using Autodesk.Aec.Ifc.CoreFramework.OdDAIWBase.Internal;
-using Autodesk.Aec.Ifc.FrameWork.Internal;
 using System.Runtime.InteropServices;
 
 namespace Autodesk.Aec.Ifc.FrameWork

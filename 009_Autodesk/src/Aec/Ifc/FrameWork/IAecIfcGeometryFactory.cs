@@ -1,5 +1,4 @@
 using Autodesk.Aec;
-using Autodesk.Aec.Geometry;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {

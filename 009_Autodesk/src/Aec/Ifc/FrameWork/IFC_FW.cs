@@ -1,5 +1,4 @@
 using Autodesk.Aec.Ifc;							// For accessing IFC-SDK API definitions
-using arx;										// For accessing ODRX API definitions
 using System;
 using System.Collections.Generic;
 using System.Linq;

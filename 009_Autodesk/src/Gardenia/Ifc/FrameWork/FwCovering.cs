@@ -1,4 +1,4 @@
-namespace Autodesk.Gardenia.Ifc.FrameWork
+namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>
 	/// Covering element whose predefined type starts as kNOTDEFINED until a caller sets it.

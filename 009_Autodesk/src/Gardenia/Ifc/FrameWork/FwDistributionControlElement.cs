@@ -1,4 +1,4 @@
-namespace Autodesk.Gardenia.Ifc.FrameWork
+namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>
 	/// Control element whose identifier starts as an empty string, never null, after construction.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-namespace Autodesk.Gardenia.Ifc.FrameWork
+namespace Autodesk.Aec.Ifc.FrameWork
 {
 	unsafe public class FwDistributionFlowElement : FwDistributionElementBase
 	{

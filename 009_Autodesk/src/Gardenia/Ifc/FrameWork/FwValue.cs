@@ -1,7 +1,7 @@
 using System;
 using OdDAI;
 
-namespace Autodesk.Gardenia.Ifc.FrameWork
+namespace Autodesk.Aec.Ifc.FrameWork
 {
 	public partial class FwValue
 	{

@@ -1,0 +1,42 @@
+using System;
+
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	/// <summary>
+	/// A building or distribution element (IfcElement).
+	/// </summary>
+	public abstract class FwElementBase : FwProductBase
+	{
+		protected unsafe FwElementBase(OdDAIObjectId* hOdElement)
+			: base(hOdElement)
+		{
+		}
+
+		protected FwElementBase(ref string globalId, ref string name)
+			: base(ref globalId, ref name)
+		{
+		}
+
+		/// <summary>Whether the element's material comes from its style (elements with styles override this).</summary>
+		public virtual bool HasMaterialOnStyle()
+		{
+			return false;
+		}
+
+		/// <summary>Reads the element's presentation (colour, material) from the IFC model.</summary>
+		protected virtual void RetrieveObjectPresentation()
+		{
+		}
+
+		/// <summary>The presentation of the element's material (null when it has none).</summary>
+		protected virtual FwGeneralPresentation GetMaterialPresentation()
+		{
+			return null;
+		}
+
+		/// <summary>Reads the element's layer assignment from the IFC model.</summary>
+		protected virtual void RetrieveLayer()
+		{
+		}
+	}
+}

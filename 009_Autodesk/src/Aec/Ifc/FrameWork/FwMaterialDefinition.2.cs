@@ -1,0 +1,16 @@
+namespace Autodesk.Aec.Ifc.FrameWork
+{
+	public partial class FwMaterialDefinition
+	{
+		/// <summary>
+		/// Allocates the native object this wrapper owns (zeroed storage of its size; the native half,
+		/// absent here, gives it its state).
+		/// </summary>
+		private unsafe void Initialize()
+		{
+			m_pOdImp = (OdIfcMaterialDefinition*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(OdIfcMaterialDefinition));
+			for (int i = 0; i < sizeof(OdIfcMaterialDefinition); i++)
+				((byte*)m_pOdImp)[i] = 0;
+		}
+	}
+}

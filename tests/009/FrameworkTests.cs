@@ -1,0 +1,80 @@
+using System;
+using Autodesk.Aec.Ifc.FrameWork;
+using Xunit;
+
+namespace Tests.P009
+{
+    public class FrameworkTests
+    {
+        private static FwUnitMeasurements Units(FwUnit.enumDrawingUnits length, FwUnit.enumAngleMeasure angle)
+        {
+            return new FwUnitMeasurements
+            {
+                LengthUnit = new FwLengthMeasure(length),
+                AngleUnit = new FwAngleMeasure(angle),
+                AreaUnit = new FwAreaMeasure(length),
+                VolumeUnit = new FwVolumeMeasure(length),
+            };
+        }
+
+        [Fact]
+        public void ConverterTurnsMillimetresIntoMetresAndDegreesIntoRadians()
+        {
+            var source = Units(FwUnit.enumDrawingUnits.kMilliMeters, FwUnit.enumAngleMeasure.kDegree);
+            var target = Units(FwUnit.enumDrawingUnits.kMeters, FwUnit.enumAngleMeasure.kRadian);
+            using (var converter = new FwUnitConverter(source, target))
+            {
+                Assert.Equal(1.5, converter.Convert(FwUnit.enumDrawingUnits.kMilliMeters, 1500), 9);
+                Assert.Equal(0.254, converter.Convert(FwUnit.enumDrawingUnits.kInch, 10), 9);
+                Assert.Equal(7.0, converter.Convert(FwUnit.enumDrawingUnits.kMeters, 7), 9);
+                Assert.Equal(Math.PI, converter.ConvertAngleValue(FwUnit.enumAngleMeasure.kDegree, 180), 9);
+                Assert.Equal(Math.PI / 2, converter.ConvertAngleValue(90), 9);
+                Assert.Equal(2.0, converter.ConvertAreaValue(FwUnit.enumDrawingUnits.kMilliMeters, 2e6), 9);
+            }
+        }
+
+        [Fact]
+        public void PropertyValuesKeepTheirKindAndRejectUnknownOnes()
+        {
+            string name = "Reference", text = "DS-1";
+            var property = new FwPropertySingleValue(ref name) { Value = new FwValue(FwValue.enumSimpleValue.kIfcText, ref text) };
+            string read = null;
+            Assert.True(property.Value.GetValue(ref read));
+            Assert.Equal("DS-1", read);
+            Assert.Equal(FwValue.enumType.kString, property.Value.DataType);
+            double d = 0;
+            Assert.False(property.Value.GetValue(ref d));
+
+            var flag = new FwValue(FwValue.enumSimpleValue.kIfcBoolean, true);
+            bool b = false;
+            Assert.True(flag.GetValue(ref b));
+            Assert.True(b);
+
+            var bad = new FwValue.SingleValue { m_objvaluetype = (enumValueType)200, m_objvalue = new object[] { 1.0 } };
+            Assert.Throws<FwException>(() => new FwValue(bad));
+        }
+
+        [Fact]
+        public void CleanupControllerRunsTheRegisteredControllers()
+        {
+            var helper = FwElementHandleHelper.GetInstance();
+            helper.RegisterMe();
+            helper.RegisterMe();
+            helper[7UL] = "element";
+            FwCleanupController.GetInstance().CleanupOverall();
+            Assert.Empty(helper);
+            helper[8UL] = "element";
+            FwCleanupController.GetInstance().InitializeAll();
+            Assert.Empty(helper);
+        }
+
+        [Fact]
+        public void MepTypeStylesKeepNameAndPredefinedType()
+        {
+            var style = new FwPipeFittingType("Elbow 90", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND);
+            Assert.Equal("Elbow 90", style.Name);
+            Assert.Equal(FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND, style.PredefinedType);
+            Assert.False(style.HasOdHandle());
+        }
+    }
+}
