@@ -39,7 +39,7 @@ namespace Autodesk.Aec.Ifc.Interop
 		protected override FwStyleBase createFwTypeObject(DictionaryRecord style)
 		{
 			return new FwCableCarrierSegmentType(style.AlternateName,
-				FwIfcCableCarrierSegmentTypeEnumVal.CABLETRAYSEGMENT);
+				FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLETRAYSEGMENT);
 		}
 	}
 }

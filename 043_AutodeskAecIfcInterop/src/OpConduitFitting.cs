@@ -38,7 +38,7 @@ namespace Autodesk.Aec.Ifc.Interop
 		/// </summary>
 		protected override FwStyleBase createFwTypeObject(DictionaryRecord style)
 		{
-			FwIfcCableCarrierFittingTypeEnumVal predefinedType = FwIfcCableCarrierFittingTypeEnumVal.USERDEFINED;
+			FwIfcCableCarrierFittingTypeEnumVal predefinedType = FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_USERDEFINED;
 
 			// The style must be a ConduitFittingStyle, because its Type is read without a null
 			// check.
@@ -47,16 +47,16 @@ namespace Autodesk.Aec.Ifc.Interop
 			switch (aecbPredefinedType)
 			{
 				case (Autodesk.Aec.Building.DatabaseServices.Type.Bend):
-					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.BEND;
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_BEND;
 					break;
 				case (Autodesk.Aec.Building.DatabaseServices.Type.Reducer):
-					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.REDUCER;
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.kIfcREDUCER;
 					break;
 				case (Autodesk.Aec.Building.DatabaseServices.Type.Cross):
-					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.CROSS;
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.kIfcCROSS;
 					break;
 				case (Autodesk.Aec.Building.DatabaseServices.Type.Tee):
-					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.TEE;
+					predefinedType = FwIfcCableCarrierFittingTypeEnumVal.kIfcTEE;
 					break;
 			}
 

@@ -37,7 +37,7 @@ namespace Autodesk.Aec.Ifc.Interop
 
 		protected override FwStyleBase createFwTypeObject(DictionaryRecord style)
 		{
-			return new FwDuctSegmentType(style.AlternateName, FwIfcDuctSegmentTypeEnumVal.RIGIDSEGMENT);
+			return new FwDuctSegmentType(style.AlternateName, FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_RIGIDSEGMENT);
 		}
 	}
 }

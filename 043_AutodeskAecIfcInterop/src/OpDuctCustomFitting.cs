@@ -51,7 +51,7 @@ namespace Autodesk.Aec.Ifc.Interop
 			{
 				name = style.Name;
 			}
-			return new FwDuctFittingType(name, FwIfcDuctFittingTypeEnumVal.USERDEFINED);
+			return new FwDuctFittingType(name, FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_USERDEFINED);
 		}
 	}
 }

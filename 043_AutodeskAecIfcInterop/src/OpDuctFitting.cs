@@ -42,7 +42,7 @@ namespace Autodesk.Aec.Ifc.Interop
         protected override FwStyleBase createFwTypeObject(Autodesk.Aec.Building.DatabaseServices.DictionaryRecord style)
         {
             // Any style type not listed below stays USERDEFINED.
-            FwIfcDuctFittingTypeEnumVal val = FwIfcDuctFittingTypeEnumVal.USERDEFINED;
+            FwIfcDuctFittingTypeEnumVal val = FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_USERDEFINED;
             // The cast result is used without a null check, so the style passed in must be a
             // DuctFittingStyle.
             Autodesk.Aec.Building.Hvac.DatabaseServices.DuctFittingStyle ductStyle = style as Autodesk.Aec.Building.Hvac.DatabaseServices.DuctFittingStyle;
@@ -51,20 +51,20 @@ namespace Autodesk.Aec.Ifc.Interop
             // all become JUNCTION.
             switch (type)
             {
-                case (Autodesk.Aec.Building.DatabaseServices.Type)300: val = FwIfcDuctFittingTypeEnumVal.BEND; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)300: val = FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_BEND; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)301:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)302:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)303:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)304:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)315: val = FwIfcDuctFittingTypeEnumVal.JUNCTION; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)315: val = FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_JUNCTION; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)305:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)306:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)307:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)312:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)313:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)314: val = FwIfcDuctFittingTypeEnumVal.TRANSITION; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)314: val = FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_TRANSITION; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)308:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)311: val = FwIfcDuctFittingTypeEnumVal.CONNECTOR; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)311: val = FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_CONNECTOR; break;
                 default: break;
             }
             // The alternate name is passed through as is, even when empty.

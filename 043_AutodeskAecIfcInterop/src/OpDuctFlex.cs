@@ -53,7 +53,7 @@ namespace Autodesk.Aec.Ifc.Interop
         /// </summary>
         protected override FwStyleBase createFwTypeObject(Autodesk.Aec.Building.DatabaseServices.DictionaryRecord style)
         {
-            return new FwDuctSegmentType(style.AlternateName, FwIfcDuctSegmentTypeEnumVal.FLEXIBLESEGMENT);
+            return new FwDuctSegmentType(style.AlternateName, FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_FLEXIBLESEGMENT);
         }
         #endregion
     }

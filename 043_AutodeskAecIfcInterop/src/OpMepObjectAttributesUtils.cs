@@ -648,10 +648,10 @@ namespace Autodesk.Aec.Ifc.Interop
                 // reuse it unchanged.
                 if (OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", FwIfcDuctSegmentTypeEnumVal.RIGIDSEGMENT);
-                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", FwIfcDuctSegmentTypeEnumVal.FLEXIBLESEGMENT);
-                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcDuctSegmentTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcDuctSegmentTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_RIGIDSEGMENT);
+                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_FLEXIBLESEGMENT);
+                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_NOTDEFINED);
                 }
 
                 // Starts empty so that a property value of another type still yields a key for the
@@ -684,15 +684,15 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("BEND", FwIfcDuctFittingTypeEnumVal.BEND);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("CONNECTOR", FwIfcDuctFittingTypeEnumVal.CONNECTOR);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("ENTRY", FwIfcDuctFittingTypeEnumVal.ENTRY);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("EXIT", FwIfcDuctFittingTypeEnumVal.EXIT);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("JUNCTION", FwIfcDuctFittingTypeEnumVal.JUNCTION);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("OBSTRUCTION", FwIfcDuctFittingTypeEnumVal.OBSTRUCTION);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("TRANSITION", FwIfcDuctFittingTypeEnumVal.TRANSITION);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcDuctFittingTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcDuctFittingTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("BEND", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_BEND);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("CONNECTOR", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_CONNECTOR);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("ENTRY", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_ENTRY);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("EXIT", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_EXIT);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("JUNCTION", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_JUNCTION);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("OBSTRUCTION", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_OBSTRUCTION);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("TRANSITION", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_TRANSITION);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_NOTDEFINED);
                 }
 
                 string strDuctFittingTyp = string.Empty;
@@ -722,14 +722,14 @@ namespace Autodesk.Aec.Ifc.Interop
                     // CULVERT is added only when the active schema is not 2x and is 4x; under any
                     // other schema the table holds just the entries added below.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("CULVERT", FwIfcPipeSegmentTypeEnumVal.CULVERT);
+                        OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("CULVERT", FwIfcPipeSegmentTypeEnumVal.kIfcCULVERT);
 
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", FwIfcPipeSegmentTypeEnumVal.FLEXIBLESEGMENT);
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", FwIfcPipeSegmentTypeEnumVal.RIGIDSEGMENT);
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("GUTTER", FwIfcPipeSegmentTypeEnumVal.GUTTER);
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("SPOOL", FwIfcPipeSegmentTypeEnumVal.SPOOL);
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcPipeSegmentTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcPipeSegmentTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_FLEXIBLESEGMENT);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_RIGIDSEGMENT);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("GUTTER", FwIfcPipeSegmentTypeEnumVal.kIfcGUTTER);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("SPOOL", FwIfcPipeSegmentTypeEnumVal.kIfcSPOOL);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_NOTDEFINED);
                 }
 
                 string strPipeSegtype = string.Empty;
@@ -756,15 +756,15 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("BEND", FwIfcPipeFittingTypeEnumVal.BEND);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("CONNECTOR", FwIfcPipeFittingTypeEnumVal.CONNECTOR);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("ENTRY", FwIfcPipeFittingTypeEnumVal.ENTRY);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("EXIT", FwIfcPipeFittingTypeEnumVal.EXIT);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("JUNCTION", FwIfcPipeFittingTypeEnumVal.JUNCTION);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("OBSTRUCTION", FwIfcPipeFittingTypeEnumVal.OBSTRUCTION);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("TRANSITION", FwIfcPipeFittingTypeEnumVal.TRANSITION);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcPipeFittingTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcPipeFittingTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("BEND", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("CONNECTOR", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_CONNECTOR);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("ENTRY", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_ENTRY);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("EXIT", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_EXIT);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("JUNCTION", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_JUNCTION);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("OBSTRUCTION", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_OBSTRUCTION);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("TRANSITION", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_TRANSITION);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_NOTDEFINED);
                 }
 
                 string strPipeFittingTyp = string.Empty;
@@ -791,12 +791,12 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLELADDERSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.CABLELADDERSEGMENT);
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLETRAYSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.CABLETRAYSEGMENT);
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLETRUNKINGSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.CABLETRUNKINGSEGMENT);
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CONDUITSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.CONDUITSEGMENT);
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcCableCarrierSegmentTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcCableCarrierSegmentTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLELADDERSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLELADDERSEGMENT);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLETRAYSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLETRAYSEGMENT);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CABLETRUNKINGSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLETRUNKINGSEGMENT);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("CONDUITSEGMENT", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCONDUITSEGMENT);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("USERDEFINED", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLECARRIERSEGMENTTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLECARRIERSEGMENTTYPEENUM_NOTDEFINED);
                 }
 
                 string strCableSegtype = string.Empty;
@@ -823,12 +823,12 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("BEND", FwIfcCableCarrierFittingTypeEnumVal.BEND);
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("CROSS", FwIfcCableCarrierFittingTypeEnumVal.CROSS);
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("REDUCER", FwIfcCableCarrierFittingTypeEnumVal.REDUCER);
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("TEE", FwIfcCableCarrierFittingTypeEnumVal.TEE);
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcCableCarrierFittingTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcCableCarrierFittingTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("BEND", FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_BEND);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("CROSS", FwIfcCableCarrierFittingTypeEnumVal.kIfcCROSS);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("REDUCER", FwIfcCableCarrierFittingTypeEnumVal.kIfcREDUCER);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("TEE", FwIfcCableCarrierFittingTypeEnumVal.kIfcTEE);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("USERDEFINED", FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum.Add("NOTDEFINED", FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_NOTDEFINED);
                 }
 
                 string strCableFittingTyp = string.Empty;
@@ -860,12 +860,12 @@ namespace Autodesk.Aec.Ifc.Interop
                     // only USERDEFINED and NOTDEFINED are accepted for junction boxes.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("DATA", FwIfcJunctionBoxTypeEnumVal.DATA);
-                        OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("POWER", FwIfcJunctionBoxTypeEnumVal.POWER);
+                        OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("DATA", FwIfcJunctionBoxTypeEnumVal.kIfcDATA);
+                        OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("POWER", FwIfcJunctionBoxTypeEnumVal.kIfcPOWER);
                     }
 
-                    OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("USERDEFINED", FwIfcJunctionBoxTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("NOTDEFINED", FwIfcJunctionBoxTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("USERDEFINED", FwIfcJunctionBoxTypeEnumVal.kIfcJUNCTIONBOXTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Add("NOTDEFINED", FwIfcJunctionBoxTypeEnumVal.kIfcJUNCTIONBOXTYPEENUM_NOTDEFINED);
                 }
 
                 string strJucBoxtype = string.Empty;
@@ -895,12 +895,12 @@ namespace Autodesk.Aec.Ifc.Interop
                     // SECURITYLIGHTING is added only for a 4x schema that is not also 2x; the
                     // three entries below are added under every schema.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("SECURITYLIGHTING", FwIfcLightFixtureTypeEnumVal.SECURITYLIGHTING);
+                        OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("SECURITYLIGHTING", FwIfcLightFixtureTypeEnumVal.kIfcSECURITYLIGHTING);
 
-                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("POINTSOURCE", FwIfcLightFixtureTypeEnumVal.POINTSOURCE);
-                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("DIRECTIONSOURCE", FwIfcLightFixtureTypeEnumVal.DIRECTIONSOURCE);
-                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("USERDEFINED", FwIfcLightFixtureTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("NOTDEFINED", FwIfcLightFixtureTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("POINTSOURCE", FwIfcLightFixtureTypeEnumVal.kIfcPOINTSOURCE);
+                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("DIRECTIONSOURCE", FwIfcLightFixtureTypeEnumVal.kIfcDIRECTIONSOURCE);
+                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("USERDEFINED", FwIfcLightFixtureTypeEnumVal.kIfcLIGHTFIXTURETYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Add("NOTDEFINED", FwIfcLightFixtureTypeEnumVal.kIfcLIGHTFIXTURETYPEENUM_NOTDEFINED);
                 }
 
                 string strLghtFixtureTyp = string.Empty;
@@ -931,15 +931,15 @@ namespace Autodesk.Aec.Ifc.Interop
                     // below are shared by all schemas.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("DATAOUTLET", FwIfcOutletTypeEnumVal.DATAOUTLET);
-                        OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("TELEPHONEOUTLET", FwIfcOutletTypeEnumVal.TELEPHONEOUTLET);
+                        OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("DATAOUTLET", FwIfcOutletTypeEnumVal.kIfcDATAOUTLET);
+                        OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("TELEPHONEOUTLET", FwIfcOutletTypeEnumVal.kIfcTELEPHONEOUTLET);
                     }
 
-                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("AUDIOVISUALOUTLET", FwIfcOutletTypeEnumVal.AUDIOVISUALOUTLET);
-                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("COMMUNICATIONSOUTLET", FwIfcOutletTypeEnumVal.COMMUNICATIONSOUTLET);
-                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("POWEROUTLET", FwIfcOutletTypeEnumVal.POWEROUTLET);
-                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("USERDEFINED", FwIfcOutletTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("NOTDEFINED", FwIfcOutletTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("AUDIOVISUALOUTLET", FwIfcOutletTypeEnumVal.kIfcAUDIOVISUALOUTLET);
+                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("COMMUNICATIONSOUTLET", FwIfcOutletTypeEnumVal.kIfcCOMMUNICATIONSOUTLET);
+                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("POWEROUTLET", FwIfcOutletTypeEnumVal.kIfcPOWEROUTLET);
+                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("USERDEFINED", FwIfcOutletTypeEnumVal.kIfcOUTLETTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Add("NOTDEFINED", FwIfcOutletTypeEnumVal.kIfcOUTLETTYPEENUM_NOTDEFINED);
                 }
 
                 string strOtlTyp = string.Empty;
@@ -971,34 +971,34 @@ namespace Autodesk.Aec.Ifc.Interop
                     // The keys added after this block are common to both.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CO2SENSOR", FwIfcSensorTypeEnumVal.CO2SENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CO2SENSOR", FwIfcSensorTypeEnumVal.kIfcCO2SENSOR);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CONDUCTANCESENSOR", FwIfcSensorTypeEnumVal.CONDUCTANCESENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CONTACTSENSOR", FwIfcSensorTypeEnumVal.CONTACTSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("IONCONCENTRATIONSENSOR", FwIfcSensorTypeEnumVal.IONCONCENTRATIONSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("LEVELSENSOR", FwIfcSensorTypeEnumVal.LEVELSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("PHSENSOR", FwIfcSensorTypeEnumVal.PHSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("RADIATIONSENSOR", FwIfcSensorTypeEnumVal.RADIATIONSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("RADIOACTIVITYSENSOR", FwIfcSensorTypeEnumVal.RADIOACTIVITYSENSOR);
-                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("WINDSENSOR", FwIfcSensorTypeEnumVal.WINDSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CONDUCTANCESENSOR", FwIfcSensorTypeEnumVal.kIfcCONDUCTANCESENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("CONTACTSENSOR", FwIfcSensorTypeEnumVal.kIfcCONTACTSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("IONCONCENTRATIONSENSOR", FwIfcSensorTypeEnumVal.kIfcIONCONCENTRATIONSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("LEVELSENSOR", FwIfcSensorTypeEnumVal.kIfcLEVELSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("PHSENSOR", FwIfcSensorTypeEnumVal.kIfcPHSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("RADIATIONSENSOR", FwIfcSensorTypeEnumVal.kIfcRADIATIONSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("RADIOACTIVITYSENSOR", FwIfcSensorTypeEnumVal.kIfcRADIOACTIVITYSENSOR);
+                        OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("WINDSENSOR", FwIfcSensorTypeEnumVal.kIfcWINDSENSOR);
                     }
 
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("FIRESENSOR", FwIfcSensorTypeEnumVal.FIRESENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("FLOWSENSOR", FwIfcSensorTypeEnumVal.FLOWSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("GASSENSOR", FwIfcSensorTypeEnumVal.GASSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("HEATSENSOR", FwIfcSensorTypeEnumVal.HEATSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("HUMIDITYSENSOR", FwIfcSensorTypeEnumVal.HUMIDITYSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("LIGHTSENSOR", FwIfcSensorTypeEnumVal.LIGHTSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("MOISTURESENSOR", FwIfcSensorTypeEnumVal.MOISTURESENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("MOVEMENTSENSOR", FwIfcSensorTypeEnumVal.MOVEMENTSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("PRESSURESENSOR", FwIfcSensorTypeEnumVal.PRESSURESENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("SMOKESENSOR", FwIfcSensorTypeEnumVal.SMOKESENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("SOUNDSENSOR", FwIfcSensorTypeEnumVal.SOUNDSENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("TEMPERATURESENSOR", FwIfcSensorTypeEnumVal.TEMPERATURESENSOR);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("USERDEFINED", FwIfcSensorTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("NOTDEFINED", FwIfcSensorTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("FIRESENSOR", FwIfcSensorTypeEnumVal.kIfcFIRESENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("FLOWSENSOR", FwIfcSensorTypeEnumVal.kIfcFLOWSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("GASSENSOR", FwIfcSensorTypeEnumVal.kIfcGASSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("HEATSENSOR", FwIfcSensorTypeEnumVal.kIfcHEATSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("HUMIDITYSENSOR", FwIfcSensorTypeEnumVal.kIfcHUMIDITYSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("LIGHTSENSOR", FwIfcSensorTypeEnumVal.kIfcLIGHTSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("MOISTURESENSOR", FwIfcSensorTypeEnumVal.kIfcMOISTURESENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("MOVEMENTSENSOR", FwIfcSensorTypeEnumVal.kIfcMOVEMENTSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("PRESSURESENSOR", FwIfcSensorTypeEnumVal.kIfcPRESSURESENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("SMOKESENSOR", FwIfcSensorTypeEnumVal.kIfcSMOKESENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("SOUNDSENSOR", FwIfcSensorTypeEnumVal.kIfcSOUNDSENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("TEMPERATURESENSOR", FwIfcSensorTypeEnumVal.kIfcTEMPERATURESENSOR);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("USERDEFINED", FwIfcSensorTypeEnumVal.kIfcSENSORTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Add("NOTDEFINED", FwIfcSensorTypeEnumVal.kIfcSENSORTYPEENUM_NOTDEFINED);
                 }
 
                 string strIfcTypeSensor = string.Empty;
@@ -1029,18 +1029,18 @@ namespace Autodesk.Aec.Ifc.Interop
                     // the shared keys follow.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("DIMMERSWITCH", FwIfcSwitchingDeviceTypeEnumVal.DIMMERSWITCH);
-                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("KEYPAD", FwIfcSwitchingDeviceTypeEnumVal.KEYPAD);
-                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("MOMENTARYSWITCH", FwIfcSwitchingDeviceTypeEnumVal.MOMENTARYSWITCH);
-                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("SELECTORSWITCH", FwIfcSwitchingDeviceTypeEnumVal.SELECTORSWITCH);
+                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("DIMMERSWITCH", FwIfcSwitchingDeviceTypeEnumVal.kIfcDIMMERSWITCH);
+                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("KEYPAD", FwIfcSwitchingDeviceTypeEnumVal.kIfcKEYPAD);
+                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("MOMENTARYSWITCH", FwIfcSwitchingDeviceTypeEnumVal.kIfcMOMENTARYSWITCH);
+                        OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("SELECTORSWITCH", FwIfcSwitchingDeviceTypeEnumVal.kIfcSELECTORSWITCH);
                     }
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("CONTACTOR", FwIfcSwitchingDeviceTypeEnumVal.CONTACTOR);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("EMERGENCYSTOP", FwIfcSwitchingDeviceTypeEnumVal.EMERGENCYSTOP);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("STARTER", FwIfcSwitchingDeviceTypeEnumVal.STARTER);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("SWITCHDISCONNECTOR", FwIfcSwitchingDeviceTypeEnumVal.SWITCHDISCONNECTOR);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("TOGGLESWITCH", FwIfcSwitchingDeviceTypeEnumVal.TOGGLESWITCH);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("USERDEFINED", FwIfcSwitchingDeviceTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("NOTDEFINED", FwIfcSwitchingDeviceTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("CONTACTOR", FwIfcSwitchingDeviceTypeEnumVal.kIfcCONTACTOR);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("EMERGENCYSTOP", FwIfcSwitchingDeviceTypeEnumVal.kIfcEMERGENCYSTOP);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("STARTER", FwIfcSwitchingDeviceTypeEnumVal.kIfcSTARTER);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("SWITCHDISCONNECTOR", FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHDISCONNECTOR);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("TOGGLESWITCH", FwIfcSwitchingDeviceTypeEnumVal.kIfcTOGGLESWITCH);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("USERDEFINED", FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHINGDEVICETYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Add("NOTDEFINED", FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHINGDEVICETYPEENUM_NOTDEFINED);
                 }
 
                 string strIfcTypeSwitchingDevice = string.Empty;
@@ -1072,21 +1072,21 @@ namespace Autodesk.Aec.Ifc.Interop
                     // are added under both.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("EYEBALL", FwIfcAirTerminalTypeEnumVal.EYEBALL);
-                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("IRIS", FwIfcAirTerminalTypeEnumVal.IRIS);
-                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LINEARGRILLE", FwIfcAirTerminalTypeEnumVal.LINEARGRILLE);
-                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LINEARDIFFUSER", FwIfcAirTerminalTypeEnumVal.LINEARDIFFUSER);
+                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("EYEBALL", FwIfcAirTerminalTypeEnumVal.kIfcEYEBALL);
+                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("IRIS", FwIfcAirTerminalTypeEnumVal.kIfcIRIS);
+                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LINEARGRILLE", FwIfcAirTerminalTypeEnumVal.kIfcLINEARGRILLE);
+                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LINEARDIFFUSER", FwIfcAirTerminalTypeEnumVal.kIfcLINEARDIFFUSER);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LOUVRE", FwIfcAirTerminalTypeEnumVal.LOUVRE);
+                        OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("LOUVRE", FwIfcAirTerminalTypeEnumVal.kIfcLOUVRE);
                     }
 
-                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("GRILLE", FwIfcAirTerminalTypeEnumVal.GRILLE);
-                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("REGISTER", FwIfcAirTerminalTypeEnumVal.REGISTER);
-                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("DIFFUSER", FwIfcAirTerminalTypeEnumVal.DIFFUSER);
-                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcAirTerminalTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcAirTerminalTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("GRILLE", FwIfcAirTerminalTypeEnumVal.kIfcGRILLE);
+                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("REGISTER", FwIfcAirTerminalTypeEnumVal.kIfcREGISTER);
+                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("DIFFUSER", FwIfcAirTerminalTypeEnumVal.kIfcDIFFUSER);
+                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcAirTerminalTypeEnumVal.kIfcAIRTERMINALTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcAirTerminalTypeEnumVal.kIfcAIRTERMINALTYPEENUM_NOTDEFINED);
                 }
 
                 string strIfcTypeAirTerminal = string.Empty;
@@ -1118,41 +1118,41 @@ namespace Autodesk.Aec.Ifc.Interop
                     // both.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("COMPUTER", FwIfcElectricApplianceTypeEnumVal.COMPUTER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("DIRECTWATERHEATER", FwIfcElectricApplianceTypeEnumVal.DIRECTWATERHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("ELECTRICHEATER", FwIfcElectricApplianceTypeEnumVal.ELECTRICHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FACSIMILE", FwIfcElectricApplianceTypeEnumVal.FACSIMILE);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("INDIRECTWATERHEATER", FwIfcElectricApplianceTypeEnumVal.INDIRECTWATERHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("PRINTER", FwIfcElectricApplianceTypeEnumVal.PRINTER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("RADIANTHEATER", FwIfcElectricApplianceTypeEnumVal.RADIANTHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("SCANNER", FwIfcElectricApplianceTypeEnumVal.SCANNER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TELEPHONE", FwIfcElectricApplianceTypeEnumVal.TELEPHONE);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TV", FwIfcElectricApplianceTypeEnumVal.TV);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WATERHEATER", FwIfcElectricApplianceTypeEnumVal.WATERHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WATERCOOLER", FwIfcElectricApplianceTypeEnumVal.WATERCOOLER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("COMPUTER", FwIfcElectricApplianceTypeEnumVal.kIfcCOMPUTER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("DIRECTWATERHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcDIRECTWATERHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("ELECTRICHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FACSIMILE", FwIfcElectricApplianceTypeEnumVal.kIfcFACSIMILE);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("INDIRECTWATERHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcINDIRECTWATERHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("PRINTER", FwIfcElectricApplianceTypeEnumVal.kIfcPRINTER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("RADIANTHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcRADIANTHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("SCANNER", FwIfcElectricApplianceTypeEnumVal.kIfcSCANNER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TELEPHONE", FwIfcElectricApplianceTypeEnumVal.kIfcTELEPHONE);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TV", FwIfcElectricApplianceTypeEnumVal.kIfcTV);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WATERHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcWATERHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WATERCOOLER", FwIfcElectricApplianceTypeEnumVal.kIfcWATERCOOLER);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGELECTRICHEATER", FwIfcElectricApplianceTypeEnumVal.FREESTANDINGELECTRICHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERHEATER", FwIfcElectricApplianceTypeEnumVal.FREESTANDINGWATERHEATER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERCOOLER", FwIfcElectricApplianceTypeEnumVal.FREESTANDINGWATERCOOLER);
-                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("KITCHENMACHINE", FwIfcElectricApplianceTypeEnumVal.KITCHENMACHINE);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGELECTRICHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGELECTRICHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERHEATER", FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERHEATER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERCOOLER", FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERCOOLER);
+                        OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("KITCHENMACHINE", FwIfcElectricApplianceTypeEnumVal.kIfcKITCHENMACHINE);
                     }
 
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("DISHWASHER", FwIfcElectricApplianceTypeEnumVal.DISHWASHER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("ELECTRICCOOKER", FwIfcElectricApplianceTypeEnumVal.ELECTRICCOOKER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGFAN", FwIfcElectricApplianceTypeEnumVal.FREESTANDINGFAN);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREEZER", FwIfcElectricApplianceTypeEnumVal.FREEZER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FRIDGE_FREEZER", FwIfcElectricApplianceTypeEnumVal.FRIDGE_FREEZER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("HANDDRYER", FwIfcElectricApplianceTypeEnumVal.HANDDRYER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("MICROWAVE", FwIfcElectricApplianceTypeEnumVal.MICROWAVE);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("PHOTOCOPIER", FwIfcElectricApplianceTypeEnumVal.PHOTOCOPIER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("REFRIGERATOR", FwIfcElectricApplianceTypeEnumVal.REFRIGERATOR);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TUMBLEDRYER", FwIfcElectricApplianceTypeEnumVal.TUMBLEDRYER);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("VENDINGMACHINE", FwIfcElectricApplianceTypeEnumVal.VENDINGMACHINE);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WASHINGMACHINE", FwIfcElectricApplianceTypeEnumVal.WASHINGMACHINE);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricApplianceTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricApplianceTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("DISHWASHER", FwIfcElectricApplianceTypeEnumVal.kIfcDISHWASHER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("ELECTRICCOOKER", FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICCOOKER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGFAN", FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGFAN);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FREEZER", FwIfcElectricApplianceTypeEnumVal.kIfcFREEZER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("FRIDGE_FREEZER", FwIfcElectricApplianceTypeEnumVal.kIfcFRIDGE_FREEZER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("HANDDRYER", FwIfcElectricApplianceTypeEnumVal.kIfcHANDDRYER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("MICROWAVE", FwIfcElectricApplianceTypeEnumVal.kIfcMICROWAVE);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("PHOTOCOPIER", FwIfcElectricApplianceTypeEnumVal.kIfcPHOTOCOPIER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("REFRIGERATOR", FwIfcElectricApplianceTypeEnumVal.kIfcREFRIGERATOR);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("TUMBLEDRYER", FwIfcElectricApplianceTypeEnumVal.kIfcTUMBLEDRYER);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("VENDINGMACHINE", FwIfcElectricApplianceTypeEnumVal.kIfcVENDINGMACHINE);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("WASHINGMACHINE", FwIfcElectricApplianceTypeEnumVal.kIfcWASHINGMACHINE);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICAPPLIANCETYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICAPPLIANCETYPEENUM_NOTDEFINED);
                 }
 
                 string strIfcTypeElectricApplianc = string.Empty;
@@ -1179,18 +1179,18 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("BATH", FwIfcSanitaryTerminalTypeEnumVal.BATH);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("BIDET", FwIfcSanitaryTerminalTypeEnumVal.BIDET);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("CISTERN", FwIfcSanitaryTerminalTypeEnumVal.CISTERN);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SHOWER", FwIfcSanitaryTerminalTypeEnumVal.SHOWER);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SINK", FwIfcSanitaryTerminalTypeEnumVal.SINK);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SANITARYFOUNTAIN", FwIfcSanitaryTerminalTypeEnumVal.SANITARYFOUNTAIN);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("TOILETPAN", FwIfcSanitaryTerminalTypeEnumVal.TOILETPAN);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("URINAL", FwIfcSanitaryTerminalTypeEnumVal.URINAL);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("WASHHANDBASIN", FwIfcSanitaryTerminalTypeEnumVal.WASHHANDBASIN);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("WCSEAT", FwIfcSanitaryTerminalTypeEnumVal.WCSEAT);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcSanitaryTerminalTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcSanitaryTerminalTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("BATH", FwIfcSanitaryTerminalTypeEnumVal.kIfcBATH);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("BIDET", FwIfcSanitaryTerminalTypeEnumVal.kIfcBIDET);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("CISTERN", FwIfcSanitaryTerminalTypeEnumVal.kIfcCISTERN);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SHOWER", FwIfcSanitaryTerminalTypeEnumVal.kIfcSHOWER);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SINK", FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_SINK);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("SANITARYFOUNTAIN", FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYFOUNTAIN);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("TOILETPAN", FwIfcSanitaryTerminalTypeEnumVal.kIfcTOILETPAN);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("URINAL", FwIfcSanitaryTerminalTypeEnumVal.kIfcURINAL);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("WASHHANDBASIN", FwIfcSanitaryTerminalTypeEnumVal.kIfcWASHHANDBASIN);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("WCSEAT", FwIfcSanitaryTerminalTypeEnumVal.kIfcWCSEAT);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_NOTDEFINED);
                 }
 
                 string strSanitaryTyp = string.Empty;
@@ -1221,21 +1221,21 @@ namespace Autodesk.Aec.Ifc.Interop
                     // RADIATOR key; CONVECTOR and the generic values are shared.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("SECTIONALRADIATOR", FwIfcSpaceHeaterTypeEnumVal.SECTIONALRADIATOR);
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("PANELRADIATOR", FwIfcSpaceHeaterTypeEnumVal.PANELRADIATOR);
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("TUBULARRADIATOR", FwIfcSpaceHeaterTypeEnumVal.TUBULARRADIATOR);
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("BASEBOARDHEATER", FwIfcSpaceHeaterTypeEnumVal.BASEBOARDHEATER);
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("FINNEDTUBEUNIT", FwIfcSpaceHeaterTypeEnumVal.FINNEDTUBEUNIT);
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("UNITHEATER", FwIfcSpaceHeaterTypeEnumVal.UNITHEATER);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("SECTIONALRADIATOR", FwIfcSpaceHeaterTypeEnumVal.kIfcSECTIONALRADIATOR);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("PANELRADIATOR", FwIfcSpaceHeaterTypeEnumVal.kIfcPANELRADIATOR);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("TUBULARRADIATOR", FwIfcSpaceHeaterTypeEnumVal.kIfcTUBULARRADIATOR);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("BASEBOARDHEATER", FwIfcSpaceHeaterTypeEnumVal.kIfcBASEBOARDHEATER);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("FINNEDTUBEUNIT", FwIfcSpaceHeaterTypeEnumVal.kIfcFINNEDTUBEUNIT);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("UNITHEATER", FwIfcSpaceHeaterTypeEnumVal.kIfcUNITHEATER);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("RADIATOR", FwIfcSpaceHeaterTypeEnumVal.RADIATOR);
+                        OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("RADIATOR", FwIfcSpaceHeaterTypeEnumVal.kIfcRADIATOR);
                     }
 
-                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("CONVECTOR", FwIfcSpaceHeaterTypeEnumVal.CONVECTOR);
-                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("USERDEFINED", FwIfcSpaceHeaterTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("NOTDEFINED", FwIfcSpaceHeaterTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("CONVECTOR", FwIfcSpaceHeaterTypeEnumVal.kIfcCONVECTOR);
+                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("USERDEFINED", FwIfcSpaceHeaterTypeEnumVal.kIfcSPACEHEATERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Add("NOTDEFINED", FwIfcSpaceHeaterTypeEnumVal.kIfcSPACEHEATERTYPEENUM_NOTDEFINED);
                 }
 
                 string strSpaceHeatTyp = string.Empty;
@@ -1262,13 +1262,13 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("BREECHINGINLET", FwIfcFireSuppressionTerminalTypeEnumVal.BREECHINGINLET);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("FIREHYDRANT", FwIfcFireSuppressionTerminalTypeEnumVal.FIREHYDRANT);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("HOSEREEL", FwIfcFireSuppressionTerminalTypeEnumVal.HOSEREEL);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLER", FwIfcFireSuppressionTerminalTypeEnumVal.SPRINKLER);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLERDEFLECTOR", FwIfcFireSuppressionTerminalTypeEnumVal.SPRINKLERDEFLECTOR);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcFireSuppressionTerminalTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcFireSuppressionTerminalTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("BREECHINGINLET", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcBREECHINGINLET);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("FIREHYDRANT", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIREHYDRANT);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("HOSEREEL", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcHOSEREEL);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLER", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcSPRINKLER);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLERDEFLECTOR", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcSPRINKLERDEFLECTOR);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIRESUPPRESSIONTERMINALTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIRESUPPRESSIONTERMINALTYPEENUM_NOTDEFINED);
                 }
 
                 string strFireSupTrmnlTyp = string.Empty;
@@ -1299,20 +1299,20 @@ namespace Autodesk.Aec.Ifc.Interop
                     // 4x-only branch, so a 4x table holds just the shared keys below.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GREASEINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.GREASEINTERCEPTOR);
-                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("OILINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.OILINTERCEPTOR);
-                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("PETROLINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.PETROLINTERCEPTOR);
+                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GREASEINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.kIfcGREASEINTERCEPTOR);
+                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("OILINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.kIfcOILINTERCEPTOR);
+                        OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("PETROLINTERCEPTOR", FwIfcWasteTerminalTypeEnumVal.kIfcPETROLINTERCEPTOR);
                     }
 
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("FLOORTRAP", FwIfcWasteTerminalTypeEnumVal.FLOORTRAP);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("FLOORWASTE", FwIfcWasteTerminalTypeEnumVal.FLOORWASTE);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GULLYSUMP", FwIfcWasteTerminalTypeEnumVal.GULLYSUMP);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GULLYTRAP", FwIfcWasteTerminalTypeEnumVal.GULLYTRAP);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("ROOFDRAIN", FwIfcWasteTerminalTypeEnumVal.ROOFDRAIN);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("WASTEDISPOSALUNIT", FwIfcWasteTerminalTypeEnumVal.WASTEDISPOSALUNIT);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("WASTETRAP", FwIfcWasteTerminalTypeEnumVal.WASTETRAP);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcWasteTerminalTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcWasteTerminalTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("FLOORTRAP", FwIfcWasteTerminalTypeEnumVal.kIfcFLOORTRAP);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("FLOORWASTE", FwIfcWasteTerminalTypeEnumVal.kIfcFLOORWASTE);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GULLYSUMP", FwIfcWasteTerminalTypeEnumVal.kIfcGULLYSUMP);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("GULLYTRAP", FwIfcWasteTerminalTypeEnumVal.kIfcGULLYTRAP);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("ROOFDRAIN", FwIfcWasteTerminalTypeEnumVal.kIfcROOFDRAIN);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("WASTEDISPOSALUNIT", FwIfcWasteTerminalTypeEnumVal.kIfcWASTEDISPOSALUNIT);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("WASTETRAP", FwIfcWasteTerminalTypeEnumVal.kIfcWASTETRAP);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("USERDEFINED", FwIfcWasteTerminalTypeEnumVal.kIfcWASTETERMINALTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Add("NOTDEFINED", FwIfcWasteTerminalTypeEnumVal.kIfcWASTETERMINALTYPEENUM_NOTDEFINED);
                 }
 
                 string strWasteTerminalTyp = string.Empty;
@@ -1339,29 +1339,29 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("AIRRELEASE", FwIfcValveTypeEnumVal.AIRRELEASE);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("ANTIVACUUM", FwIfcValveTypeEnumVal.ANTIVACUUM);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("CHANGEOVER", FwIfcValveTypeEnumVal.CHANGEOVER);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("CHECK", FwIfcValveTypeEnumVal.CHECK);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("COMMISSIONING", FwIfcValveTypeEnumVal.COMMISSIONING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DIVERTING", FwIfcValveTypeEnumVal.DIVERTING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DRAWOFFCOCK", FwIfcValveTypeEnumVal.DRAWOFFCOCK);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DOUBLECHECK", FwIfcValveTypeEnumVal.DOUBLECHECK);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DOUBLEREGULATING", FwIfcValveTypeEnumVal.DOUBLEREGULATING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("FAUCET", FwIfcValveTypeEnumVal.FAUCET);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("FLUSHING", FwIfcValveTypeEnumVal.FLUSHING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("GASCOCK", FwIfcValveTypeEnumVal.GASCOCK);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("GASTAP", FwIfcValveTypeEnumVal.GASTAP);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("ISOLATING", FwIfcValveTypeEnumVal.ISOLATING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("MIXING", FwIfcValveTypeEnumVal.MIXING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("PRESSUREREDUCING", FwIfcValveTypeEnumVal.PRESSUREREDUCING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("PRESSURERELIEF", FwIfcValveTypeEnumVal.PRESSURERELIEF);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("REGULATING", FwIfcValveTypeEnumVal.REGULATING);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("SAFETYCUTOFF", FwIfcValveTypeEnumVal.SAFETYCUTOFF);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("STEAMTRAP", FwIfcValveTypeEnumVal.STEAMTRAP);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("STOPCOCK", FwIfcValveTypeEnumVal.STOPCOCK);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("USERDEFINED", FwIfcValveTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("NOTDEFINED", FwIfcValveTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("AIRRELEASE", FwIfcValveTypeEnumVal.kIfcAIRRELEASE);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("ANTIVACUUM", FwIfcValveTypeEnumVal.kIfcANTIVACUUM);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("CHANGEOVER", FwIfcValveTypeEnumVal.kIfcCHANGEOVER);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("CHECK", FwIfcValveTypeEnumVal.kIfcCHECK);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("COMMISSIONING", FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_COMMISSIONING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DIVERTING", FwIfcValveTypeEnumVal.kIfcDIVERTING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DRAWOFFCOCK", FwIfcValveTypeEnumVal.kIfcDRAWOFFCOCK);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DOUBLECHECK", FwIfcValveTypeEnumVal.kIfcDOUBLECHECK);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("DOUBLEREGULATING", FwIfcValveTypeEnumVal.kIfcDOUBLEREGULATING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("FAUCET", FwIfcValveTypeEnumVal.kIfcFAUCET);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("FLUSHING", FwIfcValveTypeEnumVal.kIfcFLUSHING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("GASCOCK", FwIfcValveTypeEnumVal.kIfcGASCOCK);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("GASTAP", FwIfcValveTypeEnumVal.kIfcGASTAP);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("ISOLATING", FwIfcValveTypeEnumVal.kIfcISOLATING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("MIXING", FwIfcValveTypeEnumVal.kIfcMIXING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("PRESSUREREDUCING", FwIfcValveTypeEnumVal.kIfcPRESSUREREDUCING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("PRESSURERELIEF", FwIfcValveTypeEnumVal.kIfcPRESSURERELIEF);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("REGULATING", FwIfcValveTypeEnumVal.kIfcREGULATING);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("SAFETYCUTOFF", FwIfcValveTypeEnumVal.kIfcSAFETYCUTOFF);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("STEAMTRAP", FwIfcValveTypeEnumVal.kIfcSTEAMTRAP);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("STOPCOCK", FwIfcValveTypeEnumVal.kIfcSTOPCOCK);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("USERDEFINED", FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ValveTypePredefinedEnum.Add("NOTDEFINED", FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_NOTDEFINED);
                 }
 
                 string strValveTyp = string.Empty;
@@ -1388,19 +1388,19 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("CONTROLDAMPER", FwIfcDamperTypeEnumVal.CONTROLDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FIREDAMPER", FwIfcDamperTypeEnumVal.FIREDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("SMOKEDAMPER", FwIfcDamperTypeEnumVal.SMOKEDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FIRESMOKEDAMPER", FwIfcDamperTypeEnumVal.FIRESMOKEDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BACKDRAFTDAMPER", FwIfcDamperTypeEnumVal.BACKDRAFTDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("RELIEFDAMPER", FwIfcDamperTypeEnumVal.RELIEFDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BLASTDAMPER", FwIfcDamperTypeEnumVal.BLASTDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("GRAVITYDAMPER", FwIfcDamperTypeEnumVal.GRAVITYDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("GRAVITYRELIEFDAMPER", FwIfcDamperTypeEnumVal.GRAVITYRELIEFDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BALANCINGDAMPER", FwIfcDamperTypeEnumVal.BALANCINGDAMPER);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FUMEHOODEXHAUST", FwIfcDamperTypeEnumVal.FUMEHOODEXHAUST);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("USERDEFINED", FwIfcDamperTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("NOTDEFINED", FwIfcDamperTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("CONTROLDAMPER", FwIfcDamperTypeEnumVal.kIfcCONTROLDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FIREDAMPER", FwIfcDamperTypeEnumVal.kIfcFIREDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("SMOKEDAMPER", FwIfcDamperTypeEnumVal.kIfcSMOKEDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FIRESMOKEDAMPER", FwIfcDamperTypeEnumVal.kIfcFIRESMOKEDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BACKDRAFTDAMPER", FwIfcDamperTypeEnumVal.kIfcBACKDRAFTDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("RELIEFDAMPER", FwIfcDamperTypeEnumVal.kIfcRELIEFDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BLASTDAMPER", FwIfcDamperTypeEnumVal.kIfcBLASTDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("GRAVITYDAMPER", FwIfcDamperTypeEnumVal.kIfcGRAVITYDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("GRAVITYRELIEFDAMPER", FwIfcDamperTypeEnumVal.kIfcGRAVITYRELIEFDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("BALANCINGDAMPER", FwIfcDamperTypeEnumVal.kIfcBALANCINGDAMPER);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("FUMEHOODEXHAUST", FwIfcDamperTypeEnumVal.kIfcFUMEHOODEXHAUST);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("USERDEFINED", FwIfcDamperTypeEnumVal.kIfcDAMPERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.DamperTypePredefinedEnum.Add("NOTDEFINED", FwIfcDamperTypeEnumVal.kIfcDAMPERTYPEENUM_NOTDEFINED);
                 }
 
                 string strDamperType = string.Empty;
@@ -1427,13 +1427,13 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("DC", FwIfcElectricMotorTypeEnumVal.DC);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("INDUCTION", FwIfcElectricMotorTypeEnumVal.INDUCTION);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("POLYPHASE", FwIfcElectricMotorTypeEnumVal.POLYPHASE);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("RELUCTANCESYNCHRONOUS", FwIfcElectricMotorTypeEnumVal.RELUCTANCESYNCHRONOUS);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("SYNCHRONOUS", FwIfcElectricMotorTypeEnumVal.SYNCHRONOUS);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricMotorTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricMotorTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("DC", FwIfcElectricMotorTypeEnumVal.kIfcDC);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("INDUCTION", FwIfcElectricMotorTypeEnumVal.kIfcINDUCTION);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("POLYPHASE", FwIfcElectricMotorTypeEnumVal.kIfcPOLYPHASE);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("RELUCTANCESYNCHRONOUS", FwIfcElectricMotorTypeEnumVal.kIfcRELUCTANCESYNCHRONOUS);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("SYNCHRONOUS", FwIfcElectricMotorTypeEnumVal.kIfcSYNCHRONOUS);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricMotorTypeEnumVal.kIfcELECTRICMOTORTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricMotorTypeEnumVal.kIfcELECTRICMOTORTYPEENUM_NOTDEFINED);
                 }
 
                 string strElectricMotorType = string.Empty;
@@ -1463,15 +1463,15 @@ namespace Autodesk.Aec.Ifc.Interop
                     // INVERTER and RECTIFIER are 4x-only keys; the shared transformer keys follow.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("INVERTER", FwIfcTransformerTypeEnumVal.INVERTER);
-                        OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("RECTIFIER", FwIfcTransformerTypeEnumVal.RECTIFIER);
+                        OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("INVERTER", FwIfcTransformerTypeEnumVal.kIfcINVERTER);
+                        OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("RECTIFIER", FwIfcTransformerTypeEnumVal.kIfcRECTIFIER);
                     }
 
-                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("CURRENT", FwIfcTransformerTypeEnumVal.CURRENT);
-                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("FREQUENCY", FwIfcTransformerTypeEnumVal.FREQUENCY);
-                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("VOLTAGE", FwIfcTransformerTypeEnumVal.VOLTAGE);
-                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("USERDEFINED", FwIfcTransformerTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("NOTDEFINED", FwIfcTransformerTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("CURRENT", FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_CURRENT);
+                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("FREQUENCY", FwIfcTransformerTypeEnumVal.kIfcFREQUENCY);
+                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("VOLTAGE", FwIfcTransformerTypeEnumVal.kIfcVOLTAGE);
+                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("USERDEFINED", FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Add("NOTDEFINED", FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_NOTDEFINED);
                 }
 
                 string strTransformerType = string.Empty;
@@ -1500,14 +1500,14 @@ namespace Autodesk.Aec.Ifc.Interop
                 {
                     // DEHUMIDIFIER is added only for a 4x schema that is not also 2x.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("DEHUMIDIFIER", FwIfcUnitaryEquipmentTypeEnumVal.DEHUMIDIFIER);
+                        OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("DEHUMIDIFIER", FwIfcUnitaryEquipmentTypeEnumVal.kIfcDEHUMIDIFIER);
 
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("AIRHANDLER", FwIfcUnitaryEquipmentTypeEnumVal.AIRHANDLER);
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("AIRCONDITIONINGUNIT", FwIfcUnitaryEquipmentTypeEnumVal.AIRCONDITIONINGUNIT);
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("SPLITSYSTEM", FwIfcUnitaryEquipmentTypeEnumVal.SPLITSYSTEM);
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("ROOFTOPUNIT", FwIfcUnitaryEquipmentTypeEnumVal.ROOFTOPUNIT);
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("USERDEFINED", FwIfcUnitaryEquipmentTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcUnitaryEquipmentTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("AIRHANDLER", FwIfcUnitaryEquipmentTypeEnumVal.kIfcAIRHANDLER);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("AIRCONDITIONINGUNIT", FwIfcUnitaryEquipmentTypeEnumVal.kIfcAIRCONDITIONINGUNIT);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("SPLITSYSTEM", FwIfcUnitaryEquipmentTypeEnumVal.kIfcSPLITSYSTEM);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("ROOFTOPUNIT", FwIfcUnitaryEquipmentTypeEnumVal.kIfcROOFTOPUNIT);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("USERDEFINED", FwIfcUnitaryEquipmentTypeEnumVal.kIfcUNITARYEQUIPMENTTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Add("NOTDEFINED", FwIfcUnitaryEquipmentTypeEnumVal.kIfcUNITARYEQUIPMENTTYPEENUM_NOTDEFINED);
                 }
 
                 string strUnitaryEqmntType = string.Empty;
@@ -1534,21 +1534,21 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("STEAMINJECTION", FwIfcHumidifierTypeEnumVal.STEAMINJECTION);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICAIRWASHER", FwIfcHumidifierTypeEnumVal.ADIABATICAIRWASHER);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICPAN", FwIfcHumidifierTypeEnumVal.ADIABATICPAN);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICWETTEDELEMENT", FwIfcHumidifierTypeEnumVal.ADIABATICWETTEDELEMENT);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICATOMIZING", FwIfcHumidifierTypeEnumVal.ADIABATICATOMIZING);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICULTRASONIC", FwIfcHumidifierTypeEnumVal.ADIABATICULTRASONIC);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICRIGIDMEDIA", FwIfcHumidifierTypeEnumVal.ADIABATICRIGIDMEDIA);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICCOMPRESSEDAIRNOZZLE", FwIfcHumidifierTypeEnumVal.ADIABATICCOMPRESSEDAIRNOZZLE);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDELECTRIC", FwIfcHumidifierTypeEnumVal.ASSISTEDELECTRIC);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDNATURALGAS", FwIfcHumidifierTypeEnumVal.ASSISTEDNATURALGAS);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDPROPANE", FwIfcHumidifierTypeEnumVal.ASSISTEDPROPANE);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDBUTANE", FwIfcHumidifierTypeEnumVal.ASSISTEDBUTANE);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDSTEAM", FwIfcHumidifierTypeEnumVal.ASSISTEDSTEAM);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("USERDEFINED", FwIfcHumidifierTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("NOTDEFINED", FwIfcHumidifierTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("STEAMINJECTION", FwIfcHumidifierTypeEnumVal.kIfcSTEAMINJECTION);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICAIRWASHER", FwIfcHumidifierTypeEnumVal.kIfcADIABATICAIRWASHER);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICPAN", FwIfcHumidifierTypeEnumVal.kIfcADIABATICPAN);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICWETTEDELEMENT", FwIfcHumidifierTypeEnumVal.kIfcADIABATICWETTEDELEMENT);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICATOMIZING", FwIfcHumidifierTypeEnumVal.kIfcADIABATICATOMIZING);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICULTRASONIC", FwIfcHumidifierTypeEnumVal.kIfcADIABATICULTRASONIC);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICRIGIDMEDIA", FwIfcHumidifierTypeEnumVal.kIfcADIABATICRIGIDMEDIA);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ADIABATICCOMPRESSEDAIRNOZZLE", FwIfcHumidifierTypeEnumVal.kIfcADIABATICCOMPRESSEDAIRNOZZLE);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDELECTRIC", FwIfcHumidifierTypeEnumVal.kIfcASSISTEDELECTRIC);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDNATURALGAS", FwIfcHumidifierTypeEnumVal.kIfcASSISTEDNATURALGAS);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDPROPANE", FwIfcHumidifierTypeEnumVal.kIfcASSISTEDPROPANE);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDBUTANE", FwIfcHumidifierTypeEnumVal.kIfcASSISTEDBUTANE);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("ASSISTEDSTEAM", FwIfcHumidifierTypeEnumVal.kIfcASSISTEDSTEAM);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("USERDEFINED", FwIfcHumidifierTypeEnumVal.kIfcHUMIDIFIERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum.Add("NOTDEFINED", FwIfcHumidifierTypeEnumVal.kIfcHUMIDIFIERTYPEENUM_NOTDEFINED);
                 }
 
                 string strHumidifyTyp = string.Empty;
@@ -1575,11 +1575,11 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("NATURALDRAFT", FwIfcCoolingTowerTypeEnumVal.NATURALDRAFT);
-                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("MECHANICALINDUCEDDRAFT", FwIfcCoolingTowerTypeEnumVal.MECHANICALINDUCEDDRAFT);
-                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("MECHANICALFORCEDDRAFT", FwIfcCoolingTowerTypeEnumVal.MECHANICALFORCEDDRAFT);
-                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("USERDEFINED", FwIfcCoolingTowerTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("NOTDEFINED", FwIfcCoolingTowerTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("NATURALDRAFT", FwIfcCoolingTowerTypeEnumVal.kIfcNATURALDRAFT);
+                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("MECHANICALINDUCEDDRAFT", FwIfcCoolingTowerTypeEnumVal.kIfcMECHANICALINDUCEDDRAFT);
+                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("MECHANICALFORCEDDRAFT", FwIfcCoolingTowerTypeEnumVal.kIfcMECHANICALFORCEDDRAFT);
+                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("USERDEFINED", FwIfcCoolingTowerTypeEnumVal.kIfcCOOLINGTOWERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum.Add("NOTDEFINED", FwIfcCoolingTowerTypeEnumVal.kIfcCOOLINGTOWERTYPEENUM_NOTDEFINED);
                 }
 
                 string strColingTowrTyp = string.Empty;
@@ -1606,10 +1606,10 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("PLATE", FwIfcHeatExchangerTypeEnumVal.PLATE);
-                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("SHELLANDTUBE", FwIfcHeatExchangerTypeEnumVal.SHELLANDTUBE);
-                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("USERDEFINED", FwIfcHeatExchangerTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("NOTDEFINED", FwIfcHeatExchangerTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("PLATE", FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_PLATE);
+                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("SHELLANDTUBE", FwIfcHeatExchangerTypeEnumVal.kIfcSHELLANDTUBE);
+                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("USERDEFINED", FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum.Add("NOTDEFINED", FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_NOTDEFINED);
                 }
 
                 string strHeatExchTyp = string.Empty;
@@ -1636,10 +1636,10 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("WATER", FwIfcBoilerTypeEnumVal.WATER);
-                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("STEAM", FwIfcBoilerTypeEnumVal.STEAM);
-                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("USERDEFINED", FwIfcBoilerTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("NOTDEFINED", FwIfcBoilerTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("WATER", FwIfcBoilerTypeEnumVal.kIfcWATER);
+                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("STEAM", FwIfcBoilerTypeEnumVal.kIfcSTEAM);
+                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("USERDEFINED", FwIfcBoilerTypeEnumVal.kIfcBOILERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.BoilerTypePredefinedEnum.Add("NOTDEFINED", FwIfcBoilerTypeEnumVal.kIfcBOILERTYPEENUM_NOTDEFINED);
                 }
 
                 string strBoilerTyp = string.Empty;
@@ -1666,11 +1666,11 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("AIRCOOLED", FwIfcChillerTypeEnumVal.AIRCOOLED);
-                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("WATERCOOLED", FwIfcChillerTypeEnumVal.WATERCOOLED);
-                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("HEATRECOVERY", FwIfcChillerTypeEnumVal.HEATRECOVERY);
-                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("USERDEFINED", FwIfcChillerTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("NOTDEFINED", FwIfcChillerTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("AIRCOOLED", FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_AIRCOOLED);
+                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("WATERCOOLED", FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_WATERCOOLED);
+                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("HEATRECOVERY", FwIfcChillerTypeEnumVal.kIfcHEATRECOVERY);
+                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("USERDEFINED", FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ChillerTypePredefinedEnum.Add("NOTDEFINED", FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_NOTDEFINED);
                 }
 
                 string strChillerTyp = string.Empty;
@@ -1700,16 +1700,16 @@ namespace Autodesk.Aec.Ifc.Interop
                     // The plain WATERCOOLED key is 4x-only; the more specific water-cooled
                     // variants below are added under every schema.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLED", FwIfcCondenserTypeEnumVal.WATERCOOLED);
+                        OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLED", FwIfcCondenserTypeEnumVal.kIfcWATERCOOLED);
 
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLTUBE", FwIfcCondenserTypeEnumVal.WATERCOOLEDSHELLTUBE);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLCOIL", FwIfcCondenserTypeEnumVal.WATERCOOLEDSHELLCOIL);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDTUBEINTUBE", FwIfcCondenserTypeEnumVal.WATERCOOLEDTUBEINTUBE);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDBRAZEDPLATE", FwIfcCondenserTypeEnumVal.WATERCOOLEDBRAZEDPLATE);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("AIRCOOLED", FwIfcCondenserTypeEnumVal.AIRCOOLED);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("EVAPORATIVECOOLED", FwIfcCondenserTypeEnumVal.EVAPORATIVECOOLED);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("USERDEFINED", FwIfcCondenserTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("NOTDEFINED", FwIfcCondenserTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLTUBE", FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDSHELLTUBE);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLCOIL", FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDSHELLCOIL);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDTUBEINTUBE", FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDTUBEINTUBE);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("WATERCOOLEDBRAZEDPLATE", FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDBRAZEDPLATE);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("AIRCOOLED", FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_AIRCOOLED);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("EVAPORATIVECOOLED", FwIfcCondenserTypeEnumVal.kIfcEVAPORATIVECOOLED);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("USERDEFINED", FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Add("NOTDEFINED", FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_NOTDEFINED);
                 }
 
                 string strCondnsTyp = string.Empty;
@@ -1740,13 +1740,13 @@ namespace Autodesk.Aec.Ifc.Interop
                     // holds just USERDEFINED and NOTDEFINED.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("CHP", FwIfcElectricGeneratorTypeEnumVal.CHP);
-                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("ENGINEGENERATOR", FwIfcElectricGeneratorTypeEnumVal.ENGINEGENERATOR);
-                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("STANDALONE", FwIfcElectricGeneratorTypeEnumVal.STANDALONE);
+                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("CHP", FwIfcElectricGeneratorTypeEnumVal.kIfcCHP);
+                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("ENGINEGENERATOR", FwIfcElectricGeneratorTypeEnumVal.kIfcENGINEGENERATOR);
+                        OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("STANDALONE", FwIfcElectricGeneratorTypeEnumVal.kIfcSTANDALONE);
                     }
 
-                    OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricGeneratorTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricGeneratorTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricGeneratorTypeEnumVal.kIfcELECTRICGENERATORTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricGeneratorTypeEnumVal.kIfcELECTRICGENERATORTYPEENUM_NOTDEFINED);
                 }
 
                 string strElctrcallGneratorTyp = string.Empty;
@@ -1775,16 +1775,16 @@ namespace Autodesk.Aec.Ifc.Interop
                 {
                     // HYDRONICCOIL is added only for a 4x schema that is not also 2x.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("HYDRONICCOIL", FwIfcCoilTypeEnumVal.HYDRONICCOIL);
+                        OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("HYDRONICCOIL", FwIfcCoilTypeEnumVal.kIfcHYDRONICCOIL);
 
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("DXCOOLINGCOIL", FwIfcCoilTypeEnumVal.DXCOOLINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("WATERCOOLINGCOIL", FwIfcCoilTypeEnumVal.WATERCOOLINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("STEAMHEATINGCOIL", FwIfcCoilTypeEnumVal.STEAMHEATINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("WATERHEATINGCOIL", FwIfcCoilTypeEnumVal.WATERHEATINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("ELECTRICHEATINGCOIL", FwIfcCoilTypeEnumVal.ELECTRICHEATINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("GASHEATINGCOIL", FwIfcCoilTypeEnumVal.GASHEATINGCOIL);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("USERDEFINED", FwIfcCoilTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("NOTDEFINED", FwIfcCoilTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("DXCOOLINGCOIL", FwIfcCoilTypeEnumVal.kIfcDXCOOLINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("WATERCOOLINGCOIL", FwIfcCoilTypeEnumVal.kIfcWATERCOOLINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("STEAMHEATINGCOIL", FwIfcCoilTypeEnumVal.kIfcSTEAMHEATINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("WATERHEATINGCOIL", FwIfcCoilTypeEnumVal.kIfcWATERHEATINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("ELECTRICHEATINGCOIL", FwIfcCoilTypeEnumVal.kIfcELECTRICHEATINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("GASHEATINGCOIL", FwIfcCoilTypeEnumVal.kIfcGASHEATINGCOIL);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("USERDEFINED", FwIfcCoilTypeEnumVal.kIfcCOILTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Add("NOTDEFINED", FwIfcCoilTypeEnumVal.kIfcCOILTYPEENUM_NOTDEFINED);
                 }
 
                 string strCoilTyp = string.Empty;
@@ -1814,17 +1814,17 @@ namespace Autodesk.Aec.Ifc.Interop
                     // SUBMERSIBLEPUMP and SUMPPUMP are 4x-only keys; the shared pump kinds follow.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SUBMERSIBLEPUMP", FwIfcPumpTypeEnumVal.SUBMERSIBLEPUMP);
-                        OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SUMPPUMP", FwIfcPumpTypeEnumVal.SUMPPUMP);
+                        OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SUBMERSIBLEPUMP", FwIfcPumpTypeEnumVal.kIfcSUBMERSIBLEPUMP);
+                        OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SUMPPUMP", FwIfcPumpTypeEnumVal.kIfcSUMPPUMP);
                     }
 
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("CIRCULATOR", FwIfcPumpTypeEnumVal.CIRCULATOR);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("ENDSUCTION", FwIfcPumpTypeEnumVal.ENDSUCTION);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SPLITCASE", FwIfcPumpTypeEnumVal.SPLITCASE);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("VERTICALINLINE", FwIfcPumpTypeEnumVal.VERTICALINLINE);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("VERTICALTURBINE", FwIfcPumpTypeEnumVal.VERTICALTURBINE);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("USERDEFINED", FwIfcPumpTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("NOTDEFINED", FwIfcPumpTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("CIRCULATOR", FwIfcPumpTypeEnumVal.kIfcCIRCULATOR);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("ENDSUCTION", FwIfcPumpTypeEnumVal.kIfcENDSUCTION);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("SPLITCASE", FwIfcPumpTypeEnumVal.kIfcSPLITCASE);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("VERTICALINLINE", FwIfcPumpTypeEnumVal.kIfcVERTICALINLINE);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("VERTICALTURBINE", FwIfcPumpTypeEnumVal.kIfcVERTICALTURBINE);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("USERDEFINED", FwIfcPumpTypeEnumVal.kIfcPUMPTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Add("NOTDEFINED", FwIfcPumpTypeEnumVal.kIfcPUMPTYPEENUM_NOTDEFINED);
                 }
 
                 string strPumpTyp = string.Empty;
@@ -1851,15 +1851,15 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.FanTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALFORWARDCURVED", FwIfcFanTypeEnumVal.CENTRIFUGALFORWARDCURVED);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALRADIAL", FwIfcFanTypeEnumVal.CENTRIFUGALRADIAL);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALBACKWARDINCLINEDCURVED", FwIfcFanTypeEnumVal.CENTRIFUGALBACKWARDINCLINEDCURVED);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALAIRFOIL", FwIfcFanTypeEnumVal.CENTRIFUGALAIRFOIL);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("TUBEAXIAL", FwIfcFanTypeEnumVal.TUBEAXIAL);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("VANEAXIAL", FwIfcFanTypeEnumVal.VANEAXIAL);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("PROPELLORAXIAL", FwIfcFanTypeEnumVal.PROPELLORAXIAL);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("USERDEFINED", FwIfcFanTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("NOTDEFINED", FwIfcFanTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALFORWARDCURVED", FwIfcFanTypeEnumVal.kIfcCENTRIFUGALFORWARDCURVED);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALRADIAL", FwIfcFanTypeEnumVal.kIfcCENTRIFUGALRADIAL);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALBACKWARDINCLINEDCURVED", FwIfcFanTypeEnumVal.kIfcCENTRIFUGALBACKWARDINCLINEDCURVED);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("CENTRIFUGALAIRFOIL", FwIfcFanTypeEnumVal.kIfcCENTRIFUGALAIRFOIL);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("TUBEAXIAL", FwIfcFanTypeEnumVal.kIfcTUBEAXIAL);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("VANEAXIAL", FwIfcFanTypeEnumVal.kIfcVANEAXIAL);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("PROPELLORAXIAL", FwIfcFanTypeEnumVal.kIfcPROPELLORAXIAL);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("USERDEFINED", FwIfcFanTypeEnumVal.kIfcFANTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.FanTypePredefinedEnum.Add("NOTDEFINED", FwIfcFanTypeEnumVal.kIfcFANTYPEENUM_NOTDEFINED);
                 }
 
                 string strFanTyp = string.Empty;
@@ -1886,13 +1886,13 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("BATTERY", FwIfcElectricFlowStorageDeviceTypeEnumVal.BATTERY);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("CAPACITORBANK", FwIfcElectricFlowStorageDeviceTypeEnumVal.CAPACITORBANK);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("HARMONICFILTER", FwIfcElectricFlowStorageDeviceTypeEnumVal.HARMONICFILTER);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("INDUCTORBANK", FwIfcElectricFlowStorageDeviceTypeEnumVal.INDUCTORBANK);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("UPS", FwIfcElectricFlowStorageDeviceTypeEnumVal.UPS);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricFlowStorageDeviceTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricFlowStorageDeviceTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("BATTERY", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcBATTERY);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("CAPACITORBANK", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcCAPACITORBANK);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("HARMONICFILTER", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcHARMONICFILTER);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("INDUCTORBANK", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcINDUCTORBANK);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("UPS", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcUPS);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("USERDEFINED", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcELECTRICFLOWSTORAGEDEVICETYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum.Add("NOTDEFINED", FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcELECTRICFLOWSTORAGEDEVICETYPEENUM_NOTDEFINED);
                 }
 
                 string strElctrcallFlowStorageDeviceTyp = string.Empty;
@@ -1923,22 +1923,22 @@ namespace Autodesk.Aec.Ifc.Interop
                     // kinds; EXPANSION, PRESSUREVESSEL and the generic values are shared.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("PREFORMED", FwIfcTankTypeEnumVal.PREFORMED);
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("SECTIONAL", FwIfcTankTypeEnumVal.SECTIONAL);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("PREFORMED", FwIfcTankTypeEnumVal.kIfcPREFORMED);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("SECTIONAL", FwIfcTankTypeEnumVal.kIfcSECTIONAL);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("BASIN", FwIfcTankTypeEnumVal.BASIN);
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("BREAKPRESSURE", FwIfcTankTypeEnumVal.BREAKPRESSURE);
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("FEEDANDEXPANSION", FwIfcTankTypeEnumVal.FEEDANDEXPANSION);
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("STORAGE", FwIfcTankTypeEnumVal.STORAGE);
-                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("VESSEL", FwIfcTankTypeEnumVal.VESSEL);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("BASIN", FwIfcTankTypeEnumVal.kIfcBASIN);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("BREAKPRESSURE", FwIfcTankTypeEnumVal.kIfcBREAKPRESSURE);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("FEEDANDEXPANSION", FwIfcTankTypeEnumVal.kIfcFEEDANDEXPANSION);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("STORAGE", FwIfcTankTypeEnumVal.kIfcSTORAGE);
+                        OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("VESSEL", FwIfcTankTypeEnumVal.kIfcVESSEL);
                     }
 
-                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("EXPANSION", FwIfcTankTypeEnumVal.EXPANSION);
-                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("PRESSUREVESSEL", FwIfcTankTypeEnumVal.PRESSUREVESSEL);
-                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("USERDEFINED", FwIfcTankTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("NOTDEFINED", FwIfcTankTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("EXPANSION", FwIfcTankTypeEnumVal.kIfcEXPANSION);
+                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("PRESSUREVESSEL", FwIfcTankTypeEnumVal.kIfcPRESSUREVESSEL);
+                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("USERDEFINED", FwIfcTankTypeEnumVal.kIfcTANKTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.TankTypePredefinedEnum.Add("NOTDEFINED", FwIfcTankTypeEnumVal.kIfcTANKTYPEENUM_NOTDEFINED);
                 }
 
                 string strTankTyp = string.Empty;
@@ -1965,14 +1965,14 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("BELL", FwIfcAlarmTypeEnumVal.BELL);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("BREAKGLASSBUTTON", FwIfcAlarmTypeEnumVal.BREAKGLASSBUTTON);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("LIGHT", FwIfcAlarmTypeEnumVal.LIGHT);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("MANUALPULLBOX", FwIfcAlarmTypeEnumVal.MANUALPULLBOX);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("SIREN", FwIfcAlarmTypeEnumVal.SIREN);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("WHISTLE", FwIfcAlarmTypeEnumVal.WHISTLE);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("USERDEFINED", FwIfcAlarmTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("NOTDEFINED", FwIfcAlarmTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("BELL", FwIfcAlarmTypeEnumVal.kIfcBELL);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("BREAKGLASSBUTTON", FwIfcAlarmTypeEnumVal.kIfcBREAKGLASSBUTTON);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("LIGHT", FwIfcAlarmTypeEnumVal.kIfcLIGHT);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("MANUALPULLBOX", FwIfcAlarmTypeEnumVal.kIfcMANUALPULLBOX);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("SIREN", FwIfcAlarmTypeEnumVal.kIfcSIREN);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("WHISTLE", FwIfcAlarmTypeEnumVal.kIfcWHISTLE);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("USERDEFINED", FwIfcAlarmTypeEnumVal.kIfcALARMTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.AlarmTypePredefinedEnum.Add("NOTDEFINED", FwIfcAlarmTypeEnumVal.kIfcALARMTYPEENUM_NOTDEFINED);
                 }
 
                 string strAlarmTyp = string.Empty;
@@ -2001,15 +2001,15 @@ namespace Autodesk.Aec.Ifc.Interop
                 {
                     // COMPRESSEDAIRFILTER is 4x-only; the shared filter kinds follow.
                     if ((!OpUtils.IsSchema2xx()) && OpUtils.IsSchema4xx())
-                        OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("COMPRESSEDAIRFILTER", FwIfcFilterTypeEnumVal.COMPRESSEDAIRFILTER);
+                        OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("COMPRESSEDAIRFILTER", FwIfcFilterTypeEnumVal.kIfcCOMPRESSEDAIRFILTER);
 
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("AIRPARTICLEFILTER", FwIfcFilterTypeEnumVal.AIRPARTICLEFILTER);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("ODORFILTER", FwIfcFilterTypeEnumVal.ODORFILTER);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("OILFILTER", FwIfcFilterTypeEnumVal.OILFILTER);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("STRAINER", FwIfcFilterTypeEnumVal.STRAINER);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("WATERFILTER", FwIfcFilterTypeEnumVal.WATERFILTER);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("USERDEFINED", FwIfcFilterTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("NOTDEFINED", FwIfcFilterTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("AIRPARTICLEFILTER", FwIfcFilterTypeEnumVal.kIfcAIRPARTICLEFILTER);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("ODORFILTER", FwIfcFilterTypeEnumVal.kIfcODORFILTER);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("OILFILTER", FwIfcFilterTypeEnumVal.kIfcOILFILTER);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("STRAINER", FwIfcFilterTypeEnumVal.kIfcSTRAINER);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("WATERFILTER", FwIfcFilterTypeEnumVal.kIfcWATERFILTER);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("USERDEFINED", FwIfcFilterTypeEnumVal.kIfcFILTERTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Add("NOTDEFINED", FwIfcFilterTypeEnumVal.kIfcFILTERTYPEENUM_NOTDEFINED);
                 }
 
                 string strFilterTyp = string.Empty;
@@ -2036,16 +2036,16 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Count == 0)
                 {
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("PRESSUREGAUGE", FwIfcFlowInstrumentTypeEnumVal.PRESSUREGAUGE);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("THERMOMETER", FwIfcFlowInstrumentTypeEnumVal.THERMOMETER);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("AMMETER", FwIfcFlowInstrumentTypeEnumVal.AMMETER);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("FREQUENCYMETER", FwIfcFlowInstrumentTypeEnumVal.FREQUENCYMETER);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("POWERFACTORMETER", FwIfcFlowInstrumentTypeEnumVal.POWERFACTORMETER);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("PHASEANGLEMETER", FwIfcFlowInstrumentTypeEnumVal.PHASEANGLEMETER);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_PEAK", FwIfcFlowInstrumentTypeEnumVal.VOLTMETER_PEAK);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_RMS", FwIfcFlowInstrumentTypeEnumVal.VOLTMETER_RMS);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("USERDEFINED", FwIfcFlowInstrumentTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("NOTDEFINED", FwIfcFlowInstrumentTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("PRESSUREGAUGE", FwIfcFlowInstrumentTypeEnumVal.kIfcPRESSUREGAUGE);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("THERMOMETER", FwIfcFlowInstrumentTypeEnumVal.kIfcTHERMOMETER);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("AMMETER", FwIfcFlowInstrumentTypeEnumVal.kIfcAMMETER);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("FREQUENCYMETER", FwIfcFlowInstrumentTypeEnumVal.kIfcFREQUENCYMETER);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("POWERFACTORMETER", FwIfcFlowInstrumentTypeEnumVal.kIfcPOWERFACTORMETER);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("PHASEANGLEMETER", FwIfcFlowInstrumentTypeEnumVal.kIfcPHASEANGLEMETER);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_PEAK", FwIfcFlowInstrumentTypeEnumVal.kIfcVOLTMETER_PEAK);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_RMS", FwIfcFlowInstrumentTypeEnumVal.kIfcVOLTMETER_RMS);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("USERDEFINED", FwIfcFlowInstrumentTypeEnumVal.kIfcFLOWINSTRUMENTTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum.Add("NOTDEFINED", FwIfcFlowInstrumentTypeEnumVal.kIfcFLOWINSTRUMENTTYPEENUM_NOTDEFINED);
                 }
 
                 string strFlowInstrmntTyp = string.Empty;
@@ -2078,20 +2078,20 @@ namespace Autodesk.Aec.Ifc.Interop
                     // below are present.
                     if (OpUtils.IsSchema2xx())
                     {
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", FwIfcBuildingElementProxyTypeEnumVal.COMPLEX);
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", FwIfcBuildingElementProxyTypeEnumVal.ELEMENT);
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", FwIfcBuildingElementProxyTypeEnumVal.PARTIAL);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", FwIfcBuildingElementProxyTypeEnumVal.kIfcCOMPLEX);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", FwIfcBuildingElementProxyTypeEnumVal.kIfcELEMENT);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", FwIfcBuildingElementProxyTypeEnumVal.kIfcPARTIAL);
                     }
                     else if (OpUtils.IsSchema4xx())
                     {
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", FwIfcBuildingElementProxyTypeEnumVal.COMPLEX);
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", FwIfcBuildingElementProxyTypeEnumVal.ELEMENT);
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", FwIfcBuildingElementProxyTypeEnumVal.PARTIAL);
-                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PROVISIONFORVOID", FwIfcBuildingElementProxyTypeEnumVal.PROVISIONFORVOID);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", FwIfcBuildingElementProxyTypeEnumVal.kIfcCOMPLEX);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", FwIfcBuildingElementProxyTypeEnumVal.kIfcELEMENT);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", FwIfcBuildingElementProxyTypeEnumVal.kIfcPARTIAL);
+                        OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("PROVISIONFORVOID", FwIfcBuildingElementProxyTypeEnumVal.kIfcPROVISIONFORVOID);
                     }
 
-                    OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("USERDEFINED", FwIfcBuildingElementProxyTypeEnumVal.USERDEFINED);
-                    OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("NOTDEFINED", FwIfcBuildingElementProxyTypeEnumVal.NOTDEFINED);
+                    OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("USERDEFINED", FwIfcBuildingElementProxyTypeEnumVal.kIfcBUILDINGELEMENTPROXYTYPEENUM_USERDEFINED);
+                    OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Add("NOTDEFINED", FwIfcBuildingElementProxyTypeEnumVal.kIfcBUILDINGELEMENTPROXYTYPEENUM_NOTDEFINED);
                 }
 
                 string strBuildingElemntProxyType = string.Empty;

@@ -338,7 +338,7 @@ namespace Autodesk.Aec.Ifc.Interop
             if (IFCMEPTypeEnt.None == IfcTypeEnt && IFCMEPObjEnt.None == IfcObjEnt) {
                 IfcObjEnt = IFCMEPObjEnt.IfcBuildingElementProxy;
                 IfcTypeEnt = IFCMEPTypeEnt.IfcBuildingElementProxyType;
-                IfcTypePredefinedEnumVal = (int)AecbFw.FwIfcBuildingElementProxyTypeEnumVal.NOTDEFINED;
+                IfcTypePredefinedEnumVal = (int)AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcBUILDINGELEMENTPROXYTYPEENUM_NOTDEFINED;
             }
 
 
@@ -778,24 +778,24 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcDuctSegmentTypePredefinedType
             if (0 == DuctSegmentTypePredefinedEnum.Count)
             {
-                DuctSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", AecbFw.FwIfcDuctSegmentTypeEnumVal.RIGIDSEGMENT);
-                DuctSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", AecbFw.FwIfcDuctSegmentTypeEnumVal.FLEXIBLESEGMENT);
-                DuctSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctSegmentTypeEnumVal.USERDEFINED);
-                DuctSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctSegmentTypeEnumVal.NOTDEFINED);
+                DuctSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", AecbFw.FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_RIGIDSEGMENT);
+                DuctSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", AecbFw.FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_FLEXIBLESEGMENT);
+                DuctSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_USERDEFINED);
+                DuctSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_NOTDEFINED);
             }
             #endregion IfcDuctSegmentTypePredefinedType
             #region IfcDuctFittingTypePredefinedType
             if (0 == DuctFittingTypePredefinedEnum.Count)
             {
-                DuctFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcDuctFittingTypeEnumVal.BEND);
-                DuctFittingTypePredefinedEnum.Add("CONNECTOR", AecbFw.FwIfcDuctFittingTypeEnumVal.CONNECTOR);
-                DuctFittingTypePredefinedEnum.Add("ENTRY", AecbFw.FwIfcDuctFittingTypeEnumVal.ENTRY);
-                DuctFittingTypePredefinedEnum.Add("EXIT", AecbFw.FwIfcDuctFittingTypeEnumVal.EXIT);
-                DuctFittingTypePredefinedEnum.Add("JUNCTION", AecbFw.FwIfcDuctFittingTypeEnumVal.JUNCTION);
-                DuctFittingTypePredefinedEnum.Add("OBSTRUCTION", AecbFw.FwIfcDuctFittingTypeEnumVal.OBSTRUCTION);
-                DuctFittingTypePredefinedEnum.Add("TRANSITION", AecbFw.FwIfcDuctFittingTypeEnumVal.TRANSITION);
-                DuctFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctFittingTypeEnumVal.USERDEFINED);
-                DuctFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctFittingTypeEnumVal.NOTDEFINED);
+                DuctFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_BEND);
+                DuctFittingTypePredefinedEnum.Add("CONNECTOR", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_CONNECTOR);
+                DuctFittingTypePredefinedEnum.Add("ENTRY", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_ENTRY);
+                DuctFittingTypePredefinedEnum.Add("EXIT", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_EXIT);
+                DuctFittingTypePredefinedEnum.Add("JUNCTION", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_JUNCTION);
+                DuctFittingTypePredefinedEnum.Add("OBSTRUCTION", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_OBSTRUCTION);
+                DuctFittingTypePredefinedEnum.Add("TRANSITION", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_TRANSITION);
+                DuctFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_USERDEFINED);
+                DuctFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctFittingTypeEnumVal.kIfcDUCTFITTINGTYPEENUM_NOTDEFINED);
 
 
             }
@@ -807,14 +807,14 @@ namespace Autodesk.Aec.Ifc.Interop
                 // schema that is neither gets just the shared entries.
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    PipeSegmentTypePredefinedEnum.Add("CULVERT", AecbFw.FwIfcPipeSegmentTypeEnumVal.CULVERT);
+                    PipeSegmentTypePredefinedEnum.Add("CULVERT", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcCULVERT);
                 }
-                PipeSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", AecbFw.FwIfcPipeSegmentTypeEnumVal.FLEXIBLESEGMENT);
-                PipeSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", AecbFw.FwIfcPipeSegmentTypeEnumVal.RIGIDSEGMENT);
-                PipeSegmentTypePredefinedEnum.Add("GUTTER", AecbFw.FwIfcPipeSegmentTypeEnumVal.GUTTER);
-                PipeSegmentTypePredefinedEnum.Add("SPOOL", AecbFw.FwIfcPipeSegmentTypeEnumVal.SPOOL);
-                PipeSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcPipeSegmentTypeEnumVal.USERDEFINED);
-                PipeSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcPipeSegmentTypeEnumVal.NOTDEFINED);
+                PipeSegmentTypePredefinedEnum.Add("FLEXIBLESEGMENT", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_FLEXIBLESEGMENT);
+                PipeSegmentTypePredefinedEnum.Add("RIGIDSEGMENT", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_RIGIDSEGMENT);
+                PipeSegmentTypePredefinedEnum.Add("GUTTER", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcGUTTER);
+                PipeSegmentTypePredefinedEnum.Add("SPOOL", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcSPOOL);
+                PipeSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_USERDEFINED);
+                PipeSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_NOTDEFINED);
 
 
             }
@@ -822,15 +822,15 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcPipeFittingTypePredefinedType
             if (0 == PipeFittingTypePredefinedEnum.Count)
             {
-                PipeFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcPipeFittingTypeEnumVal.BEND);
-                PipeFittingTypePredefinedEnum.Add("CONNECTOR", AecbFw.FwIfcPipeFittingTypeEnumVal.CONNECTOR);
-                PipeFittingTypePredefinedEnum.Add("ENTRY", AecbFw.FwIfcPipeFittingTypeEnumVal.ENTRY);
-                PipeFittingTypePredefinedEnum.Add("EXIT", AecbFw.FwIfcPipeFittingTypeEnumVal.EXIT);
-                PipeFittingTypePredefinedEnum.Add("JUNCTION", AecbFw.FwIfcPipeFittingTypeEnumVal.JUNCTION);
-                PipeFittingTypePredefinedEnum.Add("OBSTRUCTION", AecbFw.FwIfcPipeFittingTypeEnumVal.OBSTRUCTION);
-                PipeFittingTypePredefinedEnum.Add("TRANSITION", AecbFw.FwIfcPipeFittingTypeEnumVal.TRANSITION);
-                PipeFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcPipeFittingTypeEnumVal.USERDEFINED);
-                PipeFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcPipeFittingTypeEnumVal.NOTDEFINED);
+                PipeFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND);
+                PipeFittingTypePredefinedEnum.Add("CONNECTOR", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_CONNECTOR);
+                PipeFittingTypePredefinedEnum.Add("ENTRY", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_ENTRY);
+                PipeFittingTypePredefinedEnum.Add("EXIT", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_EXIT);
+                PipeFittingTypePredefinedEnum.Add("JUNCTION", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_JUNCTION);
+                PipeFittingTypePredefinedEnum.Add("OBSTRUCTION", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_OBSTRUCTION);
+                PipeFittingTypePredefinedEnum.Add("TRANSITION", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_TRANSITION);
+                PipeFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_USERDEFINED);
+                PipeFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_NOTDEFINED);
 
 
             }
@@ -838,12 +838,12 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcCableCarrierSegmentTypePredefinedType
             if (0 == CableCarrierSegmentTypePredefinedEnum.Count)
             {
-                CableCarrierSegmentTypePredefinedEnum.Add("CABLELADDERSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.CABLELADDERSEGMENT);
-                CableCarrierSegmentTypePredefinedEnum.Add("CABLETRAYSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.CABLETRAYSEGMENT);
-                CableCarrierSegmentTypePredefinedEnum.Add("CABLETRUNKINGSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.CABLETRUNKINGSEGMENT);
-                CableCarrierSegmentTypePredefinedEnum.Add("CONDUITSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.CONDUITSEGMENT);
-                CableCarrierSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.USERDEFINED);
-                CableCarrierSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.NOTDEFINED);
+                CableCarrierSegmentTypePredefinedEnum.Add("CABLELADDERSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLELADDERSEGMENT);
+                CableCarrierSegmentTypePredefinedEnum.Add("CABLETRAYSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLETRAYSEGMENT);
+                CableCarrierSegmentTypePredefinedEnum.Add("CABLETRUNKINGSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLETRUNKINGSEGMENT);
+                CableCarrierSegmentTypePredefinedEnum.Add("CONDUITSEGMENT", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCONDUITSEGMENT);
+                CableCarrierSegmentTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLECARRIERSEGMENTTYPEENUM_USERDEFINED);
+                CableCarrierSegmentTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCableCarrierSegmentTypeEnumVal.kIfcCABLECARRIERSEGMENTTYPEENUM_NOTDEFINED);
 
 
             }
@@ -851,12 +851,12 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcCableCarrierFittingTypePredefinedType
             if (0 == CableCarrierFittingTypePredefinedEnum.Count)
             {
-                CableCarrierFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.BEND);
-                CableCarrierFittingTypePredefinedEnum.Add("CROSS", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.CROSS);
-                CableCarrierFittingTypePredefinedEnum.Add("REDUCER", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.REDUCER);
-                CableCarrierFittingTypePredefinedEnum.Add("TEE", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.TEE);
-                CableCarrierFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.USERDEFINED);
-                CableCarrierFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.NOTDEFINED);
+                CableCarrierFittingTypePredefinedEnum.Add("BEND", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_BEND);
+                CableCarrierFittingTypePredefinedEnum.Add("CROSS", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcCROSS);
+                CableCarrierFittingTypePredefinedEnum.Add("REDUCER", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcREDUCER);
+                CableCarrierFittingTypePredefinedEnum.Add("TEE", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcTEE);
+                CableCarrierFittingTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_USERDEFINED);
+                CableCarrierFittingTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCableCarrierFittingTypeEnumVal.kIfcCABLECARRIERFITTINGTYPEENUM_NOTDEFINED);
 
 
             }
@@ -864,8 +864,8 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcJunctionBoxTypePredefinedType
             if (0 == JunctionBoxTypePredefinedEnum.Count)
             {
-                JunctionBoxTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcJunctionBoxTypeEnumVal.USERDEFINED);
-                JunctionBoxTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcJunctionBoxTypeEnumVal.NOTDEFINED);
+                JunctionBoxTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcJunctionBoxTypeEnumVal.kIfcJUNCTIONBOXTYPEENUM_USERDEFINED);
+                JunctionBoxTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcJunctionBoxTypeEnumVal.kIfcJUNCTIONBOXTYPEENUM_NOTDEFINED);
 
 
             }
@@ -876,12 +876,12 @@ namespace Autodesk.Aec.Ifc.Interop
                
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    LightFixtureTypePredefinedEnum.Add("SECURITYLIGHTING", AecbFw.FwIfcLightFixtureTypeEnumVal.SECURITYLIGHTING);
+                    LightFixtureTypePredefinedEnum.Add("SECURITYLIGHTING", AecbFw.FwIfcLightFixtureTypeEnumVal.kIfcSECURITYLIGHTING);
                 }
-                LightFixtureTypePredefinedEnum.Add("POINTSOURCE", AecbFw.FwIfcLightFixtureTypeEnumVal.POINTSOURCE);
-                LightFixtureTypePredefinedEnum.Add("DIRECTIONSOURCE", AecbFw.FwIfcLightFixtureTypeEnumVal.DIRECTIONSOURCE);
-                LightFixtureTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcLightFixtureTypeEnumVal.USERDEFINED);
-                LightFixtureTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcLightFixtureTypeEnumVal.NOTDEFINED);
+                LightFixtureTypePredefinedEnum.Add("POINTSOURCE", AecbFw.FwIfcLightFixtureTypeEnumVal.kIfcPOINTSOURCE);
+                LightFixtureTypePredefinedEnum.Add("DIRECTIONSOURCE", AecbFw.FwIfcLightFixtureTypeEnumVal.kIfcDIRECTIONSOURCE);
+                LightFixtureTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcLightFixtureTypeEnumVal.kIfcLIGHTFIXTURETYPEENUM_USERDEFINED);
+                LightFixtureTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcLightFixtureTypeEnumVal.kIfcLIGHTFIXTURETYPEENUM_NOTDEFINED);
 
 
             }
@@ -891,14 +891,14 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    OutletTypePredefinedEnum.Add("DATAOUTLET", AecbFw.FwIfcOutletTypeEnumVal.DATAOUTLET);
-                    OutletTypePredefinedEnum.Add("TELEPHONEOUTLET", AecbFw.FwIfcOutletTypeEnumVal.TELEPHONEOUTLET);
+                    OutletTypePredefinedEnum.Add("DATAOUTLET", AecbFw.FwIfcOutletTypeEnumVal.kIfcDATAOUTLET);
+                    OutletTypePredefinedEnum.Add("TELEPHONEOUTLET", AecbFw.FwIfcOutletTypeEnumVal.kIfcTELEPHONEOUTLET);
                 }
-                OutletTypePredefinedEnum.Add("AUDIOVISUALOUTLET", AecbFw.FwIfcOutletTypeEnumVal.AUDIOVISUALOUTLET);
-                OutletTypePredefinedEnum.Add("COMMUNICATIONSOUTLET", AecbFw.FwIfcOutletTypeEnumVal.COMMUNICATIONSOUTLET);
-                OutletTypePredefinedEnum.Add("POWEROUTLET", AecbFw.FwIfcOutletTypeEnumVal.POWEROUTLET);
-                OutletTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcOutletTypeEnumVal.USERDEFINED);
-                OutletTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcOutletTypeEnumVal.NOTDEFINED);
+                OutletTypePredefinedEnum.Add("AUDIOVISUALOUTLET", AecbFw.FwIfcOutletTypeEnumVal.kIfcAUDIOVISUALOUTLET);
+                OutletTypePredefinedEnum.Add("COMMUNICATIONSOUTLET", AecbFw.FwIfcOutletTypeEnumVal.kIfcCOMMUNICATIONSOUTLET);
+                OutletTypePredefinedEnum.Add("POWEROUTLET", AecbFw.FwIfcOutletTypeEnumVal.kIfcPOWEROUTLET);
+                OutletTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcOutletTypeEnumVal.kIfcOUTLETTYPEENUM_USERDEFINED);
+                OutletTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcOutletTypeEnumVal.kIfcOUTLETTYPEENUM_NOTDEFINED);
 
 
             }
@@ -909,33 +909,33 @@ namespace Autodesk.Aec.Ifc.Interop
                 // 2xx and 4xx each add their own sensor values ahead of the shared list.
                 if (OpUtils.IsSchema2xx())
                 {
-                    SensorTypePredefinedEnum.Add("CO2SENSOR", AecbFw.FwIfcSensorTypeEnumVal.CO2SENSOR);
+                    SensorTypePredefinedEnum.Add("CO2SENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcCO2SENSOR);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    SensorTypePredefinedEnum.Add("CONDUCTANCESENSOR", AecbFw.FwIfcSensorTypeEnumVal.CONDUCTANCESENSOR);
-                    SensorTypePredefinedEnum.Add("CONTACTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.CONTACTSENSOR);
-                    SensorTypePredefinedEnum.Add("IONCONCENTRATIONSENSOR", AecbFw.FwIfcSensorTypeEnumVal.IONCONCENTRATIONSENSOR);
-                    SensorTypePredefinedEnum.Add("LEVELSENSOR", AecbFw.FwIfcSensorTypeEnumVal.LEVELSENSOR);
-                    SensorTypePredefinedEnum.Add("PHSENSOR", AecbFw.FwIfcSensorTypeEnumVal.PHSENSOR);
-                    SensorTypePredefinedEnum.Add("RADIATIONSENSOR", AecbFw.FwIfcSensorTypeEnumVal.RADIATIONSENSOR);
-                    SensorTypePredefinedEnum.Add("RADIOACTIVITYSENSOR", AecbFw.FwIfcSensorTypeEnumVal.RADIOACTIVITYSENSOR);
-                    SensorTypePredefinedEnum.Add("WINDSENSOR", AecbFw.FwIfcSensorTypeEnumVal.WINDSENSOR);
+                    SensorTypePredefinedEnum.Add("CONDUCTANCESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcCONDUCTANCESENSOR);
+                    SensorTypePredefinedEnum.Add("CONTACTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcCONTACTSENSOR);
+                    SensorTypePredefinedEnum.Add("IONCONCENTRATIONSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcIONCONCENTRATIONSENSOR);
+                    SensorTypePredefinedEnum.Add("LEVELSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcLEVELSENSOR);
+                    SensorTypePredefinedEnum.Add("PHSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcPHSENSOR);
+                    SensorTypePredefinedEnum.Add("RADIATIONSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcRADIATIONSENSOR);
+                    SensorTypePredefinedEnum.Add("RADIOACTIVITYSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcRADIOACTIVITYSENSOR);
+                    SensorTypePredefinedEnum.Add("WINDSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcWINDSENSOR);
                 }
-                SensorTypePredefinedEnum.Add("FIRESENSOR", AecbFw.FwIfcSensorTypeEnumVal.FIRESENSOR);
-                SensorTypePredefinedEnum.Add("FLOWSENSOR", AecbFw.FwIfcSensorTypeEnumVal.FLOWSENSOR);
-                SensorTypePredefinedEnum.Add("GASSENSOR", AecbFw.FwIfcSensorTypeEnumVal.GASSENSOR);
-                SensorTypePredefinedEnum.Add("HEATSENSOR", AecbFw.FwIfcSensorTypeEnumVal.HEATSENSOR);
-                SensorTypePredefinedEnum.Add("HUMIDITYSENSOR", AecbFw.FwIfcSensorTypeEnumVal.HUMIDITYSENSOR);
-                SensorTypePredefinedEnum.Add("LIGHTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.LIGHTSENSOR);
-                SensorTypePredefinedEnum.Add("MOISTURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.MOISTURESENSOR);
-                SensorTypePredefinedEnum.Add("MOVEMENTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.MOVEMENTSENSOR);
-                SensorTypePredefinedEnum.Add("PRESSURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.PRESSURESENSOR);
-                SensorTypePredefinedEnum.Add("SMOKESENSOR", AecbFw.FwIfcSensorTypeEnumVal.SMOKESENSOR);
-                SensorTypePredefinedEnum.Add("SOUNDSENSOR", AecbFw.FwIfcSensorTypeEnumVal.SOUNDSENSOR);
-                SensorTypePredefinedEnum.Add("TEMPERATURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.TEMPERATURESENSOR);
-                SensorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcSensorTypeEnumVal.USERDEFINED);
-                SensorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSensorTypeEnumVal.NOTDEFINED);
+                SensorTypePredefinedEnum.Add("FIRESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcFIRESENSOR);
+                SensorTypePredefinedEnum.Add("FLOWSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcFLOWSENSOR);
+                SensorTypePredefinedEnum.Add("GASSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcGASSENSOR);
+                SensorTypePredefinedEnum.Add("HEATSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcHEATSENSOR);
+                SensorTypePredefinedEnum.Add("HUMIDITYSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcHUMIDITYSENSOR);
+                SensorTypePredefinedEnum.Add("LIGHTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcLIGHTSENSOR);
+                SensorTypePredefinedEnum.Add("MOISTURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcMOISTURESENSOR);
+                SensorTypePredefinedEnum.Add("MOVEMENTSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcMOVEMENTSENSOR);
+                SensorTypePredefinedEnum.Add("PRESSURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcPRESSURESENSOR);
+                SensorTypePredefinedEnum.Add("SMOKESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcSMOKESENSOR);
+                SensorTypePredefinedEnum.Add("SOUNDSENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcSOUNDSENSOR);
+                SensorTypePredefinedEnum.Add("TEMPERATURESENSOR", AecbFw.FwIfcSensorTypeEnumVal.kIfcTEMPERATURESENSOR);
+                SensorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcSensorTypeEnumVal.kIfcSENSORTYPEENUM_USERDEFINED);
+                SensorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSensorTypeEnumVal.kIfcSENSORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -945,18 +945,18 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    SwitchingDeviceTypePredefinedEnum.Add("DIMMERSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.DIMMERSWITCH);
-                    SwitchingDeviceTypePredefinedEnum.Add("KEYPAD", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.KEYPAD);
-                    SwitchingDeviceTypePredefinedEnum.Add("MOMENTARYSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.MOMENTARYSWITCH);
-                    SwitchingDeviceTypePredefinedEnum.Add("SELECTORSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.SELECTORSWITCH);
+                    SwitchingDeviceTypePredefinedEnum.Add("DIMMERSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcDIMMERSWITCH);
+                    SwitchingDeviceTypePredefinedEnum.Add("KEYPAD", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcKEYPAD);
+                    SwitchingDeviceTypePredefinedEnum.Add("MOMENTARYSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcMOMENTARYSWITCH);
+                    SwitchingDeviceTypePredefinedEnum.Add("SELECTORSWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcSELECTORSWITCH);
                 }
-                SwitchingDeviceTypePredefinedEnum.Add("CONTACTOR", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.CONTACTOR);
-                SwitchingDeviceTypePredefinedEnum.Add("EMERGENCYSTOP", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.EMERGENCYSTOP);
-                SwitchingDeviceTypePredefinedEnum.Add("STARTER", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.STARTER);
-                SwitchingDeviceTypePredefinedEnum.Add("SWITCHDISCONNECTOR", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.SWITCHDISCONNECTOR);
-                SwitchingDeviceTypePredefinedEnum.Add("TOGGLESWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.TOGGLESWITCH);
-                SwitchingDeviceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.USERDEFINED);
-                SwitchingDeviceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.NOTDEFINED);
+                SwitchingDeviceTypePredefinedEnum.Add("CONTACTOR", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcCONTACTOR);
+                SwitchingDeviceTypePredefinedEnum.Add("EMERGENCYSTOP", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcEMERGENCYSTOP);
+                SwitchingDeviceTypePredefinedEnum.Add("STARTER", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcSTARTER);
+                SwitchingDeviceTypePredefinedEnum.Add("SWITCHDISCONNECTOR", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHDISCONNECTOR);
+                SwitchingDeviceTypePredefinedEnum.Add("TOGGLESWITCH", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcTOGGLESWITCH);
+                SwitchingDeviceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHINGDEVICETYPEENUM_USERDEFINED);
+                SwitchingDeviceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSwitchingDeviceTypeEnumVal.kIfcSWITCHINGDEVICETYPEENUM_NOTDEFINED);
 
 
             }
@@ -966,20 +966,20 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpUtils.IsSchema2xx())
                 {
-                    AirTerminalTypePredefinedEnum.Add("EYEBALL",AecbFw.FwIfcAirTerminalTypeEnumVal.EYEBALL);
-                    AirTerminalTypePredefinedEnum.Add("IRIS",AecbFw.FwIfcAirTerminalTypeEnumVal.IRIS);
-                    AirTerminalTypePredefinedEnum.Add("LINEARGRILLE",AecbFw.FwIfcAirTerminalTypeEnumVal.LINEARGRILLE);
+                    AirTerminalTypePredefinedEnum.Add("EYEBALL",AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcEYEBALL);
+                    AirTerminalTypePredefinedEnum.Add("IRIS",AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcIRIS);
+                    AirTerminalTypePredefinedEnum.Add("LINEARGRILLE",AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcLINEARGRILLE);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    AirTerminalTypePredefinedEnum.Add("LOUVRE",AecbFw.FwIfcAirTerminalTypeEnumVal.LOUVRE);
+                    AirTerminalTypePredefinedEnum.Add("LOUVRE",AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcLOUVRE);
                 }
-                AirTerminalTypePredefinedEnum.Add("GRILLE", AecbFw.FwIfcAirTerminalTypeEnumVal.GRILLE);
-                AirTerminalTypePredefinedEnum.Add("REGISTER", AecbFw.FwIfcAirTerminalTypeEnumVal.REGISTER);
-                AirTerminalTypePredefinedEnum.Add("DIFFUSER", AecbFw.FwIfcAirTerminalTypeEnumVal.DIFFUSER);
-                AirTerminalTypePredefinedEnum.Add("LINEARDIFFUSER", AecbFw.FwIfcAirTerminalTypeEnumVal.LINEARDIFFUSER);
-                AirTerminalTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirTerminalTypeEnumVal.USERDEFINED);
-                AirTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirTerminalTypeEnumVal.NOTDEFINED);
+                AirTerminalTypePredefinedEnum.Add("GRILLE", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcGRILLE);
+                AirTerminalTypePredefinedEnum.Add("REGISTER", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcREGISTER);
+                AirTerminalTypePredefinedEnum.Add("DIFFUSER", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcDIFFUSER);
+                AirTerminalTypePredefinedEnum.Add("LINEARDIFFUSER", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcLINEARDIFFUSER);
+                AirTerminalTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcAIRTERMINALTYPEENUM_USERDEFINED);
+                AirTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirTerminalTypeEnumVal.kIfcAIRTERMINALTYPEENUM_NOTDEFINED);
 
 
             }
@@ -987,11 +987,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcAirTerminalBoxTypePredefinedType
             if (0 == AirTerminalBoxTypePredefinedEnum.Count)
             {
-                AirTerminalBoxTypePredefinedEnum.Add("CONSTANTFLOW", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.CONSTANTFLOW);
-                AirTerminalBoxTypePredefinedEnum.Add("VARIABLEFLOWPRESSUREDEPENDANT", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.VARIABLEFLOWPRESSUREDEPENDANT);
-                AirTerminalBoxTypePredefinedEnum.Add("VARIABLEFLOWPRESSUREINDEPENDANT", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.VARIABLEFLOWPRESSUREINDEPENDANT);
-                AirTerminalBoxTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.USERDEFINED);
-                AirTerminalBoxTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.NOTDEFINED);
+                AirTerminalBoxTypePredefinedEnum.Add("CONSTANTFLOW", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.kIfcCONSTANTFLOW);
+                AirTerminalBoxTypePredefinedEnum.Add("VARIABLEFLOWPRESSUREDEPENDANT", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.kIfcVARIABLEFLOWPRESSUREDEPENDANT);
+                AirTerminalBoxTypePredefinedEnum.Add("VARIABLEFLOWPRESSUREINDEPENDANT", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.kIfcVARIABLEFLOWPRESSUREINDEPENDANT);
+                AirTerminalBoxTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.kIfcAIRTERMINALBOXTYPEENUM_USERDEFINED);
+                AirTerminalBoxTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirTerminalBoxTypeEnumVal.kIfcAIRTERMINALBOXTYPEENUM_NOTDEFINED);
 
 
             }
@@ -999,17 +999,17 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcAirToAirHeatRecoveryTypePredefinedType
             if (0 == AirToAirHeatRecoveryTypePredefinedEnum.Count)
             {
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATECOUNTERFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.FIXEDPLATECOUNTERFLOWEXCHANGER);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATECROSSFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.FIXEDPLATECROSSFLOWEXCHANGER);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATEPARALLELFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.FIXEDPLATEPARALLELFLOWEXCHANGER);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("ROTARYWHEEL", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.ROTARYWHEEL);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("RUNAROUNDCOILLOOP", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.RUNAROUNDCOILLOOP);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("HEATPIPE", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.HEATPIPE);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("TWINTOWERENTHALPYRECOVERYLOOPS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.TWINTOWERENTHALPYRECOVERYLOOPS);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("THERMOSIPHONSEALEDTUBEHEATEXCHANGERS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.THERMOSIPHONSEALEDTUBEHEATEXCHANGERS);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("THERMOSIPHONCOILTYPEHEATEXCHANGERS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.THERMOSIPHONCOILTYPEHEATEXCHANGERS);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.USERDEFINED);
-                AirToAirHeatRecoveryTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.NOTDEFINED);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATECOUNTERFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcFIXEDPLATECOUNTERFLOWEXCHANGER);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATECROSSFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcFIXEDPLATECROSSFLOWEXCHANGER);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("FIXEDPLATEPARALLELFLOWEXCHANGER", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcFIXEDPLATEPARALLELFLOWEXCHANGER);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("ROTARYWHEEL", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcROTARYWHEEL);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("RUNAROUNDCOILLOOP", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcRUNAROUNDCOILLOOP);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("HEATPIPE", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcHEATPIPE);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("TWINTOWERENTHALPYRECOVERYLOOPS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcTWINTOWERENTHALPYRECOVERYLOOPS);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("THERMOSIPHONSEALEDTUBEHEATEXCHANGERS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcTHERMOSIPHONSEALEDTUBEHEATEXCHANGERS);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("THERMOSIPHONCOILTYPEHEATEXCHANGERS", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcTHERMOSIPHONCOILTYPEHEATEXCHANGERS);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcAIRTOAIRHEATRECOVERYTYPEENUM_USERDEFINED);
+                AirToAirHeatRecoveryTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcAirToAirHeatRecoveryTypeEnumVal.kIfcAIRTOAIRHEATRECOVERYTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1017,10 +1017,10 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcCooledBeamTypePredefinedType
             if (0 == CooledBeamTypePredefinedEnum.Count)
             {
-                CooledBeamTypePredefinedEnum.Add("ACTIVE", AecbFw.FwIfcCooledBeamTypeEnumVal.ACTIVE);
-                CooledBeamTypePredefinedEnum.Add("PASSIVE", AecbFw.FwIfcCooledBeamTypeEnumVal.PASSIVE);
-                CooledBeamTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCooledBeamTypeEnumVal.USERDEFINED);
-                CooledBeamTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCooledBeamTypeEnumVal.NOTDEFINED);
+                CooledBeamTypePredefinedEnum.Add("ACTIVE", AecbFw.FwIfcCooledBeamTypeEnumVal.kIfcACTIVE);
+                CooledBeamTypePredefinedEnum.Add("PASSIVE", AecbFw.FwIfcCooledBeamTypeEnumVal.kIfcPASSIVE);
+                CooledBeamTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCooledBeamTypeEnumVal.kIfcCOOLEDBEAMTYPEENUM_USERDEFINED);
+                CooledBeamTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCooledBeamTypeEnumVal.kIfcCOOLEDBEAMTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1028,17 +1028,17 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcEvaporativeCoolerTypePredefinedType
             if (0 == EvaporativeCoolerTypePredefinedEnum.Count)
             {
-                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVERANDOMMEDIAAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.DIRECTEVAPORATIVERANDOMMEDIAAIRCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVERIGIDMEDIAAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.DIRECTEVAPORATIVERIGIDMEDIAAIRCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVESLINGERSPACKAGEDAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.DIRECTEVAPORATIVESLINGERSPACKAGEDAIRCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVEPACKAGEDROTARYAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.DIRECTEVAPORATIVEPACKAGEDROTARYAIRCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVEAIRWASHER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.DIRECTEVAPORATIVEAIRWASHER);
-                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVEPACKAGEAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.INDIRECTEVAPORATIVEPACKAGEAIRCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVEWETCOIL", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.INDIRECTEVAPORATIVEWETCOIL);
-                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVECOOLINGTOWERORCOILCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.INDIRECTEVAPORATIVECOOLINGTOWERORCOILCOOLER);
-                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTDIRECTCOMBINATION", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.INDIRECTDIRECTCOMBINATION);
-                EvaporativeCoolerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.USERDEFINED);
-                EvaporativeCoolerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.NOTDEFINED);
+                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVERANDOMMEDIAAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcDIRECTEVAPORATIVERANDOMMEDIAAIRCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVERIGIDMEDIAAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcDIRECTEVAPORATIVERIGIDMEDIAAIRCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVESLINGERSPACKAGEDAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcDIRECTEVAPORATIVESLINGERSPACKAGEDAIRCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVEPACKAGEDROTARYAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcDIRECTEVAPORATIVEPACKAGEDROTARYAIRCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("DIRECTEVAPORATIVEAIRWASHER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcDIRECTEVAPORATIVEAIRWASHER);
+                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVEPACKAGEAIRCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcINDIRECTEVAPORATIVEPACKAGEAIRCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVEWETCOIL", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcINDIRECTEVAPORATIVEWETCOIL);
+                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTEVAPORATIVECOOLINGTOWERORCOILCOOLER", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcINDIRECTEVAPORATIVECOOLINGTOWERORCOILCOOLER);
+                EvaporativeCoolerTypePredefinedEnum.Add("INDIRECTDIRECTCOMBINATION", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcINDIRECTDIRECTCOMBINATION);
+                EvaporativeCoolerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcEVAPORATIVECOOLERTYPEENUM_USERDEFINED);
+                EvaporativeCoolerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcEvaporativeCoolerTypeEnumVal.kIfcEVAPORATIVECOOLERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1048,15 +1048,15 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSION", AecbFw.FwIfcEvaporatorTypeEnumVal.DIRECTEXPANSION);
+                    EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSION", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcDIRECTEXPANSION);
                 }
-                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONSHELLANDTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.DIRECTEXPANSIONSHELLANDTUBE);
-                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONTUBEINTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.DIRECTEXPANSIONTUBEINTUBE);
-                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONBRAZEDPLATE", AecbFw.FwIfcEvaporatorTypeEnumVal.DIRECTEXPANSIONBRAZEDPLATE);
-                EvaporatorTypePredefinedEnum.Add("FLOODEDSHELLANDTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.FLOODEDSHELLANDTUBE);
-                EvaporatorTypePredefinedEnum.Add("SHELLANDCOIL", AecbFw.FwIfcEvaporatorTypeEnumVal.SHELLANDCOIL);
-                EvaporatorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcEvaporatorTypeEnumVal.USERDEFINED);
-                EvaporatorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcEvaporatorTypeEnumVal.NOTDEFINED);
+                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONSHELLANDTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcDIRECTEXPANSIONSHELLANDTUBE);
+                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONTUBEINTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcDIRECTEXPANSIONTUBEINTUBE);
+                EvaporatorTypePredefinedEnum.Add("DIRECTEXPANSIONBRAZEDPLATE", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcDIRECTEXPANSIONBRAZEDPLATE);
+                EvaporatorTypePredefinedEnum.Add("FLOODEDSHELLANDTUBE", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcFLOODEDSHELLANDTUBE);
+                EvaporatorTypePredefinedEnum.Add("SHELLANDCOIL", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcSHELLANDCOIL);
+                EvaporatorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcEVAPORATORTYPEENUM_USERDEFINED);
+                EvaporatorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcEvaporatorTypeEnumVal.kIfcEVAPORATORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1064,9 +1064,9 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcTubeBundleTypePredefinedType
             if (0 == TubeBundleTypePredefinedEnum.Count)
             {
-                TubeBundleTypePredefinedEnum.Add("FINNED", AecbFw.FwIfcTubeBundleTypeEnumVal.FINNED);
-                TubeBundleTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcTubeBundleTypeEnumVal.USERDEFINED);
-                TubeBundleTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcTubeBundleTypeEnumVal.NOTDEFINED);
+                TubeBundleTypePredefinedEnum.Add("FINNED", AecbFw.FwIfcTubeBundleTypeEnumVal.kIfcFINNED);
+                TubeBundleTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcTubeBundleTypeEnumVal.kIfcTUBEBUNDLETYPEENUM_USERDEFINED);
+                TubeBundleTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcTubeBundleTypeEnumVal.kIfcTUBEBUNDLETYPEENUM_NOTDEFINED);
 
 
             }
@@ -1074,11 +1074,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcMotorConnectionTypePredefinedType
             if (0 == MotorConnectionTypePredefinedEnum.Count)
             {
-                MotorConnectionTypePredefinedEnum.Add("BELTDRIVE", AecbFw.FwIfcMotorConnectionTypeEnumVal.BELTDRIVE);
-                MotorConnectionTypePredefinedEnum.Add("COUPLING", AecbFw.FwIfcMotorConnectionTypeEnumVal.COUPLING);
-                MotorConnectionTypePredefinedEnum.Add("DIRECTDRIVE", AecbFw.FwIfcMotorConnectionTypeEnumVal.DIRECTDRIVE);
-                MotorConnectionTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcMotorConnectionTypeEnumVal.USERDEFINED);
-                MotorConnectionTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcMotorConnectionTypeEnumVal.NOTDEFINED);
+                MotorConnectionTypePredefinedEnum.Add("BELTDRIVE", AecbFw.FwIfcMotorConnectionTypeEnumVal.kIfcBELTDRIVE);
+                MotorConnectionTypePredefinedEnum.Add("COUPLING", AecbFw.FwIfcMotorConnectionTypeEnumVal.kIfcCOUPLING);
+                MotorConnectionTypePredefinedEnum.Add("DIRECTDRIVE", AecbFw.FwIfcMotorConnectionTypeEnumVal.kIfcDIRECTDRIVE);
+                MotorConnectionTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcMotorConnectionTypeEnumVal.kIfcMOTORCONNECTIONTYPEENUM_USERDEFINED);
+                MotorConnectionTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcMotorConnectionTypeEnumVal.kIfcMOTORCONNECTIONTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1086,23 +1086,23 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcCompressorTypePredefinedType
             if (0 == CompressorTypePredefinedEnum.Count)
             {
-                CompressorTypePredefinedEnum.Add("DYNAMIC", AecbFw.FwIfcCompressorTypeEnumVal.DYNAMIC);
-                CompressorTypePredefinedEnum.Add("RECIPROCATING", AecbFw.FwIfcCompressorTypeEnumVal.RECIPROCATING);
-                CompressorTypePredefinedEnum.Add("ROTARY", AecbFw.FwIfcCompressorTypeEnumVal.ROTARY);
-                CompressorTypePredefinedEnum.Add("SCROLL", AecbFw.FwIfcCompressorTypeEnumVal.SCROLL);
-                CompressorTypePredefinedEnum.Add("TROCHOIDAL", AecbFw.FwIfcCompressorTypeEnumVal.TROCHOIDAL);
-                CompressorTypePredefinedEnum.Add("SINGLESTAGE", AecbFw.FwIfcCompressorTypeEnumVal.SINGLESTAGE);
-                CompressorTypePredefinedEnum.Add("BOOSTER", AecbFw.FwIfcCompressorTypeEnumVal.BOOSTER);
-                CompressorTypePredefinedEnum.Add("OPENTYPE", AecbFw.FwIfcCompressorTypeEnumVal.OPENTYPE);
-                CompressorTypePredefinedEnum.Add("HERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.HERMETIC);
-                CompressorTypePredefinedEnum.Add("SEMIHERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.SEMIHERMETIC);
-                CompressorTypePredefinedEnum.Add("WELDEDSHELLHERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.WELDEDSHELLHERMETIC);
-                CompressorTypePredefinedEnum.Add("ROLLINGPISTON", AecbFw.FwIfcCompressorTypeEnumVal.ROLLINGPISTON);
-                CompressorTypePredefinedEnum.Add("ROTARYVANE", AecbFw.FwIfcCompressorTypeEnumVal.ROTARYVANE);
-                CompressorTypePredefinedEnum.Add("SINGLESCREW", AecbFw.FwIfcCompressorTypeEnumVal.SINGLESCREW);
-                CompressorTypePredefinedEnum.Add("TWINSCREW", AecbFw.FwIfcCompressorTypeEnumVal.TWINSCREW);
-                CompressorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCompressorTypeEnumVal.USERDEFINED);
-                CompressorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCompressorTypeEnumVal.NOTDEFINED);
+                CompressorTypePredefinedEnum.Add("DYNAMIC", AecbFw.FwIfcCompressorTypeEnumVal.kIfcDYNAMIC);
+                CompressorTypePredefinedEnum.Add("RECIPROCATING", AecbFw.FwIfcCompressorTypeEnumVal.kIfcRECIPROCATING);
+                CompressorTypePredefinedEnum.Add("ROTARY", AecbFw.FwIfcCompressorTypeEnumVal.kIfcROTARY);
+                CompressorTypePredefinedEnum.Add("SCROLL", AecbFw.FwIfcCompressorTypeEnumVal.kIfcSCROLL);
+                CompressorTypePredefinedEnum.Add("TROCHOIDAL", AecbFw.FwIfcCompressorTypeEnumVal.kIfcTROCHOIDAL);
+                CompressorTypePredefinedEnum.Add("SINGLESTAGE", AecbFw.FwIfcCompressorTypeEnumVal.kIfcSINGLESTAGE);
+                CompressorTypePredefinedEnum.Add("BOOSTER", AecbFw.FwIfcCompressorTypeEnumVal.kIfcBOOSTER);
+                CompressorTypePredefinedEnum.Add("OPENTYPE", AecbFw.FwIfcCompressorTypeEnumVal.kIfcOPENTYPE);
+                CompressorTypePredefinedEnum.Add("HERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.kIfcHERMETIC);
+                CompressorTypePredefinedEnum.Add("SEMIHERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.kIfcSEMIHERMETIC);
+                CompressorTypePredefinedEnum.Add("WELDEDSHELLHERMETIC", AecbFw.FwIfcCompressorTypeEnumVal.kIfcWELDEDSHELLHERMETIC);
+                CompressorTypePredefinedEnum.Add("ROLLINGPISTON", AecbFw.FwIfcCompressorTypeEnumVal.kIfcROLLINGPISTON);
+                CompressorTypePredefinedEnum.Add("ROTARYVANE", AecbFw.FwIfcCompressorTypeEnumVal.kIfcROTARYVANE);
+                CompressorTypePredefinedEnum.Add("SINGLESCREW", AecbFw.FwIfcCompressorTypeEnumVal.kIfcSINGLESCREW);
+                CompressorTypePredefinedEnum.Add("TWINSCREW", AecbFw.FwIfcCompressorTypeEnumVal.kIfcTWINSCREW);
+                CompressorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCompressorTypeEnumVal.kIfcCOMPRESSORTYPEENUM_USERDEFINED);
+                CompressorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCompressorTypeEnumVal.kIfcCOMPRESSORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1110,11 +1110,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcDuctSilencerTypePredefinedType
             if (0 == DuctSilencerTypePredefinedEnum.Count)
             {
-                DuctSilencerTypePredefinedEnum.Add("FLATOVAL", AecbFw.FwIfcDuctSilencerTypeEnumVal.FLATOVAL);
-                DuctSilencerTypePredefinedEnum.Add("RECTANGULAR", AecbFw.FwIfcDuctSilencerTypeEnumVal.RECTANGULAR);
-                DuctSilencerTypePredefinedEnum.Add("ROUND", AecbFw.FwIfcDuctSilencerTypeEnumVal.ROUND);
-                DuctSilencerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctSilencerTypeEnumVal.USERDEFINED);
-                DuctSilencerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctSilencerTypeEnumVal.NOTDEFINED);
+                DuctSilencerTypePredefinedEnum.Add("FLATOVAL", AecbFw.FwIfcDuctSilencerTypeEnumVal.kIfcFLATOVAL);
+                DuctSilencerTypePredefinedEnum.Add("RECTANGULAR", AecbFw.FwIfcDuctSilencerTypeEnumVal.kIfcRECTANGULAR);
+                DuctSilencerTypePredefinedEnum.Add("ROUND", AecbFw.FwIfcDuctSilencerTypeEnumVal.kIfcROUND);
+                DuctSilencerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDuctSilencerTypeEnumVal.kIfcDUCTSILENCERTYPEENUM_USERDEFINED);
+                DuctSilencerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDuctSilencerTypeEnumVal.kIfcDUCTSILENCERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1122,10 +1122,10 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcVibrationIsolatorTypePredefinedType
             if (0 == VibrationIsolatorTypePredefinedEnum.Count)
             {
-                VibrationIsolatorTypePredefinedEnum.Add("COMPRESSION", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.COMPRESSION);
-                VibrationIsolatorTypePredefinedEnum.Add("SPRING", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.SPRING);
-                VibrationIsolatorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.USERDEFINED);
-                VibrationIsolatorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.NOTDEFINED);
+                VibrationIsolatorTypePredefinedEnum.Add("COMPRESSION", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.kIfcCOMPRESSION);
+                VibrationIsolatorTypePredefinedEnum.Add("SPRING", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.kIfcSPRING);
+                VibrationIsolatorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.kIfcVIBRATIONISOLATORTYPEENUM_USERDEFINED);
+                VibrationIsolatorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcVibrationIsolatorTypeEnumVal.kIfcVIBRATIONISOLATORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1136,19 +1136,19 @@ namespace Autodesk.Aec.Ifc.Interop
                 // Under 4xx only the shared meter values are accepted.
                 if (OpUtils.IsSchema2xx())
                 {
-                    FlowMeterTypePredefinedEnum.Add("ELECTRICMETER",AecbFw.FwIfcFlowMeterTypeEnumVal.ELECTRICMETER);
-                    FlowMeterTypePredefinedEnum.Add("FLOWMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.FLOWMETER);
+                    FlowMeterTypePredefinedEnum.Add("ELECTRICMETER",AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcELECTRICMETER);
+                    FlowMeterTypePredefinedEnum.Add("FLOWMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcFLOWMETER);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
                     //Nothing in ifc4
                 }
-                FlowMeterTypePredefinedEnum.Add( "ENERGYMETER",AecbFw.FwIfcFlowMeterTypeEnumVal.ENERGYMETER);
-                FlowMeterTypePredefinedEnum.Add( "GASMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.GASMETER);
-                FlowMeterTypePredefinedEnum.Add( "OILMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.OILMETER);
-                FlowMeterTypePredefinedEnum.Add( "WATERMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.WATERMETER);
-                FlowMeterTypePredefinedEnum.Add( "USERDEFINED", AecbFw.FwIfcFlowMeterTypeEnumVal.USERDEFINED);
-                FlowMeterTypePredefinedEnum.Add( "NOTDEFINED", AecbFw.FwIfcFlowMeterTypeEnumVal.NOTDEFINED);
+                FlowMeterTypePredefinedEnum.Add( "ENERGYMETER",AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcENERGYMETER);
+                FlowMeterTypePredefinedEnum.Add( "GASMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcGASMETER);
+                FlowMeterTypePredefinedEnum.Add( "OILMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcOILMETER);
+                FlowMeterTypePredefinedEnum.Add( "WATERMETER", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcWATERMETER);
+                FlowMeterTypePredefinedEnum.Add( "USERDEFINED", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcFLOWMETERTYPEENUM_USERDEFINED);
+                FlowMeterTypePredefinedEnum.Add( "NOTDEFINED", AecbFw.FwIfcFlowMeterTypeEnumVal.kIfcFLOWMETERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1156,11 +1156,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcElectricTimeControlTypePredefinedType
             if (0 == ElectricTimeControlTypePredefinedEnum.Count)
             {
-                ElectricTimeControlTypePredefinedEnum.Add("TIMECLOCK",AecbFw.FwIfcElectricTimeControlTypeEnumVal.TIMECLOCK);
-                ElectricTimeControlTypePredefinedEnum.Add("TIMEDELAY", AecbFw.FwIfcElectricTimeControlTypeEnumVal.TIMEDELAY);
-                ElectricTimeControlTypePredefinedEnum.Add("RELAY", AecbFw.FwIfcElectricTimeControlTypeEnumVal.RELAY);
-                ElectricTimeControlTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricTimeControlTypeEnumVal.USERDEFINED);
-              	ElectricTimeControlTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricTimeControlTypeEnumVal.NOTDEFINED);
+                ElectricTimeControlTypePredefinedEnum.Add("TIMECLOCK",AecbFw.FwIfcElectricTimeControlTypeEnumVal.kIfcTIMECLOCK);
+                ElectricTimeControlTypePredefinedEnum.Add("TIMEDELAY", AecbFw.FwIfcElectricTimeControlTypeEnumVal.kIfcTIMEDELAY);
+                ElectricTimeControlTypePredefinedEnum.Add("RELAY", AecbFw.FwIfcElectricTimeControlTypeEnumVal.kIfcRELAY);
+                ElectricTimeControlTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricTimeControlTypeEnumVal.kIfcELECTRICTIMECONTROLTYPEENUM_USERDEFINED);
+              	ElectricTimeControlTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricTimeControlTypeEnumVal.kIfcELECTRICTIMECONTROLTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1170,20 +1170,20 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpUtils.IsSchema2xx())
                 {
-                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHFAILUREDEVICE",AecbFw.FwIfcProtectiveDeviceTypeEnumVal.EARTHFAILUREDEVICE);
+                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHFAILUREDEVICE",AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcEARTHFAILUREDEVICE);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHLEAKAGECIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.EARTHLEAKAGECIRCUITBREAKER);
-                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHINGSWITCH", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.EARTHINGSWITCH);
+                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHLEAKAGECIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcEARTHLEAKAGECIRCUITBREAKER);
+                    ProtectiveDeviceTypePredefinedEnum.Add("EARTHINGSWITCH", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcEARTHINGSWITCH);
                 }
-                ProtectiveDeviceTypePredefinedEnum.Add("FUSEDISCONNECTOR", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.FUSEDISCONNECTOR);
-                ProtectiveDeviceTypePredefinedEnum.Add("CIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.CIRCUITBREAKER);
-                ProtectiveDeviceTypePredefinedEnum.Add("RESIDUALCURRENTCIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.RESIDUALCURRENTCIRCUITBREAKER);
-                ProtectiveDeviceTypePredefinedEnum.Add("RESIDUALCURRENTSWITCH", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.RESIDUALCURRENTSWITCH);
-                ProtectiveDeviceTypePredefinedEnum.Add("VARISTOR", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.VARISTOR);
-                ProtectiveDeviceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.USERDEFINED);
-                ProtectiveDeviceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.NOTDEFINED);
+                ProtectiveDeviceTypePredefinedEnum.Add("FUSEDISCONNECTOR", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcFUSEDISCONNECTOR);
+                ProtectiveDeviceTypePredefinedEnum.Add("CIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcCIRCUITBREAKER);
+                ProtectiveDeviceTypePredefinedEnum.Add("RESIDUALCURRENTCIRCUITBREAKER", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcRESIDUALCURRENTCIRCUITBREAKER);
+                ProtectiveDeviceTypePredefinedEnum.Add("RESIDUALCURRENTSWITCH", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcRESIDUALCURRENTSWITCH);
+                ProtectiveDeviceTypePredefinedEnum.Add("VARISTOR", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcVARISTOR);
+                ProtectiveDeviceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcPROTECTIVEDEVICETYPEENUM_USERDEFINED);
+                ProtectiveDeviceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcProtectiveDeviceTypeEnumVal.kIfcPROTECTIVEDEVICETYPEENUM_NOTDEFINED);
 
 
             }
@@ -1193,11 +1193,11 @@ namespace Autodesk.Aec.Ifc.Interop
             // read because lookups for this type happen only in the 2xx branch.
             if (0 == GasTerminalTypePredefinedEnum.Count && OpUtils.IsSchema2xx())
             {
-                GasTerminalTypePredefinedEnum.Add("GASAPPLIANCE",AecbFw.FwIfcGasTerminalTypeEnumVal.GASAPPLIANCE);
-                GasTerminalTypePredefinedEnum.Add("GASBOOSTER", AecbFw.FwIfcGasTerminalTypeEnumVal.GASBOOSTER);
-                GasTerminalTypePredefinedEnum.Add( "GASBURNER",AecbFw.FwIfcGasTerminalTypeEnumVal.GASBURNER);
-                GasTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcGasTerminalTypeEnumVal.USERDEFINED);
-                GasTerminalTypePredefinedEnum.Add( "NOTDEFINED",AecbFw.FwIfcGasTerminalTypeEnumVal.NOTDEFINED);
+                GasTerminalTypePredefinedEnum.Add("GASAPPLIANCE",AecbFw.FwIfcGasTerminalTypeEnumVal.kIfcGASAPPLIANCE);
+                GasTerminalTypePredefinedEnum.Add("GASBOOSTER", AecbFw.FwIfcGasTerminalTypeEnumVal.kIfcGASBOOSTER);
+                GasTerminalTypePredefinedEnum.Add( "GASBURNER",AecbFw.FwIfcGasTerminalTypeEnumVal.kIfcGASBURNER);
+                GasTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcGasTerminalTypeEnumVal.kIfcGASTERMINALTYPEENUM_USERDEFINED);
+                GasTerminalTypePredefinedEnum.Add( "NOTDEFINED",AecbFw.FwIfcGasTerminalTypeEnumVal.kIfcGASTERMINALTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1207,18 +1207,18 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    LampTypePredefinedEnum.Add("HALOGEN",AecbFw.FwIfcLampTypeEnumVal.HALOGEN);
-                    LampTypePredefinedEnum.Add("LED",AecbFw.FwIfcLampTypeEnumVal.LED);
-                    LampTypePredefinedEnum.Add("OLED",AecbFw.FwIfcLampTypeEnumVal.OLED);
+                    LampTypePredefinedEnum.Add("HALOGEN",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_HALOGEN);
+                    LampTypePredefinedEnum.Add("LED",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_LED);
+                    LampTypePredefinedEnum.Add("OLED",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_OLED);
                 }
-                LampTypePredefinedEnum.Add("COMPACTFLUORESCENT", AecbFw.FwIfcLampTypeEnumVal.COMPACTFLUORESCENT);
-                LampTypePredefinedEnum.Add("FLUORESCENT",AecbFw.FwIfcLampTypeEnumVal.FLUORESCENT);
-                LampTypePredefinedEnum.Add("HIGHPRESSUREMERCURY",AecbFw.FwIfcLampTypeEnumVal.HIGHPRESSUREMERCURY);
-                LampTypePredefinedEnum.Add("HIGHPRESSURESODIUM",AecbFw.FwIfcLampTypeEnumVal.HIGHPRESSURESODIUM);
-                LampTypePredefinedEnum.Add("METALHALIDE",AecbFw.FwIfcLampTypeEnumVal.METALHALIDE);
-                LampTypePredefinedEnum.Add("TUNGSTENFILAMENT",AecbFw.FwIfcLampTypeEnumVal.TUNGSTENFILAMENT);
-                LampTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcLampTypeEnumVal.USERDEFINED);
-                LampTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcLampTypeEnumVal.NOTDEFINED);
+                LampTypePredefinedEnum.Add("COMPACTFLUORESCENT", AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_COMPACTFLUORESCENT);
+                LampTypePredefinedEnum.Add("FLUORESCENT",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_FLUORESCENT);
+                LampTypePredefinedEnum.Add("HIGHPRESSUREMERCURY",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_HIGHPRESSUREMERCURY);
+                LampTypePredefinedEnum.Add("HIGHPRESSURESODIUM",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_HIGHPRESSURESODIUM);
+                LampTypePredefinedEnum.Add("METALHALIDE",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_METALHALIDE);
+                LampTypePredefinedEnum.Add("TUNGSTENFILAMENT",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_TUNGSTENFILAMENT);
+                LampTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_USERDEFINED);
+                LampTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcLampTypeEnumVal.kIfcLAMPTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1230,40 +1230,40 @@ namespace Autodesk.Aec.Ifc.Interop
                 // table, because the table is never filled again.
                 if (OpUtils.IsSchema2xx())
                 {
-                    ElectricApplianceTypePredefinedEnum.Add("COMPUTER",AecbFw.FwIfcElectricApplianceTypeEnumVal.COMPUTER);
-                    ElectricApplianceTypePredefinedEnum.Add("DIRECTWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.DIRECTWATERHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add("ELECTRICHEATER", AecbFw.FwIfcElectricApplianceTypeEnumVal.ELECTRICHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add( "FACSIMILE",AecbFw.FwIfcElectricApplianceTypeEnumVal.FACSIMILE);
-                    ElectricApplianceTypePredefinedEnum.Add( "INDIRECTWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.INDIRECTWATERHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add( "PRINTER",AecbFw.FwIfcElectricApplianceTypeEnumVal.PRINTER);
-                    ElectricApplianceTypePredefinedEnum.Add( "RADIANTHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.RADIANTHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add( "SCANNER",AecbFw.FwIfcElectricApplianceTypeEnumVal.SCANNER);
-                    ElectricApplianceTypePredefinedEnum.Add( "TELEPHONE",AecbFw.FwIfcElectricApplianceTypeEnumVal.TELEPHONE);
-                    ElectricApplianceTypePredefinedEnum.Add( "TV",AecbFw.FwIfcElectricApplianceTypeEnumVal.TV);
-                    ElectricApplianceTypePredefinedEnum.Add( "WATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.WATERHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add("WATERCOOLER",AecbFw.FwIfcElectricApplianceTypeEnumVal.WATERCOOLER);
+                    ElectricApplianceTypePredefinedEnum.Add("COMPUTER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcCOMPUTER);
+                    ElectricApplianceTypePredefinedEnum.Add("DIRECTWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcDIRECTWATERHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add("ELECTRICHEATER", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add( "FACSIMILE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFACSIMILE);
+                    ElectricApplianceTypePredefinedEnum.Add( "INDIRECTWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcINDIRECTWATERHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add( "PRINTER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcPRINTER);
+                    ElectricApplianceTypePredefinedEnum.Add( "RADIANTHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcRADIANTHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add( "SCANNER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcSCANNER);
+                    ElectricApplianceTypePredefinedEnum.Add( "TELEPHONE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcTELEPHONE);
+                    ElectricApplianceTypePredefinedEnum.Add( "TV",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcTV);
+                    ElectricApplianceTypePredefinedEnum.Add( "WATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcWATERHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add("WATERCOOLER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcWATERCOOLER);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    ElectricApplianceTypePredefinedEnum.Add("TELEPHONE",AecbFw.FwIfcElectricApplianceTypeEnumVal.FREESTANDINGELECTRICHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.FREESTANDINGWATERHEATER);
-                    ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERCOOLER",AecbFw.FwIfcElectricApplianceTypeEnumVal.FREESTANDINGWATERCOOLER);
-                    ElectricApplianceTypePredefinedEnum.Add("KITCHENMACHINE",AecbFw.FwIfcElectricApplianceTypeEnumVal.KITCHENMACHINE);
+                    ElectricApplianceTypePredefinedEnum.Add("TELEPHONE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGELECTRICHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERCOOLER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERCOOLER);
+                    ElectricApplianceTypePredefinedEnum.Add("KITCHENMACHINE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcKITCHENMACHINE);
                 }
-                ElectricApplianceTypePredefinedEnum.Add("DISHWASHER", AecbFw.FwIfcElectricApplianceTypeEnumVal.DISHWASHER);
-                ElectricApplianceTypePredefinedEnum.Add("ELECTRICCOOKER",AecbFw.FwIfcElectricApplianceTypeEnumVal.ELECTRICCOOKER);
-                ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGFAN",AecbFw.FwIfcElectricApplianceTypeEnumVal.FREESTANDINGFAN);
-                ElectricApplianceTypePredefinedEnum.Add("FREEZER",AecbFw.FwIfcElectricApplianceTypeEnumVal.FREEZER);
-                ElectricApplianceTypePredefinedEnum.Add("FRIDGE_FREEZER",AecbFw.FwIfcElectricApplianceTypeEnumVal.FRIDGE_FREEZER);
-                ElectricApplianceTypePredefinedEnum.Add("HANDDRYER",AecbFw.FwIfcElectricApplianceTypeEnumVal.HANDDRYER);
-                ElectricApplianceTypePredefinedEnum.Add("MICROWAVE", AecbFw.FwIfcElectricApplianceTypeEnumVal.MICROWAVE);
-                ElectricApplianceTypePredefinedEnum.Add("PHOTOCOPIER",AecbFw.FwIfcElectricApplianceTypeEnumVal.PHOTOCOPIER);
-                ElectricApplianceTypePredefinedEnum.Add("REFRIGERATOR", AecbFw.FwIfcElectricApplianceTypeEnumVal.REFRIGERATOR);
-                ElectricApplianceTypePredefinedEnum.Add("TUMBLEDRYER", AecbFw.FwIfcElectricApplianceTypeEnumVal.TUMBLEDRYER);
-                ElectricApplianceTypePredefinedEnum.Add("VENDINGMACHINE", AecbFw.FwIfcElectricApplianceTypeEnumVal.VENDINGMACHINE);
-                ElectricApplianceTypePredefinedEnum.Add("WASHINGMACHINE", AecbFw.FwIfcElectricApplianceTypeEnumVal.WASHINGMACHINE);
-                ElectricApplianceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricApplianceTypeEnumVal.USERDEFINED);
-                ElectricApplianceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricApplianceTypeEnumVal.NOTDEFINED);
+                ElectricApplianceTypePredefinedEnum.Add("DISHWASHER", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcDISHWASHER);
+                ElectricApplianceTypePredefinedEnum.Add("ELECTRICCOOKER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICCOOKER);
+                ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGFAN",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGFAN);
+                ElectricApplianceTypePredefinedEnum.Add("FREEZER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREEZER);
+                ElectricApplianceTypePredefinedEnum.Add("FRIDGE_FREEZER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFRIDGE_FREEZER);
+                ElectricApplianceTypePredefinedEnum.Add("HANDDRYER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcHANDDRYER);
+                ElectricApplianceTypePredefinedEnum.Add("MICROWAVE", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcMICROWAVE);
+                ElectricApplianceTypePredefinedEnum.Add("PHOTOCOPIER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcPHOTOCOPIER);
+                ElectricApplianceTypePredefinedEnum.Add("REFRIGERATOR", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcREFRIGERATOR);
+                ElectricApplianceTypePredefinedEnum.Add("TUMBLEDRYER", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcTUMBLEDRYER);
+                ElectricApplianceTypePredefinedEnum.Add("VENDINGMACHINE", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcVENDINGMACHINE);
+                ElectricApplianceTypePredefinedEnum.Add("WASHINGMACHINE", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcWASHINGMACHINE);
+                ElectricApplianceTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICAPPLIANCETYPEENUM_USERDEFINED);
+                ElectricApplianceTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcELECTRICAPPLIANCETYPEENUM_NOTDEFINED);
 
 
             }
@@ -1271,18 +1271,18 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcSanitaryTerminalTypePredefinedType
             if (0 == SanitaryTerminalTypePredefinedEnum.Count)
             {
-                SanitaryTerminalTypePredefinedEnum.Add("BATH", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.BATH);
-                SanitaryTerminalTypePredefinedEnum.Add("BIDET", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.BIDET);
-                SanitaryTerminalTypePredefinedEnum.Add("CISTERN", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.CISTERN);
-                SanitaryTerminalTypePredefinedEnum.Add("SHOWER", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.SHOWER);
-                SanitaryTerminalTypePredefinedEnum.Add("SINK", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.SINK);
-                SanitaryTerminalTypePredefinedEnum.Add("SANITARYFOUNTAIN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.SANITARYFOUNTAIN);
-                SanitaryTerminalTypePredefinedEnum.Add("TOILETPAN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.TOILETPAN);
-                SanitaryTerminalTypePredefinedEnum.Add("URINAL",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.URINAL);
-                SanitaryTerminalTypePredefinedEnum.Add("WASHHANDBASIN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.WASHHANDBASIN);
-                SanitaryTerminalTypePredefinedEnum.Add("WCSEAT", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.WCSEAT);
-                SanitaryTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.USERDEFINED);
-                SanitaryTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.NOTDEFINED);
+                SanitaryTerminalTypePredefinedEnum.Add("BATH", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcBATH);
+                SanitaryTerminalTypePredefinedEnum.Add("BIDET", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcBIDET);
+                SanitaryTerminalTypePredefinedEnum.Add("CISTERN", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcCISTERN);
+                SanitaryTerminalTypePredefinedEnum.Add("SHOWER", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcSHOWER);
+                SanitaryTerminalTypePredefinedEnum.Add("SINK", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_SINK);
+                SanitaryTerminalTypePredefinedEnum.Add("SANITARYFOUNTAIN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYFOUNTAIN);
+                SanitaryTerminalTypePredefinedEnum.Add("TOILETPAN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcTOILETPAN);
+                SanitaryTerminalTypePredefinedEnum.Add("URINAL",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcURINAL);
+                SanitaryTerminalTypePredefinedEnum.Add("WASHHANDBASIN",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcWASHHANDBASIN);
+                SanitaryTerminalTypePredefinedEnum.Add("WCSEAT", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcWCSEAT);
+                SanitaryTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_USERDEFINED);
+                SanitaryTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcSanitaryTerminalTypeEnumVal.kIfcSANITARYTERMINALTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1292,20 +1292,20 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpUtils.IsSchema2xx())
                 {
-                    SpaceHeaterTypePredefinedEnum.Add("SECTIONALRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.SECTIONALRADIATOR);
-                    SpaceHeaterTypePredefinedEnum.Add("PANELRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.PANELRADIATOR);
-                    SpaceHeaterTypePredefinedEnum.Add("TUBULARRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.TUBULARRADIATOR);
-                    SpaceHeaterTypePredefinedEnum.Add("BASEBOARDHEATER",AecbFw.FwIfcSpaceHeaterTypeEnumVal.BASEBOARDHEATER);
-                    SpaceHeaterTypePredefinedEnum.Add("FINNEDTUBEUNIT",AecbFw.FwIfcSpaceHeaterTypeEnumVal.FINNEDTUBEUNIT);
-                    SpaceHeaterTypePredefinedEnum.Add("UNITHEATER",AecbFw.FwIfcSpaceHeaterTypeEnumVal.UNITHEATER);
+                    SpaceHeaterTypePredefinedEnum.Add("SECTIONALRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcSECTIONALRADIATOR);
+                    SpaceHeaterTypePredefinedEnum.Add("PANELRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcPANELRADIATOR);
+                    SpaceHeaterTypePredefinedEnum.Add("TUBULARRADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcTUBULARRADIATOR);
+                    SpaceHeaterTypePredefinedEnum.Add("BASEBOARDHEATER",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcBASEBOARDHEATER);
+                    SpaceHeaterTypePredefinedEnum.Add("FINNEDTUBEUNIT",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcFINNEDTUBEUNIT);
+                    SpaceHeaterTypePredefinedEnum.Add("UNITHEATER",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcUNITHEATER);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    SpaceHeaterTypePredefinedEnum.Add("RADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.RADIATOR);
+                    SpaceHeaterTypePredefinedEnum.Add("RADIATOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcRADIATOR);
                 }
-                SpaceHeaterTypePredefinedEnum.Add("CONVECTOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.CONVECTOR);
-                SpaceHeaterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcSpaceHeaterTypeEnumVal.USERDEFINED);
-                SpaceHeaterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcSpaceHeaterTypeEnumVal.NOTDEFINED);
+                SpaceHeaterTypePredefinedEnum.Add("CONVECTOR",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcCONVECTOR);
+                SpaceHeaterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcSPACEHEATERTYPEENUM_USERDEFINED);
+                SpaceHeaterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcSpaceHeaterTypeEnumVal.kIfcSPACEHEATERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1313,13 +1313,13 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcFireSuppressionTerminalTypePredefinedType
             if (0 == FireSuppressionTerminalTypePredefinedEnum.Count)
             {
-                FireSuppressionTerminalTypePredefinedEnum.Add("BREECHINGINLET",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.BREECHINGINLET);
-                FireSuppressionTerminalTypePredefinedEnum.Add("FIREHYDRANT",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.FIREHYDRANT);
-                FireSuppressionTerminalTypePredefinedEnum.Add("HOSEREEL",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.HOSEREEL);
-                FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLER",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.SPRINKLER);
-                FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLERDEFLECTOR",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.SPRINKLERDEFLECTOR);
-                FireSuppressionTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.USERDEFINED);
-                FireSuppressionTerminalTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.NOTDEFINED);
+                FireSuppressionTerminalTypePredefinedEnum.Add("BREECHINGINLET",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcBREECHINGINLET);
+                FireSuppressionTerminalTypePredefinedEnum.Add("FIREHYDRANT",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIREHYDRANT);
+                FireSuppressionTerminalTypePredefinedEnum.Add("HOSEREEL",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcHOSEREEL);
+                FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLER",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcSPRINKLER);
+                FireSuppressionTerminalTypePredefinedEnum.Add("SPRINKLERDEFLECTOR",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcSPRINKLERDEFLECTOR);
+                FireSuppressionTerminalTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIRESUPPRESSIONTERMINALTYPEENUM_USERDEFINED);
+                FireSuppressionTerminalTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFireSuppressionTerminalTypeEnumVal.kIfcFIRESUPPRESSIONTERMINALTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1329,22 +1329,22 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (OpUtils.IsSchema2xx())
                 {
-                    WasteTerminalTypePredefinedEnum.Add("GREASEINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.GREASEINTERCEPTOR);
-                    WasteTerminalTypePredefinedEnum.Add("OILINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.OILINTERCEPTOR);
-                    WasteTerminalTypePredefinedEnum.Add("PETROLINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.PETROLINTERCEPTOR);
+                    WasteTerminalTypePredefinedEnum.Add("GREASEINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcGREASEINTERCEPTOR);
+                    WasteTerminalTypePredefinedEnum.Add("OILINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcOILINTERCEPTOR);
+                    WasteTerminalTypePredefinedEnum.Add("PETROLINTERCEPTOR",AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcPETROLINTERCEPTOR);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
                 }
-                WasteTerminalTypePredefinedEnum.Add("FLOORTRAP",AecbFw.FwIfcWasteTerminalTypeEnumVal.FLOORTRAP);
-                WasteTerminalTypePredefinedEnum.Add("FLOORWASTE", AecbFw.FwIfcWasteTerminalTypeEnumVal.FLOORWASTE);
-                WasteTerminalTypePredefinedEnum.Add("GULLYSUMP",AecbFw.FwIfcWasteTerminalTypeEnumVal.GULLYSUMP);
-                WasteTerminalTypePredefinedEnum.Add("GULLYTRAP", AecbFw.FwIfcWasteTerminalTypeEnumVal.GULLYTRAP);
-                WasteTerminalTypePredefinedEnum.Add("ROOFDRAIN", AecbFw.FwIfcWasteTerminalTypeEnumVal.ROOFDRAIN);
-                WasteTerminalTypePredefinedEnum.Add("WASTEDISPOSALUNIT", AecbFw.FwIfcWasteTerminalTypeEnumVal.WASTEDISPOSALUNIT);
-                WasteTerminalTypePredefinedEnum.Add("WASTETRAP", AecbFw.FwIfcWasteTerminalTypeEnumVal.WASTETRAP);
-                WasteTerminalTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcWasteTerminalTypeEnumVal.USERDEFINED);
-                WasteTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcWasteTerminalTypeEnumVal.NOTDEFINED);
+                WasteTerminalTypePredefinedEnum.Add("FLOORTRAP",AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcFLOORTRAP);
+                WasteTerminalTypePredefinedEnum.Add("FLOORWASTE", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcFLOORWASTE);
+                WasteTerminalTypePredefinedEnum.Add("GULLYSUMP",AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcGULLYSUMP);
+                WasteTerminalTypePredefinedEnum.Add("GULLYTRAP", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcGULLYTRAP);
+                WasteTerminalTypePredefinedEnum.Add("ROOFDRAIN", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcROOFDRAIN);
+                WasteTerminalTypePredefinedEnum.Add("WASTEDISPOSALUNIT", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcWASTEDISPOSALUNIT);
+                WasteTerminalTypePredefinedEnum.Add("WASTETRAP", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcWASTETRAP);
+                WasteTerminalTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcWASTETERMINALTYPEENUM_USERDEFINED);
+                WasteTerminalTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcWasteTerminalTypeEnumVal.kIfcWASTETERMINALTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1352,29 +1352,29 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcValveTypePredefinedType
             if (0 == ValveTypePredefinedEnum.Count)
             {
-                ValveTypePredefinedEnum.Add("AIRRELEASE", AecbFw.FwIfcValveTypeEnumVal.AIRRELEASE);
-                ValveTypePredefinedEnum.Add("ANTIVACUUM", AecbFw.FwIfcValveTypeEnumVal.ANTIVACUUM);
-                ValveTypePredefinedEnum.Add("CHANGEOVER", AecbFw.FwIfcValveTypeEnumVal.CHANGEOVER);
-                ValveTypePredefinedEnum.Add("CHECK", AecbFw.FwIfcValveTypeEnumVal.CHECK);
-                ValveTypePredefinedEnum.Add("COMMISSIONING", AecbFw.FwIfcValveTypeEnumVal.COMMISSIONING);
-                ValveTypePredefinedEnum.Add("DIVERTING", AecbFw.FwIfcValveTypeEnumVal.DIVERTING);
-                ValveTypePredefinedEnum.Add("DRAWOFFCOCK", AecbFw.FwIfcValveTypeEnumVal.DRAWOFFCOCK);
-                ValveTypePredefinedEnum.Add("DOUBLECHECK", AecbFw.FwIfcValveTypeEnumVal.DOUBLECHECK);
-                ValveTypePredefinedEnum.Add("DOUBLEREGULATING", AecbFw.FwIfcValveTypeEnumVal.DOUBLEREGULATING);
-                ValveTypePredefinedEnum.Add("FAUCET", AecbFw.FwIfcValveTypeEnumVal.FAUCET);
-                ValveTypePredefinedEnum.Add("FLUSHING", AecbFw.FwIfcValveTypeEnumVal.FLUSHING);
-                ValveTypePredefinedEnum.Add("GASCOCK", AecbFw.FwIfcValveTypeEnumVal.GASCOCK);
-                ValveTypePredefinedEnum.Add("GASTAP", AecbFw.FwIfcValveTypeEnumVal.GASTAP);
-                ValveTypePredefinedEnum.Add("ISOLATING", AecbFw.FwIfcValveTypeEnumVal.ISOLATING);
-                ValveTypePredefinedEnum.Add("MIXING", AecbFw.FwIfcValveTypeEnumVal.MIXING);
-                ValveTypePredefinedEnum.Add("PRESSUREREDUCING", AecbFw.FwIfcValveTypeEnumVal.PRESSUREREDUCING);
-                ValveTypePredefinedEnum.Add("PRESSURERELIEF", AecbFw.FwIfcValveTypeEnumVal.PRESSURERELIEF);
-                ValveTypePredefinedEnum.Add("REGULATING", AecbFw.FwIfcValveTypeEnumVal.REGULATING);
-                ValveTypePredefinedEnum.Add("SAFETYCUTOFF", AecbFw.FwIfcValveTypeEnumVal.SAFETYCUTOFF);
-                ValveTypePredefinedEnum.Add("STEAMTRAP", AecbFw.FwIfcValveTypeEnumVal.STEAMTRAP);
-                ValveTypePredefinedEnum.Add("STOPCOCK", AecbFw.FwIfcValveTypeEnumVal.STOPCOCK);
-                ValveTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcValveTypeEnumVal.USERDEFINED);
-                ValveTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcValveTypeEnumVal.NOTDEFINED);
+                ValveTypePredefinedEnum.Add("AIRRELEASE", AecbFw.FwIfcValveTypeEnumVal.kIfcAIRRELEASE);
+                ValveTypePredefinedEnum.Add("ANTIVACUUM", AecbFw.FwIfcValveTypeEnumVal.kIfcANTIVACUUM);
+                ValveTypePredefinedEnum.Add("CHANGEOVER", AecbFw.FwIfcValveTypeEnumVal.kIfcCHANGEOVER);
+                ValveTypePredefinedEnum.Add("CHECK", AecbFw.FwIfcValveTypeEnumVal.kIfcCHECK);
+                ValveTypePredefinedEnum.Add("COMMISSIONING", AecbFw.FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_COMMISSIONING);
+                ValveTypePredefinedEnum.Add("DIVERTING", AecbFw.FwIfcValveTypeEnumVal.kIfcDIVERTING);
+                ValveTypePredefinedEnum.Add("DRAWOFFCOCK", AecbFw.FwIfcValveTypeEnumVal.kIfcDRAWOFFCOCK);
+                ValveTypePredefinedEnum.Add("DOUBLECHECK", AecbFw.FwIfcValveTypeEnumVal.kIfcDOUBLECHECK);
+                ValveTypePredefinedEnum.Add("DOUBLEREGULATING", AecbFw.FwIfcValveTypeEnumVal.kIfcDOUBLEREGULATING);
+                ValveTypePredefinedEnum.Add("FAUCET", AecbFw.FwIfcValveTypeEnumVal.kIfcFAUCET);
+                ValveTypePredefinedEnum.Add("FLUSHING", AecbFw.FwIfcValveTypeEnumVal.kIfcFLUSHING);
+                ValveTypePredefinedEnum.Add("GASCOCK", AecbFw.FwIfcValveTypeEnumVal.kIfcGASCOCK);
+                ValveTypePredefinedEnum.Add("GASTAP", AecbFw.FwIfcValveTypeEnumVal.kIfcGASTAP);
+                ValveTypePredefinedEnum.Add("ISOLATING", AecbFw.FwIfcValveTypeEnumVal.kIfcISOLATING);
+                ValveTypePredefinedEnum.Add("MIXING", AecbFw.FwIfcValveTypeEnumVal.kIfcMIXING);
+                ValveTypePredefinedEnum.Add("PRESSUREREDUCING", AecbFw.FwIfcValveTypeEnumVal.kIfcPRESSUREREDUCING);
+                ValveTypePredefinedEnum.Add("PRESSURERELIEF", AecbFw.FwIfcValveTypeEnumVal.kIfcPRESSURERELIEF);
+                ValveTypePredefinedEnum.Add("REGULATING", AecbFw.FwIfcValveTypeEnumVal.kIfcREGULATING);
+                ValveTypePredefinedEnum.Add("SAFETYCUTOFF", AecbFw.FwIfcValveTypeEnumVal.kIfcSAFETYCUTOFF);
+                ValveTypePredefinedEnum.Add("STEAMTRAP", AecbFw.FwIfcValveTypeEnumVal.kIfcSTEAMTRAP);
+                ValveTypePredefinedEnum.Add("STOPCOCK", AecbFw.FwIfcValveTypeEnumVal.kIfcSTOPCOCK);
+                ValveTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_USERDEFINED);
+                ValveTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcValveTypeEnumVal.kIfcVALVETYPEENUM_NOTDEFINED);
 
 
             }
@@ -1382,19 +1382,19 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcDamperTypePredefinedType
             if (0 == DamperTypePredefinedEnum.Count)
             {
-                DamperTypePredefinedEnum.Add("CONTROLDAMPER", AecbFw.FwIfcDamperTypeEnumVal.CONTROLDAMPER);
-                DamperTypePredefinedEnum.Add("FIREDAMPER", AecbFw.FwIfcDamperTypeEnumVal.FIREDAMPER);
-                DamperTypePredefinedEnum.Add("SMOKEDAMPER", AecbFw.FwIfcDamperTypeEnumVal.SMOKEDAMPER);
-                DamperTypePredefinedEnum.Add("FIRESMOKEDAMPER", AecbFw.FwIfcDamperTypeEnumVal.FIRESMOKEDAMPER);
-                DamperTypePredefinedEnum.Add("BACKDRAFTDAMPER", AecbFw.FwIfcDamperTypeEnumVal.BACKDRAFTDAMPER);
-                DamperTypePredefinedEnum.Add("RELIEFDAMPER", AecbFw.FwIfcDamperTypeEnumVal.RELIEFDAMPER);
-                DamperTypePredefinedEnum.Add("BLASTDAMPER", AecbFw.FwIfcDamperTypeEnumVal.BLASTDAMPER);
-                DamperTypePredefinedEnum.Add("GRAVITYDAMPER", AecbFw.FwIfcDamperTypeEnumVal.GRAVITYDAMPER);
-                DamperTypePredefinedEnum.Add("GRAVITYRELIEFDAMPER", AecbFw.FwIfcDamperTypeEnumVal.GRAVITYRELIEFDAMPER);
-                DamperTypePredefinedEnum.Add("BALANCINGDAMPER", AecbFw.FwIfcDamperTypeEnumVal.BALANCINGDAMPER);
-                DamperTypePredefinedEnum.Add("FUMEHOODEXHAUST", AecbFw.FwIfcDamperTypeEnumVal.FUMEHOODEXHAUST);
-                DamperTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDamperTypeEnumVal.USERDEFINED);
-                DamperTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDamperTypeEnumVal.NOTDEFINED);
+                DamperTypePredefinedEnum.Add("CONTROLDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcCONTROLDAMPER);
+                DamperTypePredefinedEnum.Add("FIREDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcFIREDAMPER);
+                DamperTypePredefinedEnum.Add("SMOKEDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcSMOKEDAMPER);
+                DamperTypePredefinedEnum.Add("FIRESMOKEDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcFIRESMOKEDAMPER);
+                DamperTypePredefinedEnum.Add("BACKDRAFTDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcBACKDRAFTDAMPER);
+                DamperTypePredefinedEnum.Add("RELIEFDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcRELIEFDAMPER);
+                DamperTypePredefinedEnum.Add("BLASTDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcBLASTDAMPER);
+                DamperTypePredefinedEnum.Add("GRAVITYDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcGRAVITYDAMPER);
+                DamperTypePredefinedEnum.Add("GRAVITYRELIEFDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcGRAVITYRELIEFDAMPER);
+                DamperTypePredefinedEnum.Add("BALANCINGDAMPER", AecbFw.FwIfcDamperTypeEnumVal.kIfcBALANCINGDAMPER);
+                DamperTypePredefinedEnum.Add("FUMEHOODEXHAUST", AecbFw.FwIfcDamperTypeEnumVal.kIfcFUMEHOODEXHAUST);
+                DamperTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcDamperTypeEnumVal.kIfcDAMPERTYPEENUM_USERDEFINED);
+                DamperTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcDamperTypeEnumVal.kIfcDAMPERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1402,13 +1402,13 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcElectricMotorTypePredefinedType
             if (0 == ElectricMotorTypePredefinedEnum.Count)
             {
-                ElectricMotorTypePredefinedEnum.Add("DC", AecbFw.FwIfcElectricMotorTypeEnumVal.DC);
-                ElectricMotorTypePredefinedEnum.Add("INDUCTION", AecbFw.FwIfcElectricMotorTypeEnumVal.INDUCTION);
-                ElectricMotorTypePredefinedEnum.Add("POLYPHASE", AecbFw.FwIfcElectricMotorTypeEnumVal.POLYPHASE);
-                ElectricMotorTypePredefinedEnum.Add("RELUCTANCESYNCHRONOUS", AecbFw.FwIfcElectricMotorTypeEnumVal.RELUCTANCESYNCHRONOUS);
-                ElectricMotorTypePredefinedEnum.Add("SYNCHRONOUS", AecbFw.FwIfcElectricMotorTypeEnumVal.SYNCHRONOUS);
-                ElectricMotorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricMotorTypeEnumVal.USERDEFINED);
-                ElectricMotorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricMotorTypeEnumVal.NOTDEFINED);
+                ElectricMotorTypePredefinedEnum.Add("DC", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcDC);
+                ElectricMotorTypePredefinedEnum.Add("INDUCTION", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcINDUCTION);
+                ElectricMotorTypePredefinedEnum.Add("POLYPHASE", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcPOLYPHASE);
+                ElectricMotorTypePredefinedEnum.Add("RELUCTANCESYNCHRONOUS", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcRELUCTANCESYNCHRONOUS);
+                ElectricMotorTypePredefinedEnum.Add("SYNCHRONOUS", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcSYNCHRONOUS);
+                ElectricMotorTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcELECTRICMOTORTYPEENUM_USERDEFINED);
+                ElectricMotorTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcElectricMotorTypeEnumVal.kIfcELECTRICMOTORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1416,11 +1416,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcTransFormerTypePredefinedType
             if (0 == TransformerTypePredefinedEnum.Count)
             {
-                TransformerTypePredefinedEnum.Add("CURRENT", AecbFw.FwIfcTransformerTypeEnumVal.CURRENT);
-                TransformerTypePredefinedEnum.Add("FREQUENCY", AecbFw.FwIfcTransformerTypeEnumVal.FREQUENCY);
-                TransformerTypePredefinedEnum.Add("VOLTAGE", AecbFw.FwIfcTransformerTypeEnumVal.VOLTAGE);
-                TransformerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcTransformerTypeEnumVal.USERDEFINED);
-                TransformerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcTransformerTypeEnumVal.NOTDEFINED);
+                TransformerTypePredefinedEnum.Add("CURRENT", AecbFw.FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_CURRENT);
+                TransformerTypePredefinedEnum.Add("FREQUENCY", AecbFw.FwIfcTransformerTypeEnumVal.kIfcFREQUENCY);
+                TransformerTypePredefinedEnum.Add("VOLTAGE", AecbFw.FwIfcTransformerTypeEnumVal.kIfcVOLTAGE);
+                TransformerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_USERDEFINED);
+                TransformerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcTransformerTypeEnumVal.kIfcTRANSFORMERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1430,14 +1430,14 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    UnitaryEquipmentTypePredefinedEnum.Add("DEHUMIDIFIER",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.DEHUMIDIFIER);
+                    UnitaryEquipmentTypePredefinedEnum.Add("DEHUMIDIFIER",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcDEHUMIDIFIER);
                 }
-                UnitaryEquipmentTypePredefinedEnum.Add("AIRHANDLER",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.AIRHANDLER);
-                UnitaryEquipmentTypePredefinedEnum.Add("AIRCONDITIONINGUNIT",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.AIRCONDITIONINGUNIT);
-                UnitaryEquipmentTypePredefinedEnum.Add("SPLITSYSTEM",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.SPLITSYSTEM);
-                UnitaryEquipmentTypePredefinedEnum.Add("ROOFTOPUNIT",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.ROOFTOPUNIT);
-                UnitaryEquipmentTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.USERDEFINED);
-                UnitaryEquipmentTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.NOTDEFINED);
+                UnitaryEquipmentTypePredefinedEnum.Add("AIRHANDLER",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcAIRHANDLER);
+                UnitaryEquipmentTypePredefinedEnum.Add("AIRCONDITIONINGUNIT",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcAIRCONDITIONINGUNIT);
+                UnitaryEquipmentTypePredefinedEnum.Add("SPLITSYSTEM",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcSPLITSYSTEM);
+                UnitaryEquipmentTypePredefinedEnum.Add("ROOFTOPUNIT",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcROOFTOPUNIT);
+                UnitaryEquipmentTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcUNITARYEQUIPMENTTYPEENUM_USERDEFINED);
+                UnitaryEquipmentTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcUnitaryEquipmentTypeEnumVal.kIfcUNITARYEQUIPMENTTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1445,21 +1445,21 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcHumidifierTypePredefinedType
             if (0 == HumidifierTypePredefinedEnum.Count)
             {
-                HumidifierTypePredefinedEnum.Add("STEAMINJECTION", AecbFw.FwIfcHumidifierTypeEnumVal.STEAMINJECTION);
-                HumidifierTypePredefinedEnum.Add("ADIABATICAIRWASHER", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICAIRWASHER);
-                HumidifierTypePredefinedEnum.Add("ADIABATICPAN", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICPAN);
-                HumidifierTypePredefinedEnum.Add("ADIABATICWETTEDELEMENT", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICWETTEDELEMENT);
-                HumidifierTypePredefinedEnum.Add("ADIABATICATOMIZING", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICATOMIZING);
-                HumidifierTypePredefinedEnum.Add("ADIABATICULTRASONIC", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICULTRASONIC);
-                HumidifierTypePredefinedEnum.Add("ADIABATICRIGIDMEDIA", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICRIGIDMEDIA);
-                HumidifierTypePredefinedEnum.Add("ADIABATICCOMPRESSEDAIRNOZZLE", AecbFw.FwIfcHumidifierTypeEnumVal.ADIABATICCOMPRESSEDAIRNOZZLE);
-                HumidifierTypePredefinedEnum.Add("ASSISTEDELECTRIC", AecbFw.FwIfcHumidifierTypeEnumVal.ASSISTEDELECTRIC);
-                HumidifierTypePredefinedEnum.Add("ASSISTEDNATURALGAS", AecbFw.FwIfcHumidifierTypeEnumVal.ASSISTEDNATURALGAS);
-                HumidifierTypePredefinedEnum.Add("ASSISTEDPROPANE", AecbFw.FwIfcHumidifierTypeEnumVal.ASSISTEDPROPANE);
-                HumidifierTypePredefinedEnum.Add("ASSISTEDBUTANE", AecbFw.FwIfcHumidifierTypeEnumVal.ASSISTEDBUTANE);
-                HumidifierTypePredefinedEnum.Add("ASSISTEDSTEAM", AecbFw.FwIfcHumidifierTypeEnumVal.ASSISTEDSTEAM);
-                HumidifierTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcHumidifierTypeEnumVal.USERDEFINED);
-                HumidifierTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcHumidifierTypeEnumVal.NOTDEFINED);
+                HumidifierTypePredefinedEnum.Add("STEAMINJECTION", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcSTEAMINJECTION);
+                HumidifierTypePredefinedEnum.Add("ADIABATICAIRWASHER", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICAIRWASHER);
+                HumidifierTypePredefinedEnum.Add("ADIABATICPAN", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICPAN);
+                HumidifierTypePredefinedEnum.Add("ADIABATICWETTEDELEMENT", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICWETTEDELEMENT);
+                HumidifierTypePredefinedEnum.Add("ADIABATICATOMIZING", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICATOMIZING);
+                HumidifierTypePredefinedEnum.Add("ADIABATICULTRASONIC", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICULTRASONIC);
+                HumidifierTypePredefinedEnum.Add("ADIABATICRIGIDMEDIA", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICRIGIDMEDIA);
+                HumidifierTypePredefinedEnum.Add("ADIABATICCOMPRESSEDAIRNOZZLE", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcADIABATICCOMPRESSEDAIRNOZZLE);
+                HumidifierTypePredefinedEnum.Add("ASSISTEDELECTRIC", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcASSISTEDELECTRIC);
+                HumidifierTypePredefinedEnum.Add("ASSISTEDNATURALGAS", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcASSISTEDNATURALGAS);
+                HumidifierTypePredefinedEnum.Add("ASSISTEDPROPANE", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcASSISTEDPROPANE);
+                HumidifierTypePredefinedEnum.Add("ASSISTEDBUTANE", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcASSISTEDBUTANE);
+                HumidifierTypePredefinedEnum.Add("ASSISTEDSTEAM", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcASSISTEDSTEAM);
+                HumidifierTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcHUMIDIFIERTYPEENUM_USERDEFINED);
+                HumidifierTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcHumidifierTypeEnumVal.kIfcHUMIDIFIERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1467,11 +1467,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcCoolingTowerTypePredefinedType
             if (0 == CoolingTowerTypePredefinedEnum.Count)
             {
-                CoolingTowerTypePredefinedEnum.Add("NATURALDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.NATURALDRAFT);
-                CoolingTowerTypePredefinedEnum.Add("MECHANICALINDUCEDDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.MECHANICALINDUCEDDRAFT);
-                CoolingTowerTypePredefinedEnum.Add("MECHANICALFORCEDDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.MECHANICALFORCEDDRAFT);
-                CoolingTowerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCoolingTowerTypeEnumVal.USERDEFINED);
-                CoolingTowerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCoolingTowerTypeEnumVal.NOTDEFINED);
+                CoolingTowerTypePredefinedEnum.Add("NATURALDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.kIfcNATURALDRAFT);
+                CoolingTowerTypePredefinedEnum.Add("MECHANICALINDUCEDDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.kIfcMECHANICALINDUCEDDRAFT);
+                CoolingTowerTypePredefinedEnum.Add("MECHANICALFORCEDDRAFT", AecbFw.FwIfcCoolingTowerTypeEnumVal.kIfcMECHANICALFORCEDDRAFT);
+                CoolingTowerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCoolingTowerTypeEnumVal.kIfcCOOLINGTOWERTYPEENUM_USERDEFINED);
+                CoolingTowerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCoolingTowerTypeEnumVal.kIfcCOOLINGTOWERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1479,10 +1479,10 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcHeatExchangerTypePredefinedType
             if (0 == HeatExchangerTypePredefinedEnum.Count)
             {
-                HeatExchangerTypePredefinedEnum.Add("PLATE", AecbFw.FwIfcHeatExchangerTypeEnumVal.PLATE);
-                HeatExchangerTypePredefinedEnum.Add("SHELLANDTUBE", AecbFw.FwIfcHeatExchangerTypeEnumVal.SHELLANDTUBE);
-                HeatExchangerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcHeatExchangerTypeEnumVal.USERDEFINED);
-                HeatExchangerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcHeatExchangerTypeEnumVal.NOTDEFINED);
+                HeatExchangerTypePredefinedEnum.Add("PLATE", AecbFw.FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_PLATE);
+                HeatExchangerTypePredefinedEnum.Add("SHELLANDTUBE", AecbFw.FwIfcHeatExchangerTypeEnumVal.kIfcSHELLANDTUBE);
+                HeatExchangerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_USERDEFINED);
+                HeatExchangerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcHeatExchangerTypeEnumVal.kIfcHEATEXCHANGERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1490,10 +1490,10 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcBoilerTypePredefinedType
             if (0 == BoilerTypePredefinedEnum.Count)
             {
-                BoilerTypePredefinedEnum.Add("WATER", AecbFw.FwIfcBoilerTypeEnumVal.WATER);
-                BoilerTypePredefinedEnum.Add("STEAM", AecbFw.FwIfcBoilerTypeEnumVal.STEAM);
-                BoilerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcBoilerTypeEnumVal.USERDEFINED);
-                BoilerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcBoilerTypeEnumVal.NOTDEFINED);
+                BoilerTypePredefinedEnum.Add("WATER", AecbFw.FwIfcBoilerTypeEnumVal.kIfcWATER);
+                BoilerTypePredefinedEnum.Add("STEAM", AecbFw.FwIfcBoilerTypeEnumVal.kIfcSTEAM);
+                BoilerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcBoilerTypeEnumVal.kIfcBOILERTYPEENUM_USERDEFINED);
+                BoilerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcBoilerTypeEnumVal.kIfcBOILERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1501,11 +1501,11 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcChillerTypePredefinedType
             if (0 == ChillerTypePredefinedEnum.Count)
             {
-                ChillerTypePredefinedEnum.Add("AIRCOOLED", AecbFw.FwIfcChillerTypeEnumVal.AIRCOOLED);
-                ChillerTypePredefinedEnum.Add("WATERCOOLED", AecbFw.FwIfcChillerTypeEnumVal.WATERCOOLED);
-                ChillerTypePredefinedEnum.Add("HEATRECOVERY", AecbFw.FwIfcChillerTypeEnumVal.HEATRECOVERY);
-                ChillerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcChillerTypeEnumVal.USERDEFINED);
-                ChillerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcChillerTypeEnumVal.NOTDEFINED);
+                ChillerTypePredefinedEnum.Add("AIRCOOLED", AecbFw.FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_AIRCOOLED);
+                ChillerTypePredefinedEnum.Add("WATERCOOLED", AecbFw.FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_WATERCOOLED);
+                ChillerTypePredefinedEnum.Add("HEATRECOVERY", AecbFw.FwIfcChillerTypeEnumVal.kIfcHEATRECOVERY);
+                ChillerTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_USERDEFINED);
+                ChillerTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcChillerTypeEnumVal.kIfcCHILLERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1515,16 +1515,16 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    CondenserTypePredefinedEnum.Add("WATERCOOLED", AecbFw.FwIfcCondenserTypeEnumVal.WATERCOOLED);
+                    CondenserTypePredefinedEnum.Add("WATERCOOLED", AecbFw.FwIfcCondenserTypeEnumVal.kIfcWATERCOOLED);
                 }
-                CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLTUBE", AecbFw.FwIfcCondenserTypeEnumVal.WATERCOOLEDSHELLTUBE);
-                CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLCOIL", AecbFw.FwIfcCondenserTypeEnumVal.WATERCOOLEDSHELLCOIL);
-                CondenserTypePredefinedEnum.Add("WATERCOOLEDTUBEINTUBE", AecbFw.FwIfcCondenserTypeEnumVal.WATERCOOLEDTUBEINTUBE);
-                CondenserTypePredefinedEnum.Add("WATERCOOLEDBRAZEDPLATE", AecbFw.FwIfcCondenserTypeEnumVal.WATERCOOLEDBRAZEDPLATE);
-                CondenserTypePredefinedEnum.Add("AIRCOOLED", AecbFw.FwIfcCondenserTypeEnumVal.AIRCOOLED);
-                CondenserTypePredefinedEnum.Add("EVAPORATIVECOOLED",AecbFw.FwIfcCondenserTypeEnumVal.EVAPORATIVECOOLED);
-                CondenserTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCondenserTypeEnumVal.USERDEFINED);
-                CondenserTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCondenserTypeEnumVal.NOTDEFINED);
+                CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLTUBE", AecbFw.FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDSHELLTUBE);
+                CondenserTypePredefinedEnum.Add("WATERCOOLEDSHELLCOIL", AecbFw.FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDSHELLCOIL);
+                CondenserTypePredefinedEnum.Add("WATERCOOLEDTUBEINTUBE", AecbFw.FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDTUBEINTUBE);
+                CondenserTypePredefinedEnum.Add("WATERCOOLEDBRAZEDPLATE", AecbFw.FwIfcCondenserTypeEnumVal.kIfcWATERCOOLEDBRAZEDPLATE);
+                CondenserTypePredefinedEnum.Add("AIRCOOLED", AecbFw.FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_AIRCOOLED);
+                CondenserTypePredefinedEnum.Add("EVAPORATIVECOOLED",AecbFw.FwIfcCondenserTypeEnumVal.kIfcEVAPORATIVECOOLED);
+                CondenserTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_USERDEFINED);
+                CondenserTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcCondenserTypeEnumVal.kIfcCONDENSERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1534,12 +1534,12 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    ElectricGeneratorTypePredefinedEnum.Add("CHP",AecbFw.FwIfcElectricGeneratorTypeEnumVal.CHP);
-                    ElectricGeneratorTypePredefinedEnum.Add("ENGINEGENERATOR",AecbFw.FwIfcElectricGeneratorTypeEnumVal.ENGINEGENERATOR);
-                    ElectricGeneratorTypePredefinedEnum.Add("STANDALONE",AecbFw.FwIfcElectricGeneratorTypeEnumVal.STANDALONE);
+                    ElectricGeneratorTypePredefinedEnum.Add("CHP",AecbFw.FwIfcElectricGeneratorTypeEnumVal.kIfcCHP);
+                    ElectricGeneratorTypePredefinedEnum.Add("ENGINEGENERATOR",AecbFw.FwIfcElectricGeneratorTypeEnumVal.kIfcENGINEGENERATOR);
+                    ElectricGeneratorTypePredefinedEnum.Add("STANDALONE",AecbFw.FwIfcElectricGeneratorTypeEnumVal.kIfcSTANDALONE);
                 }
-                ElectricGeneratorTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricGeneratorTypeEnumVal.USERDEFINED);
-                ElectricGeneratorTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricGeneratorTypeEnumVal.NOTDEFINED);
+                ElectricGeneratorTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricGeneratorTypeEnumVal.kIfcELECTRICGENERATORTYPEENUM_USERDEFINED);
+                ElectricGeneratorTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricGeneratorTypeEnumVal.kIfcELECTRICGENERATORTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1549,16 +1549,16 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    CoilTypePredefinedEnum.Add("HYDRONICCOIL",AecbFw.FwIfcCoilTypeEnumVal.HYDRONICCOIL);
+                    CoilTypePredefinedEnum.Add("HYDRONICCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcHYDRONICCOIL);
                 }
-                CoilTypePredefinedEnum.Add("DXCOOLINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.DXCOOLINGCOIL);
-                CoilTypePredefinedEnum.Add("WATERCOOLINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.WATERCOOLINGCOIL);
-                CoilTypePredefinedEnum.Add("STEAMHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.STEAMHEATINGCOIL);
-                CoilTypePredefinedEnum.Add("WATERHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.WATERHEATINGCOIL);
-                CoilTypePredefinedEnum.Add("ELECTRICHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.ELECTRICHEATINGCOIL);
-                CoilTypePredefinedEnum.Add("GASHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.GASHEATINGCOIL);
-                CoilTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcCoilTypeEnumVal.USERDEFINED);
-                CoilTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcCoilTypeEnumVal.NOTDEFINED);
+                CoilTypePredefinedEnum.Add("DXCOOLINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcDXCOOLINGCOIL);
+                CoilTypePredefinedEnum.Add("WATERCOOLINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcWATERCOOLINGCOIL);
+                CoilTypePredefinedEnum.Add("STEAMHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcSTEAMHEATINGCOIL);
+                CoilTypePredefinedEnum.Add("WATERHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcWATERHEATINGCOIL);
+                CoilTypePredefinedEnum.Add("ELECTRICHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcELECTRICHEATINGCOIL);
+                CoilTypePredefinedEnum.Add("GASHEATINGCOIL",AecbFw.FwIfcCoilTypeEnumVal.kIfcGASHEATINGCOIL);
+                CoilTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcCoilTypeEnumVal.kIfcCOILTYPEENUM_USERDEFINED);
+                CoilTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcCoilTypeEnumVal.kIfcCOILTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1568,16 +1568,16 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    PumpTypePredefinedEnum.Add("SUBMERSIBLEPUMP",AecbFw.FwIfcPumpTypeEnumVal.SUBMERSIBLEPUMP);
-                    PumpTypePredefinedEnum.Add("SUMPPUMP",AecbFw.FwIfcPumpTypeEnumVal.SUMPPUMP);
+                    PumpTypePredefinedEnum.Add("SUBMERSIBLEPUMP",AecbFw.FwIfcPumpTypeEnumVal.kIfcSUBMERSIBLEPUMP);
+                    PumpTypePredefinedEnum.Add("SUMPPUMP",AecbFw.FwIfcPumpTypeEnumVal.kIfcSUMPPUMP);
                 }
-                PumpTypePredefinedEnum.Add("CIRCULATOR",AecbFw.FwIfcPumpTypeEnumVal.CIRCULATOR);
-                PumpTypePredefinedEnum.Add("ENDSUCTION",AecbFw.FwIfcPumpTypeEnumVal.ENDSUCTION);
-                PumpTypePredefinedEnum.Add("SPLITCASE",AecbFw.FwIfcPumpTypeEnumVal.SPLITCASE);
-                PumpTypePredefinedEnum.Add("VERTICALINLINE", AecbFw.FwIfcPumpTypeEnumVal.VERTICALINLINE);
-                PumpTypePredefinedEnum.Add("VERTICALTURBINE",AecbFw.FwIfcPumpTypeEnumVal.VERTICALTURBINE);
-                PumpTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcPumpTypeEnumVal.USERDEFINED);
-                PumpTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcPumpTypeEnumVal.NOTDEFINED);
+                PumpTypePredefinedEnum.Add("CIRCULATOR",AecbFw.FwIfcPumpTypeEnumVal.kIfcCIRCULATOR);
+                PumpTypePredefinedEnum.Add("ENDSUCTION",AecbFw.FwIfcPumpTypeEnumVal.kIfcENDSUCTION);
+                PumpTypePredefinedEnum.Add("SPLITCASE",AecbFw.FwIfcPumpTypeEnumVal.kIfcSPLITCASE);
+                PumpTypePredefinedEnum.Add("VERTICALINLINE", AecbFw.FwIfcPumpTypeEnumVal.kIfcVERTICALINLINE);
+                PumpTypePredefinedEnum.Add("VERTICALTURBINE",AecbFw.FwIfcPumpTypeEnumVal.kIfcVERTICALTURBINE);
+                PumpTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcPumpTypeEnumVal.kIfcPUMPTYPEENUM_USERDEFINED);
+                PumpTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcPumpTypeEnumVal.kIfcPUMPTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1585,15 +1585,15 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcFanTypePredefinedType
             if (0 == FanTypePredefinedEnum.Count)
             {
-               FanTypePredefinedEnum.Add("CENTRIFUGALFORWARDCURVED",AecbFw.FwIfcFanTypeEnumVal.CENTRIFUGALFORWARDCURVED);
-                FanTypePredefinedEnum.Add("CENTRIFUGALRADIAL",AecbFw.FwIfcFanTypeEnumVal.CENTRIFUGALRADIAL);
-                FanTypePredefinedEnum.Add("CENTRIFUGALBACKWARDINCLINEDCURVED",AecbFw.FwIfcFanTypeEnumVal.CENTRIFUGALBACKWARDINCLINEDCURVED);
-                FanTypePredefinedEnum.Add("CENTRIFUGALAIRFOIL", AecbFw.FwIfcFanTypeEnumVal.CENTRIFUGALAIRFOIL);
-                FanTypePredefinedEnum.Add("TUBEAXIAL", AecbFw.FwIfcFanTypeEnumVal.TUBEAXIAL);
-                FanTypePredefinedEnum.Add("VANEAXIAL",AecbFw.FwIfcFanTypeEnumVal.VANEAXIAL);
-                FanTypePredefinedEnum.Add("PROPELLORAXIAL",AecbFw.FwIfcFanTypeEnumVal.PROPELLORAXIAL);
-                FanTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFanTypeEnumVal.USERDEFINED);
-                FanTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFanTypeEnumVal.NOTDEFINED);
+               FanTypePredefinedEnum.Add("CENTRIFUGALFORWARDCURVED",AecbFw.FwIfcFanTypeEnumVal.kIfcCENTRIFUGALFORWARDCURVED);
+                FanTypePredefinedEnum.Add("CENTRIFUGALRADIAL",AecbFw.FwIfcFanTypeEnumVal.kIfcCENTRIFUGALRADIAL);
+                FanTypePredefinedEnum.Add("CENTRIFUGALBACKWARDINCLINEDCURVED",AecbFw.FwIfcFanTypeEnumVal.kIfcCENTRIFUGALBACKWARDINCLINEDCURVED);
+                FanTypePredefinedEnum.Add("CENTRIFUGALAIRFOIL", AecbFw.FwIfcFanTypeEnumVal.kIfcCENTRIFUGALAIRFOIL);
+                FanTypePredefinedEnum.Add("TUBEAXIAL", AecbFw.FwIfcFanTypeEnumVal.kIfcTUBEAXIAL);
+                FanTypePredefinedEnum.Add("VANEAXIAL",AecbFw.FwIfcFanTypeEnumVal.kIfcVANEAXIAL);
+                FanTypePredefinedEnum.Add("PROPELLORAXIAL",AecbFw.FwIfcFanTypeEnumVal.kIfcPROPELLORAXIAL);
+                FanTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFanTypeEnumVal.kIfcFANTYPEENUM_USERDEFINED);
+                FanTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFanTypeEnumVal.kIfcFANTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1601,13 +1601,13 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcElectricFlowStorageDeviceTypePredefinedType
             if (0 == ElectricFlowStorageDeviceTypePredefinedEnum.Count)
             {
-               ElectricFlowStorageDeviceTypePredefinedEnum.Add("BATTERY",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.BATTERY);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("CAPACITORBANK",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.CAPACITORBANK);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("HARMONICFILTER",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.HARMONICFILTER);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("INDUCTORBANK",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.INDUCTORBANK);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("UPS",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.UPS);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.USERDEFINED);
-                ElectricFlowStorageDeviceTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.NOTDEFINED);
+               ElectricFlowStorageDeviceTypePredefinedEnum.Add("BATTERY",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcBATTERY);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("CAPACITORBANK",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcCAPACITORBANK);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("HARMONICFILTER",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcHARMONICFILTER);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("INDUCTORBANK",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcINDUCTORBANK);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("UPS",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcUPS);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcELECTRICFLOWSTORAGEDEVICETYPEENUM_USERDEFINED);
+                ElectricFlowStorageDeviceTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricFlowStorageDeviceTypeEnumVal.kIfcELECTRICFLOWSTORAGEDEVICETYPEENUM_NOTDEFINED);
 
 
             }
@@ -1619,21 +1619,21 @@ namespace Autodesk.Aec.Ifc.Interop
                 // NOTDEFINED are shared.
                 if (OpUtils.IsSchema2xx())
                 {
-                    TankTypePredefinedEnum.Add("PREFORMED",AecbFw.FwIfcTankTypeEnumVal.PREFORMED);
-                    TankTypePredefinedEnum.Add("SECTIONAL",AecbFw.FwIfcTankTypeEnumVal.SECTIONAL);
+                    TankTypePredefinedEnum.Add("PREFORMED",AecbFw.FwIfcTankTypeEnumVal.kIfcPREFORMED);
+                    TankTypePredefinedEnum.Add("SECTIONAL",AecbFw.FwIfcTankTypeEnumVal.kIfcSECTIONAL);
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    TankTypePredefinedEnum.Add("BASIN",AecbFw.FwIfcTankTypeEnumVal.BASIN);
-                    TankTypePredefinedEnum.Add("BREAKPRESSURE",AecbFw.FwIfcTankTypeEnumVal.BREAKPRESSURE);
-                    TankTypePredefinedEnum.Add("FEEDANDEXPANSION",AecbFw.FwIfcTankTypeEnumVal.FEEDANDEXPANSION);
-                    TankTypePredefinedEnum.Add("STORAGE",AecbFw.FwIfcTankTypeEnumVal.STORAGE);
-                    TankTypePredefinedEnum.Add("VESSEL",AecbFw.FwIfcTankTypeEnumVal.VESSEL);
+                    TankTypePredefinedEnum.Add("BASIN",AecbFw.FwIfcTankTypeEnumVal.kIfcBASIN);
+                    TankTypePredefinedEnum.Add("BREAKPRESSURE",AecbFw.FwIfcTankTypeEnumVal.kIfcBREAKPRESSURE);
+                    TankTypePredefinedEnum.Add("FEEDANDEXPANSION",AecbFw.FwIfcTankTypeEnumVal.kIfcFEEDANDEXPANSION);
+                    TankTypePredefinedEnum.Add("STORAGE",AecbFw.FwIfcTankTypeEnumVal.kIfcSTORAGE);
+                    TankTypePredefinedEnum.Add("VESSEL",AecbFw.FwIfcTankTypeEnumVal.kIfcVESSEL);
                 }
-                TankTypePredefinedEnum.Add("EXPANSION",AecbFw.FwIfcTankTypeEnumVal.EXPANSION);
-                TankTypePredefinedEnum.Add("PRESSUREVESSEL",AecbFw.FwIfcTankTypeEnumVal.PRESSUREVESSEL);
-                TankTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcTankTypeEnumVal.USERDEFINED);
-                TankTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcTankTypeEnumVal.NOTDEFINED);
+                TankTypePredefinedEnum.Add("EXPANSION",AecbFw.FwIfcTankTypeEnumVal.kIfcEXPANSION);
+                TankTypePredefinedEnum.Add("PRESSUREVESSEL",AecbFw.FwIfcTankTypeEnumVal.kIfcPRESSUREVESSEL);
+                TankTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcTankTypeEnumVal.kIfcTANKTYPEENUM_USERDEFINED);
+                TankTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcTankTypeEnumVal.kIfcTANKTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1641,14 +1641,14 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcAlarmTypePredefinedType
             if (0 == AlarmTypePredefinedEnum.Count)
             {
-                AlarmTypePredefinedEnum.Add("BELL",AecbFw.FwIfcAlarmTypeEnumVal.BELL);
-                AlarmTypePredefinedEnum.Add("BREAKGLASSBUTTON",AecbFw.FwIfcAlarmTypeEnumVal.BREAKGLASSBUTTON);
-                AlarmTypePredefinedEnum.Add("LIGHT",AecbFw.FwIfcAlarmTypeEnumVal.LIGHT);
-                AlarmTypePredefinedEnum.Add("MANUALPULLBOX",AecbFw.FwIfcAlarmTypeEnumVal.MANUALPULLBOX);
-                AlarmTypePredefinedEnum.Add("SIREN",AecbFw.FwIfcAlarmTypeEnumVal.SIREN);
-                AlarmTypePredefinedEnum.Add("WHISTLE",AecbFw.FwIfcAlarmTypeEnumVal.WHISTLE);
-                AlarmTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcAlarmTypeEnumVal.USERDEFINED);
-                AlarmTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcAlarmTypeEnumVal.NOTDEFINED);
+                AlarmTypePredefinedEnum.Add("BELL",AecbFw.FwIfcAlarmTypeEnumVal.kIfcBELL);
+                AlarmTypePredefinedEnum.Add("BREAKGLASSBUTTON",AecbFw.FwIfcAlarmTypeEnumVal.kIfcBREAKGLASSBUTTON);
+                AlarmTypePredefinedEnum.Add("LIGHT",AecbFw.FwIfcAlarmTypeEnumVal.kIfcLIGHT);
+                AlarmTypePredefinedEnum.Add("MANUALPULLBOX",AecbFw.FwIfcAlarmTypeEnumVal.kIfcMANUALPULLBOX);
+                AlarmTypePredefinedEnum.Add("SIREN",AecbFw.FwIfcAlarmTypeEnumVal.kIfcSIREN);
+                AlarmTypePredefinedEnum.Add("WHISTLE",AecbFw.FwIfcAlarmTypeEnumVal.kIfcWHISTLE);
+                AlarmTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcAlarmTypeEnumVal.kIfcALARMTYPEENUM_USERDEFINED);
+                AlarmTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcAlarmTypeEnumVal.kIfcALARMTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1658,15 +1658,15 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    FilterTypePredefinedEnum.Add("COMPRESSEDAIRFILTER",AecbFw.FwIfcFilterTypeEnumVal.COMPRESSEDAIRFILTER);
+                    FilterTypePredefinedEnum.Add("COMPRESSEDAIRFILTER",AecbFw.FwIfcFilterTypeEnumVal.kIfcCOMPRESSEDAIRFILTER);
                 }
-                FilterTypePredefinedEnum.Add("AIRPARTICLEFILTER",AecbFw.FwIfcFilterTypeEnumVal.AIRPARTICLEFILTER);
-                FilterTypePredefinedEnum.Add("ODORFILTER",AecbFw.FwIfcFilterTypeEnumVal.ODORFILTER);
-                FilterTypePredefinedEnum.Add("OILFILTER",AecbFw.FwIfcFilterTypeEnumVal.OILFILTER);
-                FilterTypePredefinedEnum.Add("STRAINER",AecbFw.FwIfcFilterTypeEnumVal.STRAINER);
-                FilterTypePredefinedEnum.Add("WATERFILTER",AecbFw.FwIfcFilterTypeEnumVal.WATERFILTER);
-                FilterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFilterTypeEnumVal.USERDEFINED);
-                FilterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFilterTypeEnumVal.NOTDEFINED);
+                FilterTypePredefinedEnum.Add("AIRPARTICLEFILTER",AecbFw.FwIfcFilterTypeEnumVal.kIfcAIRPARTICLEFILTER);
+                FilterTypePredefinedEnum.Add("ODORFILTER",AecbFw.FwIfcFilterTypeEnumVal.kIfcODORFILTER);
+                FilterTypePredefinedEnum.Add("OILFILTER",AecbFw.FwIfcFilterTypeEnumVal.kIfcOILFILTER);
+                FilterTypePredefinedEnum.Add("STRAINER",AecbFw.FwIfcFilterTypeEnumVal.kIfcSTRAINER);
+                FilterTypePredefinedEnum.Add("WATERFILTER",AecbFw.FwIfcFilterTypeEnumVal.kIfcWATERFILTER);
+                FilterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFilterTypeEnumVal.kIfcFILTERTYPEENUM_USERDEFINED);
+                FilterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFilterTypeEnumVal.kIfcFILTERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1674,16 +1674,16 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcFlowInstrumentTypePredefinedType
             if (0 == FlowInstrumentTypePredefinedEnum.Count)
             {
-                FlowInstrumentTypePredefinedEnum.Add("PRESSUREGAUGE",AecbFw.FwIfcFlowInstrumentTypeEnumVal.PRESSUREGAUGE);
-                FlowInstrumentTypePredefinedEnum.Add("THERMOMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.THERMOMETER);
-                FlowInstrumentTypePredefinedEnum.Add("AMMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.AMMETER);
-                FlowInstrumentTypePredefinedEnum.Add("FREQUENCYMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.FREQUENCYMETER);
-                FlowInstrumentTypePredefinedEnum.Add("POWERFACTORMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.POWERFACTORMETER);
-                FlowInstrumentTypePredefinedEnum.Add("PHASEANGLEMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.PHASEANGLEMETER);
-                FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_PEAK",AecbFw.FwIfcFlowInstrumentTypeEnumVal.VOLTMETER_PEAK);
-                FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_RMS",AecbFw.FwIfcFlowInstrumentTypeEnumVal.VOLTMETER_RMS);
-                FlowInstrumentTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFlowInstrumentTypeEnumVal.USERDEFINED);
-                FlowInstrumentTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFlowInstrumentTypeEnumVal.NOTDEFINED);
+                FlowInstrumentTypePredefinedEnum.Add("PRESSUREGAUGE",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcPRESSUREGAUGE);
+                FlowInstrumentTypePredefinedEnum.Add("THERMOMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcTHERMOMETER);
+                FlowInstrumentTypePredefinedEnum.Add("AMMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcAMMETER);
+                FlowInstrumentTypePredefinedEnum.Add("FREQUENCYMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcFREQUENCYMETER);
+                FlowInstrumentTypePredefinedEnum.Add("POWERFACTORMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcPOWERFACTORMETER);
+                FlowInstrumentTypePredefinedEnum.Add("PHASEANGLEMETER",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcPHASEANGLEMETER);
+                FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_PEAK",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcVOLTMETER_PEAK);
+                FlowInstrumentTypePredefinedEnum.Add("VOLTMETER_RMS",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcVOLTMETER_RMS);
+                FlowInstrumentTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcFLOWINSTRUMENTTYPEENUM_USERDEFINED);
+                FlowInstrumentTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcFlowInstrumentTypeEnumVal.kIfcFLOWINSTRUMENTTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1693,14 +1693,14 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    TransportElementTypePredefinedEnum.Add("CRANEWAY",AecbFw.FwIfcTransportElementTypeEnumVal.CRANEWAY);
-                    TransportElementTypePredefinedEnum.Add("LIFTINGGEAR",AecbFw.FwIfcTransportElementTypeEnumVal.LIFTINGGEAR);
+                    TransportElementTypePredefinedEnum.Add("CRANEWAY",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcCRANEWAY);
+                    TransportElementTypePredefinedEnum.Add("LIFTINGGEAR",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcLIFTINGGEAR);
                 }
-                TransportElementTypePredefinedEnum.Add("ELEVATOR",AecbFw.FwIfcTransportElementTypeEnumVal.ELEVATOR);
-                TransportElementTypePredefinedEnum.Add("ESCALATOR",AecbFw.FwIfcTransportElementTypeEnumVal.ESCALATOR);
-                TransportElementTypePredefinedEnum.Add("MOVINGWALKWAY",AecbFw.FwIfcTransportElementTypeEnumVal.MOVINGWALKWAY);
-                TransportElementTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcTransportElementTypeEnumVal.USERDEFINED);
-                TransportElementTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcTransportElementTypeEnumVal.NOTDEFINED);
+                TransportElementTypePredefinedEnum.Add("ELEVATOR",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcELEVATOR);
+                TransportElementTypePredefinedEnum.Add("ESCALATOR",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcESCALATOR);
+                TransportElementTypePredefinedEnum.Add("MOVINGWALKWAY",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcMOVINGWALKWAY);
+                TransportElementTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcTRANSPORTELEMENTTYPEENUM_USERDEFINED);
+                TransportElementTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcTransportElementTypeEnumVal.kIfcTRANSPORTELEMENTTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1709,11 +1709,11 @@ namespace Autodesk.Aec.Ifc.Interop
             // Filled only under 2xx, for the same reason as the gas terminal table.
             if (0 == ElectricHeaterTypePredefinedEnum.Count && OpUtils.IsSchema2xx())
             {
-                ElectricHeaterTypePredefinedEnum.Add("ELECTRICPOINTHEATER",AecbFw.FwIfcElectricHeaterTypeEnumVal.ELECTRICPOINTHEATER);
-                ElectricHeaterTypePredefinedEnum.Add("ELECTRICCABLEHEATER", AecbFw.FwIfcElectricHeaterTypeEnumVal.ELECTRICCABLEHEATER);
-                ElectricHeaterTypePredefinedEnum.Add("ELECTRICMATHEATER", AecbFw.FwIfcElectricHeaterTypeEnumVal.ELECTRICMATHEATER);
-                ElectricHeaterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricHeaterTypeEnumVal.USERDEFINED);
-                ElectricHeaterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricHeaterTypeEnumVal.NOTDEFINED);
+                ElectricHeaterTypePredefinedEnum.Add("ELECTRICPOINTHEATER",AecbFw.FwIfcElectricHeaterTypeEnumVal.kIfcELECTRICPOINTHEATER);
+                ElectricHeaterTypePredefinedEnum.Add("ELECTRICCABLEHEATER", AecbFw.FwIfcElectricHeaterTypeEnumVal.kIfcELECTRICCABLEHEATER);
+                ElectricHeaterTypePredefinedEnum.Add("ELECTRICMATHEATER", AecbFw.FwIfcElectricHeaterTypeEnumVal.kIfcELECTRICMATHEATER);
+                ElectricHeaterTypePredefinedEnum.Add("USERDEFINED",AecbFw.FwIfcElectricHeaterTypeEnumVal.kIfcELECTRICHEATERTYPEENUM_USERDEFINED);
+                ElectricHeaterTypePredefinedEnum.Add("NOTDEFINED",AecbFw.FwIfcElectricHeaterTypeEnumVal.kIfcELECTRICHEATERTYPEENUM_NOTDEFINED);
 
 
             }
@@ -1723,13 +1723,13 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 if (!OpUtils.IsSchema2xx() && OpUtils.IsSchema4xx())
                 {
-                    BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.COMPLEX);
-                    BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.ELEMENT);
-                    BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.PARTIAL);
-                    BuildingElementProxyTypePredefinedEnum.Add("PROVISIONFORVOID", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.PROVISIONFORVOID);
+                    BuildingElementProxyTypePredefinedEnum.Add("COMPLEX", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcCOMPLEX);
+                    BuildingElementProxyTypePredefinedEnum.Add("ELEMENT", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcELEMENT);
+                    BuildingElementProxyTypePredefinedEnum.Add("PARTIAL", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcPARTIAL);
+                    BuildingElementProxyTypePredefinedEnum.Add("PROVISIONFORVOID", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcPROVISIONFORVOID);
                 }
-                BuildingElementProxyTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.USERDEFINED);
-                BuildingElementProxyTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.NOTDEFINED);
+                BuildingElementProxyTypePredefinedEnum.Add("USERDEFINED", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcBUILDINGELEMENTPROXYTYPEENUM_USERDEFINED);
+                BuildingElementProxyTypePredefinedEnum.Add("NOTDEFINED", AecbFw.FwIfcBuildingElementProxyTypeEnumVal.kIfcBUILDINGELEMENTPROXYTYPEENUM_NOTDEFINED);
 
 
             }

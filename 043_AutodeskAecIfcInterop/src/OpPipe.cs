@@ -34,7 +34,7 @@ namespace Autodesk.Aec.Ifc.Interop
         /// </summary>
         protected override FwStyleBase createFwTypeObject(Autodesk.Aec.Building.DatabaseServices.DictionaryRecord style)
         {
-            return new FwPipeSegmentType(style.AlternateName, FwIfcPipeSegmentTypeEnumVal.RIGIDSEGMENT);
+            return new FwPipeSegmentType(style.AlternateName, FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_RIGIDSEGMENT);
         }
         #endregion
     }

@@ -55,7 +55,7 @@ namespace Autodesk.Aec.Ifc.Interop
             {
                 strAlternateName = style.Name;
             }
-            return new FwPipeFittingType(strAlternateName, FwIfcPipeFittingTypeEnumVal.USERDEFINED);
+            return new FwPipeFittingType(strAlternateName, FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_USERDEFINED);
         }
         #endregion
     }

@@ -35,7 +35,7 @@ namespace Autodesk.Aec.Ifc.Interop
         protected override FwStyleBase createFwTypeObject(Autodesk.Aec.Building.DatabaseServices.DictionaryRecord style)
         {
             // Any style type not listed below stays USERDEFINED.
-            FwIfcPipeFittingTypeEnumVal val = FwIfcPipeFittingTypeEnumVal.USERDEFINED;
+            FwIfcPipeFittingTypeEnumVal val = FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_USERDEFINED;
             // The cast result is used without a null check, so the style passed in must be a
             // PipeFittingStyle.
             Autodesk.Aec.Building.Piping.DatabaseServices.PipeFittingStyle pipeStyle = style as Autodesk.Aec.Building.Piping.DatabaseServices.PipeFittingStyle;
@@ -43,20 +43,20 @@ namespace Autodesk.Aec.Ifc.Interop
             // Codes 308 and 311 become CONNECTOR; 305 to 307 and 312 to 314 become TRANSITION.
             switch (type)
             {
-                case (Autodesk.Aec.Building.DatabaseServices.Type)300: val = FwIfcPipeFittingTypeEnumVal.BEND; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)300: val = FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)301:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)302:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)303:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)304:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)315: val = FwIfcPipeFittingTypeEnumVal.JUNCTION; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)315: val = FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_JUNCTION; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)305:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)306:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)307:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)312:
                 case (Autodesk.Aec.Building.DatabaseServices.Type)313:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)314: val = FwIfcPipeFittingTypeEnumVal.TRANSITION; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)314: val = FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_TRANSITION; break;
                 case (Autodesk.Aec.Building.DatabaseServices.Type)308:
-                case (Autodesk.Aec.Building.DatabaseServices.Type)311: val = FwIfcPipeFittingTypeEnumVal.CONNECTOR; break;
+                case (Autodesk.Aec.Building.DatabaseServices.Type)311: val = FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_CONNECTOR; break;
                 default: break;
             }
             // Unlike custom fittings, no fallback to the style name is applied.

@@ -49,7 +49,7 @@ namespace Autodesk.Aec.Ifc.Interop
         /// </summary>
         protected override FwStyleBase createFwTypeObject(Autodesk.Aec.Building.DatabaseServices.DictionaryRecord style)
         {
-            return new FwPipeSegmentType(style.AlternateName, FwIfcPipeSegmentTypeEnumVal.FLEXIBLESEGMENT);
+            return new FwPipeSegmentType(style.AlternateName, FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_FLEXIBLESEGMENT);
         }
         #endregion
     }

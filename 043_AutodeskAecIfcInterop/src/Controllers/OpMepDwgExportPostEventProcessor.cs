@@ -139,7 +139,7 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 AppLogger.LogException(ex);
             }
