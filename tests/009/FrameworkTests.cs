@@ -69,6 +69,26 @@ namespace Tests.P009
         }
 
         [Fact]
+        public void CategorizerOrdersWallsFirstAndPlainObjectsLast()
+        {
+            using (var categorizer = new FwObjectCategorizer())
+            {
+                var order = categorizer.SequenceIndex;
+                Assert.Equal(23, order.Count);
+                Assert.Equal(typeof(FwWall), order[0]);
+                Assert.Equal(typeof(FwObjectBase), order[22]);
+                string id = "2x", name = "e";
+                var elements = new FwObjectBase[]
+                {
+                    new FwFlowSegment(ref id, ref name), new FwTransportElement(ref id, ref name),
+                    new FwWall(ref id, ref name), new FwBuildingElementProxy(ref id, ref name),
+                };
+                Func<FwObjectBase, int> rank = o => { for (int i = 0; i < order.Count; i++) if (order[i].IsInstanceOfType(o)) return i; return -1; };
+                Assert.Equal(new[] { 18, 20, 0, 21 }, Array.ConvertAll(elements, o => rank(o)));
+            }
+        }
+
+        [Fact]
         public void MepTypeStylesKeepNameAndPredefinedType()
         {
             var style = new FwPipeFittingType("Elbow 90", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND);

@@ -23,9 +23,25 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			return false;
 		}
 
+		/// <summary>The element's type style (IfcRelDefinesByType), null when it has none.</summary>
+		public FwStyleBase Style { get; set; }
+
 		/// <summary>Reads the element's presentation (colour, material) from the IFC model.</summary>
 		protected virtual void RetrieveObjectPresentation()
 		{
+			RetrieveObjectPresentation(false);
+		}
+
+		/// <summary>
+		/// The element's presentation: its material's presentation, else (or first, when asked) the
+		/// presentation of its body geometry.
+		/// </summary>
+		protected void RetrieveObjectPresentation(bool preferGeometryPresentation)
+		{
+			FwGeneralPresentation presentation = preferGeometryPresentation ? GetGeometryPresentation() : GetMaterialPresentation();
+			if (presentation == null)
+				presentation = preferGeometryPresentation ? GetMaterialPresentation() : GetGeometryPresentation();
+			ObjectPresentation = presentation;
 		}
 
 		/// <summary>The presentation of the element's material (null when it has none).</summary>

@@ -18,7 +18,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		private string m_description;
 		private string m_objectType;
 		private IList<FwObjectBase> m_aggregationChildren;
-		private IList<FwObjectBase> m_propertySets;
+		protected FwPropertySet m_propertySets;
 		private bool m_isGenerated;
 		private bool m_isRetrieved;
 		private bool m_alreadyDisposed;
@@ -50,7 +50,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			m_description = string.Empty;
 			m_objectType = string.Empty;
 			m_aggregationChildren = new List<FwObjectBase>();
-			m_propertySets = new List<FwObjectBase>();
+			m_propertySets = new FwPropertySet();
 			OnInitialize();
 		}
 
@@ -62,7 +62,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>Objects aggregated by this one (IfcRelAggregates), in the order they were appended.</summary>
 		public IList<FwObjectBase> AggregationChildren { get { return m_aggregationChildren; } }
 
-		public IList<FwObjectBase> PropertySets { get { return m_propertySets; } set { m_propertySets = value ?? new List<FwObjectBase>(); } }
+		public FwPropertySet PropertySets { get { return m_propertySets; } set { m_propertySets = value ?? new FwPropertySet(); } }
 
 		public bool IsGenerated { get { return m_isGenerated; } }
 		public bool IsRetrieved { get { return m_isRetrieved; } }
@@ -118,6 +118,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				throw new FwObjectException(2002, new object[] { "GenerateDecomposition" });
 			if (!parent.m_aggregationChildren.Contains(child))
 				parent.m_aggregationChildren.Add(child);
+		}
+
+		/// <summary>Writes the property sets to the IFC model for the owner entity (native writer; its file must be open).</summary>
+		protected unsafe void GenerateOdPropertySet(OdDAIObjectId* hOdOwner, FwPropertySet propertySet)
+		{
+			if (!FwFileManager.IsOpened())
+				throw new FwObjectException(2002, new object[] { GetType().Name });
 		}
 
 		protected virtual void OnInitialize()

@@ -27,6 +27,26 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public string Tag { get { return m_tag; } set { m_tag = value ?? string.Empty; } }
 
+		/// <summary>The colour/material presentation of the product (read from the model or set for export).</summary>
+		public FwGeneralPresentation ObjectPresentation { get; set; }
+
+		/// <summary>The CAD layer of the product.</summary>
+		public FwCadLayer Layer { get; set; }
+
+		/// <summary>The product's "Body" shape representation.</summary>
+		public FwRepresentation BodyRepresentation { get; set; }
+
+		/// <summary>The presentation of the first body geometry item that has one (null when none has).</summary>
+		protected FwGeneralPresentation GetGeometryPresentation()
+		{
+			if (BodyRepresentation == null)
+				return null;
+			foreach (FwGeometry geometry in BodyRepresentation.GeometryList)
+				if (geometry != null && geometry.GeometryPresentation != null)
+					return geometry.GeometryPresentation;
+			return null;
+		}
+
 		/// <summary>The priority of a representation with nothing to rank it by.</summary>
 		protected int LowestPriority { get { return 0; } }
 

@@ -26,6 +26,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public string Identifier { get { return m_identifier; } }
 
+		/// <summary>The CAD layer the representation is assigned to.</summary>
+		public FwCadLayer Layer { get; set; }
+
 		public IList<FwGeometry> GeometryList { get { return m_geometryList; } set { m_geometryList = value ?? new List<FwGeometry>(); } }
 
 		public FwRepresentation Clone()

@@ -10,5 +10,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwSlab(ref string globalId, ref string name) : base(ref globalId, ref name)
 		{
 		}
+
+		/// <summary>The kind of slab (floor, roof, landing ...).</summary>
+		public enumSlabInstanceType SlabInstanceType { get; set; }
 	}
 }
