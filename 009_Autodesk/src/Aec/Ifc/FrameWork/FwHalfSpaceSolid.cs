@@ -26,7 +26,7 @@ public class FwHalfSpaceSolid : FwSolid
             GeometryType = enumGeoType.kHalfSpaceSolid;
             m_baseSurface = null;
             FwSurface baseSurface = obj.m_baseSurface;
-            m_baseSurface = baseSurface.Clone();
+            m_baseSurface = (FwSurface)baseSurface.Clone();
             m_agreement = obj.m_agreement;
             GC.KeepAlive(this);
             flag = true;

@@ -12,5 +12,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			for (int i = 0; i < sizeof(de); i++)
 				((byte*)m_pOdImp)[i] = 0;
 		}
+
+		/// <summary>Finalizer path: releases the native object, touching no managed member.</summary>
+		private void ReleaseUnmanagedResources()
+		{
+			DeleteUnmanaged();
+		}
 	}
 }

@@ -28,7 +28,7 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
             Initialize();
             FwCoordinate position;
             FwCurve boundary = obj.m_boundary;
-            m_boundary = boundary.Clone();
+            m_boundary = (FwCurve)boundary.Clone();
             position = obj.m_position;
             m_position = position.Clone();
             GC.KeepAlive(this);
