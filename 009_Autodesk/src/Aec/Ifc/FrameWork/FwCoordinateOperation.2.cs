@@ -12,5 +12,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			for (int i = 0; i < sizeof(de); i++)
 				((byte*)m_pOdImp)[i] = 0;
 		}
+
+		/// <summary>Wraps a coordinate operation already in the IFC model.</summary>
+		protected unsafe FwCoordinateOperation(OdDAIObjectId* hOdId)
+		{
+			Initialize();
+			Module1.gmh(m_pOdImp, hOdId);
+		}
 	}
 }

@@ -12,5 +12,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			for (int i = 0; i < sizeof(de); i++)
 				((byte*)m_pOdImp)[i] = 0;
 		}
+
+		/// <summary>Wraps a coordinate reference system (or context) already in the IFC model.</summary>
+		protected unsafe FwCoordinateReferenceSystemSelect(OdDAIObjectId* hOdId)
+		{
+			m_alreadyDisposed = false;
+			m_bIsRetrieved = false;
+			Initialize();
+			Module1.gmh(m_pOdImp, hOdId);
+			m_stepId = Module1.GetOdIfcLineNumber(m_pOdImp);
+		}
 	}
 }

@@ -23,6 +23,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			return false;
 		}
 
+		/// <summary>The spatial structure element (storey, building ...) that contains the element.</summary>
+		public FwSpatialElementBase Container { get; set; }
+
 		/// <summary>The element's type style (IfcRelDefinesByType), null when it has none.</summary>
 		public FwStyleBase Style { get; set; }
 
