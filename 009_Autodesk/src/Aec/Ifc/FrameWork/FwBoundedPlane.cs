@@ -31,18 +31,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				if (obj.m_basePlane != null)
 				{
 					FwPlane basePlane = obj.m_basePlane;
-					this.m_basePlane = basePlane.Clone();
+					this.m_basePlane = (FwPlane)basePlane.Clone();
 				}
 				if (obj.m_outerBound != null)
 				{
 					FwCurve outerBound = obj.m_outerBound;
-					this.m_outerBound = outerBound.Clone();
+					this.m_outerBound = (FwCurve)outerBound.Clone();
 				}
 				// Assumes the source list is non-null; a plane built with a null inner-bound list
 				// would throw here, and the finally block then disposes the half-built copy.
 				foreach (FwCurve current in obj.m_innerBound)
 				{
-					this.m_innerBound.Add(current.Clone());
+					this.m_innerBound.Add((FwCurve)current.Clone());
 				}
 				GC.KeepAlive(this);
 				flag = true;

@@ -30,7 +30,7 @@ public class FwCone : FwPrimitiveSolid
             Initialize();
             m_height = obj.m_height;
             FwEllipse bottomEllipse = obj.m_bottomEllipse;
-            m_bottomEllipse = bottomEllipse.Clone();
+            m_bottomEllipse = (FwEllipse)bottomEllipse.Clone();
             m_scale = obj.m_scale;
             GC.KeepAlive(this);
             flag = true;

@@ -12,5 +12,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			for (int i = 0; i < sizeof(FwSampleExchanger); i++)
 				((byte*)m_pImp)[i] = 0;
 		}
+
+		[System.Runtime.InteropServices.DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "SafeDeleteNativeHandle", ExactSpelling = true)]
+		private static extern unsafe void SafeDeleteNativeHandle(FwSampleExchanger* pImp);
+
+		[System.Runtime.InteropServices.DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "SampleHasHnd", ExactSpelling = true)]
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		private static extern unsafe bool SampleGetHnd(FwSampleExchanger* pImp);
+
+		[System.Runtime.InteropServices.DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "SampleGetHnd", ExactSpelling = true)]
+		private static extern unsafe void SampleGetHnd(FwSampleExchanger* pImp, IfcRoot_Hnd* hRoot);
+
+		[System.Runtime.InteropServices.DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "SampleSetHnd", ExactSpelling = true)]
+		private static extern unsafe void SampleSetHnd(FwSampleExchanger* pImp, IfcRoot_Hnd* hRoot);
 	}
 }
