@@ -89,6 +89,21 @@ namespace Tests.P009
         }
 
         [Fact]
+        public void SpecialAttributeDataKeepsCollectionsAndTypedValues()
+        {
+            var data = new AecIfcSpecialAttrCustomData();
+            Assert.Equal(CustomCacheNodeType.SpecialAttributeData, data.DataType);
+            data.AddAttribute("Pset", "P1", "Pipe data", new AecIfcCacheProperty("Diameter", 0.1));
+            data.AddAttribute("Pset", "P1", "Pipe data", new AecIfcCacheProperty("Diameter", 0.2));
+            var collection = data.GetCollection("Pset", "P1");
+            Assert.Equal("Pipe data", collection.CollectionName);
+            Assert.Equal(0.2, collection.GetAttributeValueOrDefault("Diameter", 0.0));
+            Assert.Equal(5, collection.GetAttributeValueOrDefault("Diameter", 5));
+            Assert.Empty(data.GetCollection("Pset", "missing"));
+            Assert.Null(data.GetAttribute("Pset", "Length"));
+        }
+
+        [Fact]
         public void MepTypeStylesKeepNameAndPredefinedType()
         {
             var style = new FwPipeFittingType("Elbow 90", FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND);

@@ -10,6 +10,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
    [System.Reflection.DefaultMember("Item")]
    public class AecIfcSpecialAttrDictionary : Dictionary<String, AecIfcCacheProperty>
    {
+      public AecIfcSpecialAttrDictionary(String collectionType, String collectionId, String collectionName)
+      {
+         m_CollectionType = collectionType;
+         m_CollectionId = collectionId;
+         m_CollectionName = collectionName;
+      }
+
       /// <summary>
       /// A later attribute with the same name replaces the earlier one.
       /// </summary>
