@@ -9,6 +9,8 @@ using Autodesk.AutoCAD.GraphicsInterface;
 
 namespace Autodesk.AutoCAD.ExportLayout
 {
+    using Interop = Autodesk.AutoCAD.Runtime.Interop;
+
     // RADD-1274 Additional object handling for annotative objects
 
     sealed class AnnoObjectHandler

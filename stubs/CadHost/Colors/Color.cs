@@ -95,5 +95,11 @@ namespace Autodesk.AutoCAD.Colors
             System.Func<double, int> c = v => (int)System.Math.Round(255 * value * (1 - saturation + saturation * v));
             return System.Drawing.Color.FromArgb(c(rgb[0]), c(rgb[1]), c(rgb[2]));
         }
+
+        public bool IsNone => ColorMethod == ColorMethod.None;
+
+        public static Color FromEntityColor(EntityColor color) => color.ColorMethod == ColorMethod.ByColor
+            ? FromRgb(color.Red, color.Green, color.Blue)
+            : new Color(color.ColorMethod, color.ColorIndex, 0, 0, 0);
     }
 }

@@ -29,5 +29,55 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             position = position.TransformBy(transform);
         }
+
+        private Scale3d scaleFactors = new Scale3d(1);
+
+        public Scale3d ScaleFactors { get => scaleFactors; set { AssertWriteEnabled(); scaleFactors = value; } }
+
+        /// <summary>From the block's own coordinates (its origin at 0,0,0) to where the insert shows it.</summary>
+        public Matrix3d BlockTransform
+        {
+            get
+            {
+                var origin = database?.Lookup(blockTableRecord.Handle.Value) is BlockTableRecord b ? b.Origin : Point3d.Origin;
+                var scale = Matrix3d.FromRows(new double[] { scaleFactors.X, 0, 0, 0, 0, scaleFactors.Y, 0, 0, 0, 0, scaleFactors.Z, 0, 0, 0, 0, 1 });
+                return Matrix3d.Displacement(position.GetAsVector()) * Matrix3d.Rotation(rotation, Vector3d.ZAxis, Point3d.Origin) * scale * Matrix3d.Displacement(-origin.GetAsVector());
+            }
+        }
+
+        /// <summary>The box of the block's entities as the insert shows them.</summary>
+        public override Extents3d GeometricExtents
+        {
+            get
+            {
+                var block = database?.Lookup(blockTableRecord.Handle.Value) as BlockTableRecord;
+                Extents3d? box = null;
+                if (block != null)
+                    foreach (ObjectId id in block)
+                        if (database.Lookup(id.Handle.Value) is Entity e)
+                        {
+                            Extents3d part;
+                            try { part = e.GeometricExtents; } catch (Runtime.Exception) { continue; }
+                            part.TransformBy(BlockTransform);
+                            if (box == null) box = part; else { var b = box.Value; b.AddExtents(part); box = b; }
+                        }
+                if (box == null) throw new Runtime.Exception(Runtime.ErrorStatus.NotApplicable, "eNotApplicable: empty block");
+                return box.Value;
+            }
+        }
+
+        /// <summary>Copies of the block's entities where the insert shows them.</summary>
+        public override void Explode(DBObjectCollection entitySet)
+        {
+            if (!(database?.Lookup(blockTableRecord.Handle.Value) is BlockTableRecord block)) throw new Runtime.Exception(Runtime.ErrorStatus.NotApplicable, "eNotApplicable: no block");
+            var transform = BlockTransform;
+            foreach (ObjectId id in block)
+                if (database.Lookup(id.Handle.Value) is Entity e)
+                {
+                    var copy = (Entity)e.Clone();
+                    copy.TransformBy(transform);
+                    entitySet.Add(copy);
+                }
+        }
     }
 }

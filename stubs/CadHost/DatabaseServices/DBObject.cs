@@ -181,5 +181,27 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return value;
         }
+
+        protected DBObject() { }
+        protected DBObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        /// <summary>True for an object whose class the host does not define itself (a plug-in's class).</summary>
+        public static bool IsCustomObject(ObjectId id)
+        {
+            var cls = id.ObjectClass;
+            return cls != null && cls.Type.Assembly != typeof(DBObject).Assembly;
+        }
+
+        private AnnotativeStates annotative = AnnotativeStates.NotApplicable;
+        private List<string> contexts = new List<string>(); // context names, so a copy in another drawing keeps them
+
+        public AnnotativeStates Annotative { get => annotative; set { AssertWriteEnabled(); annotative = value; } }
+        public bool HasContext(ObjectContext context) => context != null && contexts.Exists(n => string.Equals(n, context.Name, StringComparison.OrdinalIgnoreCase));
+        public void AddContext(ObjectContext context) { AssertWriteEnabled(); if (context != null && !HasContext(context)) contexts.Add(context.Name); }
+        public void RemoveContext(ObjectContext context) { AssertWriteEnabled(); if (context != null) contexts.RemoveAll(n => string.Equals(n, context.Name, StringComparison.OrdinalIgnoreCase)); }
+        /// <summary>The names of the object's contexts, ';'-separated, so they persist in the drawing text.</summary>
+        public string ContextNames { get => string.Join(";", contexts); set { AssertWriteEnabled(); contexts = new List<string>((value ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)); } }
+        /// <summary>Scale-dependent properties follow the current scale; the stand-in keeps none apart.</summary>
+        public void ResetScaleDependentProperties() { AssertWriteEnabled(); }
     }
 }

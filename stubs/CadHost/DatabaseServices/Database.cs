@@ -301,5 +301,131 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 foreach (DBDictionaryEntry entry in dict) names.Add(entry.Key);
             return names;
         }
+
+        /// <summary>The address of the native drawing; the stand-in has none, so it is zero.</summary>
+        public IntPtr UnmanagedObject => IntPtr.Zero;
+
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager());
+
+        /// <summary>The current annotation scale (CANNOSCALE): the current context of the annotation scales.</summary>
+        public AnnotationScale Cannoscale
+        {
+            get => ObjectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES").CurrentContext as AnnotationScale;
+            set => ObjectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES").CurrentContext = value;
+        }
+
+        // ---- export layout (parts 029 and 030): current settings, linetypes, text styles, copies ----
+        private Colors.Color cecolor = Colors.Color.FromColorIndex(Colors.ColorMethod.ByLayer, 256);
+        private ObjectId celtype, textstyle;
+        private LineWeight celweight = LineWeight.ByLayer;
+        private PlotStyleDescriptor plotStyleNameId = new PlotStyleDescriptor(ObjectId.Null, PlotStyleNameType.PlotStyleNameByLayer);
+        private double celtscale = 1;
+        private bool psltscale = true;
+
+        public ObjectId LinetypeTableId => TableId(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => TableId(typeof(TextStyleTable));
+        public ObjectId PlotStyleNameDictionaryId => NamedDictionary("ACAD_PLOTSTYLENAME");
+        public Colors.Color Cecolor { get => cecolor; set => cecolor = value; }
+        public LineWeight Celweight { get => celweight; set => celweight = value; }
+        public PlotStyleDescriptor PlotStyleNameId { get => plotStyleNameId; set => plotStyleNameId = value; }
+        public double Celtscale { get => celtscale; set => celtscale = value; }
+        public bool Psltscale { get => psltscale; set => psltscale = value; }
+
+        /// <summary>The current linetype (ByLayer unless set).</summary>
+        public ObjectId Celtype { get => celtype.IsValid ? celtype : Linetype("ByLayer"); set => celtype = value; }
+        /// <summary>The current text style (Standard unless set).</summary>
+        public ObjectId Textstyle { get => textstyle.IsValid ? textstyle : Record<TextStyleTable, TextStyleTableRecord>("Standard"); set => textstyle = value; }
+        public ObjectId ContinuousLinetype => Linetype("Continuous");
+        public ObjectId ByLayerLinetype => Linetype("ByLayer");
+
+        private ObjectId Linetype(string name) => Record<LinetypeTable, LinetypeTableRecord>(name);
+
+        /// <summary>The record of that name, added to its table when the drawing lacks it (as the host's standard ones).</summary>
+        private ObjectId Record<TTable, TRecord>(string name) where TTable : SymbolTable where TRecord : SymbolTableRecord, new()
+        {
+            var table = (TTable)Lookup(TableId(typeof(TTable)).Handle.Value);
+            if (table.Has(name)) return table[name];
+            var record = new TRecord();
+            record.Name = name;
+            return table.Add(record);
+        }
+
+        /// <summary>The overall (paper space) viewport of the current paper layout: its viewport Number 1,
+        /// made when the layout has none yet, as the host does when a layout is first shown.</summary>
+        public ObjectId PaperSpaceVportId
+        {
+            get
+            {
+                var layout = FindLayout(currentLayout);
+                if (layout == null || layout.ModelType || !(Lookup(layout.BlockTableRecordId.Handle.Value) is BlockTableRecord block)) return ObjectId.Null;
+                foreach (ObjectId id in layout.GetViewports())
+                    if (((Viewport)Lookup(id.Handle.Value)).Number == 1) return id;
+                var vp = new Viewport { Number = 1 };
+                return block.AppendEntity(vp);
+            }
+        }
+
+        /// <summary>The current viewport table record; the stand-in keeps no viewport table, so none.</summary>
+        public ObjectId CurrentViewportTableRecordId => ObjectId.Null;
+
+        /// <summary>A copy of the whole drawing, as a new drawing (same handles, same current layout).</summary>
+        public Database Wblock()
+        {
+            var copy = new Database(false, true);
+            CadHost.DrawingText.Read(copy, CadHost.DrawingText.Write(this));
+            return copy;
+        }
+
+        /// <summary>Copies objects of another drawing into the owner of this one: each entity's layer (and a block
+        /// reference's block) is found by name here, or copied over; Replace also takes the source layer's settings.</summary>
+        public void WblockCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, DuplicateRecordCloning cloning, bool deferTranslation)
+        {
+            var owner = Lookup(id.Handle.Value);
+            foreach (ObjectId source in identifiers)
+            {
+                var obj = source.Database?.Lookup(source.Handle.Value);
+                if (obj == null || obj.IsErased) continue;
+                var copy = (DBObject)obj.Clone();
+                if (copy is Entity entity && obj is Entity original)
+                {
+                    entity.LayerId = CloneLayer(original, cloning);
+                    if (copy is BlockReference reference) reference.BlockTableRecord = CloneBlock(((BlockReference)obj).BlockTableRecord, cloning);
+                }
+                if (owner is BlockTableRecord block && copy is Entity e) block.AppendEntity(e);
+                else { AddDBObject(copy); copy.OwnerId = id; }
+                mapping.Add(new IdPair(source, copy.ObjectId, true, true, true));
+            }
+        }
+
+        private ObjectId CloneLayer(Entity original, DuplicateRecordCloning cloning)
+        {
+            var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
+            var sourceLayer = original.Database.Lookup(original.LayerId.Handle.Value) as LayerTableRecord;
+            var name = sourceLayer?.Name ?? original.Layer;
+            if (layers.Has(name))
+            {
+                if (cloning == DuplicateRecordCloning.Replace && sourceLayer != null && Lookup(layers[name].Handle.Value) is LayerTableRecord target && name != "0")
+                {
+                    target.Color = sourceLayer.Color; target.IsOff = sourceLayer.IsOff; target.IsFrozen = sourceLayer.IsFrozen; target.IsLocked = sourceLayer.IsLocked;
+                }
+                return layers[name];
+            }
+            var layer = sourceLayer != null ? (LayerTableRecord)sourceLayer.Clone() : new LayerTableRecord { Name = name };
+            return layers.Add(layer);
+        }
+
+        private ObjectId CloneBlock(ObjectId sourceBlockId, DuplicateRecordCloning cloning)
+        {
+            if (!(sourceBlockId.Database?.Lookup(sourceBlockId.Handle.Value) is BlockTableRecord sourceBlock)) return ObjectId.Null;
+            var blocks = (BlockTable)Lookup(BlockTableId.Handle.Value);
+            if (blocks.Has(sourceBlock.Name) && !sourceBlock.IsAnonymous) return blocks[sourceBlock.Name];
+            var block = new BlockTableRecord { Name = sourceBlock.Name, Origin = sourceBlock.Origin };
+            var blockId = blocks.Add(block);
+            var contents = new ObjectIdCollection();
+            foreach (ObjectId e in sourceBlock) contents.Add(e);
+            WblockCloneObjects(contents, blockId, new IdMapping(), cloning, false);
+            return blockId;
+        }
     }
 }

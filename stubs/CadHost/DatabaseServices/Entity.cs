@@ -96,5 +96,42 @@ namespace Autodesk.AutoCAD.DatabaseServices
             linetype = entity.linetype;
             visible = entity.visible;
         }
+
+        private double linetypeScale = 1;
+        private PlotStyleDescriptor plotStyleNameId = new PlotStyleDescriptor(ObjectId.Null, PlotStyleNameType.PlotStyleNameByLayer);
+
+        public double LinetypeScale { get => linetypeScale; set { AssertWriteEnabled(); linetypeScale = value; } }
+        public PlotStyleDescriptor PlotStyleNameId { get => plotStyleNameId; set { AssertWriteEnabled(); plotStyleNameId = value; } }
+
+        /// <summary>The record of the entity's linetype (by name in its drawing's linetype table), or null.</summary>
+        public ObjectId LinetypeId
+        {
+            get
+            {
+                if (database == null) return ObjectId.Null;
+                var table = (LinetypeTable)database.Lookup(database.LinetypeTableId.Handle.Value);
+                return table.Has(linetype) ? table[linetype] : ObjectId.Null;
+            }
+            set
+            {
+                AssertWriteEnabled();
+                if (value.Database?.Lookup(value.Handle.Value) is LinetypeTableRecord r) linetype = r.Name;
+            }
+        }
+
+        /// <summary>The stand-in's entities all lie in a plane.</summary>
+        public virtual bool IsPlanar => true;
+
+        public virtual void Explode(DBObjectCollection entitySet) => throw new Exception(ErrorStatus.NotApplicable, "eNotApplicable: cannot explode " + GetType().Name);
+
+        public override int SetAttributes(GraphicsInterface.DrawableTraits traits)
+        {
+            traits.TrueColor = color.IsByColor ? new EntityColor(color.Red, color.Green, color.Blue) : new EntityColor(color.ColorMethod, color.ColorIndex);
+            traits.Layer = layerId;
+            traits.LineType = LinetypeId;
+            traits.LineWeight = lineWeight;
+            traits.LineTypeScale = linetypeScale;
+            return 0;
+        }
     }
 }

@@ -17,5 +17,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public IEnumerator GetEnumerator() => pairs.Values.GetEnumerator();
         public void Dispose() { }
+
+        public IdPair Lookup(ObjectId key) => this[key];
     }
 }

@@ -25,5 +25,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             startPoint = startPoint.TransformBy(transform);
             endPoint = endPoint.TransformBy(transform);
         }
+
+        public override Extents3d GeometricExtents
+        {
+            get { var e = new Extents3d(startPoint, startPoint); e.AddPoint(endPoint); return e; }
+        }
     }
 }

@@ -4,5 +4,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public static class SymbolUtilityServices
     {
         public static ObjectId GetBlockModelSpaceId(Database db) => ((BlockTable)db.Lookup(db.BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace];
+
+        public static ObjectId GetBlockPaperSpaceId(Database db) => ((BlockTable)db.Lookup(db.BlockTableId.Handle.Value))[BlockTableRecord.PaperSpace];
     }
 }

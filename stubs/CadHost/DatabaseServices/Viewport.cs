@@ -46,5 +46,33 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             centerPoint = centerPoint.TransformBy(transform);
         }
+
+        private bool nonRectClipOn;
+        private ObjectId nonRectClipEntityId;
+        private AnnotationScale annotationScale = new AnnotationScale { Name = "1:1" };
+        private Vector3d viewDirection = Vector3d.ZAxis;
+        private Point3d viewTarget;
+        private double twistAngle;
+        private bool on = true;
+
+        public bool NonRectClipOn { get => nonRectClipOn; set { AssertWriteEnabled(); nonRectClipOn = value; } }
+        public ObjectId NonRectClipEntityId { get => nonRectClipEntityId; set { AssertWriteEnabled(); nonRectClipEntityId = value; } }
+        public Vector3d ViewDirection { get => viewDirection; set { AssertWriteEnabled(); viewDirection = value; } }
+        public Point3d ViewTarget { get => viewTarget; set { AssertWriteEnabled(); viewTarget = value; } }
+        public double TwistAngle { get => twistAngle; set { AssertWriteEnabled(); twistAngle = value; } }
+        public bool On { get => on; set { AssertWriteEnabled(); on = value; } }
+
+        /// <summary>The viewport's annotation scale; a scale the drawing lacks is added to its annotation scales.</summary>
+        public AnnotationScale AnnotationScale
+        {
+            get
+            {
+                var scales = database?.ObjectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES");
+                if (scales != null && !scales.HasContext(annotationScale.Name))
+                    scales.AddContext(new AnnotationScale { Name = annotationScale.Name, PaperUnits = annotationScale.PaperUnits, DrawingUnits = annotationScale.DrawingUnits });
+                return annotationScale;
+            }
+            set { AssertWriteEnabled(); annotationScale = value; }
+        }
     }
 }

@@ -76,5 +76,33 @@ namespace Autodesk.AutoCAD.Geometry
             return true;
         }
         public override int GetHashCode() => this[0, 3].GetHashCode() ^ this[1, 3].GetHashCode();
+
+        public CoordinateSystem3d CoordinateSystem3d => new CoordinateSystem3d(
+            new Point3d(this[0, 3], this[1, 3], this[2, 3]),
+            new Vector3d(this[0, 0], this[1, 0], this[2, 0]),
+            new Vector3d(this[0, 1], this[1, 1], this[2, 1]));
+
+        /// <summary>Moves world coordinates into the plane's own (its origin at 0,0,0, its normal along Z).</summary>
+        public static Matrix3d WorldToPlane(Plane plane)
+        {
+            var n = plane.Normal.GetNormal();
+            var x = (System.Math.Abs(n.X) < 1.0 / 64 && System.Math.Abs(n.Y) < 1.0 / 64 ? Vector3d.YAxis.CrossProduct(n) : Vector3d.ZAxis.CrossProduct(n)).GetNormal();
+            var y = n.CrossProduct(x);
+            var o = plane.PointOnPlane.GetAsVector();
+            return new Matrix3d(new double[] { x.X, x.Y, x.Z, -x.DotProduct(o), y.X, y.Y, y.Z, -y.DotProduct(o), n.X, n.Y, n.Z, -n.DotProduct(o), 0, 0, 0, 1 });
+        }
+
+        /// <summary>True when the three axes are perpendicular and of one length.</summary>
+        public bool IsUniscaledOrtho()
+        {
+            var cs = CoordinateSystem3d;
+            double lx = cs.Xaxis.Length, ly = cs.Yaxis.Length, lz = cs.Zaxis.Length / (lx == 0 ? 1 : lx);
+            const double tol = 1e-9;
+            return lx > tol && System.Math.Abs(lx - ly) < tol * lx && System.Math.Abs(lz - lx) < tol * lx
+                && System.Math.Abs(cs.Xaxis.DotProduct(cs.Yaxis)) < tol * lx * lx;
+        }
+
+        /// <summary>A matrix from its 16 values, row by row.</summary>
+        internal static Matrix3d FromRows(double[] values) => new Matrix3d((double[])values.Clone());
     }
 }

@@ -61,5 +61,9 @@ namespace Autodesk.AutoCAD.Internal
         public static void Zoom() => CadHost.Host.Write("\nZoom: the stand-in has no interactive view.\n");
         public static void Pan() => CadHost.Host.Write("\nPan: the stand-in has no interactive view.\n");
         public static void Orbit() => CadHost.Host.Write("\nOrbit: the stand-in has no interactive view.\n");
+
+        /// <summary>Erases the dimensional constraints of a drawing (keeping their dimensions if asked); the
+        /// stand-in's drawings hold no constraints, so there is nothing to erase.</summary>
+        public static void DeleteDimConstraints(Autodesk.AutoCAD.DatabaseServices.Database db, bool keepDimensions) { }
     }
 }

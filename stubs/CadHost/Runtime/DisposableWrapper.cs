@@ -15,5 +15,13 @@ namespace Autodesk.AutoCAD.Runtime
         }
 
         protected virtual void DeleteUnmanagedObject() { }
+
+        /// <summary>The address of the wrapped native object; the stand-in wraps none, so it is zero
+        /// unless a wrapper was made from an address.</summary>
+        public IntPtr UnmanagedObject { get; private set; }
+        public bool AutoDelete { get; set; }
+
+        protected DisposableWrapper() { }
+        protected DisposableWrapper(IntPtr unmanagedPointer, bool autoDelete) { UnmanagedObject = unmanagedPointer; AutoDelete = autoDelete; }
     }
 }

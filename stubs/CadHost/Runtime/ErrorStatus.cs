@@ -27,6 +27,11 @@ namespace Autodesk.AutoCAD.Runtime
         NotTopTransaction = 4032,
         NoActiveTransactions = 4030,
         NotAnEntity = 11,
-        FileAccessErr = 1046
+        FileAccessErr = 1046,
+        Succeeded = 0,
+        ObjectErased = 85,
+        DegenerateGeometry = 6,
+        InvalidExtents = 180,
+        CannotBeErased = 97
     }
 }

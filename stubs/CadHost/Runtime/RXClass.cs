@@ -8,7 +8,7 @@ namespace Autodesk.AutoCAD.Runtime
         private static readonly System.Collections.Generic.Dictionary<Type, RXClass> classes = new System.Collections.Generic.Dictionary<Type, RXClass>();
 
         public Type Type { get; }
-        public string Name => "AcDb" + Type.Name;
+        public string Name => Type.GetCustomAttributes(typeof(WrapperAttribute), true) is object[] w && w.Length > 0 ? ((WrapperAttribute)w[0]).UnmanagedClassName : "AcDb" + Type.Name;
         public string DxfName => Type.Name.ToUpperInvariant();
         public RXClass MyParent => Type.BaseType == null || Type.BaseType == typeof(object) ? null : GetClass(Type.BaseType);
 
@@ -25,5 +25,9 @@ namespace Autodesk.AutoCAD.Runtime
 
         public bool IsDerivedFrom(RXClass other) => other != null && other.Type.IsAssignableFrom(Type);
         public override string ToString() => Name;
+
+        /// <summary>The application that registered the class: the host's own classes say "ObjectDBX Classes",
+        /// a plug-in's class its assembly name.</summary>
+        public string AppName => Type.Assembly == typeof(RXClass).Assembly ? "ObjectDBX Classes" : Type.Assembly.GetName().Name;
     }
 }

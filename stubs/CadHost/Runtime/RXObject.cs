@@ -7,5 +7,8 @@ namespace Autodesk.AutoCAD.Runtime
     {
         public static RXClass GetClass(Type type) => RXClass.GetClass(type);
         public RXClass GetRXClass() => RXClass.GetClass(GetType());
+
+        protected RXObject() { }
+        protected RXObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
     }
 }

@@ -28,6 +28,7 @@ namespace CadHost
             { "ISAVEBAK", (short)1 },
             { "VTDURATION", (short)750 },
             { "VTENABLE", (short)3 },
+            { "ANNOALLVISIBLE", (short)1 },
             { "VTFPS", 7.0 },
         };
     }

@@ -4,6 +4,8 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
+    using Interop = Autodesk.AutoCAD.Runtime.Interop;
+
     /// <summary>
     /// The DimensionAssociation manages the communication between two entities whose graphical
     /// appearance is intentionally linked. This is most often used with a dimension and its

@@ -4,6 +4,8 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.ExportLayout.Wrappers
 {
+    using Interop = Autodesk.AutoCAD.Runtime.Interop;
+
     /// <summary>
     /// Holds a raw native database pointer, so the managed Database must outlive this helper.
     /// </summary>

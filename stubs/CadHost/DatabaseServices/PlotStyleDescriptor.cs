@@ -1,0 +1,10 @@
+// Stand-in for the host CAD program's PlotStyleDescriptor (a plot style: by layer, by block or a named one): not the real host.
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public struct PlotStyleDescriptor
+    {
+        public PlotStyleDescriptor(ObjectId id, PlotStyleNameType type) { PlotStyleNameId = id; Type = type; }
+        public ObjectId PlotStyleNameId { get; }
+        public PlotStyleNameType Type { get; }
+    }
+}
