@@ -29,6 +29,10 @@ namespace CadHost
             { "VTDURATION", (short)750 },
             { "VTENABLE", (short)3 },
             { "ANNOALLVISIBLE", (short)1 },
+            { "LUNITS", (short)2 },
+            { "LUPREC", (short)4 },
+            { "AUNITS", (short)0 },
+            { "AUPREC", (short)0 },
             { "VTFPS", 7.0 },
         };
     }

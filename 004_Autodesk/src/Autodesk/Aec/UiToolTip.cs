@@ -1,14 +1,11 @@
 using System;
 
-using Autodesk.AutoCAD.BoundaryRepresentation;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.PlottingServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.Publishing;
 
 namespace Autodesk.Aec
 {
@@ -44,7 +41,7 @@ namespace Autodesk.Aec
 		/// <summary>
 		/// Deliberately empty. Disposing this wrapper never deletes the native tooltip.
 		/// </summary>
-		public override void DeleteUnmanagedObject()
+		protected override void DeleteUnmanagedObject()
 		{
 		}
 	}
