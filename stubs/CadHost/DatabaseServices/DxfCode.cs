@@ -17,6 +17,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ExtendedDataAsciiString = 1000,
         ExtendedDataReal = 1040,
         ExtendedDataInteger16 = 1070,
-        ExtendedDataInteger32 = 1071
+        ExtendedDataInteger32 = 1071,
+        Handle = 5
     }
 }

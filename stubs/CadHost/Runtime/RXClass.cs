@@ -29,5 +29,8 @@ namespace Autodesk.AutoCAD.Runtime
         /// <summary>The application that registered the class: the host's own classes say "ObjectDBX Classes",
         /// a plug-in's class its assembly name.</summary>
         public string AppName => Type.Assembly == typeof(RXClass).Assembly ? "ObjectDBX Classes" : Type.Assembly.GetName().Name;
+
+        /// <summary>The address of the native class descriptor; the stand-in has none, so it is zero.</summary>
+        public IntPtr UnmanagedObject => IntPtr.Zero;
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.AutoCAD.Runtime
 {
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface, Inherited = true)]
     public sealed class WrapperAttribute : Attribute
     {
         public WrapperAttribute(string unmanagedClassName) { UnmanagedClassName = unmanagedClassName; }

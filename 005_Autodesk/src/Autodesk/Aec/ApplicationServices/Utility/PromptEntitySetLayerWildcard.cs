@@ -5,7 +5,6 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 	using Autodesk.AutoCAD.Runtime;
 	using Autodesk.AutoCAD.DatabaseServices;
 
-	using Autodesk.Aec.Runtime;
 	
 	/// <summary>
 	/// Adds no members of its own; everything comes from PromptEntitySet, with the native class

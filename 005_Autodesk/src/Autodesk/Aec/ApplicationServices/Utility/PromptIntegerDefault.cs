@@ -5,7 +5,6 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 	using Autodesk.AutoCAD.Runtime;
 	using Autodesk.AutoCAD.DatabaseServices;
 
-	using Autodesk.Aec.Runtime;
 	
 	/// <summary>
 	/// Integer prompt with a default; empty input yields the default through the inherited Value.

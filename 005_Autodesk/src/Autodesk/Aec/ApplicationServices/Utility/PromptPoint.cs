@@ -6,7 +6,6 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 	using Autodesk.AutoCAD.Runtime;
 	using Autodesk.AutoCAD.DatabaseServices;
 
-	using Autodesk.Aec.Runtime;
 	
 	/// <summary>
 	/// Point prompt exposing native base-point, dashed-line, limits and none-reply options.

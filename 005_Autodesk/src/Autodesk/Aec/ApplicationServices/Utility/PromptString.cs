@@ -6,7 +6,6 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 	using Autodesk.AutoCAD.Runtime;
 	using Autodesk.AutoCAD.DatabaseServices;
 
-	using Autodesk.Aec.Runtime;
 	
 	/// <summary>
 	/// String prompt; Value is read after the user has answered.

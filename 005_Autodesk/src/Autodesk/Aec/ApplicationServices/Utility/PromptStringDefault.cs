@@ -5,7 +5,6 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 	using Autodesk.AutoCAD.Runtime;
 	using Autodesk.AutoCAD.DatabaseServices;
 
-	using Autodesk.Aec.Runtime;
 	
 	/// <summary>
 	/// String prompt with a default; empty input gives back the default through Value.
