@@ -4,12 +4,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
-using Autodesk.Aec.Structural.DatabaseServices;
-using Autodesk.Aec.Geometry;
 using Autodesk.Aec.DatabaseServices;
-using Autodesk.Aec.PropertyData.DatabaseServices;
-using Autodesk.Aec.Taskflow;
-using AecColumnGridEx.LabelFormat;
 
 /// <summary>
 /// Describes one label attached to a grid node: its block reference and how far it extends from the
