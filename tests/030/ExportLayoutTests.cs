@@ -121,5 +121,24 @@ namespace Tests.P030
             Assert.Equal(5, line.ColorIndex);
             Assert.Equal("ACEXPORTLAYOUT:10", string.Join(":", line.XData.AsArray().Select(v => v.Value)));
         }
+
+        [Fact]
+        public void BlockReferencesAreScaledAndOneAcrossTheEdgeIsExplodedAndCut()
+        {
+            var db = Export(Sheet + Vp +
+                "30 BlockTableRecord Name=B\n" +
+                "31 Line Owner=30 StartPoint=0,0,0 EndPoint=10,0,0\n" +
+                "40 BlockReference Position=0,0,0 BlockTableRecord=30\n" +
+                "41 BlockReference Position=55,30,0 BlockTableRecord=30\n");
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var ms = (BlockTableRecord)tr.GetObject(SymbolUtilityServices.GetBlockModelSpaceId(db), OpenMode.ForRead);
+                var inserts = ms.Cast<ObjectId>().Select(id => tr.GetObject(id, OpenMode.ForRead)).OfType<BlockReference>().ToArray();
+                var insert = Assert.Single(inserts);
+                Assert.Equal(new Point3d(90, 90, 0), insert.Position);
+                Assert.Equal(0.5, insert.ScaleFactors.X, 9);
+            }
+            Assert.True(Has(Lines(db), 117.5, 105, 120, 105));
+        }
     }
 }

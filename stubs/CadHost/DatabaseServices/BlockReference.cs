@@ -28,6 +28,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             AssertWriteEnabled();
             position = position.TransformBy(transform);
+            // The insert's own axes follow the transform: their new direction is the rotation, their new lengths the scales.
+            var x = transform.Transform(new Vector3d(System.Math.Cos(rotation), System.Math.Sin(rotation), 0));
+            var y = transform.Transform(new Vector3d(-System.Math.Sin(rotation), System.Math.Cos(rotation), 0));
+            rotation = System.Math.Atan2(x.Y, x.X);
+            scaleFactors = new Scale3d(scaleFactors.X * x.Length, scaleFactors.Y * y.Length, scaleFactors.Z * transform.Transform(Vector3d.ZAxis).Length);
         }
 
         private Scale3d scaleFactors = new Scale3d(1);
