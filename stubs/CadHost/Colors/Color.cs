@@ -103,5 +103,7 @@ namespace Autodesk.AutoCAD.Colors
         }
         // ---- added for part 006 ----
         public string ColorNameForDisplay => IsByLayer ? "ByLayer" : IsByBlock ? "ByBlock" : IsByAci ? ColorIndex.ToString(System.Globalization.CultureInfo.InvariantCulture) : ToText();
+
+        public bool IsNone => ColorMethod == ColorMethod.None;
     }
 }

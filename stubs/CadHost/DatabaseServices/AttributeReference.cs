@@ -16,5 +16,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         private string m_tag;
         public string Tag { get => m_tag; set { AssertWriteEnabled(); m_tag = (value ?? "").ToUpperInvariant(); } }
+        private bool invisible;
+
+        public bool Invisible { get => invisible; set { AssertWriteEnabled(); invisible = value; } }
     }
 }

@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.Runtime;
 
@@ -187,7 +188,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// object's contexts by handle in its property bag, e.g. `AnnotationScales=31,33`.</summary>
         public bool HasContext(ObjectContext context)
         {
-            if (context == null || !extraProperties.TryGetValue("AnnotationScales", out var list)) return false;
+            if (context == null) return false;
+            if (contexts.Exists(n => string.Equals(n, context.Name, StringComparison.OrdinalIgnoreCase))) return true;
+            if (!extraProperties.TryGetValue("AnnotationScales", out var list)) return false;
             foreach (var h in list.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 if (long.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out var handle) && handle == context.handle) return true;
             return false;
@@ -202,8 +205,36 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             AssertWriteEnabled();
             if (HasContext(context)) return;
+            contexts.Add(context.Name);
             extraProperties.TryGetValue("AnnotationScales", out var list);
             extraProperties["AnnotationScales"] = string.IsNullOrEmpty(list) ? context.Handle.ToString() : list + "," + context.Handle.ToString();
         }
+
+        protected DBObject() { }
+        protected DBObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        /// <summary>True for an object whose class the host does not define itself (a plug-in's class).</summary>
+        public static bool IsCustomObject(ObjectId id)
+        {
+            var cls = id.ObjectClass;
+            return cls != null && cls.Type.Assembly != typeof(DBObject).Assembly;
+        }
+
+        private List<string> contexts = new List<string>(); // context names, so a copy in another drawing keeps them
+
+        public void RemoveContext(ObjectContext context)
+        {
+            AssertWriteEnabled();
+            if (context == null) return;
+            contexts.RemoveAll(n => string.Equals(n, context.Name, StringComparison.OrdinalIgnoreCase));
+            if (extraProperties.TryGetValue("AnnotationScales", out var list))
+                extraProperties["AnnotationScales"] = string.Join(",", list.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Where(h => !(long.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out var handle) && handle == context.handle)));
+        }
+        /// <summary>The names of the object's contexts, ';'-separated, so they persist in the drawing text (beside the
+        /// handles of `AnnotationScales`).</summary>
+        public string ContextNames { get => string.Join(";", contexts); set { AssertWriteEnabled(); contexts = new List<string>((value ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)); } }
+        /// <summary>Scale-dependent properties follow the current scale; the stand-in keeps none apart.</summary>
+        public void ResetScaleDependentProperties() { AssertWriteEnabled(); }
     }
 }

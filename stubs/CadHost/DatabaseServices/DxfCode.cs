@@ -19,6 +19,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ExtendedDataReal = 1040,
         ExtendedDataInteger16 = 1070,
         ExtendedDataInteger32 = 1071,
-        Bool = 290
+        Bool = 290,
+        Handle = 5
     }
 }

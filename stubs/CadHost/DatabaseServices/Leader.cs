@@ -8,5 +8,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Leader : Curve
     {
         public Leader() { }
+        private double dimscale = 1;
+
+        public double Dimscale { get => dimscale; set { AssertWriteEnabled(); dimscale = value; } }
+
+        /// <summary>Brings the leader up to date with its annotation; the stand-in's leader has no annotation to follow.</summary>
+        public void EvaluateLeader() { AssertWriteEnabled(); }
     }
 }

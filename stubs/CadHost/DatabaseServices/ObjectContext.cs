@@ -9,5 +9,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public virtual string Name { get => name; set { AssertWriteEnabled(); name = value; } }
 
         public abstract string CollectionName { get; }
+
+        /// <summary>Non-zero once the context is in a drawing (its handle).</summary>
+        public System.IntPtr UniqueIdentifier => IsErased || ObjectId.IsNull ? System.IntPtr.Zero : new System.IntPtr(Handle.Value);
     }
 }

@@ -45,5 +45,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return entries.OrderBy(e => e.Key.Length).ThenBy(e => e.Key, StringComparer.OrdinalIgnoreCase)
                 .Select(e => database.Lookup(e.Value.Handle.Value) as ObjectContext).Where(c => c != null).ToList();
         }
+
+        /// <summary>The current context; for the annotation scales the drawing's current annotation scale
+        /// (CANNOSCALE). A context not in the collection is refused.</summary>
+        public ObjectContext CurrentContext
+        {
+            get => string.Equals(Name, ObjectContextManager.AnnotationScales, StringComparison.OrdinalIgnoreCase) ? database.Cannoscale : null;
+            set
+            {
+                if (value != null && !HasContext(value.Name)) throw new Runtime.Exception(Runtime.ErrorStatus.KeyNotFound, "eKeyNotFound: " + value.Name);
+                if (value is AnnotationScale scale) database.Cannoscale = scale;
+            }
+        }
     }
 }

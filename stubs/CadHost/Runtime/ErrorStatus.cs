@@ -31,5 +31,10 @@ namespace Autodesk.AutoCAD.Runtime
         WrongObjectType = 45,
         // added for part 006
         BadEntityType = 4054,
+        Succeeded = 0,
+        ObjectErased = 85,
+        DegenerateGeometry = 6,
+        InvalidExtents = 180,
+        CannotBeErased = 97
     }
 }

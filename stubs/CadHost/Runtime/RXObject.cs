@@ -22,5 +22,7 @@ namespace Autodesk.AutoCAD.Runtime
             }
             throw new ArgumentException("no host object at this address", nameof(unmanagedPointer));
         }
+        protected RXObject() { }
+        protected RXObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
     }
 }

@@ -6,6 +6,7 @@ namespace Autodesk.Aec.DatabaseServices
     public abstract class ImpObject : AcDb.DBObject
     {
         protected ImpObject() { }
+        protected internal ImpObject(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         private AcDb.ObjectId m_entityId;
         public AcDb.ObjectId EntityId { get => m_entityId; set { AssertWriteEnabled(); m_entityId = value; } }
     }
