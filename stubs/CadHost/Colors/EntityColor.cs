@@ -9,6 +9,8 @@ namespace Autodesk.AutoCAD.Colors
         private readonly int value;
 
         public EntityColor(int value) { this.value = value; }
+        public EntityColor(ColorMethod colorMethod, short indexOrRgb) { value = ((byte)colorMethod << 24) | (ushort)indexOrRgb; }
+        public EntityColor(byte red, byte green, byte blue) { value = ((byte)ColorMethod.ByColor << 24) | (red << 16) | (green << 8) | blue; }
 
         public ColorMethod ColorMethod => (ColorMethod)(byte)(value >> 24);
         public short ColorIndex => (short)(value & 0xFFFF);

@@ -17,5 +17,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>A scale brought in by an xref, not the drawing's own.</summary>
         public bool IsTemporaryScale { get => isTemporaryScale; set { AssertWriteEnabled(); isTemporaryScale = value; } }
+
+        /// <summary>"1:2" is one paper unit to two drawing units.</summary>
+        public static AnnotationScale Parse(string s)
+        {
+            var parts = s.Split(':');
+            var scale = new AnnotationScale { Name = s };
+            if (parts.Length == 2)
+            {
+                scale.PaperUnits = double.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture);
+                scale.DrawingUnits = double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture);
+            }
+            return scale;
+        }
+
+        public override string ToString() => Name;
     }
 }

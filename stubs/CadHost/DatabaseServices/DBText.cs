@@ -20,5 +20,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Rotation { get => m_rotation; set { AssertWriteEnabled(); m_rotation = value; } }
         private AttachmentPoint m_justify = AttachmentPoint.BottomLeft;
         public AttachmentPoint Justify { get => m_justify; set { AssertWriteEnabled(); m_justify = value; } }
+        private ObjectId textStyleId;
+
+        public ObjectId TextStyleId { get => textStyleId; set { AssertWriteEnabled(); textStyleId = value; } }
+        public override Point3d PickPoint => m_position;
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            AssertWriteEnabled();
+            var p = m_position.TransformBy(transform);
+            m_height *= transform.Transform(new Vector3d(0, 1, 0)).Length;
+            m_position = p;
+        }
     }
 }

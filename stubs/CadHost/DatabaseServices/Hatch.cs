@@ -21,5 +21,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private double m_gradientShift;
         public double GradientShift { get => m_gradientShift; set { AssertWriteEnabled(); m_gradientShift = value; } }
         public GradientColor[] GetGradientColors() => new[] { new GradientColor(Color, 0), new GradientColor(Color, 1) };
+        private bool associative;
+        private double patternScale = 1;
+
+        public bool Associative { get => associative; set { AssertWriteEnabled(); associative = value; } }
+        public double PatternScale { get => patternScale; set { AssertWriteEnabled(); patternScale = value; } }
+
+        private int evaluations;
+
+        /// <summary>Computes the hatch lines again from the boundary (the stand-in counts the evaluations).</summary>
+        public void EvaluateHatch(bool underEstimateNumLines) { AssertWriteEnabled(); evaluations++; }
     }
 }

@@ -27,5 +27,40 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d Location { get => m_location; set { AssertWriteEnabled(); m_location = value; } }
         private double m_textHeight;
         public double TextHeight { get => m_textHeight; set { AssertWriteEnabled(); m_textHeight = value; } }
+        private double actualWidth, actualHeight, rotation;
+        private Vector3d normal = Vector3d.ZAxis;
+        private ColumnType columnType = ColumnType.NoColumns;
+        private int columnCount = 1;
+
+        public double ActualWidth { get => actualWidth; set { AssertWriteEnabled(); actualWidth = value; } }
+        public double ActualHeight { get => actualHeight; set { AssertWriteEnabled(); actualHeight = value; } }
+        public double Rotation { get => rotation; set { AssertWriteEnabled(); rotation = value; } }
+        public Vector3d Normal { get => normal; set { AssertWriteEnabled(); normal = value; } }
+        public ColumnType ColumnType { get => columnType; set { AssertWriteEnabled(); columnType = value; } }
+        public int ColumnCount { get => columnCount; set { AssertWriteEnabled(); columnCount = value; } }
+        public override Point3d PickPoint => m_location;
+
+        public override Extents3d GeometricExtents
+        {
+            get { var e = new Extents3d(m_location, m_location); e.AddPoint(new Point3d(m_location.X + actualWidth, m_location.Y - actualHeight, m_location.Z)); return e; }
+        }
+
+        /// <summary>One MText a column, side by side.</summary>
+        public void Explode(DBObjectCollection entitySet)
+        {
+            int n = columnType == ColumnType.NoColumns || columnCount < 1 ? 1 : columnCount;
+            for (int i = 0; i < n; i++)
+                entitySet.Add(new MText { m_location = new Point3d(m_location.X + i * actualWidth / n, m_location.Y, m_location.Z), m_contents = m_contents, actualWidth = actualWidth / n, actualHeight = actualHeight, rotation = rotation, normal = normal, m_textHeight = m_textHeight });
+        }
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            AssertWriteEnabled();
+            m_location = m_location.TransformBy(transform);
+        }
+
+        private ObjectId textStyleId;
+
+        public ObjectId TextStyleId { get => textStyleId; set { AssertWriteEnabled(); textStyleId = value; } }
     }
 }

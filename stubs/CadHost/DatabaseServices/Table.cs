@@ -28,5 +28,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void SetBreakHeight(int index, double height) { AssertWriteEnabled(); while (m_breakHeights.Count <= index) m_breakHeights.Add(0); m_breakHeights[index] = height; }
         public double GetBreakSpacing() => m_breakSpacing;
         public ObjectIdCollection GetDataLink() { var ids = new ObjectIdCollection(); foreach (ObjectId id in m_dataLinks) ids.Add(id); return ids; }
+        private int blockVersion;
+
+        /// <summary>Computes the table's drawn block again (the stand-in counts the computations).</summary>
+        public void RecomputeTableBlock(bool forceUpdate) { AssertWriteEnabled(); blockVersion++; }
     }
 }

@@ -7,6 +7,7 @@ namespace Autodesk.AutoCAD.Geometry
     /// <summary>A plane through a point with a normal; its x axis follows the arbitrary axis rule.</summary>
     public class Plane
     {
+        public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
         public Point3d PointOnPlane { get; }
         public Vector3d Normal { get; }

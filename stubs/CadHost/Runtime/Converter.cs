@@ -1,5 +1,6 @@
 // Stand-in for the host CAD program's Converter (distances to text): not the real host.
 // Current takes LUNITS; a precision below 0 takes LUPREC. Engineering/architectural give feet and inches.
+// Angles (AngleToString): degrees, gradians, radians and degrees-minutes-seconds; surveyor's units as degrees.
 using System;
 using System.Globalization;
 
@@ -46,5 +47,23 @@ namespace Autodesk.AutoCAD.Runtime
 
         /// <summary>Degrees to radians.</summary>
         public static double StringToAngle(string text) => StringToDistance(text) * Math.PI / 180.0;
+        public static string AngleToString(double value, AngularUnitFormat format, int precision)
+        {
+            if (format == AngularUnitFormat.Current) format = (AngularUnitFormat)Convert.ToInt32(CadHost.Host.GetSystemVariable("AUNITS"));
+            if (precision < 0) precision = Convert.ToInt32(CadHost.Host.GetSystemVariable("AUPREC"));
+            double degrees = value * 180.0 / Math.PI;
+            switch (format)
+            {
+                case AngularUnitFormat.Radians: return value.ToString("F" + precision, CultureInfo.InvariantCulture) + "r";
+                case AngularUnitFormat.Gradians: return (value * 200.0 / Math.PI).ToString("F" + precision, CultureInfo.InvariantCulture) + "g";
+                case AngularUnitFormat.DegreesMinutesSeconds:
+                    int d = (int)Math.Floor(degrees);
+                    double minutes = (degrees - d) * 60;
+                    int m = (int)Math.Floor(minutes);
+                    double s = (minutes - m) * 60;
+                    return d + "d" + m + "'" + s.ToString("F" + Math.Max(0, precision - 4), CultureInfo.InvariantCulture) + "\"";
+                default: return degrees.ToString("F" + precision, CultureInfo.InvariantCulture);
+            }
+        }
     }
 }
