@@ -11,6 +11,7 @@ using Autodesk.Aec.Building.Plumbing.DatabaseServices;
 using Autodesk.Aec.Building.Piping.DatabaseServices;
 using Autodesk.Aec.Building;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec;
 
 namespace AecbExtendCommandLine

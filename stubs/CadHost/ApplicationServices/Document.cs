@@ -17,7 +17,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public Database Database { get; }
         public Editor Editor { get; }
         public string Name { get; internal set; }
-        public bool IsReadOnly => false;
+        public bool IsReadOnly { get; internal set; }
         public bool IsActive => CadHost.Host.Document == this;
         public Hashtable UserData { get; } = new Hashtable();
         public TransactionManager TransactionManager => Database.TransactionManager;
@@ -30,6 +30,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
             => CadHost.Host.Queue(command);
 
+        /// <summary>Closes a drawing that DocumentCollection.Open opened, without saving it.</summary>
+        public void CloseAndDiscard()
+        {
+            if (IsActive) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "the stand-in keeps its current drawing open");
+            Database.Dispose();
+        }
         /// <summary>The document's graphics-system manager (no display here).</summary>
         public Autodesk.AutoCAD.GraphicsSystem.Manager GraphicsManager { get; } = new Autodesk.AutoCAD.GraphicsSystem.Manager();
     }

@@ -18,6 +18,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AssertWriteEnabled();
             var id = newValue.database == database ? newValue.ObjectId : database.AddDBObject(newValue);
             newValue.OwnerId = ObjectId;
+            if (searchKey == "*")
+            {
+                // "*" asks for a new anonymous key
+                int n = 1;
+                while (entries.ContainsKey("*A" + n)) n++;
+                searchKey = "*A" + n;
+            }
             entries[searchKey] = id;
             return id;
         }
@@ -49,10 +56,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void Remove(ObjectId objectId) => Remove(NameAt(objectId));
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<DBDictionaryEntry> GetEnumerator()
         {
             foreach (var e in Live()) yield return new DBDictionaryEntry(e.Key, e.Value);
         }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         private SortedDictionary<string, ObjectId> Live()
         {

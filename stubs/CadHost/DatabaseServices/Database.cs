@@ -38,6 +38,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
         public ObjectId LayoutDictionaryId => NamedDictionary("ACAD_LAYOUT");
+        /// <summary>The multiline styles' dictionary (ACAD_MLINESTYLE), created when missing.</summary>
+        public ObjectId MLStyleDictionaryId => NamedDictionary("ACAD_MLINESTYLE");
+        /// <summary>The current multiline style.</summary>
+        public ObjectId CmlstyleID { get; set; }
 
         /// <summary>The current layer.</summary>
         public ObjectId Clayer
@@ -58,7 +62,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 if (value == TileMode) return;
                 if (value) { currentLayout = "Model"; return; }
-                foreach (var l in Layouts()) if (!l.ModelType) { currentLayout = l.LayoutName; return; }
+                foreach (var l in Layouts()) if (!l.ModelType) { currentLayout = l.LayoutName; PaperSpaceActive = true; return; }
             }
         }
 
@@ -69,17 +73,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set
             {
                 if (FindLayout(value) == null) throw new Runtime.Exception(ErrorStatus.InvalidInput, "No layout " + value);
+                if (!string.Equals(currentLayout, FindLayout(value).LayoutName, StringComparison.OrdinalIgnoreCase)) PaperSpaceActive = true;
                 currentLayout = FindLayout(value).LayoutName;
             }
         }
 
-        /// <summary>Model space while TileMode is on, else the block of the current layout.</summary>
+        /// <summary>Model space while TileMode is on or a floating viewport is active, else the block of the current layout.</summary>
         public ObjectId CurrentSpaceId
         {
             get
             {
                 var layout = FindLayout(currentLayout);
-                if (layout != null && !layout.BlockTableRecordId.IsNull) return layout.BlockTableRecordId;
+                if (layout != null && !layout.BlockTableRecordId.IsNull && (TileMode || PaperSpaceActive)) return layout.BlockTableRecordId;
                 return ((BlockTable)Lookup(BlockTableId.Handle.Value))[BlockTableRecord.ModelSpace];
             }
         }
@@ -209,6 +214,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Clear();
             CadHost.DrawingText.Read(this, File.ReadAllText(fileName));
             Filename = fileName;
+            DwgFileOpened?.Invoke(this, new DatabaseIOEventArgs(fileName));
         }
 
         internal void Clear()
@@ -221,5 +227,150 @@ namespace Autodesk.AutoCAD.DatabaseServices
             clayer = ObjectId.Null;
             currentLayout = "Model";
         }
+    
+        // ---- layer tools (part 047) ----
+
+        /// <summary>In a layout: true while paper space is active (CVPORT 1), false while a floating viewport is.</summary>
+        internal bool PaperSpaceActive { get; set; } = true;
+
+        public ObjectId RegAppTableId => TableId(typeof(RegAppTable));
+        public ObjectId GroupDictionaryId => NamedDictionary("ACAD_GROUP");
+
+        private LayerStateManager layerStateManager;
+        public LayerStateManager LayerStateManager => layerStateManager ?? (layerStateManager = new LayerStateManager(this));
+
+        /// <summary>Copies the objects into the owner (a block: appended to it; a dictionary: anonymous keys);
+        /// the mapping gives each source id its copy.</summary>
+        public void DeepCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, bool deferXlation)
+        {
+            var owner = Lookup(id.Handle.Value);
+            foreach (ObjectId source in identifiers)
+            {
+                var obj = Lookup(source.Handle.Value);
+                if (obj == null || obj.IsErased) continue;
+                var copy = (DBObject)obj.Clone();
+                if (owner is BlockTableRecord block && copy is Entity entity) block.AppendEntity(entity);
+                else if (owner is DBDictionary dict) dict.SetAt("*", copy);
+                else { AddDBObject(copy); copy.OwnerId = id; }
+                mapping.Add(new IdPair(source, copy.ObjectId, true, true, true));
+            }
+        }
+
+        /// <summary>The viewports of every layout (with the paper space viewports, Number 1, if asked).</summary>
+        public ObjectIdCollection GetViewports(bool bGetPaperspaceVports)
+        {
+            var ids = new ObjectIdCollection();
+            foreach (var layout in Layouts())
+                foreach (ObjectId vpId in layout.GetViewports())
+                    if (bGetPaperspaceVports || ((Viewport)Lookup(vpId.Handle.Value)).Number != 1) ids.Add(vpId);
+            return ids;
+        }
+
+        /// <summary>Saves the drawing text; with bakAndRename and ISAVEBAK=1 an existing file is kept as name.bak.</summary>
+        public void SaveAs(string fileName, bool bakAndRename, DwgVersion version, SecurityParameters security)
+        {
+            if (bakAndRename && File.Exists(fileName) && System.Convert.ToInt32(CadHost.Host.GetSystemVariable("ISAVEBAK")) == 1)
+                File.Copy(fileName, Path.ChangeExtension(fileName, ".bak"), true);
+            SaveAs(fileName, version);
+        }
+
+        /// <summary>The drawing and its external references (blocks with IsFromExternalReference and a PathName).</summary>
+        public XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
+        {
+            var graph = new XrefGraph();
+            graph.Add(new XrefGraphNode(Path.GetFileNameWithoutExtension(Filename ?? ""), ObjectId.Null, XrefStatus.NotAnXref));
+            foreach (var block in System.Linq.Enumerable.OfType<BlockTableRecord>(AllObjects()))
+                if (!block.IsErased && block.IsFromExternalReference)
+                    graph.Add(new XrefGraphNode(block.Name, block.ObjectId, block.XrefStatus));
+            return graph;
+        }
+
+        // ---- interference checking settings and visual styles ----
+        private Colors.Color interferecolor = Colors.Color.FromColorIndex(Colors.ColorMethod.ByAci, 1);
+        private ObjectId interfereobjvs, interferevpvs;
+
+        public Colors.Color Interferecolor { get => interferecolor; set => interferecolor = value; }
+        public ObjectId Interfereobjvs { get => interfereobjvs; set => interfereobjvs = value; }
+        public ObjectId Interferevpvs { get => interferevpvs; set => interferevpvs = value; }
+
+        /// <summary>The names of the visual styles in the ACAD_VISUALSTYLE dictionary.</summary>
+        public System.Collections.Specialized.StringCollection GetVisualStyleList()
+        {
+            var names = new System.Collections.Specialized.StringCollection();
+            var dictId = NamedDictionary("ACAD_VISUALSTYLE");
+            if (!dictId.IsNull && Lookup(dictId.Handle.Value) is DBDictionary dict)
+                foreach (DBDictionaryEntry entry in dict) names.Add(entry.Key);
+            return names;
+        }
+
+        // ---- added for parts 006 and 049: header values, more tables and dictionaries, purge ----
+
+        private readonly string fingerprintGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+        private readonly string versionGuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+
+        /// <summary>Raised after ReadDwgFile has read a drawing into this database.</summary>
+        public event DatabaseIOEventHandler DwgFileOpened;
+
+        public DatabaseSummaryInfo SummaryInfo { get; set; } = new DatabaseSummaryInfo();
+        public string FingerprintGuid => fingerprintGuid;
+        public string VersionGuid => versionGuid;
+        public DwgVersion OriginalFileVersion { get; internal set; } = DwgVersion.Current;
+        public DateTime Tdcreate { get; set; } = DateTime.Now;
+        public DateTime Tdupdate { get; set; } = DateTime.Now;
+        public double Elevation { get; set; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+        public string Menu { get; set; } = "";
+        public ObjectId Dimblk { get; set; }
+        public ObjectId Dimblk1 { get; set; }
+        public ObjectId Dimblk2 { get; set; }
+        public string Dimpost { get; set; } = "";
+        public string Dimapost { get; set; } = "";
+        public string HyperlinkBase { get; set; } = "";
+        public string StyleSheet { get; set; } = "";
+        public string ProjectName { get; set; } = "";
+        /// <summary>The block of the xref this drawing was loaded as; Null for a drawing of its own.</summary>
+        public ObjectId XrefBlockId { get; internal set; }
+
+        public ObjectId DimStyleTableId => TableId(typeof(DimStyleTable));
+        public ObjectId LinetypeTableId => TableId(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => TableId(typeof(TextStyleTable));
+        public ObjectId ViewportTableId => TableId(typeof(ViewportTable));
+        public ObjectId ViewTableId => TableId(typeof(ViewTable));
+        public ObjectId MLeaderStyleDictionaryId => NamedDictionary("ACAD_MLEADERSTYLE");
+        public ObjectId TableStyleDictionaryId => NamedDictionary("ACAD_TABLESTYLE");
+        public ObjectId MaterialDictionaryId => NamedDictionary("ACAD_MATERIAL");
+        public ObjectId PlotSettingsDictionaryId => NamedDictionary("ACAD_PLOTSETTINGS");
+
+        /// <summary>Keeps in the collection only the ids that nothing uses: not layer 0 or the current
+        /// layer, not a layout's block, not named by another live object's id property (an entity's
+        /// layer, a reference's block, ...), not owning live objects.</summary>
+        public void Purge(ObjectIdCollection ids)
+        {
+            var used = new HashSet<long>();
+            used.Add(clayer.Handle.Value);
+            var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
+            used.Add(layers["0"].Handle.Value);
+            foreach (var obj in new List<DBObject>(objects.Values))
+            {
+                if (obj.IsErased) continue;
+                if (obj is BlockTableRecord btr && (btr.IsLayout || btr.Name.StartsWith("*Model_Space") || btr.Name.StartsWith("*Paper_Space"))) used.Add(obj.handle);
+                if (obj is SymbolTable || obj is DBDictionary) used.Add(obj.handle);
+                if (!(obj is SymbolTable) && !(obj is DBDictionary) && !obj.OwnerId.IsNull && !(Lookup(obj.OwnerId.Handle.Value) is SymbolTable) && !(Lookup(obj.OwnerId.Handle.Value) is DBDictionary)) used.Add(obj.OwnerId.Handle.Value);
+                foreach (var p in obj.GetType().GetProperties())
+                {
+                    if (p.PropertyType != typeof(ObjectId) || p.GetIndexParameters().Length != 0) continue;
+                    if (p.Name == "ObjectId" || p.Name == "Id" || p.Name == "OwnerId" || p.Name == "ExtensionDictionary" || p.Name == "LayoutId" || p.Name == "DrawOrderTableId") continue;
+                    var id = (ObjectId)p.GetValue(obj, null);
+                    if (!id.IsNull && id.Handle.Value != obj.handle) used.Add(id.Handle.Value);
+                }
+            }
+            for (int i = ids.Count - 1; i >= 0; i--)
+                if (used.Contains(ids[i].Handle.Value)) ids.RemoveAt(i);
+        }
+    
+
+        private ObjectContextManager objectContextManager;
+        public ObjectContextManager ObjectContextManager => objectContextManager ?? (objectContextManager = new ObjectContextManager(this));
     }
 }

@@ -77,8 +77,33 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The point a pick at the prompt reports (PromptEntityResult.PickedPoint).</summary>
         public virtual Point3d PickPoint => Point3d.Origin;
 
+        private LineWeight lineWeight = LineWeight.ByLayer;
+        public LineWeight LineWeight { get => lineWeight; set { AssertWriteEnabled(); lineWeight = value; } }
+
         public void Highlight() { }
         public void Unhighlight() { }
         public void RecordGraphicsModified(bool setModified) { }
+
+        /// <summary>The entity's bounding box; an entity without a shape here has none (eNotApplicable).</summary>
+        public virtual Extents3d GeometricExtents => throw new Exception(ErrorStatus.NotApplicable, "eNotApplicable: no extents for " + GetType().Name);
+
+        /// <summary>Takes the layer, colour, linetype and visibility of the other entity.</summary>
+        public void SetPropertiesFrom(Entity entity)
+        {
+            AssertWriteEnabled();
+            if (entity.database == database || database == null) { layerId = entity.layerId; pendingLayer = entity.pendingLayer; }
+            color = entity.color;
+            linetype = entity.linetype;
+            visible = entity.visible;
+        }
+    
+        // ---- added for parts 006 and 049 ----
+        private HyperLinkCollection hyperlinks = new HyperLinkCollection();
+        public HyperLinkCollection Hyperlinks => hyperlinks;
+        public bool IsAProxy => this is ProxyEntity;
+    
+
+        /// <summary>Highlights a nested part: no graphics here, as Highlight().</summary>
+        public void Highlight(FullSubentityPath subId, bool highlightAll) { }
     }
 }

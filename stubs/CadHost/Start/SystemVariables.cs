@@ -21,9 +21,18 @@ namespace CadHost
             { "REFEDITNAME", "" },
             { "USERI1", (short)0 },
             { "USERS1", "" },
+            { "SETBYLAYERMODE", (short)255 },
+            { "VSCURRENT", "2dWireframe" },
+            { "SDI", (short)0 },
+            { "AUDITCTL", (short)0 },
+            { "ISAVEBAK", (short)1 },
+            { "VTDURATION", (short)750 },
+            { "VTENABLE", (short)3 },
+            { "VTFPS", 7.0 },
             { "CPROFILE", "<<Unnamed Profile>>" },
             { "LUNITS", (short)2 },
             { "LUPREC", (short)4 },
+            { "MEASUREMENT", (short)1 },
         };
     }
 }

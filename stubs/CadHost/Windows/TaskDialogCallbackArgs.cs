@@ -3,5 +3,8 @@ namespace Autodesk.Windows
 {
     public class TaskDialogCallbackArgs
     {
+        public TaskDialogNotification Notification { get; set; }
+        public int ButtonId { get; set; }
+        public bool VerificationFlagChecked { get; internal set; }
     }
 }
