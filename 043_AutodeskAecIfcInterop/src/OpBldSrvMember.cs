@@ -317,7 +317,7 @@ namespace Autodesk.Aec.Ifc.Interop
 
                     // Devices and panels register under each of their circuits. Any other class
                     // keeps an empty collection and registers only through its system.
-                    ulong ifcLineNumber = FwObject.GetIfcLineNumber();
+                    ulong ifcLineNumber = FwObject.GetOdIfcLineNumber();
                     foreach (ObjectId circuitId in circuitIds)
                     {
                         OpMapMepCircuits.GetInstance().Add(circuitId, ifcLineNumber);
@@ -334,18 +334,18 @@ namespace Autodesk.Aec.Ifc.Interop
             catch (System.IO.IOException ex)
             {
                 OpLogger.LogAppException(this, ex);
-                AbortOperation(ControllerState.Fatal, ControllerSubState.IOException);
+                AbortOperation(ControllerState.FATAL_ERROR, ControllerSubState.IOFileStreamProblem);
             }
             catch (System.OutOfMemoryException ex)
             {
                 OpLogger.LogAppException(this, ex);
-                AbortOperation(ControllerState.Fatal, ControllerSubState.OutOfMemoryException);
+                AbortOperation(ControllerState.FATAL_ERROR, ControllerSubState.AOutOfMemoryException);
             }
             catch (System.Runtime.InteropServices.ExternalException ex)
             {
                 OpLogger.LogAppException(this, ex);
-                AbortOperation(ControllerState.Fatal,
-                    ControllerSubState.ExternalException);
+                AbortOperation(ControllerState.FATAL_ERROR,
+                    ControllerSubState.AWindowsExternal);
             }
             catch (Autodesk.Aec.Ifc.FrameWork.FwException ex)
             {

@@ -234,9 +234,9 @@ namespace Autodesk.Aec.Ifc.Interop
                     mappedGeo.Axis2 = new FwVector(0.0, OpUtils.IsRightHand(fitting.Ecs) ? 1 : -1, 0);
                     mappedGeo.Axis3 = new FwVector(0.0, 0, 1.0);
 
-                    mappedGeo.Axis1.VectorType = enumVectorType.TYPE_UNIT;
-                    mappedGeo.Axis2.VectorType = enumVectorType.TYPE_UNIT;
-                    mappedGeo.Axis3.VectorType = enumVectorType.TYPE_UNIT;
+                    mappedGeo.Axis1.VectorType = enumVectorType.kDirection;
+                    mappedGeo.Axis2.VectorType = enumVectorType.kDirection;
+                    mappedGeo.Axis3.VectorType = enumVectorType.kDirection;
 
                     geos.Add(mappedGeo);
                 }

@@ -6,6 +6,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.Aec.Ifc.BuildingElements;

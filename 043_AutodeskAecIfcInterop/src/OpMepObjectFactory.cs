@@ -2,6 +2,7 @@ using Autodesk.Aec.Building.Elec.DatabaseServices;
 using Autodesk.Aec.Building.Hvac.DatabaseServices;
 using Autodesk.Aec.Building.Piping.DatabaseServices;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Ifc.Common.Interface;
 using Autodesk.Aec.Ifc.FrameWork;
 using Autodesk.Aec.Ifc.Interop.Elec;

@@ -1,6 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.Aec.Building.Elec.DatabaseServices;
 using Autodesk.Aec.Geometry;

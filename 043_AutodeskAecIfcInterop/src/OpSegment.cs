@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.Ifc.FrameWork;
@@ -270,9 +271,9 @@ namespace Autodesk.Aec.Ifc.Interop
 						}
 						geometryItem.Axis3 = new FwVector(0, 0, 1);
 
-						geometryItem.Axis1.VectorType = enumVectorType.RelativeSIMETRIC;
-						geometryItem.Axis2.VectorType = enumVectorType.RelativeSIMETRIC;
-						geometryItem.Axis3.VectorType = enumVectorType.RelativeSIMETRIC;
+						geometryItem.Axis1.VectorType = enumVectorType.kDirection;
+						geometryItem.Axis2.VectorType = enumVectorType.kDirection;
+						geometryItem.Axis3.VectorType = enumVectorType.kDirection;
 
 						geometryLst.Add(geometryItem);
 					}

@@ -49,7 +49,7 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
                 system.Export();
                 // Keyed by the IFC line number of the exported system, so the members can be
                 // assigned after every system exists.
-                systemAssignments[system.FwObject.GetIfcLineNumber()] = kvp.Value;
+                systemAssignments[system.FwObject.GetOdIfcLineNumber()] = kvp.Value;
             }
             // Set assignment as later as possible, so that all related objects have been exported.
             foreach (var kvp in systemAssignments)
@@ -66,7 +66,7 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
             {
                 var circuit = new OpElectricalCircuit(kvp.Key);
                 circuit.Export();
-                circuitAssignments[circuit.FwObject.GetIfcLineNumber()] = kvp.Value;
+                circuitAssignments[circuit.FwObject.GetOdIfcLineNumber()] = kvp.Value;
             }
             // Set assignment as later as possible, so that all related objects have been exported.
             foreach (var kvp in circuitAssignments)
@@ -113,22 +113,22 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
                                     switch (conn.FlowDirection)
                                     {
                                         case Autodesk.Aec.Building.DatabaseServices.FlowType.FlowUInOut:
-                                            port1.FlowDirection = enumFlowDirection.SOURCEANDSINK;
-                                            port2.FlowDirection = enumFlowDirection.SOURCEANDSINK;
+                                            port1.FlowDirection = enumFlowDirection.kIfcSOURCEANDSINK;
+                                            port2.FlowDirection = enumFlowDirection.kIfcSOURCEANDSINK;
                                             break;
                                         case Autodesk.Aec.Building.DatabaseServices.FlowType.FlowUIn:
-                                            port1.FlowDirection = enumFlowDirection.SINK;
-                                            port2.FlowDirection = enumFlowDirection.SOURCE;
+                                            port1.FlowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_SINK;
+                                            port2.FlowDirection = enumFlowDirection.kIfcSOURCE;
                                             break;
                                         case Autodesk.Aec.Building.DatabaseServices.FlowType.FlowUOut:
-                                            port1.FlowDirection = enumFlowDirection.SOURCE;
-                                            port2.FlowDirection = enumFlowDirection.SINK;
+                                            port1.FlowDirection = enumFlowDirection.kIfcSOURCE;
+                                            port2.FlowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_SINK;
                                             break;
                                     }
                                     port1.Generate();
                                     port2.Generate();
 
-                                    FwMepConnectivityHelper.GetInstance().CreateMepConnectivity(fromLine, port1.GetIfcLineNumber(), toLine, port2.GetIfcLineNumber());
+                                    FwMepConnectivityHelper.GetInstance().CreateMepConnectivity(fromLine, port1.GetOdIfcLineNumber(), toLine, port2.GetOdIfcLineNumber());
                                     
                                 }
                                 // The objects are only opened for reading; committing just ends

@@ -4,7 +4,7 @@ using Autodesk.Aec.Building.DatabaseServices;
 
 namespace Autodesk.Aec.Building.Elec.DatabaseServices
 {
-    public class ElectricalSystemDefinition : Autodesk.Aec.DatabaseServices.DictionaryRecord
+    public class ElectricalSystemDefinition : Autodesk.Aec.Building.DatabaseServices.SystemDefinition
     {
         private Domain systemDomain;
 
