@@ -121,6 +121,7 @@ namespace Autodesk.Aec.Ifc.Interop
             IfcTransportElementType,
             IfcElectricHeaterType,
             IfcBuildingElementProxyType,
+            IfcOutsideLightType,
             None
         };
 

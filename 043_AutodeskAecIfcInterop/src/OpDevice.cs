@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.Aec.DatabaseServices;
 using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Building.DatabaseServices;
-using Autodesk.Aec.Building.Tools;
 using Autodesk.Aec.Building.Elec.DatabaseServices;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.Ifc.FrameWork;

@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.Aec.Building.Geometry;
-using Autodesk.Aec.Modeler.Utility;
-using OpMepInterface;
 using Autodesk.Aec.Ifc.Customized;
 
 namespace Autodesk.Aec.Ifc.Interop

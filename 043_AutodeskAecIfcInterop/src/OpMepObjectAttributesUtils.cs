@@ -9,9 +9,7 @@ using Autodesk.Aec.DatabaseServices;
 using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.PropertyData.DatabaseServices;
-using Autodesk.Aec.Ifc.BuildingElements;
 using Autodesk.Aec.Ifc.FrameWork;
-using Autodesk.Aec.Ifc.Shapes;
 
 namespace Autodesk.Aec.Ifc.Interop
 {
@@ -373,48 +371,48 @@ namespace Autodesk.Aec.Ifc.Interop
 
                             if (strData.Equals("NOTDEFINE"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.NOTDEFINED;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kNOTDEFINED;
                             }
                             else if (strData.Equals("USERDEFINED"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.USERDEFINED;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kUSERDEFINED;
                             }
 
                             else if (strData.Equals("ALARMPANEL"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.ALARMPANEL;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kALARMPANEL;
                             }
                             else if (strData.Equals("CONSUMERUNIT"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.CONSUMERUNIT;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kCONSUMERUNIT;
                             }
                             else if (strData.Equals("CONTROLPANEL"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.CONTROLPANEL;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kCONTROLPANEL;
                             }
                             else if (strData.Equals("DISTRIBUTIONBOARD"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.DISTRIBUTIONBOARD;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kDISTRIBUTIONBOARD;
                             }
                             else if (strData.Equals("GASDETECTORPANEL"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.GASDETECTORPANEL;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kGASDETECTORPANEL;
                             }
                             else if (strData.Equals("INDICATORPANEL"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.INDICATORPANEL;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kINDICATORPANEL;
                             }
                             else if (strData.Equals("MIMICPANEL"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.MIMICPANEL;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kMIMICPANEL;
                             }
                             else if (strData.Equals("MOTORCONTROLCENTRE"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.MOTORCONTROLCENTRE;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kMOTORCONTROLCENTRE;
                             }
                             else if (strData.Equals("SWITCHBOARD"))
                             {
-                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.SWITCHBOARD;
+                                fwDistPoint.DistributionPointFunction = enumElectricDistributionPointFunction.kSWITCHBOARD;
                             }
                         }
 
@@ -563,23 +561,23 @@ namespace Autodesk.Aec.Ifc.Interop
                             strData = (string)objData;
                             if (strData.Equals("NOTDEFINE"))
                             {
-                                fwTpElem.PredefinedType = enumTransportElementType.NOTDEFINED;
+                                fwTpElem.PredefinedType = enumTransportElementType.kNOTDEFINED;
                             }
                             else if (strData.Equals("ELEVATOR"))
                             {
-                                fwTpElem.PredefinedType = enumTransportElementType.ELEVATOR;
+                                fwTpElem.PredefinedType = enumTransportElementType.kELEVATOR;
                             }
                             else if (strData.Equals("ESCALATOR"))
                             {
-                                fwTpElem.PredefinedType = enumTransportElementType.ESCALATOR;
+                                fwTpElem.PredefinedType = enumTransportElementType.kESCALATOR;
                             }
                             else if (strData.Equals("MOVINGWALKWAY"))
                             {
-                                fwTpElem.PredefinedType = enumTransportElementType.MOVINGWALKWAY;
+                                fwTpElem.PredefinedType = enumTransportElementType.kMOVINGWALKWAY;
                             }
                             else if (strData.Equals("USERDEFINED"))
                             {
-                                fwTpElem.PredefinedType = enumTransportElementType.USERDEFINED;
+                                fwTpElem.PredefinedType = enumTransportElementType.kUSERDEFINED;
                             }
                         }
 

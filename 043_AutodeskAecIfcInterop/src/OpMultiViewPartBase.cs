@@ -1765,37 +1765,37 @@ namespace Autodesk.Aec.Ifc.Interop
             if (strKeyWord.Equals("DistributionPointFunction")) {
               // An unrecognized value is stored as NOTDEFINED. The match is exact and
               // case-sensitive.
-              AecbFw.enumElectricDistributionPointFunction enumVal = AecbFw.enumElectricDistributionPointFunction.NOTDEFINED;
+              AecbFw.enumElectricDistributionPointFunction enumVal = AecbFw.enumElectricDistributionPointFunction.kNOTDEFINED;
                 if (strValueString.Equals("ALARMPANEL")) {
-                     enumVal = AecbFw.enumElectricDistributionPointFunction.ALARMPANEL;
+                     enumVal = AecbFw.enumElectricDistributionPointFunction.kALARMPANEL;
                 } else if (strValueString.Equals("CONSUMERUNIT")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.CONSUMERUNIT;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kCONSUMERUNIT;
                 } else if (strValueString.Equals("CONTROLPANEL")) {
-                    enumVal =AecbFw.enumElectricDistributionPointFunction.CONTROLPANEL;
+                    enumVal =AecbFw.enumElectricDistributionPointFunction.kCONTROLPANEL;
                 } else if (strValueString.Equals("DISTRIBUTIONBOARD")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.DISTRIBUTIONBOARD;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kDISTRIBUTIONBOARD;
                 } else if (strValueString.Equals("GASDETECTORPANEL")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.GASDETECTORPANEL;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kGASDETECTORPANEL;
                 } else if (strValueString.Equals("INDICATORPANEL")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.INDICATORPANEL;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kINDICATORPANEL;
                 } else if (strValueString.Equals("MIMICPANEL")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.MIMICPANEL;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kMIMICPANEL;
                 } else if (strValueString.Equals("MOTORCONTROLCENTRE")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.MOTORCONTROLCENTRE;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kMOTORCONTROLCENTRE;
                 } else if (strValueString.Equals("SWITCHBOARD")) {
-                    enumVal = AecbFw.enumElectricDistributionPointFunction.SWITCHBOARD;
+                    enumVal = AecbFw.enumElectricDistributionPointFunction.kSWITCHBOARD;
                 }else if(strValueString.Equals("USERDEFINED")){
-                    enumVal=AecbFw.enumElectricDistributionPointFunction.USERDEFINED;
+                    enumVal=AecbFw.enumElectricDistributionPointFunction.kUSERDEFINED;
                 }
                 distributionPoint.DistributionPointFunction = enumVal;
-                if (AecbFw.enumElectricDistributionPointFunction.USERDEFINED == enumVal) {
+                if (AecbFw.enumElectricDistributionPointFunction.kUSERDEFINED == enumVal) {
                     distributionPoint.UserDefinedFunctionOpt = getUserDefinedFunctionOpt();
                 }
             } else if (strKeyWord.Equals("UserDefinedFunction")) {
                 // With the UserDefinedFunction keyword, the value text itself becomes the function
                 // name, and the function is forced to USERDEFINED. Any other keyword leaves the
                 // object untouched.
-                distributionPoint.DistributionPointFunction = AecbFw.enumElectricDistributionPointFunction.USERDEFINED; 
+                distributionPoint.DistributionPointFunction = AecbFw.enumElectricDistributionPointFunction.kUSERDEFINED; 
                 distributionPoint.UserDefinedFunctionOpt = strValueString;
             }
         }

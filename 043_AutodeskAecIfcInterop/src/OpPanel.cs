@@ -41,7 +41,7 @@ namespace Autodesk.Aec.Ifc.Interop
 		{
 			FwElectricDistributionPoint fwObj = new FwElectricDistributionPoint(ref strid, ref strname);
 			// Every panel is given the USERDEFINED distribution function.
-			fwObj.DistributionPointFunction = enumElectricDistributionPointFunction.USERDEFINED;
+			fwObj.DistributionPointFunction = enumElectricDistributionPointFunction.kUSERDEFINED;
 
 			return fwObj;
 		}

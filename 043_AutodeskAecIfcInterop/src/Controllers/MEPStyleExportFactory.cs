@@ -1,12 +1,7 @@
 using Autodesk.Aec.Ifc.FrameWork;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Aec.ArxDbgPlatform;
 using Autodesk.Aec.Ifc.Common;
 
-using ArxRecord = Autodesk.Aec.ArxDbgPlatform.Record;
-using ArxPkg = Autodesk.Aec.ArxDbgPlatform.Package;
-using ArxDataMember = Autodesk.Aec.ArxDbgPlatform.DataMember;
-using ArxTypeId = Autodesk.Aec.ArxDbgPlatform.TypeId;
 using A = Autodesk.Aec;
 using D = Autodesk.AutoCAD.DatabaseServices;
 using B = Autodesk.Aec.Building.DatabaseServices;

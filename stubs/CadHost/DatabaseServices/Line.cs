@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class Line : Entity
+    public class Line : Curve
     {
         private Point3d startPoint;
         private Point3d endPoint;

@@ -5,7 +5,7 @@ namespace Autodesk.AutoCAD.Geometry
     {
         private readonly double[] m; // row-major 4x4, null = identity
 
-        private Matrix3d(double[] values) { m = values; }
+        public Matrix3d(double[] values) { m = values; }
 
         public double this[int row, int column] => m == null ? (row == column ? 1 : 0) : m[row * 4 + column];
 

@@ -41,5 +41,7 @@ namespace Autodesk.AutoCAD.Geometry
         public bool IsParallelTo(Vector3d v) => GetNormal().CrossProduct(v.GetNormal()).Length < 1e-9;
         public bool IsCodirectionalTo(Vector3d v) => IsParallelTo(v) && DotProduct(v) > 0;
         public bool IsPerpendicularTo(Vector3d v) => Math.Abs(GetNormal().DotProduct(v.GetNormal())) < 1e-9;
+        public Vector3d DivideBy(double f) => new Vector3d(X / f, Y / f, Z / f);
+        public Vector3d RotateBy(double angle, Vector3d axis) => Matrix3d.Rotation(angle, axis, Point3d.Origin).Transform(this);
     }
 }

@@ -8,7 +8,10 @@ namespace Autodesk.AutoCAD.Runtime
         private static readonly System.Collections.Generic.Dictionary<Type, RXClass> classes = new System.Collections.Generic.Dictionary<Type, RXClass>();
 
         public Type Type { get; }
-        public string Name => "AcDb" + Type.Name;
+        /// <summary>The native class name: a stand-in type may give it in a static field RXClassName (e.g.
+        /// "AecbDbDuct"); else "AcDb" + the type's name.</summary>
+        public string Name => Type.GetField("RXClassName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public |
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)?.GetValue(null) as string ?? "AcDb" + Type.Name;
         public string DxfName => Type.Name.ToUpperInvariant();
         public RXClass MyParent => Type.BaseType == null || Type.BaseType == typeof(object) ? null : GetClass(Type.BaseType);
 

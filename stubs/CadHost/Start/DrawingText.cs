@@ -132,7 +132,9 @@ namespace CadHost
         /// <summary>Sets a public settable property by name (any case); unknown keys go to ExtraProperties.</summary>
         public static void SetProperty(Database db, DBObject obj, string key, string value)
         {
-            var prop = obj.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            // The most derived property of the name (a stand-in may hide a base property with `new`).
+            var prop = obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => string.Equals(p.Name, key, StringComparison.OrdinalIgnoreCase)).OrderByDescending(p => Depth(p.DeclaringType)).FirstOrDefault();
             if (prop == null || prop.GetSetMethod() == null || prop.GetIndexParameters().Length > 0 || !CanConvert(prop.PropertyType))
             {
                 obj.ExtraProperties[key] = value;

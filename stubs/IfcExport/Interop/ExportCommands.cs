@@ -19,22 +19,37 @@ namespace Autodesk.Aec.Ifc.Interop
     {
         public static OpExportController LastController { get; private set; }
 
+        /// <summary>
+        /// Asks for the IFC file name (default: the drawing's name with .ifc), logs the run to the same name with
+        /// .log, exports, and prints what was exported and the log. The IFC file itself is written by the
+        /// framework's native writer, which is absent here.
+        /// </summary>
         [CommandMethod("IFCEXPORT")]
         public static void IfcExport()
         {
             var ed = Application.DocumentManager.MdiActiveDocument.Editor;
+            var db = HostApplicationServices.WorkingDatabase;
+            string drawing = string.IsNullOrEmpty(db.Filename) ? "Drawing1.dwg" : db.Filename;
+            var opts = new Autodesk.AutoCAD.EditorInput.PromptStringOptions("\nIFC file name") { AllowSpaces = true, DefaultValue = System.IO.Path.ChangeExtension(drawing, ".ifc") };
+            var res = ed.GetString(opts);
+            if (res.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return;
+            string file = string.IsNullOrEmpty(res.StringResult) ? opts.DefaultValue : res.StringResult;
+            string log = System.IO.Path.ChangeExtension(file, ".log");
+            if (System.IO.File.Exists(log)) System.IO.File.Delete(log);
+            AppLogger.SetLogFile(log);
+
             var customizers = Instances<IControllerCustomizer>();
             var factories = Instances<OpObjectFactoryBase>();
             string guid = OpGuidGenerator.GenerateGUID(), name = "Storey";
             FwPlacement placement = null;
             var container = new OpSpatialContainerBase(new FwBuildingStorey(ref guid, ref name, ref placement));
-            int before = AppLogger.GetMessageStackCount();
             var controller = LastController = new OpExportController();
-            controller.Export(HostApplicationServices.WorkingDatabase, customizers, factories, container);
+            controller.Export(db, customizers, factories, container);
             foreach (var op in controller.Exported)
                 ed.WriteMessage("\nExported " + op.GetType().Name + " " + op.AcadObjectId.Handle);
-            ed.WriteMessage("\nIFC export: " + controller.Exported.Count + " objects, " +
-                (AppLogger.GetMessageStackCount() - before) + " log messages.\n");
+            ed.WriteMessage("\nIFC export: " + controller.Exported.Count + " objects; log " + log + "\n");
+            if (System.IO.File.Exists(log))
+                foreach (var line in System.IO.File.ReadAllLines(log)) ed.WriteMessage(line + "\n");
         }
 
         private static List<T> Instances<T>() where T : class

@@ -4,12 +4,11 @@ using Autodesk.Aec.Ifc.Common;
 
 namespace Autodesk.Aec.Ifc.Interop
 {
-    /// <summary>Logs an export object's faults to the application log, naming the object.</summary>
+    /// <summary>Logs an export object's faults to the application log.</summary>
     public static class OpLogger
     {
         public static void LogAppException(OpObjectBase obj, Exception ex) => AppLogger.LogException(ex);
-        public static void LogAppError(OpObjectBase obj, string msg) => AppLogger.LogError(Prefix(obj) + msg);
-        public static void LogAppWarning(OpObjectBase obj, string msg) => AppLogger.LogWarning(Prefix(obj) + msg);
-        private static string Prefix(OpObjectBase obj) => obj == null ? "" : obj.GetType().Name + ": ";
+        public static void LogAppError(OpObjectBase obj, string msg) => AppLogger.LogError(msg);
+        public static void LogAppWarning(OpObjectBase obj, string msg) => AppLogger.LogWarning(msg);
     }
 }

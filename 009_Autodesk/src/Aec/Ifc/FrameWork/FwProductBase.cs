@@ -36,6 +36,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>The product's "Body" shape representation.</summary>
 		public FwRepresentation BodyRepresentation { get; set; }
 
+		/// <summary>The product's shape representations (Body and others), in the order they were added.</summary>
+		public System.Collections.Generic.IList<FwRepresentation> GeoRep { get; set; } = new System.Collections.Generic.List<FwRepresentation>();
+
 		/// <summary>The presentation of the first body geometry item that has one (null when none has).</summary>
 		protected FwGeneralPresentation GetGeometryPresentation()
 		{

@@ -105,6 +105,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
             }
         }
 
+        /// <summary>Adds a representation map (the shared shape of the type's instances).</summary>
+        public void AddRepresentationMap(FwRepresentationMap map)
+        {
+            m_representationMaps.Add(map);
+        }
+
         public string KeyNote
         {
             get

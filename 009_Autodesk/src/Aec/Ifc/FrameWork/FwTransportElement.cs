@@ -10,5 +10,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwTransportElement(ref string globalId, ref string name) : base(ref globalId, ref name)
 		{
 		}
+
+		public enumTransportElementType PredefinedType { get; set; } = enumTransportElementType.kNOTDEFINED;
+
+		/// <summary>Optional capacities (null when not given).</summary>
+		public int? CapacityByNumberOpt { get; set; }
+		public double? CapacityByWeightOpt { get; set; }
 	}
 }

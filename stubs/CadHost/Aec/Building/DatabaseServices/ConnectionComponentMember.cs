@@ -13,5 +13,9 @@ namespace Autodesk.Aec.Building.DatabaseServices
         public Domain Domain { get; }
         public Point3d Point { get; }
         public bool IsCurveConnector { get; }
+        /// <summary>The flow through the connector (in, out or both ways).</summary>
+        public FlowType FlowType { get; internal set; }
+        /// <summary>The kind of end the connector is (plain connector, elbow, tap, ...).</summary>
+        public ConnectionType ConnectionType { get; internal set; }
     }
 }

@@ -8,5 +8,13 @@ namespace Autodesk.Aec.Building.DatabaseServices
         Conduit,
         DomainHvac,
         kHvac = DomainHvac,
+        DomainPiping,
+        DomainCableTray = CableTray,
+        DomainConduit = Conduit,
+        HVAC = DomainHvac,
+        Pipe = DomainPiping,
+        Electric = Electrical,
+        Duct = DomainHvac,
+        NotSet = -1,
     }
 }

@@ -82,5 +82,58 @@ namespace Autodesk.Aec.Building.DatabaseServices
 
         /// <summary>Puts the member on the working drawing's current layer.</summary>
         public void SetDefaultLayer() => LayerId = HostApplicationServices.WorkingDatabase.Clayer;
+
+        private Domain? domain;
+        private ObjectId styleId;
+        private double insulationThickness;
+
+        /// <summary>The member's domain (duct, pipe, cable tray, ...): as set, else the kind's own (DefaultDomain).</summary>
+        public Domain Domain { get => domain ?? DefaultDomain; set { AssertWriteEnabled(); domain = value; } }
+        protected virtual Domain DefaultDomain => Domain.DomainHvac;
+        public ObjectId StyleId { get => styleId; set { AssertWriteEnabled(); styleId = value; } }
+        public double InsulationThickness { get => insulationThickness; set { AssertWriteEnabled(); insulationThickness = value; } }
+
+        /// <summary>The member's own coordinate system: at StartPoint, X along the member, Z up where it can be.</summary>
+        public Matrix3d GeoEcs
+        {
+            get
+            {
+                var x = endPoint - startPoint;
+                if (x.IsZeroLength()) return Matrix3d.Displacement(startPoint - Point3d.Origin);
+                x = x.GetNormal();
+                var y = Vector3d.ZAxis.CrossProduct(x);
+                if (y.IsZeroLength()) y = Vector3d.YAxis;
+                y = y.GetNormal();
+                return Matrix3d.AlignCoordinateSystem(Point3d.Origin, Vector3d.XAxis, Vector3d.YAxis, Vector3d.ZAxis, startPoint, x, y, x.CrossProduct(y));
+            }
+        }
+        public Matrix3d Ecs => GeoEcs;
+
+        /// <summary>The line the member runs along.</summary>
+        public Curve BaseCurve => new Line(startPoint, endPoint);
+
+        /// <summary>The members connected at the connector.</summary>
+        public ObjectIdCollection GetObjectsAtConnectionComponent(ConnectionComponentMember connection) => GetConnectedObjectsAtPoint(connection.Point);
+
+        /// <summary>The box of the member's run in its own coordinates (GeoEcs), grown by the insulation.</summary>
+        public void GetLocalExtents(ref BoundBlock3d extents)
+        {
+            var inv = GeoEcs.Inverse();
+            Point3d a = startPoint.TransformBy(inv), b = endPoint.TransformBy(inv);
+            var t = new Vector3d(insulationThickness, insulationThickness, insulationThickness);
+            extents.Set(new Point3d(System.Math.Min(a.X, b.X), System.Math.Min(a.Y, b.Y), System.Math.Min(a.Z, b.Z)) - t,
+                new Point3d(System.Math.Max(a.X, b.X), System.Math.Max(a.Y, b.Y), System.Math.Max(a.Z, b.Z)) + t);
+        }
+
+        /// <summary>The member's solid (world coordinates): the box of its run, grown by grow.</summary>
+        protected Autodesk.Aec.Modeler.Body RunBody(double grow)
+        {
+            var box = new BoundBlock3d();
+            GetLocalExtents(ref box);
+            var g = new Vector3d(grow - insulationThickness, grow - insulationThickness, grow - insulationThickness);
+            var body = Autodesk.Aec.Modeler.Body.Box(box.GetMinimumPoint() - g, box.GetMaximumPoint() + g);
+            body.Transform(GeoEcs);
+            return body;
+        }
     }
 }

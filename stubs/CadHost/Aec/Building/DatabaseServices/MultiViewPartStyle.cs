@@ -3,7 +3,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Building.DatabaseServices
 {
-    public class MultiViewPartStyle : Autodesk.Aec.DatabaseServices.DictionaryRecord
+    public class MultiViewPartStyle : MultiViewPartBaseDefinition
     {
         private string partType;
 

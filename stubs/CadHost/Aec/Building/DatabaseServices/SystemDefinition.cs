@@ -2,7 +2,10 @@
 // system definitions): not the real host.
 namespace Autodesk.Aec.Building.DatabaseServices
 {
-    public class SystemDefinition : Autodesk.Aec.DatabaseServices.DictionaryRecord
+    public class SystemDefinition : Autodesk.Aec.Building.DatabaseServices.DictionaryRecord
     {
+        private Domain domain = Domain.NotSet;
+        /// <summary>The system's domain (NotSet when the definition does not say).</summary>
+        public Domain Domain { get => domain; set { AssertWriteEnabled(); domain = value; } }
     }
 }

@@ -7,5 +7,10 @@ namespace Autodesk.Aec.Building.DatabaseServices
         kType_2D = 1,
         kType_3D_Plan = 2,
         DuctFitting = 3,
+        None = -1,
+        Bend = 4,
+        Tee = 5,
+        Cross = 6,
+        Reducer = 7,
     }
 }

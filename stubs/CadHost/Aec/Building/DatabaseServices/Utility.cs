@@ -17,5 +17,19 @@ namespace Autodesk.Aec.Building.DatabaseServices
 
         /// <summary>The connection type's name as shown to the user.</summary>
         public static string GetLocalString(ConnectionType type) => type.ToString().TrimStart('k');
+
+        /// <summary>The domain's name as shown to the user (empty when not set).</summary>
+        public static string GetLocalString(Domain domain)
+        {
+            switch (domain)
+            {
+                case Domain.DomainHvac: return "Duct";
+                case Domain.DomainPiping: return "Pipe";
+                case Domain.Electrical: return "Electrical";
+                case Domain.CableTray: return "Cable Tray";
+                case Domain.Conduit: return "Conduit";
+                default: return string.Empty;
+            }
+        }
     }
 }

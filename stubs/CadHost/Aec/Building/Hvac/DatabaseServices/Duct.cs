@@ -3,8 +3,9 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Building.Hvac.DatabaseServices
 {
-    public class Duct : Autodesk.Aec.Building.DatabaseServices.Member
+    public class Duct : Autodesk.Aec.Building.DatabaseServices.Segment
     {
+        internal const string RXClassName = "AecbDbDuct";
         private ObjectId routingPreferenceId;
 
         /// <summary>The duct part catalog preference style the part was routed with.</summary>

@@ -3,8 +3,9 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Building.Hvac.DatabaseServices
 {
-    public class DuctFitting : Autodesk.Aec.Building.DatabaseServices.Member
+    public class DuctFitting : Autodesk.Aec.Building.DatabaseServices.Fitting
     {
+        internal const string RXClassName = "AecbDbDuctFitting";
         private ObjectId routingPreferenceId;
 
         /// <summary>The duct part catalog preference style the part was routed with.</summary>

@@ -1,0 +1,10 @@
+// Stand-in for the building-systems layer's ConduitFittingStyle: not the real host.
+namespace Autodesk.Aec.Building.Elec.DatabaseServices
+{
+    public class ConduitFittingStyle : Autodesk.Aec.Building.DatabaseServices.FittingStyle
+    {
+        private Autodesk.Aec.Building.DatabaseServices.Type partType;
+        /// <summary>The kind of fitting the style makes (bend, tee, ...).</summary>
+        public new Autodesk.Aec.Building.DatabaseServices.Type Type { get => partType; set { AssertWriteEnabled(); partType = value; } }
+    }
+}
