@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 namespace Autodesk.Aec.Ifc.Interop
 {
     /// <summary>
-    /// Property set values of drawing objects. A property set definition is a record of the named objects
+    /// Property set values of drawing objects. A property set definition (PropertySetDefinition) is a record of the named objects
     /// dictionary "AEC_PROPERTY_SET_DEFS" (keyed by its name); an object's value of property P in set S is its
     /// drawing-text property "S.P" (DBObject.ExtraProperties).
     /// </summary>

@@ -1,0 +1,46 @@
+using Autodesk.Aec.Ifc.Interop;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using CadHost;
+using Xunit;
+
+namespace Tests.P043
+{
+    public class ClassificationTests
+    {
+        // Classification records: the export reads the one of system IfcMEPTypeClassification, on the part
+        // first, else on its style; "Type.PREDEFINED" names a type, "Entity.[...]" an element kind.
+        private const string Drawing =
+            "5 DBDictionary Key=*NOD\n" +
+            "6 DBDictionary Owner=5 Key=CLASSIFICATIONS\n" +
+            "7 DBDictionary Owner=5 Key=STYLES\n" +
+            "10 Classification Owner=6 Key=IfcPumpType.CIRCULATOR OwningSystemName=IfcMEPTypeClassification\n" +
+            "11 Classification Owner=6 Key=IfcElectricDistributionPoint.[SWITCHBOARD] OwningSystemName=IfcMEPTypeClassification\n" +
+            "12 Classification Owner=6 Key=IfcFanType.AXIAL OwningSystemName=Uniformat\n" +
+            "13 Classification Owner=6 Key=Nonsense.X OwningSystemName=IfcMEPTypeClassification\n" +
+            "20 MultiViewPartStyle Owner=7 Key=Board Classifications=11\n" +
+            "30 MultiViewPart StartPoint=0,0,0 EndPoint=1,0,0 Classifications=12,10\n" +
+            "31 MultiViewPart StartPoint=5,0,0 EndPoint=6,0,0 StyleId=20\n" +
+            "32 MultiViewPart StartPoint=9,0,0 EndPoint=9,1,0 Classifications=12\n" +
+            "33 MultiViewPart StartPoint=9,5,0 EndPoint=9,6,0 Classifications=13\n";
+
+        private static string Kind(long handle)
+        {
+            var id = Host.Database.GetObjectId(false, new Handle(handle), 0);
+            var tm = Host.Database.TransactionManager;
+            using (tm.StartTransaction())
+                return ((OpBldSrvMember)OpMepObjectFactory.GetInstance().CreateObject(id, Matrix3d.Identity, tm, null)).ResName;
+        }
+
+        [Fact]
+        public void The_classification_decides_the_exported_element_kind()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(Drawing);
+            Assert.Equal("FlowMovingDevice", Kind(0x30));          // a type: pump -> flow moving device
+            Assert.Equal("ElectricDistributionPoint", Kind(0x31)); // from the style: an element kind
+            Assert.Equal("BuildingElementProxy", Kind(0x32));      // no classification of that system
+            Assert.Equal("BuildingElementProxy", Kind(0x33));      // a name that is no IFC type
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Linq;
+using Autodesk.Aec.Building.DatabaseServices;
+using Autodesk.Aec.Ifc.FrameWork;
+using Autodesk.Aec.Ifc.Interop;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using CadHost;
+using Xunit;
+
+namespace Tests.P043
+{
+    public class ExportTests
+    {
+        // Two ducts joined at 10,0,0, a fitting apart, one duct system; styles and a property set definition.
+        private const string Drawing =
+            "5 DBDictionary Key=*NOD\n" +
+            "6 DBDictionary Owner=5 Key=SYSTEMS\n" +
+            "7 DBDictionary Owner=5 Key=STYLES\n" +
+            "8 DBDictionary Owner=5 Key=AEC_PROPERTY_SET_DEFS\n" +
+            "9 PropertySetDefinition Owner=8 Key=IfcDuctSegmentType\n" +
+            "20 DuctSystemDefinition Owner=6 Key=Supply\n" +
+            "21 SegmentStyle Owner=7 Key=Standard ProfileDefinitionId=22 IfcDuctSegmentType.PredefinedType=FLEXIBLESEGMENT\n" +
+            "22 ProfileDefinition ProfileShape=Round NominalWidth=1\n" +
+            "23 DuctFittingStyle Owner=7 Key=Elbow Type=300\n" +
+            "30 Duct StartPoint=0,0,0 EndPoint=10,0,0 SystemId=20 StyleId=21\n" +
+            "31 Duct StartPoint=10,0,0 EndPoint=20,0,0 SystemId=20 StyleId=21\n" +
+            "32 DuctFitting StartPoint=30,0,0 EndPoint=32,0,0 SystemId=20 StyleId=23\n";
+
+        private static ObjectId Id(long handle) => Host.Database.GetObjectId(false, new Handle(handle), 0);
+
+        private static void Open(string extra = "")
+        {
+            Host.Reset();
+            Host.OpenDrawingText(Drawing + extra);
+            Host.Load(typeof(OpExportController).Assembly);
+            Host.Load(typeof(OpMepObjectFactory).Assembly);
+        }
+
+        [Fact]
+        public void IfcExport_runs_the_factory_exports_to_the_native_writer_and_collects_the_connection()
+        {
+            Open();
+            string log = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p043.ifc");
+            var output = Host.Run("IFCEXPORT", log);
+            Assert.Contains("Exported OpDuct 30", output);
+            Assert.Contains("Exported OpDuct 31", output);
+            Assert.Contains("Exported OpDuctFitting 32", output);
+            // Each object gets as far as the framework's native writer, which is absent here.
+            Assert.Contains("AecIfcFrameworkCpp", output);
+            Assert.Equal("Architecture, BuildingServices", OpConfiguration.ExchangeRequirement);
+            var conn = OpMapMepConnectivities.GetInstance().Connections.Single();
+            Assert.Equal(new[] { Id(0x30), Id(0x31) }.OrderBy(i => i.Handle.Value), new[] { conn.FromObjectId, conn.ToObjectId }.OrderBy(i => i.Handle.Value));
+        }
+
+        [Fact]
+        public void Factory_chooses_the_export_class_by_drawing_class_and_sorts_by_kind()
+        {
+            Open("40 MultiViewPart StartPoint=50,0,0 EndPoint=51,0,0\n41 Line StartPoint=0,0,0 EndPoint=1,0,0\n42 Wire StartPoint=0,5,0 EndPoint=1,5,0\n");
+            var factory = OpMepObjectFactory.GetInstance();
+            var tm = Host.Database.TransactionManager;
+            using (tm.StartTransaction())
+            {
+                Assert.Equal("OpDuct", factory.CreateObject(Id(0x30), Matrix3d.Identity, tm, null).GetType().Name);
+                Assert.Equal("OpDuctFitting", factory.CreateObject(Id(0x32), Matrix3d.Identity, tm, null).GetType().Name);
+                Assert.Equal("OpMvPart", factory.CreateObject(Id(0x40), Matrix3d.Identity, tm, null).GetType().Name);
+                Assert.Null(factory.CreateObject(Id(0x42), Matrix3d.Identity, tm, null));
+                Assert.False(factory.Handles(Id(0x42)));
+                Assert.True(factory.Handles(Id(0x40)));
+
+                var ids = new ObjectIdCollection(new[] { Id(0x41), Id(0x40), Id(0x32), Id(0x30), Id(0x31) });
+                factory.Sort(ref ids, tm);
+                Assert.Equal(new[] { Id(0x30), Id(0x31), Id(0x32), Id(0x40), Id(0x41) }, ids.Cast<ObjectId>());
+            }
+        }
+
+        [Fact]
+        public void Type_attributes_map_the_predefined_type_text_to_the_framework_value()
+        {
+            Open();
+            using (Host.Database.TransactionManager.StartTransaction())
+            {
+                var defId = OpPropertySetUtils.GetPropertySetDefinitionId(Host.Database, "IfcDuctSegmentType");
+                var style = (DBObject)Id(0x21).GetObject(OpenMode.ForRead);
+                var fw = new FwDuctSegmentType("Standard", FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_RIGIDSEGMENT);
+                OpMepObjectAttributesUtils.setEntityTypeAttributes(OpBldSrvMember.IFCMEPTypeEnt.IfcDuctSegmentType, defId, style, fw);
+                Assert.Equal(FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_FLEXIBLESEGMENT, fw.PredefinedType);
+
+                // The match is exact: other spellings are no predefined type.
+                style.ExtraProperties["IfcDuctSegmentType.PredefinedType"] = "flexiblesegment";
+                Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() =>
+                    OpMepObjectAttributesUtils.setEntityTypeAttributes(OpBldSrvMember.IFCMEPTypeEnt.IfcDuctSegmentType, defId, style, fw));
+            }
+        }
+    }
+}
