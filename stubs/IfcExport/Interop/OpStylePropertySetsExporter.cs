@@ -1,10 +1,11 @@
 // Stand-in for the host IFC export module's OpStylePropertySetsExporter: not the real host.
+using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.Aec.Ifc.FrameWork;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Ifc.Interop
 {
-    /// <summary>Writes the property sets of an object's style to the framework type.</summary>
+    /// <summary>Writes the property sets of an object's style (as OpPropertySetsExporter does for objects) to the framework type.</summary>
     public class OpStylePropertySetsExporter
     {
         private readonly DBObject m_object;
@@ -14,6 +15,8 @@ namespace Autodesk.Aec.Ifc.Interop
 
         public void Export()
         {
+            if (!(m_object is Member member) || m_fwStyle == null || member.StyleId.IsNull) return;
+            m_fwStyle.PropertySets = OpPropertySetsExporter.Collect(member.StyleId.GetObject(OpenMode.ForRead));
         }
     }
 }
