@@ -121,6 +121,20 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 		}
 
+		/// <summary>A grid placement is placed relative to no other placement: cyclic only if it is already in the chain.</summary>
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override bool HasCyclicPlacementForExportIter(System.Collections.Generic.IList<FwObjectPlacement> placementList)
+		{
+			foreach (FwObjectPlacement current in placementList)
+			{
+				if (this.Equals(current))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public ulong GetStepID()
 		{
 			return this.m_stepId;
