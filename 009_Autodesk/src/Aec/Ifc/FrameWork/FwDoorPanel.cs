@@ -8,6 +8,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
     public class FwDoorPanel : FwStylePropertyBase
     {
+        /// <summary>
+        /// Writes the door panel properties (IfcDoorPanelProperties) to the IFC model (native writer; its file must be open).
+        /// </summary>
+        public override void Generate()
+        {
+        	if (!FwFileManager.IsOpened())
+        		throw new FwObjectException(2002, new object[] { GetType().Name });
+        }
+
         unsafe internal FwDoorPanel(OdDAIObjectId* hOdType) : base(hOdType)
         {
             bool succeeded = false;

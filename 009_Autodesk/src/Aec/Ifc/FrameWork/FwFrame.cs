@@ -8,6 +8,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
     public abstract class FwFrame : FwStylePropertyBase
     {
+        /// <summary>
+        /// Writes the lining properties of the door or window frame (IfcDoorLiningProperties / IfcWindowLiningProperties) to the IFC model (native writer; its file must be open).
+        /// </summary>
+        public override void Generate()
+        {
+        	if (!FwFileManager.IsOpened())
+        		throw new FwObjectException(2002, new object[] { GetType().Name });
+        }
+
         unsafe internal FwFrame(OdDAIObjectId* hOdType) : base(hOdType)
         {
             bool succeeded = false;

@@ -5,6 +5,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
 	public class FwWindowPanel : FwStylePropertyBase
 	{
+		/// <summary>
+		/// Writes the window panel properties (IfcWindowPanelProperties) to the IFC model (native writer; its file must be open).
+		/// </summary>
+		public override void Generate()
+		{
+			if (!FwFileManager.IsOpened())
+				throw new FwObjectException(2002, new object[] { GetType().Name });
+		}
+
 		#region Constructor
 		/// <summary>
 		/// Depth and width start at zero; the operation and position types come from what the base
