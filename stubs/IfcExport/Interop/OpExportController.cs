@@ -31,6 +31,8 @@ namespace Autodesk.Aec.Ifc.Interop
             SubState = ControllerSubState.None;
             foreach (var c in customizers) c.Initialize();
             OpCleanupController.GetInstance().RegisterIntialize(OpMapAcDbObjectIdToIfcLineNumber.GetInstance());
+            OpCleanupController.GetInstance().RegisterIntialize(OpStyleController.GetInstance());
+            OpCleanupController.GetInstance().RegisterIntialize(OpLayerController.GetInstance());
             OpCleanupController.GetInstance().InitializeAll();
             foreach (var c in customizers) c.CustomizeExportController(this);
 
