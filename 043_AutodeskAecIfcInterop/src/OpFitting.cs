@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using Autodesk.Aec.Geometry;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.Aec.Building.Geometry;
-using Autodesk.Aec.Modeler.Utility;
-using OpMepInterface;
 using Autodesk.Aec.Ifc.Customized;
 
 namespace Autodesk.Aec.Ifc.Interop
@@ -234,9 +231,9 @@ namespace Autodesk.Aec.Ifc.Interop
                     mappedGeo.Axis2 = new FwVector(0.0, OpUtils.IsRightHand(fitting.Ecs) ? 1 : -1, 0);
                     mappedGeo.Axis3 = new FwVector(0.0, 0, 1.0);
 
-                    mappedGeo.Axis1.VectorType = enumVectorType.TYPE_UNIT;
-                    mappedGeo.Axis2.VectorType = enumVectorType.TYPE_UNIT;
-                    mappedGeo.Axis3.VectorType = enumVectorType.TYPE_UNIT;
+                    mappedGeo.Axis1.VectorType = enumVectorType.kDirection;
+                    mappedGeo.Axis2.VectorType = enumVectorType.kDirection;
+                    mappedGeo.Axis3.VectorType = enumVectorType.kDirection;
 
                     geos.Add(mappedGeo);
                 }

@@ -1,6 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Aec.DatabaseServices;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.Aec.Building.Elec.DatabaseServices;
 using Autodesk.Aec.Geometry;
@@ -40,7 +41,7 @@ namespace Autodesk.Aec.Ifc.Interop
 		{
 			FwElectricDistributionPoint fwObj = new FwElectricDistributionPoint(ref strid, ref strname);
 			// Every panel is given the USERDEFINED distribution function.
-			fwObj.DistributionPointFunction = enumElectricDistributionPointFunction.USERDEFINED;
+			fwObj.DistributionPointFunction = enumElectricDistributionPointFunction.kUSERDEFINED;
 
 			return fwObj;
 		}

@@ -47,10 +47,11 @@ namespace Tests.P018
         }
 
         [Fact]
-        public void UnsetDefaultContextIsTheWallStylesWithoutBuildingSystems()
+        public void UnsetDefaultContextIsTheDuctSystemsWhileTheBuildingSystemsClassesAreLoaded()
         {
+            // The host stand-in holds the building-systems classes (its Duct is the runtime class AecbDbDuct).
             object settings = Activator.CreateInstance(SettingsType, true);
-            Assert.Equal("AEC_WALL_STYLES", (string)Save(settings).Attribute("DefaultContext"));
+            Assert.Equal("SYSDEF:AECB_DUCTSYSTEMDEFS:AecbDbDuct", (string)Save(settings).Attribute("DefaultContext"));
         }
     }
 }

@@ -51,6 +51,7 @@ namespace Autodesk.AutoCAD.Geometry
             return a < 0 ? a + 2 * Math.PI : a;
         }
 
+        public Vector3d DivideBy(double f) => new Vector3d(X / f, Y / f, Z / f);
         public Vector3d RotateBy(double angle, Vector3d axis) => Matrix3d.Rotation(angle, axis, Point3d.Origin).Transform(this);
     }
 }

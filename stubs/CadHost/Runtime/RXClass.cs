@@ -8,7 +8,11 @@ namespace Autodesk.AutoCAD.Runtime
         private static readonly System.Collections.Generic.Dictionary<Type, RXClass> classes = new System.Collections.Generic.Dictionary<Type, RXClass>();
 
         public Type Type { get; }
-        public string Name => Type.GetCustomAttributes(typeof(WrapperAttribute), true) is object[] w && w.Length > 0 ? ((WrapperAttribute)w[0]).UnmanagedClassName : "AcDb" + Type.Name;
+        /// <summary>The native class name: a [Wrapper] attribute's, else a static field RXClassName of the stand-in
+        /// type (e.g. "AecbDbDuct"), else "AcDb" + the type's name.</summary>
+        public string Name => Type.GetCustomAttributes(typeof(WrapperAttribute), true) is object[] w && w.Length > 0 ? ((WrapperAttribute)w[0]).UnmanagedClassName
+            : Type.GetField("RXClassName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public |
+              System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)?.GetValue(null) as string ?? "AcDb" + Type.Name;
         public string DxfName => Type.Name.ToUpperInvariant();
         public RXClass MyParent => Type.BaseType == null || Type.BaseType == typeof(object) ? null : GetClass(Type.BaseType);
 
