@@ -3,6 +3,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	public partial class FwDistanceExpression
 	{
 		/// <summary>
+		/// Copy constructor (Clone): the same distances, with a native object of its own.
+		/// </summary>
+		public FwDistanceExpression(FwDistanceExpression obj)
+			: this(obj.m_distanceAlong, obj.m_offsetLateral, obj.m_offsetVertical, obj.m_offsetLongitudinal, obj.m_alongHorizontal)
+		{
+		}
+
+		/// <summary>
 		/// Allocates the native object this wrapper owns (zeroed storage of its size; the native half,
 		/// absent here, gives it its state).
 		/// </summary>

@@ -17,6 +17,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			this.GeometryType = enumGeoType.kGeometrySet;
 		}
 
+		public FwGeometrySet(IList<FwGeometry> geolist)
+		{
+			this.GeometryType = enumGeoType.kGeometrySet;
+			m_elements = geolist ?? new List<FwGeometry>();
+		}
+
 		public FwGeometrySet(FwGeometrySet obj) : base(obj)
 		{
 			m_elements = new List<FwGeometry>(obj.m_elements);

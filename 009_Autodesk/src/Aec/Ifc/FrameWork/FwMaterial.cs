@@ -5,9 +5,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>
 	/// A material of the IFC model (IfcMaterial): name, classification, colour and presentation styles.
-	/// One made from a native handle is read by Retrieve (native half).
+	/// One made from a native handle is read by Retrieve (native half). It is the material definition
+	/// that material properties and layers name.
 	/// </summary>
-	public class FwMaterial : IDisposable
+	public class FwMaterial : FwMaterialDefinition
 	{
 		private unsafe OdDAIObjectId* m_hOdMaterial;
 		private string m_name = string.Empty;
@@ -31,7 +32,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public IList<FwPresentationStyle> PresentationList { get { return m_presentationList; } }
 		public FwColourRgb Colour { get { return m_colour; } set { m_colour = value; } }
 
-		public unsafe bool HasOdIfcHandle()
+		public new unsafe bool HasOdIfcHandle()
 		{
 			return m_hOdMaterial != null;
 		}
@@ -45,15 +46,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>Writes the material to the IFC model through the native writer (its file must be open).</summary>
-		public void Generate()
+		public override void Generate()
 		{
 			if (!FwFileManager.IsOpened())
 				throw new FwObjectException(2002, new object[] { nameof(FwMaterial) });
 		}
 
-		public unsafe void Dispose()
+		protected override unsafe void Dispose(bool disposing)
 		{
 			m_hOdMaterial = null;
+			base.Dispose(disposing);
 		}
 	}
 }

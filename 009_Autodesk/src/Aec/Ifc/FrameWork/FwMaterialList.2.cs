@@ -12,5 +12,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			for (int i = 0; i < sizeof(OdIFCMaterialList); i++)
 				((byte*)m_pOdImp)[i] = 0;
 		}
+	
+		/// <summary>Finalizer path: nothing managed is touched.</summary>
+		private void iok()
+		{
+		}
 	}
 }
