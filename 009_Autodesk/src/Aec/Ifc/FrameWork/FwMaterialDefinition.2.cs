@@ -1,7 +1,17 @@
 namespace Autodesk.Aec.Ifc.FrameWork
 {
-	public partial class FwMaterialDefinition
+	public partial class FwMaterialDefinition : FwMaterialSelect
 	{
+		/// <summary>
+		/// Loading constructor: a wrapper attached to the native material entity with this id.
+		/// </summary>
+		internal unsafe FwMaterialDefinition(OdDAIObjectId* hOdId)
+		{
+			m_alreadyDisposed = false;
+			Initialize();
+			Module1.gmh(m_pOdImp, hOdId);
+		}
+
 		/// <summary>
 		/// Allocates the native object this wrapper owns (zeroed storage of its size; the native half,
 		/// absent here, gives it its state).

@@ -1,7 +1,12 @@
 namespace Autodesk.Aec.Ifc.FrameWork
 {
-	public partial class FwMaterialList
+	public partial class FwMaterialList : FwMaterialSelect
 	{
+		bool FwMaterialSelect.HasOdIfcHandle()
+		{
+			return HasOdIfcHandle();
+		}
+
 		/// <summary>
 		/// Allocates the native object this wrapper owns (zeroed storage of its size; the native half,
 		/// absent here, gives it its state).

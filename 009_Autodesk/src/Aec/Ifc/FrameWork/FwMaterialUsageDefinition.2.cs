@@ -2,8 +2,13 @@ using System;
 
 namespace Autodesk.Aec.Ifc.FrameWork
 {
-	public partial class FwMaterialUsageDefinition
+	public partial class FwMaterialUsageDefinition : FwMaterialSelect
 	{
+		bool FwMaterialSelect.HasOdIfcHandle()
+		{
+			return HasOdIfcHandle();
+		}
+
 		/// <summary>
 		/// Loading constructor: a wrapper attached to the native usage entity with this id.
 		/// </summary>
