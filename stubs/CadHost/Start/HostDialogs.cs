@@ -43,7 +43,9 @@ namespace CadHost
             if (outermost) watcher = NewWatcher();
             try
             {
-                return ShowDialogWatched(form);
+                // OK and Cancel close the dialog the way the real runtime does (HostDialogButtons)
+                DeferDialogResults(form, form);
+                return form.ShowDialog();
             }
             catch (System.Exception ex)
             {
@@ -77,8 +79,7 @@ namespace CadHost
             {
                 if (known.Contains(other) || !other.Visible || !other.Modal) continue;
                 known.Add(other);
-                // a message box draws its text itself: Mono's keeps it in a private field
-                if (other.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(other) is string text)
+                if (MessageBoxText(other) is string text)
                     Write("\n" + other.Text + ": " + text + "\n");
                 bool accept = false;
                 // a timer does not tick again while its Tick runs: a second one watches for forms this one opens

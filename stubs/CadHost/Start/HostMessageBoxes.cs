@@ -30,8 +30,7 @@ namespace CadHost
                     {
                         grace.Stop(); grace.Dispose(); pendingMessageBoxes.Remove(form);
                         if (form.IsDisposed || !form.Visible || form.DialogResult != DialogResult.None) return;
-                        var text = type.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
-                        WritePrompt("[" + form.Text + "] " + text + "\n");
+                        WritePrompt("[" + form.Text + "] " + MessageBoxText(form) + "\n");
                         form.DialogResult = DialogResult.OK;
                         form.Close();
                     };
@@ -40,6 +39,11 @@ namespace CadHost
                 }
             };
         }
+
+        /// <summary>A message box's text, or null for another form: a message box draws its text itself, and
+        /// Mono's keeps it in a private field.</summary>
+        private static string MessageBoxText(Form form) =>
+            form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
 
         private static readonly System.Collections.Generic.HashSet<Form> pendingMessageBoxes = new System.Collections.Generic.HashSet<Form>();
 
