@@ -33,6 +33,8 @@ namespace Autodesk.AutoCAD.Interfere
         private SetCollection m_secondSet = new SetCollection();
         private List<InterferenceSet> m_interferenceSets = new List<InterferenceSet>();
         private MeshConvertor m_meshConvertor = new MeshConvertor();
+        // A solid picked nested, and the transform of its containers from its block into the world.
+        private Dictionary<ObjectId, Matrix3d> m_toWorld = new Dictionary<ObjectId, Matrix3d>();
 
         /// <summary>Thrown from a selection prompt's keyword handler to leave the prompt with the keyword.</summary>
         private class KeywordException : System.Exception
@@ -56,6 +58,7 @@ namespace Autodesk.AutoCAD.Interfere
             m_firstSet.Clear();
             m_secondSet.Clear();
             m_interferenceSets.Clear();
+            m_toWorld.Clear();
         }
 
         /// <summary>
@@ -66,10 +69,13 @@ namespace Autodesk.AutoCAD.Interfere
         {
             Editor ed = Util.curDoc().Editor;
             // An empty or cancelled first selection ends the command.
-            if (!SelectSet(ed, m_firstSet, "IDS_INTERFERE_SELECT_FIRST", "Nested Settings"))
+            if (SelectSet(ed, m_firstSet, "IDS_INTERFERE_SELECT_FIRST", "Nested Settings") != PromptStatus.OK)
                 return;
-            // Enter at the second prompt checks the first set against itself.
-            if (!SelectSet(ed, m_secondSet, "IDS_INTERFERE_SELECT_SECOND", "Nested checK"))
+            // Enter at the second prompt checks the first set against itself; a cancelled prompt ends the command.
+            PromptStatus second = SelectSet(ed, m_secondSet, "IDS_INTERFERE_SELECT_SECOND", "Nested checK");
+            if (second == PromptStatus.Cancel)
+                return;
+            if (second != PromptStatus.OK)
                 m_secondSet.Clear();
 
             int count1 = m_firstSet.Count;
@@ -105,9 +111,10 @@ namespace Autodesk.AutoCAD.Interfere
 
         /// <summary>
         /// Asks for one set; Nested picks objects one by one, Settings shows SettingsForm, checK ends with the
-        /// set empty. Only solids and meshes (converted to solids) are kept. False when nothing was chosen.
+        /// set empty. Only solids and meshes (converted to solids) are kept. OK when something was chosen,
+        /// Cancel when a prompt was cancelled, None otherwise.
         /// </summary>
-        private bool SelectSet(Editor ed, SetCollection set, string messageId, string keywords)
+        private PromptStatus SelectSet(Editor ed, SetCollection set, string messageId, string keywords)
         {
             while (true)
             {
@@ -131,24 +138,27 @@ namespace Autodesk.AutoCAD.Interfere
                     }
                     if (kw.Message == "Nested")
                     {
-                        SelectNested(ed, set);
+                        if (SelectNested(ed, set) == PromptStatus.Cancel)
+                            return PromptStatus.Cancel;
                         if (set.Count > 0)
-                            return true;
+                            return PromptStatus.OK;
                         continue;
                     }
-                    return false;
+                    return PromptStatus.None;
                 }
+                if (res.Status == PromptStatus.Cancel)
+                    return PromptStatus.Cancel;
                 if (res.Status != PromptStatus.OK || res.Value.Count == 0)
-                    return set.Count > 0;
-                AddSolids(res.Value.GetObjectIds(), set);
+                    return set.Count > 0 ? PromptStatus.OK : PromptStatus.None;
+                AddSolids(res.Value.GetObjectIds(), set, Matrix3d.Identity);
                 if (set.Count > 0)
-                    return true;
+                    return PromptStatus.OK;
                 Util.print(LocalResources.GetString("IDS_INTERFERE_NO_SOLIDS") + "\n");
             }
         }
 
-        /// <summary>Picks nested objects one at a time until Enter.</summary>
-        private void SelectNested(Editor ed, SetCollection set)
+        /// <summary>Picks nested objects one at a time until Enter; the status of the prompt that ended it.</summary>
+        private PromptStatus SelectNested(Editor ed, SetCollection set)
         {
             while (true)
             {
@@ -156,12 +166,17 @@ namespace Autodesk.AutoCAD.Interfere
                 opts.AllowNone = true;
                 PromptNestedEntityResult res = ed.GetNestedEntity(opts);
                 if (res.Status != PromptStatus.OK)
-                    return;
-                AddSolids(new ObjectId[] { res.ObjectId }, set);
+                    return res.Status;
+                // The containers come innermost first: each one's transform follows those inside it.
+                Matrix3d toWorld = Matrix3d.Identity;
+                using (ReadOnlyTransaction trans = new ReadOnlyTransaction(Util.curDb()))
+                    foreach (ObjectId container in res.GetContainers())
+                        toWorld = ((BlockReference)trans.GetObject(container)).BlockTransform * toWorld;
+                AddSolids(new ObjectId[] { res.ObjectId }, set, toWorld);
             }
         }
 
-        private void AddSolids(ObjectId[] ids, SetCollection set)
+        private void AddSolids(ObjectId[] ids, SetCollection set, Matrix3d toWorld)
         {
             Database db = Util.curDb();
             using (Transaction trans = db.TransactionManager.StartTransaction())
@@ -171,14 +186,17 @@ namespace Autodesk.AutoCAD.Interfere
                     if (!Util.IsValidObjectId(id))
                         continue;
                     DBObject obj = trans.GetObject(id, OpenMode.ForRead);
-                    if (obj is Solid3d)
-                        set.Add(id);
-                    else if (obj is SubDMesh)
+                    ObjectId solidId = obj is Solid3d ? id : ObjectId.Null;
+                    if (obj is SubDMesh)
                     {
                         Entity converted = m_meshConvertor.PromptAndConvert(trans, id);
                         if (converted is Solid3d)
-                            set.Add(converted.ObjectId);
+                            solidId = converted.ObjectId;
                     }
+                    if (solidId.IsNull)
+                        continue;
+                    set.Add(solidId);
+                    m_toWorld[solidId] = toWorld;
                 }
                 trans.Commit();
             }
@@ -203,8 +221,8 @@ namespace Autodesk.AutoCAD.Interfere
                     {
                         if (a == b || Contains(a, b))
                             continue;
-                        Solid3d solidA = trans.GetObject(a) as Solid3d;
-                        Solid3d solidB = trans.GetObject(b) as Solid3d;
+                        Solid3d solidA = InWorld(trans.GetObject(a) as Solid3d);
+                        Solid3d solidB = InWorld(trans.GetObject(b) as Solid3d);
                         if (solidA == null || solidB == null)
                             continue;
                         bool interferes;
@@ -220,6 +238,15 @@ namespace Autodesk.AutoCAD.Interfere
                     }
                 }
             }
+        }
+
+        /// <summary>The solid where it lies in the world: a copy moved through its containers when picked nested.</summary>
+        private Solid3d InWorld(Solid3d solid)
+        {
+            Matrix3d toWorld;
+            if (solid == null || !m_toWorld.TryGetValue(solid.ObjectId, out toWorld) || toWorld.Equals(Matrix3d.Identity))
+                return solid;
+            return (Solid3d)solid.GetTransformedCopy(toWorld);
         }
 
         private bool Contains(ObjectId a, ObjectId b)
@@ -238,8 +265,8 @@ namespace Autodesk.AutoCAD.Interfere
             {
                 foreach (InterferenceSet pair in m_interferenceSets)
                 {
-                    Solid3d solidA = (Solid3d)trans.GetObject(pair.First, OpenMode.ForRead);
-                    Solid3d solidB = (Solid3d)trans.GetObject(pair.Second, OpenMode.ForRead);
+                    Solid3d solidA = InWorld((Solid3d)trans.GetObject(pair.First, OpenMode.ForRead));
+                    Solid3d solidB = InWorld((Solid3d)trans.GetObject(pair.Second, OpenMode.ForRead));
                     bool interferes;
                     Solid3d common;
                     solidA.CheckInterference(solidB, true, out interferes, out common);

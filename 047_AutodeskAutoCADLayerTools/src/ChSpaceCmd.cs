@@ -25,9 +25,10 @@ namespace Autodesk.AutoCAD.LayerTools
             tm = db.TransactionManager;
             ed = Application.DocumentManager.MdiActiveDocument.Editor;
 
-            // Only objects of the space that is active can be moved out of it.
+            // Only objects of the space that is active can be moved out of it; those on locked layers stay.
             PromptSelectionOptions selOpts = new PromptSelectionOptions();
             selOpts.RejectObjectsFromNonCurrentSpace = true;
+            selOpts.RejectObjectsOnLockedLayers = true;
             selOpts.RejectPaperspaceViewport = true;
             selOpts.MessageForAdding = LocalResources.GetString("IDS_CHSPACE_PROMPT");
 

@@ -50,11 +50,21 @@ namespace Tests.P032
         }
 
         [Fact]
-        public void EmptyFirstSelectionEndsTheCommand()
+        public void EmptyFirstSelectionOrCancelledSecondEndsTheCommand()
         {
-            var output = Host.Run("-INTERFERE", "", "-INTERFERE", "10 11", "", "");
+            var output = Host.Run("-INTERFERE", "", "-INTERFERE", "10 11", "", "", "-INTERFERE", "10 11");
             Assert.Equal(1, output.Split('\n').Count(l => l.Contains("compared")));
             Assert.Equal(3, Solids().Length);   // the create prompt defaults to No
+        }
+
+        [Fact]
+        public void NestedBoxIsCheckedWhereItsInsertPutsIt()
+        {
+            Host.OpenDrawingText(Drawing + "20 BlockTableRecord Name=Box\n21 Solid3d Owner=20 MinPoint=0,0,0 MaxPoint=2,2,2\n" +
+                "22 BlockReference BlockTableRecord=20 Position=100,100,100\n23 Solid3d MinPoint=101,101,101 MaxPoint=103,103,103\n");
+            var output = Host.Run("-INTERFERE", "N", "22", "", "10 23", "Y");
+            Assert.Contains("Interfering pairs found: 1", output);
+            Assert.Contains(Solids(), s => s.MinPoint.ToString() == "(101,101,101)" && s.MaxPoint.ToString() == "(102,102,102)");
         }
 
         [Fact]

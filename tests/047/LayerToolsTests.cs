@@ -144,14 +144,15 @@ namespace Tests.P047
         }
 
         [Fact]
-        public void ChspaceMovesModelObjectsOntoTheSheetThroughTheViewport()
+        public void ChspaceMovesModelObjectsOntoTheSheetThroughTheViewportButNotThoseOnLockedLayers()
         {
             Open("20 BlockTableRecord Name=*Paper_Space\n" +
                  "21 Viewport Owner=20 Number=1 CenterPoint=150,100,0\n" +
                  "22 Viewport Owner=20 Number=2 CenterPoint=100,100,0 ViewCenter=5,5 CustomScale=0.5\n");
             Assert.Contains("not allowed in Model Tab", Host.Run("CHSPACE"));
-            Host.Run("TILEMODE", "0", "CVPORT", "2", "CHSPACE", "11", "");
+            Host.Run("LAYLCK", "12", "TILEMODE", "0", "CVPORT", "2", "CHSPACE", "11 12", "");
             Assert.True(Get(0x11).IsErased);
+            Assert.False(Get(0x12).IsErased);
             Line moved = null;
             foreach (ObjectId id in (BlockTableRecord)Get(0x20))
                 if (id.GetObject(OpenMode.ForRead) is Line l) moved = l;

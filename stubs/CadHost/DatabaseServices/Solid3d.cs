@@ -15,6 +15,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public override Extents3d GeometricExtents => new Extents3d(minPoint, maxPoint);
 
+        /// <summary>The box becomes the box around its transformed corners.</summary>
+        public override void TransformBy(Matrix3d transform)
+        {
+            AssertWriteEnabled();
+            var box = new Extents3d(minPoint, maxPoint);
+            box.TransformBy(transform);
+            minPoint = box.MinPoint;
+            maxPoint = box.MaxPoint;
+        }
+
         /// <summary>Interference is an overlap of positive volume (boxes that only touch do not interfere).</summary>
         public void CheckInterference(Solid3d otherSolid, bool createNewSolid, out bool solidsInterfere, out Solid3d commonVolumeSolid)
         {
