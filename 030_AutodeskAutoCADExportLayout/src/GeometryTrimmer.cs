@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
@@ -5,8 +6,8 @@ namespace Autodesk.AutoCAD.ExportLayout
 {
     /// <summary>
     /// Trims an exported entity to a viewport boundary: an entity outside is erased, one inside is
-    /// kept, a line across the boundary is cut to it, and a block reference across the boundary is
-    /// exploded into the owner and its pieces trimmed in turn.
+    /// kept, a line or a polyline across the boundary is cut to it, and a block reference across the
+    /// boundary is exploded into the owner and its pieces trimmed in turn.
     /// </summary>
     internal sealed class GeometryTrimmer
     {
@@ -49,6 +50,13 @@ namespace Autodesk.AutoCAD.ExportLayout
                 return;
             }
 
+            Polyline pline = ent as Polyline;
+            if (pline != null)
+            {
+                ClipPolyline(pline, box, trans, owner, eraseOutside);
+                return;
+            }
+
             if (DatabaseUtilities.IsTrueBlockReference(ent))
             {
                 DBObjectCollection pieces = new DBObjectCollection();
@@ -67,6 +75,79 @@ namespace Autodesk.AutoCAD.ExportLayout
                 }
                 ent.UpgradeOpen();
                 ent.Erase();
+            }
+        }
+
+        /// <summary>One segment of a polyline, or what is left of it inside the box.</summary>
+        private sealed class Piece
+        {
+            internal Point3d Start, End;
+            internal double Bulge, StartWidth, EndWidth;
+        }
+
+        /// <summary>
+        /// Cuts a polyline segment by segment as a line is cut. The pieces left that join up stay one
+        /// polyline: the first in this one, each other in a copy added to the owner. Nothing left: erased.
+        /// An arc segment is not cut: it stays whole while its chord reaches into the box.
+        /// </summary>
+        private static void ClipPolyline(Polyline pline, Extents3d box, Transaction trans, BlockTableRecord owner, bool eraseOutside)
+        {
+            int n = pline.NumberOfVertices;
+            bool cut = false;
+            List<List<Piece>> runs = new List<List<Piece>>();
+            for (int i = 0; i < (pline.Closed ? n : n - 1); i++)
+            {
+                Point3d p0 = pline.GetPoint3dAt(i), p1 = pline.GetPoint3dAt((i + 1) % n);
+                Piece piece = new Piece { Bulge = pline.GetBulgeAt(i), StartWidth = pline.GetStartWidthAt(i), EndWidth = pline.GetEndWidthAt(i) };
+                if (!ClipToBox(p0, p1, box, out piece.Start, out piece.End))
+                {
+                    cut = true;
+                    continue;
+                }
+                if (piece.Bulge != 0)
+                {
+                    piece.Start = p0;
+                    piece.End = p1;
+                }
+                cut |= !piece.Start.IsEqualTo(p0) || !piece.End.IsEqualTo(p1);
+                List<Piece> run = runs.Count > 0 ? runs[runs.Count - 1] : null;
+                if (run == null || !run[run.Count - 1].End.IsEqualTo(piece.Start))
+                    runs.Add(run = new List<Piece>());
+                run.Add(piece);
+            }
+            if (!cut)
+                return;
+            pline.UpgradeOpen();
+            if (runs.Count == 0)
+            {
+                if (eraseOutside)
+                    pline.Erase();
+                return;
+            }
+            // A closed polyline cut elsewhere than at its first vertex: its last run goes on into the first.
+            List<Piece> last = runs[runs.Count - 1];
+            if (pline.Closed && runs.Count > 1 && last[last.Count - 1].End.IsEqualTo(runs[0][0].Start))
+            {
+                last.AddRange(runs[0]);
+                runs[0] = last;
+                runs.RemoveAt(runs.Count - 1);
+            }
+            for (int r = 0; r < runs.Count; r++)
+            {
+                Polyline target = r == 0 ? pline : (Polyline)pline.Clone();
+                while (target.NumberOfVertices > 0)
+                    target.RemoveVertexAt(0);
+                target.Closed = false;
+                foreach (Piece piece in runs[r])
+                    target.AddVertexAt(target.NumberOfVertices, new Point2d(piece.Start.X, piece.Start.Y), piece.Bulge, piece.StartWidth, piece.EndWidth);
+                Point3d end = runs[r][runs[r].Count - 1].End;
+                target.AddVertexAt(target.NumberOfVertices, new Point2d(end.X, end.Y), 0, 0, 0);
+                if (r > 0)
+                {
+                    owner.UpgradeOpen();
+                    owner.AppendEntity(target);
+                    trans.AddNewlyCreatedDBObject(target, true);
+                }
             }
         }
 

@@ -77,6 +77,19 @@ namespace Tests.P030
         }
 
         [Fact]
+        public void PolylineAcrossTheEdgeIsCutSegmentBySegmentAndOneWhollyOutsideLeftOut()
+        {
+            var db = Export(Sheet + Vp + "10 Polyline Vertices=10,10;80,10;80,30;10,30\n11 Polyline Vertices=-30,60;70,60;70,-30\n");
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var ms = (BlockTableRecord)tr.GetObject(SymbolUtilityServices.GetBlockModelSpaceId(db), OpenMode.ForRead);
+                var open = ms.Cast<ObjectId>().Select(id => tr.GetObject(id, OpenMode.ForRead)).OfType<Polyline>().Where(p => !p.Closed)
+                    .Select(p => string.Join(";", Enumerable.Range(0, p.NumberOfVertices).Select(i => p.GetPoint2dAt(i))));
+                Assert.Equal(new[] { "(120,105);(95,105)", "(95,95);(120,95)" }, open.OrderBy(v => v));
+            }
+        }
+
+        [Fact]
         public void LayoutWithoutViewportExportsOnlyItsPaperSpaceObjectsAndTellsTheEnd()
         {
             Database ended = null;

@@ -17,7 +17,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool Closed { get => m_closed; set { AssertWriteEnabled(); m_closed = value; } }
         public int NumberOfVertices => m_points.Count;
         public void AddVertexAt(int index, Point2d point, double bulge, double startWidth, double endWidth) { AssertWriteEnabled(); m_points.Insert(index, point); m_bulges.Insert(index, bulge); m_startWidths.Insert(index, startWidth); m_endWidths.Insert(index, endWidth); }
+        public void RemoveVertexAt(int index) { AssertWriteEnabled(); m_points.RemoveAt(index); m_bulges.RemoveAt(index); m_startWidths.RemoveAt(index); m_endWidths.RemoveAt(index); }
         public Point2d GetPoint2dAt(int index) => m_points[index];
+        public double GetBulgeAt(int index) => m_bulges[index];
         public double GetStartWidthAt(int index) => m_startWidths[index];
         public double GetEndWidthAt(int index) => m_endWidths[index];
         /// <summary>The segment from the vertex: none after the last vertex of an open polyline, a point when both ends meet, an arc with a bulge.</summary>
