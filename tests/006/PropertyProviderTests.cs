@@ -73,6 +73,27 @@ namespace Tests.P006
         }
 
         [Fact]
+        public void PolylinePrintsEveryPropertyAndItsPropertySetWithNotes()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(
+                "5 DBDictionary Key=*NOD\n" +
+                "8 DBDictionary Owner=5 Key=AEC_PROPERTY_SET_DEFS\n" +
+                "9 PropertySetDefinition Owner=8 Key=DoorData FireRating=EI30 Width=900\n" +
+                "40 Polyline Vertices=\"0,0;4,0;4,3\" Closed=true\n" +
+                "41 PropertySet PropertySetDefinition=9 TargetId=40 Width=1000\n" +
+                "42 DBDictionary Owner=40\n" +
+                "43 TextNote Owner=42 Key=AEC_TEXT_NOTE Note=\"Check on site\"\n");
+            Host.Load(typeof(AecCustomPropertyProvider).Assembly);
+            string output = Host.Run("PROPERTIES 40");
+            Assert.Contains("Area = 6\n", output);
+            Assert.Contains("Database = Autodesk.AutoCAD.DatabaseServices.Database\n", output);
+            Assert.Contains("DoorData: FireRating = EI30\n", output);
+            Assert.Contains("DoorData: Width = 1000\n", output);
+            Assert.Contains("Notes = Check on site\n", output);
+        }
+
+        [Fact]
         public void TablesGetNoRotationTextFactoryTakesNoAttributesAndMeshesListTheirVertices()
         {
             var mgr = Open();

@@ -27,6 +27,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool Associative { get => associative; set { AssertWriteEnabled(); associative = value; } }
         public double PatternScale { get => patternScale; set { AssertWriteEnabled(); patternScale = value; } }
 
+        private Point2d origin;
+        /// <summary>The point the pattern starts from.</summary>
+        public Point2d Origin { get => origin; set { AssertWriteEnabled(); origin = value; } }
+
         private int evaluations;
 
         /// <summary>Computes the hatch lines again from the boundary (the stand-in counts the evaluations).</summary>

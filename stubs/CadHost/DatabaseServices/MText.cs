@@ -59,6 +59,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             m_location = m_location.TransformBy(transform);
         }
 
+        private AttachmentPoint attachment = AttachmentPoint.TopLeft;
+        private double width;
+        public AttachmentPoint Attachment { get => attachment; set { AssertWriteEnabled(); attachment = value; } }
+        /// <summary>The width of the text's frame (0: no wrapping).</summary>
+        public double Width { get => width; set { AssertWriteEnabled(); width = value; } }
+
         private ObjectId textStyleId;
 
         public ObjectId TextStyleId { get => textStyleId; set { AssertWriteEnabled(); textStyleId = value; } }

@@ -69,7 +69,7 @@ namespace CadHost
                         // bound spaces take its id.
                         var manager = PropertyProviderManager.getInstance();
                         foreach (var p in manager.getProperties(obj).Concat(manager.getProperties(obj.ObjectId)))
-                            Host.Write("  " + p.Item1 + ": " + p.Item2 + " = " + Format(p.Item3) + "\n");
+                            WriteRow(p.Item1, p.Item2, p.Item3, "  ");
                         tr.Commit();
                     }
                 }
@@ -77,6 +77,19 @@ namespace CadHost
             }
         }
 
+        /// <summary>One property's row; a value that is a provider (a property set's) is followed by its own rows.</summary>
+        private static void WriteRow(string provider, string name, object value, string indent)
+        {
+            var child = value as IPropertyProvider;
+            Host.Write(indent + provider + ": " + name + " = " + (child == null ? Format(value) : "") + "\n");
+            var props = child?.objectPropertiesAt(0);
+            if (props?.PropertyDescriptors != null)
+                foreach (IPropertyDescriptor d in props.PropertyDescriptors)
+                    WriteRow(child.Name, d.Name, props.getValue(d), indent + "  ");
+        }
+
+        /// <summary>A value as text: a list item by item, an object without text of its own whose properties
+        /// are plain values (a point) by its properties, any other object by its text.</summary>
         private static string Format(object value)
         {
             if (value == null) return "";
@@ -84,7 +97,11 @@ namespace CadHost
             if (value is IEnumerable items) return "[" + string.Join("; ", items.Cast<object>().Select(Format)) + "]";
             var type = value.GetType();
             if (type.GetMethod("ToString", Type.EmptyTypes).DeclaringType == typeof(object))
-                return "{" + string.Join(", ", type.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0).Select(p => p.Name + "=" + Format(p.GetValue(value, null)))) + "}";
+            {
+                var props = type.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0).Select(p => new { p.Name, Value = p.GetValue(value, null) }).ToList();
+                if (props.All(p => p.Value == null || p.Value is string || p.Value.GetType().IsValueType))
+                    return "{" + string.Join(", ", props.Select(p => p.Name + "=" + Format(p.Value))) + "}";
+            }
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
     }

@@ -4,13 +4,13 @@ using System.Collections;
 
 namespace Autodesk.Aec.PropertyManagement
 {
-    /// <summary>The properties of one object: addPropertyDescriptors fills m_properties, collectValues
-    /// reads each descriptor's value from the target object into m_propValues.</summary>
+    /// <summary>The properties of one object: addPropertyDescriptors fills m_properties (the descriptor
+    /// list, null until collected), collectValues reads each descriptor's value from the target object into
+    /// m_propValues (a descriptor that gives nothing for an id is handed the object opened from it).</summary>
     public class SimpleObjectProperties : IObjectProperties
     {
-        protected ArrayList m_properties = new ArrayList();
+        protected ArrayList m_properties;
         protected Hashtable m_propValues = new Hashtable();
-        private ArrayList m_descriptors;
 
         public SimpleObjectProperties() { }
 
@@ -22,7 +22,7 @@ namespace Autodesk.Aec.PropertyManagement
         public IObjectProperties Parent { get; set; }
         public Type ClassType { get; set; }
 
-        public ArrayList PropertyDescriptors { get => m_descriptors; set => m_descriptors = value; }
+        public ArrayList PropertyDescriptors { get => m_properties; set => m_properties = value; }
 
         public Hashtable PropertyValues => m_propValues;
 
@@ -32,21 +32,36 @@ namespace Autodesk.Aec.PropertyManagement
 
         public virtual void collectPropertyDescriptors()
         {
-            if (m_descriptors != null)
+            if (m_properties != null)
                 return;
-            m_properties.Clear();
+            m_properties = new ArrayList();
             addPropertyDescriptors();
-            m_descriptors = m_properties;
         }
 
         public virtual bool collectValues()
         {
-            if (m_descriptors == null)
+            if (m_properties == null)
                 return false;
             m_propValues.Clear();
-            foreach (IPropertyDescriptor descriptor in m_descriptors)
-                m_propValues[descriptor] = TargetObject == null ? null : descriptor.getValue(TargetObject);
+            foreach (IPropertyDescriptor descriptor in m_properties)
+                m_propValues[descriptor] = TargetObject == null ? null : descriptor.getValue(TargetObject) ?? valueOfOpenedObject(descriptor);
             return true;
+        }
+
+        /// <summary>The descriptor's value of the object that the target id names (null for a target that is no id).</summary>
+        private object valueOfOpenedObject(IPropertyDescriptor descriptor)
+        {
+            if (!PropertyUtilities.isObjectId(TargetObject) && !PropertyUtilities.isAecObjectId(TargetObject))
+                return null;
+            Autodesk.AutoCAD.DatabaseServices.ObjectId id = PropertyUtilities.getObjectId(TargetObject);
+            if (id.IsNull)
+                return null;
+            using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = id.Database.TransactionManager.StartTransaction())
+            {
+                object value = descriptor.getValue(tr.GetObject(id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead));
+                tr.Commit();
+                return value;
+            }
         }
 
         public virtual object getValue(IPropertyDescriptor descriptor) => m_propValues[descriptor];

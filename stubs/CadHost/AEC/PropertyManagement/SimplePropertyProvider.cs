@@ -26,8 +26,8 @@ namespace Autodesk.Aec.PropertyManagement
 
         public IPropertyProvider ParentProvider { get; protected set; }
 
-        /// <summary>How many objects the provider covers (1 or 2).</summary>
-        public int ObjectCount => (m_objProps1?.TargetObject != null ? 1 : 0) + (m_objProps2?.TargetObject != null ? 1 : 0);
+        /// <summary>How many object slots the provider has (1 or 2), a slot whose object is null counted too.</summary>
+        public int ObjectCount => (m_objProps1 != null ? 1 : 0) + (m_objProps2 != null ? 1 : 0);
 
         public virtual bool supportsType(Type type) => ClassType != null && type != null && ClassType.IsAssignableFrom(type);
 
