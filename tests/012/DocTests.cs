@@ -61,17 +61,18 @@ namespace Tests.P012
         [Fact]
         public void LaunchOpensHostFilesInTheHostAndReportsFailures()
         {
-            Directory.CreateDirectory("/tmp/p012doc");
-            File.WriteAllText("/tmp/p012doc/other.ipt", "part");
-            var main = new AssemblyDocument { FullFileName = "/tmp/p012doc/main.iam" };
-            var other = new PartDocument { FullFileName = "/tmp/p012doc/other.ipt" };
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p012doc-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(dir, "other.ipt"), "part");
+            var main = new AssemblyDocument { FullFileName = Path.Combine(dir, "main.iam") };
+            var other = new PartDocument { FullFileName = Path.Combine(dir, "other.ipt") };
             server.Documents.Add(main);
             server.Documents.Add(other);
             var thisDoc = new CadDoc(main, server);
             Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id, thisDoc.Launch("other.ipt").Id);
             Assert.Equal(1, other.ReferenceCount);
-            var e = Assert.Throws<ArgumentException>(() => thisDoc.Launch("/tmp/p012doc/missing.xyz"));
-            Assert.StartsWith("ThisDoc.Launch cannot launch the file /tmp/p012doc/missing.xyz.", e.Message);
+            var e = Assert.Throws<ArgumentException>(() => thisDoc.Launch(Path.Combine(dir, "missing.xyz")));
+            Assert.StartsWith("ThisDoc.Launch cannot launch the file " + Path.Combine(dir, "missing.xyz") + ".", e.Message);
+            Directory.Delete(dir, true);
         }
 
         [Fact]

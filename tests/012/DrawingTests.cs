@@ -10,11 +10,13 @@ namespace Tests.P012
     public class DrawingTests
     {
         private readonly InventorServerObject server = new InventorServerObject();
-        private readonly DrawingDocument drawing = new DrawingDocument { FullFileName = "/tmp/p012/main.idw" };
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "p012-" + Guid.NewGuid().ToString("N"));
+        private readonly DrawingDocument drawing = new DrawingDocument();
         private readonly Sheet sheetB;
 
         public DrawingTests()
         {
+            drawing.FullFileName = Path.Combine(dir, "main.idw");
             drawing.UnitsOfMeasure.LengthUnits = UnitsTypeEnum.kMillimeterLengthUnits;
             server.Documents.Add(drawing);
             drawing.Sheets.Add("A", 29.7, 21.0);
@@ -121,9 +123,9 @@ namespace Tests.P012
         [Fact]
         public void TitleBlockAndBorderComeFromTheResourceDrawing()
         {
-            Directory.CreateDirectory("/tmp/p012");
-            File.WriteAllText("/tmp/p012/resources.idw", "resources");
-            var resources = new DrawingDocument { FullFileName = "/tmp/p012/resources.idw" };
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "resources.idw"), "resources");
+            var resources = new DrawingDocument { FullFileName = Path.Combine(dir, "resources.idw") };
             server.Documents.Add(resources);
             var remoteTitle = new TitleBlockDefinition(resources, "Company");
             remoteTitle.Sketch.TextBoxes.AddFitted("<Prompt ReadOnlyUniqueID='2'>Checker</Prompt>");
@@ -156,6 +158,7 @@ namespace Tests.P012
             thisDrawing.ResourceFileName = "nowhere.idw";
             Assert.Equal("TitleBlock: the drawing resource file nowhere.idw is not found.",
                 Assert.Throws<ArgumentException>(() => b.TitleBlock = "Other").Message);
+            Directory.Delete(dir, true);
         }
     }
 }

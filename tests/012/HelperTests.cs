@@ -57,7 +57,7 @@ namespace Tests.P012
         [Fact]
         public void RelativeNamesSearchTheDocumentWorkspaceAndLibraries()
         {
-            string root = Path.Combine(Path.GetTempPath(), "p012files");
+            string root = Path.Combine(Path.GetTempPath(), "p012files-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "doc"));
             Directory.CreateDirectory(Path.Combine(root, "ws", "sub"));
             Directory.CreateDirectory(Path.Combine(root, "lib"));
@@ -78,6 +78,7 @@ namespace Tests.P012
             Assert.Equal("missing.ipt", FileUtil.AbsoluteFileNameRelativeToDoc("missing.ipt", doc, server, true));
             Assert.Equal(Path.Combine(root, "doc", "new.ipt"), FileUtil.NewFileNameRelativeToDoc("new.ipt", doc));
             Assert.True(FileUtil.InventorFileExists(Path.Combine(root, "lib", "c.ipt") + "<R>"));
+            Directory.Delete(root, true);
         }
     }
 }

@@ -67,13 +67,15 @@ namespace Tests.P025
         public void AnErrorInAnExternalSourceFileIsReportedAgainstThatFile()
         {
             var host = new RecordingHost();
-            string external = Path.Combine(Path.GetTempPath(), "P025External.cs");
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p025-" + Guid.NewGuid().ToString("N"))).FullName;
+            string external = Path.Combine(dir, "P025External.cs");
             File.WriteAllText(external, "class Helper {\n  void M() { undefined(); }\n}\n");
             host.ExternalSourceFiles.Add(external);
             var exec = new AppDomExec { HostInterface = host };
             string twoParts = PartialRulePackager.CombineStrings("using System;\n", Rule);
             Assert.Equal("", exec.CompileCodeInOtherDomain(AppDomain.CurrentDomain, "WithHelper", twoParts, true));
             Assert.Equal(new[] { "ResourceFile " + external, "line 2" }, host.Messages.ToArray());
+            Directory.Delete(dir, true);
         }
 
         [Fact]

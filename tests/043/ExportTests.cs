@@ -40,12 +40,14 @@ namespace Tests.P043
         public void IfcExport_runs_the_factory_exports_to_the_native_writer_and_collects_the_connection()
         {
             Open();
-            string log = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p043.ifc");
-            var output = Host.Run("IFCEXPORT", log);
-            Assert.Contains("Exported OpDuct 30", output);
-            Assert.Contains("Exported OpDuct 31", output);
-            Assert.Contains("Exported OpDuctFitting 32", output);
-            // Each object gets as far as the framework's native writer, which is absent here.
+            string ifc = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p043-" + System.Guid.NewGuid().ToString("N") + ".ifc");
+            var output = Host.Run("IFCEXPORT", ifc);
+            System.IO.File.Delete(System.IO.Path.ChangeExtension(ifc, ".log"));
+            // Each object gets as far as the framework's native writer, which is absent here, so none is exported.
+            Assert.Contains("Export failed: OpDuct 30", output);
+            Assert.Contains("Export failed: OpDuct 31", output);
+            Assert.Contains("Export failed: OpDuctFitting 32", output);
+            Assert.Contains("IFC export: 0 of 3 objects exported", output);
             Assert.Contains("AecIfcFrameworkCpp", output);
             Assert.Equal("Architecture, BuildingServices", OpConfiguration.ExchangeRequirement);
             var conn = OpMapMepConnectivities.GetInstance().Connections.Single();

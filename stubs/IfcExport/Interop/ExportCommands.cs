@@ -21,7 +21,8 @@ namespace Autodesk.Aec.Ifc.Interop
 
         /// <summary>
         /// Asks for the IFC file name (default: the drawing's name with .ifc), logs the run to the same name with
-        /// .log, exports, and prints what was exported and the log. The IFC file itself is written by the
+        /// .log, exports, and prints which objects were exported (their framework object generated) and which
+        /// failed, and the log. The IFC file itself is written by the
         /// framework's native writer, which is absent here.
         /// </summary>
         [CommandMethod("IFCEXPORT")]
@@ -45,9 +46,14 @@ namespace Autodesk.Aec.Ifc.Interop
             var container = new OpSpatialContainerBase(new FwBuildingStorey(ref guid, ref name, ref placement));
             var controller = LastController = new OpExportController();
             controller.Export(db, customizers, factories, container);
+            int done = 0;
             foreach (var op in controller.Exported)
-                ed.WriteMessage("\nExported " + op.GetType().Name + " " + op.AcadObjectId.Handle);
-            ed.WriteMessage("\nIFC export: " + controller.Exported.Count + " objects; log " + log + "\n");
+            {
+                bool ok = op.FwObject != null && op.FwObject.IsGenerated;
+                if (ok) done++;
+                ed.WriteMessage((ok ? "\nExported " : "\nExport failed: ") + op.GetType().Name + " " + op.AcadObjectId.Handle);
+            }
+            ed.WriteMessage("\nIFC export: " + done + " of " + controller.Exported.Count + " objects exported; log " + log + "\n");
             if (System.IO.File.Exists(log))
                 foreach (var line in System.IO.File.ReadAllLines(log)) ed.WriteMessage(line + "\n");
         }

@@ -1,1 +1,0 @@
-foreach (var p in System.Diagnostics.Process.GetProcesses()) System.Console.WriteLine(p.Id + " " + p.ProcessName);
