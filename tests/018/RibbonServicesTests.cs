@@ -62,6 +62,31 @@ namespace Tests.P018
         }
 
         [Fact]
+        public void ShownSlabTabCountsTheFirstSelectedSlabAndEnablesItsEdgeProfileEdit()
+        {
+            Load("20 ProfileDefinition\n21 SlabEdgeStyle HasFascia=true FasciaProfileId=20\n" +
+                 "22 Slab Edges=0,21 BodyModifierCount=2\n23 Slab Edges=0,0 BodyModifierCount=5\n24 Wall\n");
+            RibbonSplitButton body = Split("AECID_SlabBodyModifier", "AECID_SlabBodyModifiersEdit");
+            var edit = new RibbonCommandButton { Id = SlabEdgeEditProfileInPlace.SlabEditProfileInPlaceBtn };
+            RibbonTab tab = Tab("AECID_Contextual_SlabTab", body, edit);
+            RibbonPaletteSet palette = RibbonServices.RibbonPaletteSet;
+            CadHost.Host.Document.Editor.SetImpliedSelection(new[] { Id(0x22), Id(0x23) });
+            palette.ShowContextualTabs(new[] { tab }, null);        // its host event hooks the drop-downs
+            palette.RibbonControl.ActiveTab = tab;
+            body.OpenDropDown();
+            Assert.Equal("Body Modifiers (2)", body.Items[0].Text);  // the first selected slab
+            Assert.False(edit.IsEnabled);                           // two selected
+
+            CadHost.Host.Document.Editor.SetImpliedSelection(new[] { Id(0x22) });
+            palette.ShowContextualTabs(null, null);
+            Assert.True(edit.IsEnabled);                            // its second edge's style has a fascia profile
+            CadHost.Host.Document.Editor.SetImpliedSelection(new[] { Id(0x24) });
+            body.OpenDropDown();
+            Assert.Equal("Body Modifiers (0)", body.Items[0].Text);  // not a slab
+            palette.ShowContextualTabs(null, new[] { tab });
+        }
+
+        [Fact]
         public void EditInPlaceTabFollowsTheRoofLineEditsOfTheEntityUnderEdit()
         {
             Load("10 Wall RoofLineEditOperations=AddGable,AddStep\n11 Wall\n20 InplaceEditor Entity=10\n");

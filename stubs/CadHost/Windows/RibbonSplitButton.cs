@@ -10,6 +10,6 @@ namespace Autodesk.Windows
 
         public event EventHandler DropDownOpened;
 
-        internal void OpenDropDown() => DropDownOpened?.Invoke(this, EventArgs.Empty);
+        public void OpenDropDown() => DropDownOpened?.Invoke(this, EventArgs.Empty);
     }
 }

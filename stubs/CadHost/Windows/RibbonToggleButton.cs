@@ -15,5 +15,8 @@ namespace Autodesk.Windows
 
         /// <summary>Called by the ribbon once the item is set up.</summary>
         protected virtual void OnInitialized(object sender, EventArgs e) { }
+
+        /// <summary>Ends the item's set-up (its properties are set), as the ribbon does: calls OnInitialized.</summary>
+        public void EndInit() => OnInitialized(this, EventArgs.Empty);
     }
 }

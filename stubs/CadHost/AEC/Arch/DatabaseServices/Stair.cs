@@ -1,4 +1,5 @@
-// Stand-in for the host's Stair (Autodesk.Aec.Arch.DatabaseServices): not the real host.
+// Stand-in for the host's Stair (Autodesk.Aec.Arch.DatabaseServices): not the real host. It keeps the counts the
+// ribbon reads (drawing text: "Stair BodyModifierCount=1 InterferencesCount=2").
 using System.Collections.Generic;
 
 namespace Autodesk.Aec.Arch.DatabaseServices
@@ -15,5 +16,8 @@ namespace Autodesk.Aec.Arch.DatabaseServices
         private readonly List<Autodesk.Aec.Modeler.Body> m_landingBodies = new List<Autodesk.Aec.Modeler.Body>();
         public int LandingBodyCount => m_landingBodies.Count;
         public Autodesk.Aec.Modeler.Body LandingBodyAt(int index) => m_landingBodies[index];
+        private int m_bodyModifierCount, m_interferencesCount;
+        public int BodyModifierCount { get => m_bodyModifierCount; set { AssertWriteEnabled(); m_bodyModifierCount = value; } }
+        public int InterferencesCount { get => m_interferencesCount; set { AssertWriteEnabled(); m_interferencesCount = value; } }
     }
 }

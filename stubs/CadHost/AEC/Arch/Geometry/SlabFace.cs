@@ -6,10 +6,9 @@ namespace Autodesk.Aec.Arch.Geometry
     {
         public SlabFace() { }
         public SlabLoopCollection Loops { get; } = new SlabLoopCollection();
-    
 
-        private readonly System.Collections.Generic.List<SlabEdge> edges = new System.Collections.Generic.List<SlabEdge>();
-        public int EdgeCount => edges.Count;
-        public SlabEdge EdgeAt(int index) => edges[index];
+        /// <summary>The face's edges are its loops' edges, loop after loop.</summary>
+        public int EdgeCount => System.Linq.Enumerable.Sum(Loops, loop => loop.Edges.Count);
+        public SlabEdge EdgeAt(int index) => System.Linq.Enumerable.ElementAt(System.Linq.Enumerable.SelectMany(Loops, loop => loop.Edges), index);
     }
 }
