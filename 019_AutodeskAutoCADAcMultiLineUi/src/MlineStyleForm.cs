@@ -9,7 +9,8 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
 {
   /// <summary>
   /// The MLSTYLE dialog: lists the drawing's multiline styles in name order, previews the
-  /// selected one, makes it current and creates a new style from it.
+  /// selected one, makes it current, creates a new style from it (the New, then the Modify dialog),
+  /// modifies it and loads styles from a .mln file (the Load dialog).
   /// </summary>
   public class MlineStyleForm : System.Windows.Forms.Form
   {
@@ -18,9 +19,9 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
     private System.Windows.Forms.Label currentLabel_;
     private MlineStylePreviewControl previewControl_;
     private System.Windows.Forms.Button setCurrentButton_;
-    private System.Windows.Forms.Label newNameLabel_;
-    private System.Windows.Forms.TextBox newNameTextBox_;
     private System.Windows.Forms.Button newButton_;
+    private System.Windows.Forms.Button modifyButton_;
+    private System.Windows.Forms.Button loadButton_;
     private System.Windows.Forms.Button okButton_;
     private System.Windows.Forms.Button helpButton_;
 
@@ -91,6 +92,7 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
       previewControl_.PreviewStyle = index < 0 ? null : OpenStyle(styleIds_[index]);
       setCurrentButton_.Enabled = index >= 0;
       newButton_.Enabled = index >= 0;
+      modifyButton_.Enabled = index >= 0;
     }
 
     private void setCurrentButton__Click(object sender, EventArgs e)
@@ -106,46 +108,71 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
       int index = stylesListBox_.SelectedIndex;
       if (index < 0)
         return;
-      string name = newNameTextBox_.Text;
-
-      // IsValidName looks the name up upper-cased among names upper-cased and sorted the same way.
-      System.Globalization.CultureInfo cultureInfo = ResourceUtil.GetCultureInfo();
-      string[] upperNames = new string[styleNames_.Length];
-      for (int i = 0; i < styleNames_.Length; i++)
-        upperNames[i] = styleNames_[i].ToUpper(cultureInfo);
-      Array.Sort(upperNames);
-      if (!Util.IsValidName(name, upperNames))
+      using (MlineStyleNewForm newDialog = new MlineStyleNewForm())
       {
-        MessageBox.Show("\"" + name + "\" is not a valid name or a multiline style of that name exists.",
-          Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        newNameTextBox_.Focus();
-        return;
-      }
+        // The New dialog checks the name; the selected style is where the new one starts from.
+        newDialog.Initialize(styleIds_, styleNames_, index);
+        if (Application.ShowModalDialog(this, newDialog) != DialogResult.OK)
+          return;
 
-      ObjectId newId;
+        ObjectId newId;
+        using (Transaction trans = Database.TransactionManager.StartTransaction())
+        {
+          MlineStyle from = (MlineStyle)trans.GetObject(newDialog.StartWithId, OpenMode.ForRead);
+          MlineStyle style = new MlineStyle();
+          style.Name = newDialog.StyleName;
+          Util.CopyStyle(from, style);
+          // The new style is added only when its Modify dialog is closed with OK.
+          if (!ModifyStyle(style, "New Multiline Style: "))
+            return;
+          DBDictionary dict = (DBDictionary)trans.GetObject(Database.MLStyleDictionaryId, OpenMode.ForWrite);
+          newId = dict.SetAt(style.Name, style);
+          trans.AddNewlyCreatedDBObject(style, true);
+          trans.Commit();
+        }
+        FillStyles(newId);
+      }
+    }
+
+    private void modifyButton__Click(object sender, EventArgs e)
+    {
+      int index = stylesListBox_.SelectedIndex;
+      if (index < 0)
+        return;
+      ObjectId id = styleIds_[index];
       using (Transaction trans = Database.TransactionManager.StartTransaction())
       {
-        MlineStyle from = (MlineStyle)trans.GetObject(styleIds_[index], OpenMode.ForRead);
-        MlineStyle style = new MlineStyle();
-        style.Name = name;
-        for (int i = 0; i < from.Elements.Count; i++)
-          style.Elements.Add(new MlineStyleElement(from.Elements[i].Offset, from.Elements[i].Color));
-        style.StartAngle = from.StartAngle;
-        style.EndAngle = from.EndAngle;
-        style.ShowMiters = from.ShowMiters;
-        style.StartSquareCap = from.StartSquareCap;
-        style.EndSquareCap = from.EndSquareCap;
-        style.StartRoundCap = from.StartRoundCap;
-        style.EndRoundCap = from.EndRoundCap;
-        style.StartInnerArcs = from.StartInnerArcs;
-        style.EndInnerArcs = from.EndInnerArcs;
-        DBDictionary dict = (DBDictionary)trans.GetObject(Database.MLStyleDictionaryId, OpenMode.ForWrite);
-        newId = dict.SetAt(name, style);
-        trans.AddNewlyCreatedDBObject(style, true);
-        trans.Commit();
+        MlineStyle style = (MlineStyle)trans.GetObject(id, OpenMode.ForWrite);
+        if (ModifyStyle(style, "Modify Multiline Style: "))
+          trans.Commit();
       }
-      newNameTextBox_.Text = "";
-      FillStyles(newId);
+      FillStyles(id);
+    }
+
+    /// <summary>
+    /// Shows the Modify dialog for the style, which changes it when closed with OK.
+    /// </summary>
+    private bool ModifyStyle(MlineStyle style, string title)
+    {
+      using (MlineStyleModifyForm modifyDialog = new MlineStyleModifyForm())
+      {
+        modifyDialog.Initialize(style, title + style.Name);
+        return Application.ShowModalDialog(this, modifyDialog) == DialogResult.OK;
+      }
+    }
+
+    private void loadButton__Click(object sender, EventArgs e)
+    {
+      using (MlineStyleLoadForm loadDialog = new MlineStyleLoadForm())
+      {
+        // The Load dialog starts from the file loaded last and adds the chosen styles itself.
+        loadDialog.Initialize(currentMlnFilename_);
+        if (Application.ShowModalDialog(this, loadDialog) != DialogResult.OK)
+          return;
+        currentMlnFilename_ = loadDialog.FileName;
+      }
+      int index = stylesListBox_.SelectedIndex;
+      FillStyles(index < 0 ? ObjectId.Null : styleIds_[index]);
     }
 
     private void helpButton__Click(object sender, EventArgs e)
@@ -160,9 +187,9 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
       this.currentLabel_ = new System.Windows.Forms.Label();
       this.previewControl_ = new MlineStylePreviewControl();
       this.setCurrentButton_ = new System.Windows.Forms.Button();
-      this.newNameLabel_ = new System.Windows.Forms.Label();
-      this.newNameTextBox_ = new System.Windows.Forms.TextBox();
       this.newButton_ = new System.Windows.Forms.Button();
+      this.modifyButton_ = new System.Windows.Forms.Button();
+      this.loadButton_ = new System.Windows.Forms.Button();
       this.okButton_ = new System.Windows.Forms.Button();
       this.helpButton_ = new System.Windows.Forms.Button();
       this.SuspendLayout();
@@ -193,48 +220,52 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
       this.previewControl_.Name = "previewControl_";
       this.previewControl_.Size = new System.Drawing.Size(400, 80);
 
-      this.newNameLabel_.Location = new System.Drawing.Point(12, 256);
-      this.newNameLabel_.Name = "newNameLabel_";
-      this.newNameLabel_.Size = new System.Drawing.Size(110, 16);
-      this.newNameLabel_.Text = "New style &name:";
-
-      this.newNameTextBox_.Location = new System.Drawing.Point(126, 253);
-      this.newNameTextBox_.Name = "newNameTextBox_";
-      this.newNameTextBox_.Size = new System.Drawing.Size(176, 20);
-      this.newNameTextBox_.TabIndex = 2;
-
-      this.newButton_.Location = new System.Drawing.Point(312, 251);
+      this.newButton_.Location = new System.Drawing.Point(312, 77);
       this.newButton_.Name = "newButton_";
       this.newButton_.Size = new System.Drawing.Size(100, 23);
-      this.newButton_.TabIndex = 3;
-      this.newButton_.Text = "&New";
+      this.newButton_.TabIndex = 2;
+      this.newButton_.Text = "&New...";
       this.newButton_.Click += new System.EventHandler(this.newButton__Click);
 
+      this.modifyButton_.Location = new System.Drawing.Point(312, 106);
+      this.modifyButton_.Name = "modifyButton_";
+      this.modifyButton_.Size = new System.Drawing.Size(100, 23);
+      this.modifyButton_.TabIndex = 3;
+      this.modifyButton_.Text = "&Modify...";
+      this.modifyButton_.Click += new System.EventHandler(this.modifyButton__Click);
+
+      this.loadButton_.Location = new System.Drawing.Point(312, 135);
+      this.loadButton_.Name = "loadButton_";
+      this.loadButton_.Size = new System.Drawing.Size(100, 23);
+      this.loadButton_.TabIndex = 4;
+      this.loadButton_.Text = "&Load...";
+      this.loadButton_.Click += new System.EventHandler(this.loadButton__Click);
+
       this.okButton_.DialogResult = System.Windows.Forms.DialogResult.OK;
-      this.okButton_.Location = new System.Drawing.Point(231, 290);
+      this.okButton_.Location = new System.Drawing.Point(231, 256);
       this.okButton_.Name = "okButton_";
       this.okButton_.Size = new System.Drawing.Size(85, 23);
-      this.okButton_.TabIndex = 4;
+      this.okButton_.TabIndex = 5;
       this.okButton_.Text = "OK";
 
-      this.helpButton_.Location = new System.Drawing.Point(327, 290);
+      this.helpButton_.Location = new System.Drawing.Point(327, 256);
       this.helpButton_.Name = "helpButton_";
       this.helpButton_.Size = new System.Drawing.Size(85, 23);
-      this.helpButton_.TabIndex = 5;
+      this.helpButton_.TabIndex = 6;
       this.helpButton_.Text = "&Help";
       this.helpButton_.Click += new System.EventHandler(this.helpButton__Click);
 
       this.AcceptButton = this.okButton_;
       this.CancelButton = this.okButton_;
-      this.ClientSize = new System.Drawing.Size(424, 325);
+      this.ClientSize = new System.Drawing.Size(424, 291);
       this.Controls.Add(this.currentLabel_);
       this.Controls.Add(this.stylesLabel_);
       this.Controls.Add(this.stylesListBox_);
       this.Controls.Add(this.setCurrentButton_);
       this.Controls.Add(this.previewControl_);
-      this.Controls.Add(this.newNameLabel_);
-      this.Controls.Add(this.newNameTextBox_);
       this.Controls.Add(this.newButton_);
+      this.Controls.Add(this.modifyButton_);
+      this.Controls.Add(this.loadButton_);
       this.Controls.Add(this.okButton_);
       this.Controls.Add(this.helpButton_);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

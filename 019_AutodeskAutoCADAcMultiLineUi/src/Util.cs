@@ -69,6 +69,31 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
     }
     
     /// <summary>
+    /// Copies all but the name of one multiline style to another: the description, the elements,
+    /// the end angles, the joints, caps and fill.
+    /// </summary>
+    /// <param name="from">The style copied.</param>
+    /// <param name="to">The style changed; open for write when it is in a database.</param>
+    static public void CopyStyle(MlineStyle from, MlineStyle to)
+    {
+      to.Description = from.Description;
+      to.Elements.Clear();
+      for (int i = 0; i < from.Elements.Count; i++)
+        to.Elements.Add(new MlineStyleElement(from.Elements[i].Offset, from.Elements[i].Color));
+      to.StartAngle = from.StartAngle;
+      to.EndAngle = from.EndAngle;
+      to.ShowMiters = from.ShowMiters;
+      to.StartSquareCap = from.StartSquareCap;
+      to.EndSquareCap = from.EndSquareCap;
+      to.StartRoundCap = from.StartRoundCap;
+      to.EndRoundCap = from.EndRoundCap;
+      to.StartInnerArcs = from.StartInnerArcs;
+      to.EndInnerArcs = from.EndInnerArcs;
+      to.Filled = from.Filled;
+      to.FillColor = from.FillColor;
+    }
+
+    /// <summary>
     /// Gets an alphabetical list of multiline styles in the database
     /// provided.  Two separate "out" arguments contain the style ids
     /// and the style names.  Each is guarenteed to have the same number

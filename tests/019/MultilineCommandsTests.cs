@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.AcMultiLineUi;
@@ -67,19 +68,34 @@ namespace Tests.P019
             Assert.Equal("STANDARD", ((MlineStyle)Host.Database.CmlstyleID.GetObject(OpenMode.ForRead)).Name);
         }
 
+        static MlineStyle Style(Transaction tr, string name) =>
+            (MlineStyle)tr.GetObject(((DBDictionary)tr.GetObject(Host.Database.MLStyleDictionaryId, OpenMode.ForRead)).GetAt(name), OpenMode.ForRead);
+
+        static void Click(Form f, string name) => ((Button)C(f, name)).PerformClick();
+
         [Fact]
-        public void NewStyleNamesMustBeValidAndUnused()
+        public void NewRefusesBadNamesThenModifyChangesTheNewStylesElement()
         {
             Start();
             int refusals = 0;
             Host.DialogHandler = f =>
             {
-                if (!(f is MlineStyleForm)) { refusals++; return true; }
-                foreach (var name in new[] { "standard", "Bad;Name", "", "Wall2" })
+                if (f is MlineStyleForm) { ((ListBox)C(f, "stylesListBox_")).SelectedItem = "STANDARD"; Click(f, "newButton_"); }
+                else if (f is MlineStyleNewForm)
+                    foreach (var name in new[] { "standard", "Bad;Name", "", "Wall2" })
+                    {
+                        C(f, "nameTextBox_").Text = name;
+                        Click(f, "continueButton_");
+                    }
+                else if (f is MlineStyleModifyForm)
                 {
-                    C(f, "newNameTextBox_").Text = name;
-                    ((Button)C(f, "newButton_")).PerformClick();
+                    ((ListBox)C(f, "elementsListBox_")).SelectedIndex = 1;
+                    ((NumericUpDown)C(f, "offsetUpDown_")).Value = -0.75m;
+                    C(f, "colorTextBox_").Text = "1";
+                    ((CheckBox)C(f, "startRoundCapCheckBox_")).Checked = true;
+                    Click(f, "okButton_");
                 }
+                else refusals++;
                 return true;
             };
             Host.Run("MLSTYLE");
@@ -87,11 +103,52 @@ namespace Tests.P019
             Assert.Equal(new[] { "DOUBLEWALL", "STANDARD", "Wall2" }, StyleNames());
             using (var tr = Host.Database.TransactionManager.StartTransaction())
             {
-                var dict = (DBDictionary)tr.GetObject(Host.Database.MLStyleDictionaryId, OpenMode.ForRead);
-                var wall2 = (MlineStyle)tr.GetObject(dict.GetAt("Wall2"), OpenMode.ForRead);
-                Assert.Equal("1,1;-1,1", wall2.Elements.ToString());
-                Assert.True(wall2.StartSquareCap);
+                var wall2 = Style(tr, "Wall2");
+                Assert.Equal("0.5,256;-0.75,1", wall2.Elements.ToString());
+                Assert.True(wall2.StartRoundCap);
+                Assert.Equal("0.5,256;-0.5,256", Style(tr, "STANDARD").Elements.ToString());
             }
+        }
+
+        [Fact]
+        public void LoadAddsTheChosenStylesOfTheMlnFileAndTheNextMlstyleStartsFromIt()
+        {
+            Start();
+            string file = Path.Combine(Path.GetTempPath(), "p019-" + Guid.NewGuid().ToString("N") + ".mln");
+            File.WriteAllText(file, "MLSTYLE\n  2\nWALL6\n 70\n16\n  3\nSix\n 71\n2\n 49\n3\n 62\n1\n  6\nBYLAYER\n 49\n-3\n 62\n5\n  6\nBYLAYER\n"
+                + "  0\nMLSTYLE\n  2\nPIPE\n 70\n1025\n 62\n8\n 71\n1\n 49\n0\n 62\n2\n  6\nBYLAYER\n  0\n");
+            string[] listed = null;
+            Host.DialogHandler = f =>
+            {
+                if (f is MlineStyleForm) Click(f, "loadButton_");
+                else if (f is MlineStyleLoadForm)
+                {
+                    var list = (ListView)C(f, "stylesListView_");
+                    listed = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    if (listed.Length == 0) Click(f, "fileButton_");
+                    foreach (ListViewItem item in list.Items) item.Selected = true;
+                    Click(f, "okButton_");
+                }
+                else
+                {
+                    // Mono's file dialog: its second combo box is the file name
+                    f.Controls.Cast<Control>().OfType<ComboBox>().ElementAt(1).Text = file;
+                    f.Controls.Cast<Control>().OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }
+                return true;
+            };
+            Host.Run("MLSTYLE");
+            Assert.Equal(new[] { "DOUBLEWALL", "PIPE", "STANDARD", "WALL6" }, StyleNames());
+            using (var tr = Host.Database.TransactionManager.StartTransaction())
+            {
+                var wall6 = Style(tr, "WALL6");
+                var pipe = Style(tr, "PIPE");
+                Assert.Equal(("Six", "3,1;-3,5", true), (wall6.Description, wall6.Elements.ToString(), wall6.StartSquareCap));
+                Assert.Equal(("0,2", true, true, false, (short)8), (pipe.Elements.ToString(), pipe.Filled, pipe.EndRoundCap, pipe.StartSquareCap, pipe.FillColor.ColorIndex));
+            }
+            Host.Run("MLSTYLE");
+            Assert.Equal(new[] { "WALL6", "PIPE" }, listed);
+            File.Delete(file);
         }
 
         [Fact]

@@ -191,7 +191,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>Adds what every drawing has and this one lacks: layer 0, model and paper space, the
-        /// named objects dictionary, the layouts Model and Layout1, a current layer.</summary>
+        /// named objects dictionary, the layouts Model and Layout1, a current layer, the multiline style STANDARD.</summary>
         internal void EnsureDefaults()
         {
             var layers = (LayerTable)Lookup(LayerTableId.Handle.Value);
@@ -204,6 +204,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             EnsureLayout(layoutDict, "Layout1", (BlockTableRecord)Lookup(blocks[BlockTableRecord.PaperSpace].Handle.Value), 1);
             if (!(Lookup(clayer.Handle.Value) is LayerTableRecord) || clayer.Database != this) clayer = layers["0"];
             if (FindLayout(currentLayout) == null) currentLayout = "Model";
+            var mlStyles = (DBDictionary)Lookup(MLStyleDictionaryId.Handle.Value);
+            if (!mlStyles.Contains("STANDARD")) mlStyles.SetAt("STANDARD", new MlineStyle { Name = "STANDARD", Elements = MlineStyleElementCollection.Parse("0.5,256;-0.5,256") });
         }
 
         private void EnsureLayout(DBDictionary layoutDict, string name, BlockTableRecord block, int tabOrder)

@@ -1,5 +1,5 @@
 // Stand-in for the host CAD program's MlineStyle: not the real host. A multiline style: its name, its elements
-// (lines at offsets, with colours) and how its ends and joints are drawn. Angles are in radians.
+// (lines at offsets, with colours), how its ends and joints are drawn, its fill. Angles are in radians.
 // Drawing text: 5 MlineStyle Owner=<ACAD_MLINESTYLE dictionary> Key=NAME Name=NAME Elements="0.5,1;-0.5,5"
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -10,7 +10,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private MlineStyleElementCollection elements = new MlineStyleElementCollection();
         private double startAngle = System.Math.PI / 2;
         private double endAngle = System.Math.PI / 2;
-        private bool showMiters, startSquareCap, endSquareCap, startRoundCap, endRoundCap, startInnerArcs, endInnerArcs;
+        private Autodesk.AutoCAD.Colors.Color fillColor = Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByLayer, 256);
+        private bool filled, showMiters, startSquareCap, endSquareCap, startRoundCap, endRoundCap, startInnerArcs, endInnerArcs;
 
         public MlineStyle() { }
 
@@ -29,5 +30,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool EndRoundCap { get => endRoundCap; set { AssertWriteEnabled(); endRoundCap = value; } }
         public bool StartInnerArcs { get => startInnerArcs; set { AssertWriteEnabled(); startInnerArcs = value; } }
         public bool EndInnerArcs { get => endInnerArcs; set { AssertWriteEnabled(); endInnerArcs = value; } }
+        public bool Filled { get => filled; set { AssertWriteEnabled(); filled = value; } }
+        public Autodesk.AutoCAD.Colors.Color FillColor { get => fillColor; set { AssertWriteEnabled(); fillColor = value; } }
     }
 }

@@ -23,6 +23,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return i;
         }
 
+        public void Clear() => items.Clear();
+
         public static MlineStyleElementCollection Parse(string text)
         {
             var collection = new MlineStyleElementCollection();
