@@ -21,7 +21,8 @@ namespace Tests.P049
             "21 Line Owner=20 StartPoint=0,0,0 EndPoint=1,0,0\n" +
             "30 Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0\n" +
             "31 DBText Layer=Notes TextString=\"Living room\" Position=2,2,0\n" +
-            "32 BlockReference Layer=Walls BlockTableRecord=20 Position=5,0,0\n";
+            "32 BlockReference Layer=Walls BlockTableRecord=20 Position=5,0,0\n" +
+            "40 BlockTableRecord Name=Spare\n41 Line Owner=40 StartPoint=0,0,0 EndPoint=1,0,0\n";
 
         private static string Open(out ACADIndexer indexer)
         {
@@ -67,6 +68,8 @@ namespace Tests.P049
             // The purge finds the unused layer: usage is known, false for it and true for the others.
             Assert.Equal(false, Value(props, "4", "Usage"));
             Assert.Equal(true, Value(props, "2", "Usage"));
+            Assert.Equal(true, Value(props, "20", "Usage"));    // inserted
+            Assert.Equal(false, Value(props, "40", "Usage"));   // holds a line but nothing inserts it
             Assert.DoesNotContain(props, p => p.DisplayName == "Name" && p.ElementId == path);
         }
 

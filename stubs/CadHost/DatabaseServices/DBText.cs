@@ -25,6 +25,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId TextStyleId { get => textStyleId; set { AssertWriteEnabled(); textStyleId = value; } }
         public override Point3d PickPoint => m_position;
 
+        /// <summary>A box from the position, one height high and one height a character wide, along the rotation.</summary>
+        public override Extents3d GeometricExtents
+        {
+            get
+            {
+                var along = new Vector3d(Math.Cos(m_rotation), Math.Sin(m_rotation), 0) * (m_height * (m_textString ?? "").Length);
+                var up = new Vector3d(-Math.Sin(m_rotation), Math.Cos(m_rotation), 0) * m_height;
+                var box = new Extents3d(m_position, m_position);
+                box.AddPoint(m_position + along); box.AddPoint(m_position + up); box.AddPoint(m_position + along + up);
+                return box;
+            }
+        }
+
         public override void TransformBy(Matrix3d transform)
         {
             AssertWriteEnabled();

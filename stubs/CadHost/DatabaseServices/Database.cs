@@ -281,15 +281,24 @@ namespace Autodesk.AutoCAD.DatabaseServices
             SaveAs(fileName, version);
         }
 
-        /// <summary>The drawing and its external references (blocks with IsFromExternalReference and a PathName).</summary>
+        /// <summary>The drawing and its external references (blocks with IsFromExternalReference and a PathName),
+        /// each followed by the ones its own drawing references (their blocks are in that drawing), once a file.</summary>
         public XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
         {
             var graph = new XrefGraph();
             graph.Add(new XrefGraphNode(Path.GetFileNameWithoutExtension(Filename ?? ""), ObjectId.Null, XrefStatus.NotAnXref));
+            AddXrefNodes(graph, new HashSet<string>(StringComparer.OrdinalIgnoreCase) { string.IsNullOrEmpty(Filename) ? "" : Path.GetFullPath(Filename) });
+            return graph;
+        }
+
+        private void AddXrefNodes(XrefGraph graph, HashSet<string> seen)
+        {
             foreach (var block in System.Linq.Enumerable.OfType<BlockTableRecord>(AllObjects()))
                 if (!block.IsErased && block.IsFromExternalReference)
+                {
                     graph.Add(new XrefGraphNode(block.Name, block.ObjectId, block.XrefStatus));
-            return graph;
+                    if (block.XrefStatus == XrefStatus.Resolved && seen.Add(block.ResolvedPath())) block.GetXrefDatabase(false).AddXrefNodes(graph, seen);
+                }
         }
 
         // ---- interference checking settings and visual styles ----
@@ -351,7 +360,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>Keeps in the collection only the ids that nothing uses: not layer 0 or the current
         /// layer, not a layout's block, not named by another live object's id property (an entity's
-        /// layer, a reference's block, ...), not owning live objects.</summary>
+        /// layer, a reference's block, ...), not owning live objects (a block's own entities do not use it).</summary>
         public void Purge(ObjectIdCollection ids)
         {
             var used = new HashSet<long>();
@@ -363,11 +372,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (obj.IsErased) continue;
                 if (obj is BlockTableRecord btr && (btr.IsLayout || btr.Name.StartsWith("*Model_Space") || btr.Name.StartsWith("*Paper_Space"))) used.Add(obj.handle);
                 if (obj is SymbolTable || obj is DBDictionary) used.Add(obj.handle);
-                if (!(obj is SymbolTable) && !(obj is DBDictionary) && !obj.OwnerId.IsNull && !(Lookup(obj.OwnerId.Handle.Value) is SymbolTable) && !(Lookup(obj.OwnerId.Handle.Value) is DBDictionary)) used.Add(obj.OwnerId.Handle.Value);
+                if (!(obj is SymbolTable) && !(obj is DBDictionary) && !obj.OwnerId.IsNull && !(Lookup(obj.OwnerId.Handle.Value) is SymbolTable) && !(Lookup(obj.OwnerId.Handle.Value) is DBDictionary) && !(Lookup(obj.OwnerId.Handle.Value) is BlockTableRecord)) used.Add(obj.OwnerId.Handle.Value);
                 foreach (var p in obj.GetType().GetProperties())
                 {
                     if (p.PropertyType != typeof(ObjectId) || p.GetIndexParameters().Length != 0) continue;
-                    if (p.Name == "ObjectId" || p.Name == "Id" || p.Name == "OwnerId" || p.Name == "ExtensionDictionary" || p.Name == "LayoutId" || p.Name == "DrawOrderTableId") continue;
+                    if (p.Name == "ObjectId" || p.Name == "Id" || p.Name == "OwnerId" || p.Name == "BlockId" || p.Name == "ExtensionDictionary" || p.Name == "LayoutId" || p.Name == "DrawOrderTableId") continue;
                     var id = (ObjectId)p.GetValue(obj, null);
                     if (!id.IsNull && id.Handle.Value != obj.handle) used.Add(id.Handle.Value);
                 }

@@ -65,7 +65,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>True when the entity's layer is locked.</summary>
         internal bool IsOnLockedLayer => database?.Lookup(layerId.Handle.Value) is LayerTableRecord r && r.IsLocked;
 
-        public virtual void TransformBy(Matrix3d transform) { AssertWriteEnabled(); }
+        /// <summary>Moves every point the entity keeps: the Point3d fields of its class and of the classes between
+        /// it and Entity, and their arrays and lists. A class with lengths or angles also changes those.</summary>
+        public virtual void TransformBy(Matrix3d transform)
+        {
+            AssertWriteEnabled();
+            for (var type = GetType(); type != typeof(Entity); type = type.BaseType)
+                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    var value = field.GetValue(this);
+                    if (value is Point3d point) field.SetValue(this, point.TransformBy(transform));
+                    else if (value is System.Collections.Generic.IList<Point3d> points) for (int i = 0; i < points.Count; i++) points[i] = points[i].TransformBy(transform);
+                    else if (value is System.Collections.Generic.List<System.Collections.Generic.List<Point3d>> lines) foreach (var line in lines) for (int i = 0; i < line.Count; i++) line[i] = line[i].TransformBy(transform);
+                }
+        }
 
         public virtual Entity GetTransformedCopy(Matrix3d transform)
         {

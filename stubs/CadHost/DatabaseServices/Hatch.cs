@@ -9,6 +9,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Hatch() { }
 
+        // In the drawing text a hatch fills the box from MinPoint to MaxPoint (its boundary).
+        private Point3d minPoint, maxPoint;
+        public Point3d MinPoint { get => minPoint; set { AssertWriteEnabled(); minPoint = value; } }
+        public Point3d MaxPoint { get => maxPoint; set { AssertWriteEnabled(); maxPoint = value; } }
+        public override Extents3d GeometricExtents => new Extents3d(minPoint, maxPoint);
+
         private HatchPatternType m_patternType = HatchPatternType.PreDefined;
         private string m_gradientName = "";
         public HatchPatternType PatternType { get => m_patternType; set { AssertWriteEnabled(); m_patternType = value; } }

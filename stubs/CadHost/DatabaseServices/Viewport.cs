@@ -63,14 +63,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double TwistAngle { get => twistAngle; set { AssertWriteEnabled(); twistAngle = value; } }
         public bool On { get => on; set { AssertWriteEnabled(); on = value; } }
 
-        /// <summary>The viewport's annotation scale; a scale the drawing lacks is added to its annotation scales.</summary>
+        /// <summary>The viewport's annotation scale: the drawing's scale of that name when its scale list has one,
+        /// else the viewport's own (reading adds nothing to the drawing).</summary>
         public AnnotationScale AnnotationScale
         {
             get
             {
-                var scales = database?.ObjectContextManager.GetContextCollection("ACDB_ANNOTATIONSCALES");
-                if (scales != null && !scales.HasContext(annotationScale.Name))
-                    scales.AddContext(new AnnotationScale { Name = annotationScale.Name, PaperUnits = annotationScale.PaperUnits, DrawingUnits = annotationScale.DrawingUnits });
+                if (database?.Lookup(database.NamedObjectsDictionaryId.Handle.Value) is DBDictionary nod && nod.Contains(ObjectContextManager.ScaleListDictionary)
+                    && database.ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext(annotationScale.Name) is AnnotationScale scale)
+                    return scale;
                 return annotationScale;
             }
             set { AssertWriteEnabled(); annotationScale = value; }

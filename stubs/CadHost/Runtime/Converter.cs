@@ -57,11 +57,13 @@ namespace Autodesk.AutoCAD.Runtime
                 case AngularUnitFormat.Radians: return value.ToString("F" + precision, CultureInfo.InvariantCulture) + "r";
                 case AngularUnitFormat.Gradians: return (value * 200.0 / Math.PI).ToString("F" + precision, CultureInfo.InvariantCulture) + "g";
                 case AngularUnitFormat.DegreesMinutesSeconds:
-                    int d = (int)Math.Floor(degrees);
-                    double minutes = (degrees - d) * 60;
-                    int m = (int)Math.Floor(minutes);
-                    double s = (minutes - m) * 60;
-                    return d + "d" + m + "'" + s.ToString("F" + Math.Max(0, precision - 4), CultureInfo.InvariantCulture) + "\"";
+                    // The seconds are rounded to the places shown before the split, so 59d59'59.9999" is 60d0'0".
+                    int places = Math.Max(0, precision - 4);
+                    double seconds = Math.Round(degrees * 3600, places);
+                    int d = (int)Math.Floor(seconds / 3600);
+                    int m = (int)Math.Floor((seconds - d * 3600.0) / 60);
+                    double s = Math.Round(seconds - d * 3600.0 - m * 60.0, places);
+                    return d + "d" + m + "'" + s.ToString("F" + places, CultureInfo.InvariantCulture) + "\"";
                 default: return degrees.ToString("F" + precision, CultureInfo.InvariantCulture);
             }
         }

@@ -1,7 +1,8 @@
 // Part of the host stand-in (not the real host): the plain text drawing that replaces DWG files.
 // One object a line: <handle(hex)> <ClassName> key=value ... ; "#" starts a comment line; values with
 // spaces in double quotes; points "x,y,z"; ObjectIds by handle; colours by index or "r,g,b".
-// Line "0 Database Clayer=<handle> CurrentLayout=<name>" holds the drawing's settings.
+// Line "0 Database Clayer=<handle> CurrentLayout=<name> ..." holds the drawing's settings (the Database's
+// settable properties that differ from a new drawing's). A viewport's layers frozen in it are FrozenLayers=<h>,<h>.
 // Classes are found by name among the DBObject classes of every loaded assembly, and keys are set on
 // public settable properties by reflection, so new stand-ins are read and written without changes here.
 // Unknown keys go to DBObject.ExtraProperties. Entities go to model space unless they say Owner=<handle>;
@@ -23,6 +24,7 @@ namespace CadHost
     public static class DrawingText
     {
         private const string NodKey = "*NOD";
+        private const string FrozenLayers = "FrozenLayers";   // a viewport's layers frozen in it, by handle
 
         private class Item
         {
@@ -78,6 +80,11 @@ namespace CadHost
             {
                 if (p.Key.Equals("Clayer", StringComparison.OrdinalIgnoreCase)) db.Clayer = (ObjectId)Convert(db, typeof(ObjectId), p.Value);
                 else if (p.Key.Equals("CurrentLayout", StringComparison.OrdinalIgnoreCase)) db.SetCurrentLayoutName(p.Value);
+                else if (HeaderProperties().FirstOrDefault(h => h.Name.Equals(p.Key, StringComparison.OrdinalIgnoreCase)) is PropertyInfo prop)
+                {
+                    try { prop.SetValue(db, Convert(db, prop.PropertyType, p.Value)); }
+                    catch (System.Exception e) { throw Error(header.Line, p.Key + "=" + p.Value + ": " + (e.InnerException ?? e).Message); }
+                }
             }
             db.EnsureDefaults();
             foreach (var item in items.Where(i => i.Obj is Entity)) { SetProperties(db, item); Attach(db, item); }
@@ -136,6 +143,11 @@ namespace CadHost
             // The most derived property of the name (a stand-in may hide a base property with `new`).
             var prop = obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => string.Equals(p.Name, key, StringComparison.OrdinalIgnoreCase)).OrderByDescending(p => Depth(p.DeclaringType)).FirstOrDefault();
+            if (obj is Viewport viewport && key.Equals(FrozenLayers, StringComparison.OrdinalIgnoreCase))
+            {
+                viewport.FreezeLayersInViewport(value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(h => Convert(db, typeof(ObjectId), h)).GetEnumerator());
+                return;
+            }
             if (prop == null || prop.GetSetMethod() == null || prop.GetIndexParameters().Length > 0 || !CanConvert(prop.PropertyType))
             {
                 obj.ExtraProperties[key] = value;
@@ -174,7 +186,14 @@ namespace CadHost
         {
             var sb = new StringBuilder();
             sb.Append("# CadHost drawing text: <handle> <ClassName> key=value ...\n");
-            sb.Append("0 Database Clayer=").Append(db.Clayer.Handle).Append(" CurrentLayout=").Append(Quote(db.CurrentLayout)).Append('\n');
+            sb.Append("0 Database Clayer=").Append(db.Clayer.Handle).Append(" CurrentLayout=").Append(Quote(db.CurrentLayout));
+            var fresh = new Database(false, true);
+            foreach (var prop in HeaderProperties())
+            {
+                var value = prop.GetValue(db);
+                if (value != null && !Equals(value, prop.GetValue(fresh))) sb.Append(' ').Append(prop.Name).Append('=').Append(Quote(Format(value)));
+            }
+            sb.Append('\n');
             foreach (var obj in db.AllObjects())
                 if (!obj.IsErased) sb.Append(WriteObject(obj)).Append('\n');
             return sb.ToString();
@@ -209,6 +228,8 @@ namespace CadHost
                 if (value == null) continue;
                 sb.Append(' ').Append(prop.Name).Append('=').Append(Quote(Format(value)));
             }
+            if (obj is Viewport viewport && viewport.GetFrozenLayers().Count > 0)
+                sb.Append(' ').Append(FrozenLayers).Append('=').Append(string.Join(",", viewport.GetFrozenLayers().Cast<ObjectId>().Select(id => id.Handle.ToString())));
             var owner = db?.Lookup(obj.OwnerId.Handle.Value);
             if (owner is DBDictionary dict)
                 sb.Append(" Owner=").Append(owner.Handle).Append(" Key=").Append(Quote(dict.NameAt(obj.ObjectId)));
@@ -220,6 +241,13 @@ namespace CadHost
             foreach (var e in obj.ExtraProperties) sb.Append(' ').Append(e.Key).Append('=').Append(Quote(e.Value));
             return sb.ToString();
         }
+
+        /// <summary>The drawing's settings that the header line keeps besides Clayer and CurrentLayout: the settable
+        /// ones of a text form, but TileMode (it follows CurrentLayout), those whose reading adds records to the
+        /// drawing (Celtype, Textstyle, Cannoscale) and the times of the session (Tdcreate, Tdupdate).</summary>
+        private static IEnumerable<PropertyInfo> HeaderProperties() =>
+            typeof(Database).GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetSetMethod() != null && CanConvert(p.PropertyType)
+                && !new[] { "Clayer", "TileMode", "Celtype", "Textstyle", "Cannoscale", "Tdcreate", "Tdupdate" }.Contains(p.Name));
 
         private static int Depth(Type t) { int d = 0; for (; t != null; t = t.BaseType) d++; return d; }
 

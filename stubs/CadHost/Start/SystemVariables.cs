@@ -51,6 +51,10 @@ namespace CadHost
             { "EnableDSTLock", (short)1 },
             { "DBMOD", (short)0 },
             { "AECEIPINPROGRESS", (short)0 },
+            { "ROAMABLEROOTPREFIX", System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CadHost") + System.IO.Path.DirectorySeparatorChar },
+            // The block editor's settings (part 020's BESETTINGS).
+            { "BPARAMETERCOLOR", "170" }, { "BGRIPOBJCOLOR", "141" }, { "BPTEXTHORIZONTAL", (short)1 }, { "BPARAMETERFONT", "Simplex" },
+            { "BPARAMETERSIZE", (short)12 }, { "BGRIPOBJSIZE", (short)8 }, { "BDEPENDENCYHIGHLIGHT", (short)1 }, { "BTMARKDISPLAY", (short)1 }, { "BACTIONBARMODE", (short)1 },
         };
     }
 }

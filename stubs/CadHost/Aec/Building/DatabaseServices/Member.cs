@@ -68,7 +68,7 @@ namespace Autodesk.Aec.Building.DatabaseServices
 
         public override void TransformBy(Matrix3d transform)
         {
-            base.TransformBy(transform);
+            AssertWriteEnabled();
             startPoint = startPoint.TransformBy(transform);
             endPoint = endPoint.TransformBy(transform);
         }
