@@ -69,8 +69,14 @@ namespace AecbExtendCommandLine
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.ToString());
+                ShowError(ex);
             }
+        }
+
+        // Kept apart so that the listing method names no WPF type (Mono cannot compile a method that does).
+        private static void ShowError(System.Exception ex)
+        {
+            MessageBox.Show(ex.ToString());
         }
 
         public IHintItem CreateHintItem(string name, object value)

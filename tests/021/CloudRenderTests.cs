@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Internal;
@@ -147,6 +148,15 @@ namespace Tests.P021
             Assert.True(service.EmailNotification.Values.Single());
         }
 
+        /// <summary>Each upload frees its connection: a second render in the session gets its own upload through.</summary>
+        [Fact]
+        public void TwoRenderOnlineInOneSessionBothRender()
+        {
+            var output = RunHost(service.BaseUrl, () => service.Renderings.Count == 4, renders: 2);
+            Assert.Equal(2, output.Split(new[] { "Rendering 2 view(s) of plan.dwg online." }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, service.Files.Count);
+        }
+
         [Fact]
         public void RenderOnlineReportsTheFailureWhenTheServiceIsStopped()
         {
@@ -156,7 +166,7 @@ namespace Tests.P021
             Assert.Contains("The drawing could not be rendered online", output);
         }
 
-        static string RunHost(string url, Func<bool> done, int seconds = 60)
+        static string RunHost(string url, Func<bool> done, int seconds = 60, int renders = 1)
         {
             var dir = Path.Combine(Path.GetTempPath(), "p021-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -177,12 +187,15 @@ namespace Tests.P021
                 host.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 host.BeginOutputReadLine();
                 host.BeginErrorReadLine();
-                host.StandardInput.WriteLine("RENDERONLINE");
-                host.StandardInput.WriteLine("Top, Front");
-                host.StandardInput.WriteLine("Yes");
-                host.StandardInput.Flush();
                 var until = DateTime.UtcNow.AddSeconds(seconds);
-                while (DateTime.UtcNow < until && !done() && !output.ToString().Contains(" online")) Thread.Sleep(100);
+                for (int i = 1; i <= renders; i++)
+                {
+                    host.StandardInput.WriteLine("RENDERONLINE");
+                    host.StandardInput.WriteLine("Top, Front");
+                    host.StandardInput.WriteLine("Yes");
+                    host.StandardInput.Flush();
+                    while (DateTime.UtcNow < until && !done() && Regex.Matches(output.ToString(), " online").Count < i) Thread.Sleep(100);
+                }
                 Thread.Sleep(500);
                 host.StandardInput.Close();
                 if (!host.WaitForExit(60000)) host.Kill();

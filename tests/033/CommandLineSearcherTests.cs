@@ -1,7 +1,5 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using AecbExtendCommandLine;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ViewModel.CommandLine;
@@ -10,8 +8,7 @@ using Xunit;
 
 namespace Tests.P033
 {
-    /// <summary>The "MEP" searcher. Its public listing ends in a WPF message box's catch, which Mono cannot
-    /// compile, so the lists are read through each sub searcher's own listing (what loads without WPF).</summary>
+    /// <summary>The "MEP" searcher, at the prompt and through its listing.</summary>
     public class CommandLineSearcherTests
     {
         private const string Drawing =
@@ -36,13 +33,16 @@ namespace Tests.P033
             return VerticalContentSearcherRegister.Searchers.Single(s => s.GetSearcherKey() == "MEP");
         }
 
-        private static List<NameValuePair> List(ICmdLineSearcher searcher)
+        private static List<NameValuePair> List(ICmdLineSearcher searcher) => searcher.GetNameValueCollection().ToList();
+
+        [Fact]
+        public void AWordOfADuctSystemListsItAtThePromptAndChoosingItRunsDuctAdd()
         {
-            var list = new List<NameValuePair>();
-            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            foreach (var sub in (IEnumerable)searcher.GetType().GetField("mSubSearcher", flags).GetValue(searcher))
-                sub.GetType().GetMethod("GetNameValueCollectionDirect", flags).Invoke(sub, new object[] { list, Host.Database });
-            return list;
+            Open();
+            var output = Host.Run("Supp", "1");
+            Assert.Contains("MEP - ", output);
+            Assert.Contains("1. Duct System : Supply", output);
+            Assert.Contains("DUCTADD: DuctSystem \"Supply\"", output);
         }
 
         [Fact]

@@ -113,8 +113,8 @@ namespace Autodesk.AutoCAD.WebServices.Clients.S3
                     requestStream.Write(contents, 0, bytesRead);
                 }
             }
-            // read the response to see if there is any error.
-            GetStorageResponse(request);
+            // read the response to see if there is any error; disposing it frees the connection.
+            using (GetStorageResponse(request)) { }
         }
 
 
