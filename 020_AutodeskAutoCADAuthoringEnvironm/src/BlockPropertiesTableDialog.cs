@@ -124,6 +124,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                 mMainGrid.KeyDown += new KeyEventHandler(mMainGrid_KeyDown);
                 mMainGrid.CellValidating += new DataGridViewCellValidatingEventHandler(mMainGrid_CellValidating);
                 mMainGrid.CellParsing += new DataGridViewCellParsingEventHandler(mMainGrid_CellParsing);
+                mMainGrid.CellValueChanged += new DataGridViewCellEventHandler(mMainGrid_CellValueChanged);
                 mMainGrid.ColumnAdded += new DataGridViewColumnEventHandler(mMainGrid_ColumnAdded);
                 mMainGrid.ColumnRemoved += new DataGridViewColumnEventHandler(mMainGrid_ColumnRemoved);
                 mMainGrid.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(mMainGrid_ColumnHeaderMouseClick);
@@ -484,6 +485,22 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                 e.ParsingApplied = true;
                 mMainGrid_Refresh(e.RowIndex);
             }
+        }
+
+        /// <summary>
+        /// A cell whose new text is not its table value was not parsed (Mono's grid raises no
+        /// CellParsing, and a value set directly skips it): it is parsed into the table here.
+        /// Loading, refreshing and parsing leave cells showing their table values.
+        /// </summary>
+        private void mMainGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= mTable.Rows.Count || e.ColumnIndex < 0) return;
+            DataGridViewCell cell = mMainGrid[e.ColumnIndex, e.RowIndex];
+            using (IParameter param = ((BlockPropertiesTableColumn)mMainGrid.Columns[e.ColumnIndex].Tag).Parameter)
+            {
+                if ((cell.Value ?? string.Empty).ToString() == ResultBufferToString(mTable.Rows[e.RowIndex][mMainGrid.Columns[e.ColumnIndex].DisplayIndex], param)) return;
+            }
+            mMainGrid_CellParsing(mMainGrid, new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, cell.Value ?? string.Empty, typeof(string), cell.InheritedStyle));
         }
 
         /// <summary>

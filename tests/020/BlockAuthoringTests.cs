@@ -26,10 +26,10 @@ namespace Tests.P020
 31 BlockParameterEntity Element=24
 32 Line StartPoint=0,0,0 EndPoint=10,0,0";
 
-        static void Start(bool inBlockEditor)
+        static void Start(bool inBlockEditor, string drawing = Drawing)
         {
             Host.Reset();
-            Host.OpenDrawingText(Drawing);
+            Host.OpenDrawingText(drawing);
             Host.Load(typeof(Commands).Assembly);
             if (inBlockEditor) Host.Run("BLOCKEDITOR", "1");
         }
@@ -142,6 +142,26 @@ namespace Tests.P020
             Host.DialogHandler = f => { Find<CheckBox>(f, "mMustMatch").Checked = true; return false; };
             Host.Run("BTABLE", "31");
             Assert.False(Get<BlockPropertiesTable>("24").MustMatch);
+        }
+
+        /// <summary>A typed value reaches the table whether the cell is set directly or through its edit (Mono's grid
+        /// raises no CellParsing); the column's parameter has no value set.</summary>
+        [Fact]
+        public void BtableStoresTypedValuesSetDirectlyOrThroughAnEdit()
+        {
+            Start(true, Drawing.Replace("ColumnList=25/", "ColumnList=21/"));
+            Host.DialogHandler = f =>
+            {
+                var grid = Find<DataGridView>(f, "mMainGrid");
+                grid[0, 0].Value = "450";
+                grid.CurrentCell = grid[0, 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "20";
+                grid.EndEdit();
+                return true;
+            };
+            Host.Run("BTABLE", "31");
+            Assert.Equal("450;20", Get<BlockPropertiesTable>("24").RowList);
         }
 
         [Fact]
