@@ -215,13 +215,12 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         /// </summary>
         private void BlockPropertiesTableDialog_Load(object sender, EventArgs e)
         {
+            // Mono's grid keeps the row it selected by itself beside the one selected here, even
+            // without MultiSelect, so the selection is cleared first.
+            mMainGrid.ClearSelection();
             if (mInitialActiveRowIndex >= 0 && mInitialActiveRowIndex < mMainGrid.Rows.Count)
             {
                 mMainGrid.Rows[mInitialActiveRowIndex].Selected = true;
-            }
-            else
-            {
-                mMainGrid.ClearSelection();
             }
         }
 

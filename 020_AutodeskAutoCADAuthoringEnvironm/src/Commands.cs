@@ -138,5 +138,84 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                     myT.Commit();
             }
         }
+
+        // The block properties table of a block reference (the dialog's help topic): the user picks one of its rows,
+        // with the row the reference matches now preselected, and the reference's properties take that row's values.
+        [CommandMethod("AcAeNetCommands", "BLOCKPROPERTIESTABLE", "BLOCKPROPERTIESTABLE", CommandFlags.Modal, "BLOCKPROPERTIESTABLE")]
+        public void BlockPropertiesTable()
+        {
+            Editor ed = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+            PromptEntityResult per = ed.GetEntity(new PromptEntityOptions(LocalResources.GetString("PromptSelectBlockReference")));
+            if (per.Status != PromptStatus.OK)
+                return;
+
+            Database db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+            using (Transaction myT = db.TransactionManager.StartTransaction())
+            {
+                BlockReference blockRef = myT.GetObject(per.ObjectId, OpenMode.ForWrite) as BlockReference;
+                AcAe.BlockPropertiesTable table = blockRef == null ? null : FindBlockPropertiesTable(myT, blockRef.DynamicBlockTableRecord);
+                if (table == null)
+                {
+                    ed.WriteMessage(LocalResources.GetString("ErrNoBTable"));
+                    return;
+                }
+
+                int activeRow = -1;
+                for (int row = 0; row < table.Rows.Count && activeRow < 0; row++)
+                    if (ApplyRow(table, row, blockRef, false)) activeRow = row;
+
+                BlockPropertiesTableDialog dlg = new BlockPropertiesTableDialog(table, false, activeRow, false);
+                if (Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowModalDialog(dlg) == System.Windows.Forms.DialogResult.OK && dlg.ActiveRowIndex >= 0)
+                {
+                    ApplyRow(table, dlg.ActiveRowIndex, blockRef, true);
+                    myT.Commit();
+                }
+            }
+        }
+
+        // The table in the evaluation graph of the block's enhanced-block dictionary, or null.
+        private static AcAe.BlockPropertiesTable FindBlockPropertiesTable(Transaction myT, ObjectId blockId)
+        {
+            BlockTableRecord btr = myT.GetObject(blockId, OpenMode.ForRead) as BlockTableRecord;
+            if (btr == null || btr.ExtensionDictionary.IsNull)
+                return null;
+            DBDictionary dict = (DBDictionary)myT.GetObject(btr.ExtensionDictionary, OpenMode.ForRead);
+            AcAe.EvalGraph graph = dict.Contains("ACAD_ENHANCEDBLOCK") ? myT.GetObject(dict.GetAt("ACAD_ENHANCEDBLOCK"), OpenMode.ForRead) as AcAe.EvalGraph : null;
+            if (graph == null)
+                return null;
+            foreach (uint nodeId in graph.GetAllNodes())
+            {
+                AcAe.BlockPropertiesTable table = graph.GetNode(nodeId, OpenMode.ForRead, myT) as AcAe.BlockPropertiesTable;
+                if (table != null)
+                    return table;
+            }
+            return null;
+        }
+
+        // Sets (apply) or compares (returns whether every property named by a column holds the row's value) the
+        // reference's properties with a row's values; an empty cell leaves its property as it is.
+        private static bool ApplyRow(AcAe.BlockPropertiesTable table, int row, BlockReference blockRef, bool apply)
+        {
+            bool matches = true;
+            for (int col = 0; col < table.Columns.Count; col++)
+            {
+                TypedValue[] values = table.Rows[row][col].AsArray();
+                if (values.Length == 0)
+                    continue;
+                using (AcAe.IParameter param = table.Columns[col].Parameter)
+                {
+                    foreach (DynamicBlockReferenceProperty prop in blockRef.DynamicBlockReferencePropertyCollection)
+                    {
+                        if (prop.PropertyName != param.Name)
+                            continue;
+                        if (apply)
+                            prop.Value = values[0].Value;
+                        else if (Convert.ToString(prop.Value, System.Globalization.CultureInfo.InvariantCulture) != Convert.ToString(values[0].Value, System.Globalization.CultureInfo.InvariantCulture))
+                            matches = false;
+                    }
+                }
+            }
+            return matches;
+        }
     }
 }

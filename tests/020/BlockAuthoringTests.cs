@@ -164,6 +164,28 @@ namespace Tests.P020
             Assert.Equal("450;20", Get<BlockPropertiesTable>("24").RowList);
         }
 
+        /// <summary>Outside the block editor a block reference's table is a picker: the reference's row is preselected,
+        /// and OK gives the reference the chosen row's values.</summary>
+        [Fact]
+        public void BlockPropertiesTablePreselectsTheReferencesRowAndAppliesTheChosenOne()
+        {
+            Start(false, Drawing.Replace("20 EvalGraph", "40 BlockTableRecord Name=Bolt\n41 DBDictionary Owner=40\n20 EvalGraph Owner=41 Key=ACAD_ENHANCEDBLOCK")
+                + "\n50 BlockReference BlockTableRecord=40 DynamicProperties=\"Distance2=10;Other=x\"");
+            int preselected = -2;
+            Host.DialogHandler = f =>
+            {
+                var grid = Find<DataGridView>(f, "mMainGrid");
+                preselected = ((BlockPropertiesTableDialog)f).ActiveRowIndex;
+                grid.CurrentCell = grid[0, 0];   // as a click on the row
+                Find<Button>(f, "mOkBtn").PerformClick();
+                return true;
+            };
+            Host.Run("BLOCKPROPERTIESTABLE", "50");
+            Assert.Equal(1, preselected);
+            Assert.Equal("Distance2=5;Other=x", Get<BlockReference>("50").DynamicProperties);
+            Assert.Contains("not a block reference with a block properties table", Host.Run("BLOCKPROPERTIESTABLE", "32"));
+        }
+
         [Fact]
         public void AddPropertiesOffersOnlyUnusedParametersAndAnAngleColumnStoresRadians()
         {

@@ -84,5 +84,36 @@ namespace Autodesk.AutoCAD.DatabaseServices
         // added for part 006
         private Scale3d m_scaleFactors = new Scale3d(1);
         public Scale3d ScaleFactors { get => m_scaleFactors; set { AssertWriteEnabled(); m_scaleFactors = value; } }
+
+        // added for part 020: a dynamic block's insert. Its block is its dynamic block (no anonymous copies here), and
+        // its dynamic properties are named values, in the drawing text DynamicProperties="Name=value;..."
+        private System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> dynamicProperties = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>>();
+        public ObjectId DynamicBlockTableRecord => blockTableRecord;
+        public DynamicBlockReferencePropertyCollection DynamicBlockReferencePropertyCollection => new DynamicBlockReferencePropertyCollection(this, dynamicProperties.Count);
+
+        internal string DynamicPropertyName(int index) => dynamicProperties[index].Key;
+        internal object GetDynamicValue(int index) => dynamicProperties[index].Value;
+        internal void SetDynamicValue(int index, object value)
+        {
+            AssertWriteEnabled();
+            dynamicProperties[index] = new System.Collections.Generic.KeyValuePair<string, object>(dynamicProperties[index].Key, value);
+        }
+
+        public string DynamicProperties
+        {
+            get => string.Join(";", dynamicProperties.ConvertAll(p => p.Key + "=" + (p.Value is System.IFormattable f ? f.ToString(null, System.Globalization.CultureInfo.InvariantCulture) : p.Value)));
+            set
+            {
+                AssertWriteEnabled();
+                dynamicProperties.Clear();
+                foreach (var item in (value ?? "").Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    var pair = item.Split(new[] { '=' }, 2);
+                    object v = pair.Length < 2 ? "" : pair[1];
+                    if (double.TryParse((string)v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var number)) v = number;
+                    dynamicProperties.Add(new System.Collections.Generic.KeyValuePair<string, object>(pair[0], v));
+                }
+            }
+        }
     }
 }
