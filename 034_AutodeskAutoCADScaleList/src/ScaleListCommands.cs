@@ -13,5 +13,14 @@ namespace Autodesk.AutoCAD.ScaleList
       using (ScaleListForm form = new ScaleListForm(false, measurement))
         Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(form);
     }
+
+    /// <summary>Opens the default scale lists (imperial and metric), the drawing's MEASUREMENT's one shown first.</summary>
+    [CommandMethod("DEFAULTSCALELIST", CommandFlags.Modal)]
+    public static void DefaultScaleList()
+    {
+      int measurement = Convert.ToInt32(Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("MEASUREMENT"));
+      using (ScaleListForm form = new ScaleListForm(true, measurement))
+        Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(form);
+    }
   }
 }

@@ -131,6 +131,32 @@ namespace Tests.P034
         }
 
         [Fact]
+        public void DefaultScaleListKeepsAnAddedScaleForItsNextOpeningAndLeavesTheDrawing()
+        {
+            Open();
+            string[] reopened = null;
+            Host.DialogHandler = form =>
+            {
+                if (form is ScaleListAdd) return Entry(form, "1:7", "1", "7");
+                Find<Button>(form, "Add").PerformClick();
+                Find<Button>(form, "OK").PerformClick();
+                return true;
+            };
+            Host.Run("DEFAULTSCALELIST");
+            Host.DialogHandler = form =>
+            {
+                reopened = Find<ListBox>(form, "ScaleListBox").Items.Cast<string>().ToArray();
+                Select(form, "1:7");   // deleted again: the other tests see the built-in lists
+                Find<Button>(form, "Delete").PerformClick();
+                Find<Button>(form, "OK").PerformClick();
+                return true;
+            };
+            Host.Run("DEFAULTSCALELIST");
+            Assert.Contains("1:7", reopened);
+            Assert.Equal(new[] { "1:1=1/1", "1:2=1/2", "1:50=1/50" }, DrawingScales());
+        }
+
+        [Fact]
         public void InDefaultListsASharedNameCountsAsReferencedOnlyWithAnotherRatio()
         {
             Open();
