@@ -76,6 +76,29 @@ namespace Tests.P036
         }
 
         [Fact]
+        public void AdvancedShowsAndHidesTheIdentificationRow()
+        {
+            Open();
+            var heights = new List<int>();
+            Host.DialogHandler = form =>
+            {
+                var advanced = (Button)form.Controls.Find("AdvancedBtn", true).Single();
+                var panel = form.Controls.Find("panel2", true).Single();
+                heights.Add(panel.Height);
+                advanced.PerformClick();
+                form.PerformLayout();
+                heights.Add(panel.Height);
+                advanced.PerformClick();
+                heights.Add((int)((TableLayoutPanel)form.Controls.Find("LayerOut", true).Single()).RowStyles[3].Height);
+                return false;
+            };
+            Host.Run("AUTODESKCONNECTIONPOINT", "20");
+            Assert.Equal(0, heights[0]);
+            Assert.True(heights[1] > 50);
+            Assert.Equal(0, heights[2]);
+        }
+
+        [Fact]
         public void PickingALineOpensNoEditor()
         {
             Open();
