@@ -28,7 +28,8 @@ drive.AddListDrive("contoso.test,01234567-89ab-cdef-0123-456789abcdef,fedcba98-7
     "00112233-4455-6677-8899-aabbccddeeff", "DRIVE1");
 drive.AddItem("DRIVE1", "Plans/level 1.dwg", "ITEM1");
 
-// Sign-in is not rebuilt: the token is made here, and the shared client is pointed at the local drive.
-AcCloudStorage.OneDriveService.GetAuthenticatedClient(token).BaseUrl = drive.BaseUrl;
+// Sign-in is not rebuilt: the token is made here. The setting CLOUD_DRIVE_URL points the client at the
+// local drive (set here, as its port is only known now; a caller in another process sets it in its environment).
+Environment.SetEnvironmentVariable("CLOUD_DRIVE_URL", drive.BaseUrl);
 Console.WriteLine(AcCloudStorage.OneDriveService.GeneratePath(ini, "lib", "Plans/level 1.dwg", token));
 drive.Dispose();

@@ -6,7 +6,8 @@ namespace Microsoft.Graph
 {
     /// <summary>
     /// Entry point of the request builders: every request goes to BaseUrl, authenticated by
-    /// AuthenticationProvider at the time it is sent.
+    /// AuthenticationProvider at the time it is sent. The setting CLOUD_DRIVE_URL (environment),
+    /// when given, replaces the caller's address, e.g. to reach the loopback drive (stubs/CloudDriveServer).
     /// </summary>
     public class GraphServiceClient
     {
@@ -14,7 +15,7 @@ namespace Microsoft.Graph
 
         public GraphServiceClient(string baseUrl, IAuthenticationProvider authenticationProvider)
         {
-            BaseUrl = baseUrl;
+            BaseUrl = System.Environment.GetEnvironmentVariable("CLOUD_DRIVE_URL") ?? baseUrl;
             AuthenticationProvider = authenticationProvider;
         }
 
