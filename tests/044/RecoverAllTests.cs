@@ -36,7 +36,7 @@ namespace Tests.P044
         {
             System.Collections.Generic.Dictionary<string, string> reported = null;
             Host.DialogHandler = f => { reported = Field<RecoverEngine>(f, "engine_").XrefFullPaths; return true; };
-            var output = Host.Run(command, host);
+            var output = Host.Run(command, "Continue", host);
 
             Assert.True(File.Exists(Path.ChangeExtension(host, ".bak")), output);
             Assert.True(File.Exists(Path.ChangeExtension(host, ".adt")));
@@ -48,13 +48,15 @@ namespace Tests.P044
             Assert.Equal((short)0, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("AUDITCTL"));
         }
 
-        [Fact]
-        public void CancellingTheFilePromptChangesNothing()
+        [Theory]
+        [InlineData("")]       // the warning's default (Continue), then end of input cancels the file prompt
+        [InlineData("Cancel")] // the warning's Cancel: the drawing typed next is not recovered
+        public void CancellingTheWarningOrTheFilePromptChangesNothing(string button)
         {
             bool shown = false;
             Host.DialogHandler = f => shown = true;
             var before = File.ReadAllText(host);
-            Host.Run("RECOVERALL");
+            Host.Run(button == "" ? new[] { "RECOVERALL" } : new[] { "RECOVERALL", button, host });
             Assert.False(shown);
             Assert.Equal(before, File.ReadAllText(host));
             Assert.Empty(Directory.GetFiles(dir, "*.adt"));

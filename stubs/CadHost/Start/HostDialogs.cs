@@ -79,6 +79,12 @@ namespace CadHost
             {
                 if (known.Contains(other) || !other.Visible || !other.Modal) continue;
                 known.Add(other);
+                // Mono shows the same form again for the next file dialog: it is off the list once it closes, and
+                // its last result is cleared when it shows again (as the real runtime's ShowDialog does)
+                FormClosedEventHandler closed = null;
+                closed = (s, e) => { other.FormClosed -= closed; known.Remove(other); };
+                other.FormClosed += closed;
+                dialogResultField?.SetValue(other, DialogResult.None);
                 if (MessageBoxText(other) is string text)
                     Write("\n" + other.Text + ": " + text + "\n");
                 bool accept = false;

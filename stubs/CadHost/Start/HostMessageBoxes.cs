@@ -1,7 +1,8 @@
 // Part of the host stand-in (not the real host): commands' local names; the start's output; a message box that a part shows (System.Windows.Forms.
-// MessageBox) that nothing answers within half a second is printed at the prompt and closed, as if its first
-// button were pressed, so that a job run from standard input or a test does not wait on a window nobody sees.
+// MessageBox) that nothing answers within half a second is printed at the prompt with its buttons, and the
+// typed line presses one (its text or a start of it); Enter or end of input presses the default (focused) one.
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -30,9 +31,17 @@ namespace CadHost
                     {
                         grace.Stop(); grace.Dispose(); pendingMessageBoxes.Remove(form);
                         if (form.IsDisposed || !form.Visible || form.DialogResult != DialogResult.None) return;
-                        WritePrompt("[" + form.Text + "] " + MessageBoxText(form) + "\n");
-                        form.DialogResult = DialogResult.OK;
-                        form.Close();
+                        var buttons = All(form).OfType<Button>().ToList();
+                        var pressed = form.ActiveControl as Button ?? form.AcceptButton as Button ?? buttons.FirstOrDefault();
+                        WritePrompt("[" + form.Text + "] " + MessageBoxText(form) + "\n" + string.Join("/", buttons.Select(b => b.Text)) + " <" + pressed?.Text + ">: ");
+                        for (var line = ReadLine()?.Trim(); !string.IsNullOrEmpty(line); line = ReadLine()?.Trim())
+                        {
+                            var typed = buttons.Where(b => b.Text.Replace("&", "").StartsWith(line, StringComparison.OrdinalIgnoreCase)).ToList();
+                            if (typed.Count == 1) { pressed = typed[0]; break; }
+                            WritePrompt(string.Join("/", buttons.Select(b => b.Text)) + " <" + pressed?.Text + ">: ");
+                        }
+                        if (pressed != null) pressed.PerformClick();
+                        if (!form.IsDisposed && form.Visible && form.DialogResult == DialogResult.None) { form.DialogResult = DialogResult.OK; form.Close(); }
                     };
                     grace.Start();
                     break;

@@ -13,8 +13,8 @@ namespace Autodesk.Windows
 
         public static HideableDialogSettingsDictionary HideableDialogSettingsDictionary { get; } = new HideableDialogSettingsDictionary();
     
-        // ---- dialogs of the host's dialog source (the stand-in shows none: it prints the dialog and answers its
-        // default button) ----
+        // ---- dialogs of the host's dialog source (the stand-in shows none: it prints the dialog and asks for
+        // the button) ----
         public string WindowTitle { get; set; }
         public string MainInstruction { get; set; }
         public int DefaultButton { get; set; }
@@ -31,8 +31,9 @@ namespace Autodesk.Windows
             return dialog;
         }
 
-        /// <summary>The owner is a window handle or a form (or null). A dialog of the table above is printed and
-        /// answers its default button; one named by a string id asks for the button (see ShowAsking).</summary>
+        /// <summary>The owner is a window handle or a form (or null). A dialog of the table above is printed; with
+        /// more than one button it asks for the button's id or text (Enter or end of input: the default). One
+        /// named by a string id asks for the button (see ShowAsking).</summary>
         public int Show(object owner)
         {
             if (DialogId != null) return ShowAsking();
@@ -40,8 +41,18 @@ namespace Autodesk.Windows
             Callback?.Invoke(active, new TaskDialogCallbackArgs { Notification = TaskDialogNotification.Created }, null);
             CadHost.Host.Write("\n" + WindowTitle + ": " + MainInstruction + "\n");
             foreach (var b in Buttons) CadHost.Host.Write("  [" + b.Item1 + "] " + b.Item2 + (b.Item1 == DefaultButton ? " (default)" : "") + "\n");
-            Callback?.Invoke(active, new TaskDialogCallbackArgs { Notification = TaskDialogNotification.ButtonClicked, ButtonId = DefaultButton }, null);
-            return DefaultButton;
+            int button = DefaultButton;
+            while (Buttons.Count > 1)
+            {
+                CadHost.Host.WritePrompt("Button id <" + DefaultButton + ">: ");
+                var line = CadHost.Host.ReadLine()?.Trim();
+                if (string.IsNullOrEmpty(line)) break;
+                var chosen = Buttons.Find(b => b.Item1.ToString() == line || string.Equals(b.Item2, line, System.StringComparison.OrdinalIgnoreCase));
+                if (chosen != null) { button = chosen.Item1; break; }
+                CadHost.Host.Write("No button " + line + "\n");
+            }
+            Callback?.Invoke(active, new TaskDialogCallbackArgs { Notification = TaskDialogNotification.ButtonClicked, ButtonId = button }, null);
+            return button;
         }
 
         /// <summary>A dialog of the host's task-dialog file, by its id (the stand-in has no such file: the id
