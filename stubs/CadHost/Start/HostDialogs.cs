@@ -1,8 +1,10 @@
 // Part of the host stand-in (not the real host): modal dialogs. A WinForms form is shown for real (under
 // Xvfb). Once it is shown, Host.DialogHandler drives it (a test sets controls, clicks buttons); when the
 // handler returns with the form still open, true closes it with OK and false with Cancel. Without a handler the
-// form is printed and input lines drive it: "name=value" sets a control, "click name" clicks a button, an
-// empty line or end of input closes it (Cancel). WPF does not run here: a WPF window is reported, not shown.
+// form is printed and input lines drive it: "name=value" sets a control, "click name" clicks a button or a tool
+// strip item, an empty line or end of input closes it (Cancel). "grid=row:value" sets the last cell of the row
+// whose first cell shows that name, as a user's edit does; a read-only cell is refused. WPF does not run here: a
+// WPF window is reported, not shown.
 // Other forms that open while a dialog is up (a message box, a file dialog the part shows itself) are handed to
 // the handler (or the input) the same way; their unnamed controls are reached by their text or as TypeN
 // (e.g. ComboBox1, the first combo box).
@@ -131,6 +133,7 @@ namespace CadHost
                     // As a user's click: the button takes the focus first, which validates the control left.
                     if (target is Button b) { b.Focus(); if (ActiveLeaf(form) == b || !b.CanSelect) b.PerformClick(); }
                     else if (target != null) target.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(target, new object[] { EventArgs.Empty });
+                    else if (FindItem(form, line.Substring(6).Trim()) is ToolStripItem item) { if (item.Enabled) item.PerformClick(); else Write(item.Name + " is disabled\n"); }
                     else Write("No control " + line.Substring(6).Trim() + "\n");
                     Application.DoEvents();
                     continue;
@@ -149,6 +152,12 @@ namespace CadHost
         private static Control Find(Form form, string name) =>
             form.Controls.Find(name, true).FirstOrDefault() ?? All(form).FirstOrDefault(c => c.Text == name && (c is ButtonBase))
             ?? All(form).FirstOrDefault(c => TypeIndexName(c) == name);
+
+        private static ToolStripItem FindItem(Form form, string name) =>
+            All(form).OfType<ToolStrip>().SelectMany(s => Items(s.Items)).FirstOrDefault(i => i.Name == name || i.Text == name);
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items) =>
+            items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? Items(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
         private static string TypeIndexName(Control c)
         {
@@ -185,7 +194,19 @@ namespace CadHost
                     int colon = value.IndexOf(':');
                     var row = colon < 0 ? null : grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[0].FormattedValue?.ToString() == value.Substring(0, colon).Trim());
                     if (row == null) { Write("No row " + (colon < 0 ? value : value.Substring(0, colon)) + "\n"); break; }
-                    row.Cells[row.Cells.Count - 1].Value = value.Substring(colon + 1).Trim();
+                    var cell = row.Cells[row.Cells.Count - 1];
+                    if (cell.ReadOnly || row.ReadOnly || cell.OwningColumn.ReadOnly || grid.ReadOnly) Write("The cell is read-only\n");
+                    else EditCell(grid, cell, value.Substring(colon + 1).Trim());
+                    break;
+                case DataGrid table:
+                    // the same for the old grid, through its column style (the part's own parsing)
+                    colon = value.IndexOf(':');
+                    int at = -1;
+                    for (int r = 0; colon >= 0 && at < 0 && r < GridRows(table); r++) if (table[r, 0]?.ToString() == value.Substring(0, colon).Trim()) at = r;
+                    if (at < 0) { Write("No row " + (colon < 0 ? value : value.Substring(0, colon)) + "\n"); break; }
+                    int last = GridColumns(table) - 1;
+                    if (table.ReadOnly || table.TableStyles.Count > 0 && (table.TableStyles[0].ReadOnly || table.TableStyles[0].GridColumnStyles[last].ReadOnly)) Write("The cell is read-only\n");
+                    else table[at, last] = value.Substring(colon + 1).Trim();
                     break;
                 case ListView view:
                     // the items named (comma-separated) are checked (a list with check boxes) or selected, the others not
@@ -199,6 +220,52 @@ namespace CadHost
                 default: control.Text = value; break;
             }
         }
+
+        /// <summary>As a user's edit: the cell becomes current and the grid hears the events of an edit in the
+        /// runtime's order (begin edit, validating, parsing, the value, validated, end edit), so that the
+        /// dialog's own checks and parsing run; a cancelled one refuses the value. Mono's own edit can't be used:
+        /// it raises no CellParsing, marks no cell dirty, and its combo box editor clears the cell.</summary>
+        private static void EditCell(DataGridView grid, DataGridViewCell cell, string text)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            var dirty = typeof(DataGridView).GetField("isCurrentCellDirty", flags);
+            void Raise(string name, EventArgs e) => typeof(DataGridView).GetMethod(name, flags).Invoke(grid, new object[] { e });
+            grid.CurrentCell = cell;
+            var begin = new DataGridViewCellCancelEventArgs(cell.ColumnIndex, cell.RowIndex);
+            Raise("OnCellBeginEdit", begin);
+            if (begin.Cancel) { Write("The cell cannot be edited\n"); return; }
+            var old = cell.Value;
+            dirty?.SetValue(grid, true);
+            var validating = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), flags, null, new object[] { cell.ColumnIndex, cell.RowIndex, text }, null);
+            Raise("OnCellValidating", validating);
+            if (!validating.Cancel)
+            {
+                var parsing = new DataGridViewCellParsingEventArgs(cell.RowIndex, cell.ColumnIndex, text, cell.ValueType, cell.InheritedStyle);
+                Raise("OnCellParsing", parsing);
+                // a value that the checks set themselves is kept
+                if (parsing.ParsingApplied) cell.Value = parsing.Value;
+                else if (Equals(cell.Value, old) && ParseCell(cell, text) is object value) cell.Value = value;
+                Raise("OnCellValidated", new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex));
+            }
+            else Write("The value " + text + " is refused\n");
+            dirty?.SetValue(grid, false);
+            Raise("OnCellEndEdit", new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex));
+        }
+
+        /// <summary>The value of the text; a combo box cell's is the value of the item that shows the text (none:
+        /// null, the cell keeps its value).</summary>
+        private static object ParseCell(DataGridViewCell cell, string text)
+        {
+            if (!(cell is DataGridViewComboBoxCell combo)) return cell.ParseFormattedValue(text, cell.InheritedStyle, null, null);
+            object Member(object item, string name) => string.IsNullOrEmpty(name) ? item : System.ComponentModel.TypeDescriptor.GetProperties(item)[name]?.GetValue(item);
+            return ((combo.DataSource as System.Collections.IList) ?? combo.Items).Cast<object>().Where(i => Member(i, combo.DisplayMember)?.ToString() == text).Select(i => Member(i, combo.ValueMember)).FirstOrDefault();
+        }
+
+        private static CurrencyManager Rows(DataGrid table) => (CurrencyManager)table.BindingContext[table.DataSource, table.DataMember];
+
+        private static int GridRows(DataGrid table) => table.DataSource == null ? 0 : Rows(table).Count;
+
+        private static int GridColumns(DataGrid table) => table.TableStyles.Count > 0 ? table.TableStyles[0].GridColumnStyles.Count : Rows(table).GetItemProperties().Count;
 
         private static void Describe(Control parent, string indent)
         {
@@ -215,12 +282,16 @@ namespace CadHost
                     line += " items: " + string.Join(" | ", items.Cast<object>().Select(l.GetItemText)) + " selected: " + l.SelectedIndex;
                 }
                 if (c is DataGridView grid)
-                    line += " rows: " + string.Join(" | ", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].FormattedValue + ": " + r.Cells[r.Cells.Count - 1].FormattedValue));
+                    line += " rows: " + string.Join(" | ", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (r.Cells.Count > 1 ? r.Cells[0].FormattedValue + ": " : "") + r.Cells[r.Cells.Count - 1].FormattedValue));
+                if (c is DataGrid table)
+                    line += " rows: " + string.Join(" | ", Enumerable.Range(0, GridRows(table)).Select(r => (GridColumns(table) > 1 ? table[r, 0] + ": " : "") + table[r, GridColumns(table) - 1]));
+                if (c is ToolStrip strip)
+                    line += " items: " + string.Join(" | ", Items(strip.Items).Where(i => !(i is ToolStripSeparator)).Select(i => i.Name + " \"" + i.Text + "\"" + (i.Enabled ? "" : " (disabled)")));
                 if (c is ListView view)
                     line += " items: " + string.Join(" | ", view.Items.Cast<ListViewItem>().Select(i => (view.CheckBoxes ? (i.Checked ? "[x] " : "[ ] ") : "") + i.Text));
                 if (!c.Enabled) line += " (disabled)";
                 Write(line + "\n");
-                if (c.Controls.Count > 0 && !(c is ListControl) && !(c is DataGridView)) Describe(c, indent + "  ");
+                if (c.Controls.Count > 0 && !(c is ListControl) && !(c is DataGridView) && !(c is DataGrid)) Describe(c, indent + "  ");
             }
         }
     }
