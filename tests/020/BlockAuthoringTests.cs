@@ -198,6 +198,31 @@ namespace Tests.P020
             Assert.DoesNotContain("user1", CadHost.DrawingText.Write(Host.Database));
         }
 
+        // Typed lines at the prompt: a cell edit, a tool strip button, the task dialogs' buttons.
+        [Fact]
+        public void TypedLinesDeleteADuplicateRowAndSaveATableWithErrorsOnlyWhenTold()
+        {
+            Start(true);
+            var output = Host.Run("BTABLE", "31", "mMainGrid=10.0000:x", "mMainGrid=10.0000:5", "click mAuditBtn", "Delete the row", "click mOkBtn");
+            Assert.Contains("mAuditBtn \"Audit\"", output);
+            Assert.Contains("The value x is refused", output);
+            Assert.Equal("5", Get<BlockPropertiesTable>("24").RowList);
+
+            Start(true);
+            output = Host.Run("BTABLE", "31", "mMainGrid=10.0000:5", "click mOkBtn", "", "click mOkBtn", "3101");
+            Assert.Contains("Button id <2>", output);
+            Assert.Equal("5;5", Get<BlockPropertiesTable>("24").RowList);
+        }
+
+        [Fact]
+        public void ARangeTypedIntoALookupCellIsSaved()
+        {
+            Start(true);
+            var output = Host.Run("BLOOKUPTABLE", "30", "InputGrid=10:[150,250]", "click OkBtn");
+            Assert.Contains("InputGrid LookupGrid rows: 5 | 10", output);
+            Assert.Equal("5|Small|[150,250]|Large", Get<BlockLookupAction>("23").Cells);
+        }
+
         [Fact]
         public void BesettingsEndsInAWindowThatIsNotShown()
         {

@@ -48,5 +48,22 @@ namespace Tests.P021
             Assert.True(saved);
             File.Delete(path);
         }
+
+        [Fact]
+        public void RenderOnlineStopsWhenTheSavePromptIsCancelledAtTheCommandLine()
+        {
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, "10 Line StartPoint=0,0,0 EndPoint=10,0,0\n");
+            Host.Reset();
+            Host.OpenDocument(path, false);
+            Host.Load(typeof(FileSaveImp).Assembly);
+            Autodesk.AutoCAD.ApplicationServices.Core.Application.SetSystemVariable("DBMOD", (short)1);
+            File.WriteAllText(path, "");
+            var output = Host.Run("RENDERONLINE", "Top", "No", "Cancel");
+            Assert.Contains("OK/Cancel <OK>: Cancel", output);
+            Assert.DoesNotContain("qsave", output);
+            Assert.Equal("", File.ReadAllText(path));
+            File.Delete(path);
+        }
     }
 }

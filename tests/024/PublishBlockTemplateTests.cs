@@ -112,6 +112,25 @@ namespace Tests.P024
             Assert.Contains("<Drawing>pumps.dwg</Drawing>", template);
         }
 
+        /// <summary>Typed lines: Mono shows the same file dialog form for the second Add. The drawings are picked
+        /// in the temporary folder itself, which Mono's file dialog keeps as the next one's start (it must last).</summary>
+        [Fact]
+        public void TypedLinesAddTwoDrawingsOneAfterTheOtherAndScanBoth()
+        {
+            string pumps = Path.Combine(Path.GetTempPath(), Path.GetFileName(dir) + "-pumps.dwg"), tanks = pumps.Replace("pumps", "tanks");
+            File.Copy(Path.Combine(dir, "pumps.dwg"), pumps, true);
+            File.WriteAllText(tanks, "10 BlockTableRecord Name=TANK\n20 BlockReference BlockTableRecord=10 Position=0,0,0\n");
+            try
+            {
+                Host.Run("PUBLISHBLOCKTEMPLATE", "click AddButton", "ComboBox2=" + pumps, "click Open", "click AddButton",
+                    "ComboBox2=" + tanks, "click Open", "click ScanBlksButton", "BlksListView=PUMP,TANK", "click BlkTmplSaveButton", Path.Combine(dir, "both"));
+            }
+            finally { File.Delete(pumps); File.Delete(tanks); }
+            var template = File.ReadAllText(Path.Combine(dir, "both.dxe"));
+            Assert.Contains("<Type GlobalName=\"PUMP\"", template);
+            Assert.Contains("<Type GlobalName=\"TANK\"", template);
+        }
+
         [Fact]
         public void ExcludingBlocksWithoutAttributesAndRemovingADrawingNarrowTheLists()
         {

@@ -22,10 +22,10 @@ namespace Tests.P036
             "21 BlockReference BlockTableRecord=10 Position=5,0,0 XData=\"" + Data + "|1000:Pipe Units|1000:Imperial|1000:Pipe Size|1000:2\"\n" +
             "30 Line StartPoint=0,0,0 EndPoint=10,0,0\n";
 
-        private static void Open()
+        private static void Open(string more = "")
         {
             Host.Reset();
-            Host.OpenDrawingText(Drawing);
+            Host.OpenDrawingText(Drawing + more);
             Host.Load(typeof(ConnectorUtils).Assembly);
         }
 
@@ -73,6 +73,19 @@ namespace Tests.P036
             Host.Run("AUTODESKCONNECTIONPOINT", "21");
             Assert.Contains(sizes, s => s.ValueMember == "1/2" && s.DisplayMember == "1/2 \"");
             Assert.Equal("2", Properties(0x21)["Pipe Size"]);
+        }
+
+        /// <summary>Typed lines; 41 is a connector inside the external reference XR, inserted as 50.</summary>
+        [Theory]
+        [InlineData(0x20, 0x20, "65")]
+        [InlineData(0x50, 0x41, "50")]
+        public void ATypedSizeIsStoredUnlessTheConnectorIsInAnXref(long picked, long connector, string size)
+        {
+            Open("40 BlockTableRecord Name=XR IsFromExternalReference=true PathName=xr.txt\n" +
+                "41 BlockReference Owner=40 BlockTableRecord=10 XData=\"" + Data + "|1000:Pipe Size|1000:50\"\n50 BlockReference BlockTableRecord=40\n");
+            var output = Host.Run("AUTODESKCONNECTIONPOINT", picked.ToString("X"), "_myDataGridView=Pipe Size:65", "click buttonOK");
+            Assert.Equal(size == "50", output.Contains("The cell is read-only"));
+            Assert.Equal(size, Properties(connector)["Pipe Size"]);
         }
 
         [Fact]

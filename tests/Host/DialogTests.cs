@@ -28,8 +28,26 @@ namespace Tests.HostStart
         }
     }
 
+    public class MessageBoxTests
+    {
+        [Fact]
+        public void AMessageBoxIsAnsweredByATypedButtonOrEnterForTheDefault()
+        {
+            CadHost.Host.Reset();
+            CadHost.Host.Load(typeof(DialogTests).Assembly);
+            var output = CadHost.Host.Run("TSTMSGBOX", "c", "TSTMSGBOX", "");
+            Assert.Contains("Yes/No/Cancel <No>", output);
+            Assert.Contains("Answer Cancel", output);
+            Assert.Contains("Answer No", output);
+        }
+    }
+
     public class DialogTestCommands
     {
+        [CommandMethod("TSTMSGBOX")]
+        public static void ShowMessageBox() => Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage("\nAnswer " +
+            MessageBox.Show("Save?", "Test", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) + "\n");
+
         [CommandMethod("TSTDIALOG")]
         public static void ShowDialog()
         {
