@@ -88,7 +88,7 @@ namespace Tests.HostStart
             File.WriteAllText(Path.Combine(dir, "sub", "detail.txt"), "10 Line StartPoint=0,0,0 EndPoint=5,5,0\n");
             Host.Load(typeof(Autodesk.AutoCAD.RecoverAll.Commands).Assembly);
             Host.DialogHandler = f => true;
-            Host.Run("RECOVERALL", Path.Combine(dir, "top.txt"));
+            Host.Run("RECOVERALL", "Continue", Path.Combine(dir, "top.txt"));
             Assert.True(File.Exists(Path.Combine(dir, "sub", "detail.adt")));
         }
     }
