@@ -171,17 +171,9 @@ namespace Tests.P020
         {
             Start(false, Drawing.Replace("20 EvalGraph", "40 BlockTableRecord Name=Bolt\n41 DBDictionary Owner=40\n20 EvalGraph Owner=41 Key=ACAD_ENHANCEDBLOCK")
                 + "\n50 BlockReference BlockTableRecord=40 DynamicProperties=\"Distance2=10;Other=x\"");
-            int preselected = -2;
-            Host.DialogHandler = f =>
-            {
-                var grid = Find<DataGridView>(f, "mMainGrid");
-                preselected = ((BlockPropertiesTableDialog)f).ActiveRowIndex;
-                grid.CurrentCell = grid[0, 0];   // as a click on the row
-                Find<Button>(f, "mOkBtn").PerformClick();
-                return true;
-            };
-            Host.Run("BLOCKPROPERTIESTABLE", "50");
-            Assert.Equal(1, preselected);
+            // OK alone keeps the preselected row (with none selected OK is disabled and the dialog would take LIST)
+            Assert.Contains("DynamicProperties=Distance2=10;Other=x", Host.Run("BLOCKPROPERTIESTABLE", "50", "click mOkBtn", "LIST 50"));
+            Host.Run("BLOCKPROPERTIESTABLE", "50", "mMainGrid=5.0000", "click mOkBtn");
             Assert.Equal("Distance2=5;Other=x", Get<BlockReference>("50").DynamicProperties);
             Assert.Contains("not a block reference with a block properties table", Host.Run("BLOCKPROPERTIESTABLE", "32"));
         }

@@ -3,8 +3,8 @@
 // handler returns with the form still open, true closes it with OK and false with Cancel. Without a handler the
 // form is printed and input lines drive it: "name=value" sets a control, "click name" clicks a button or a tool
 // strip item, an empty line or end of input closes it (Cancel). "grid=row:value" sets the last cell of the row
-// whose first cell shows that name, as a user's edit does; a read-only cell is refused. WPF does not run here: a
-// WPF window is reported, not shown.
+// whose first cell shows that name, as a user's edit does; a read-only cell is refused; "grid=row" makes that row
+// current, as a user's click on it does. WPF does not run here: a WPF window is reported, not shown.
 // Other forms that open while a dialog is up (a message box, a file dialog the part shows itself) are handed to
 // the handler (or the input) the same way; their unnamed controls are reached by their text or as TypeN
 // (e.g. ComboBox1, the first combo box).
@@ -190,10 +190,11 @@ namespace CadHost
                     else if (l is ComboBox combo) combo.Text = value;
                     break;
                 case DataGridView grid:
-                    // "row name:value" sets the last cell of the row whose first cell shows that name
+                    // "row name:value" sets the last cell of the row whose first cell shows that name; "row name" selects the row
                     int colon = value.IndexOf(':');
-                    var row = colon < 0 ? null : grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[0].FormattedValue?.ToString() == value.Substring(0, colon).Trim());
+                    var row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[0].FormattedValue?.ToString() == (colon < 0 ? value : value.Substring(0, colon)).Trim());
                     if (row == null) { Write("No row " + (colon < 0 ? value : value.Substring(0, colon)) + "\n"); break; }
+                    if (colon < 0) { grid.CurrentCell = row.Cells[0]; break; }   // as a click on it: the row becomes current
                     var cell = row.Cells[row.Cells.Count - 1];
                     if (cell.ReadOnly || row.ReadOnly || cell.OwningColumn.ReadOnly || grid.ReadOnly) Write("The cell is read-only\n");
                     else EditCell(grid, cell, value.Substring(colon + 1).Trim());
