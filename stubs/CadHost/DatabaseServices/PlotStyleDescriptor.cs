@@ -6,5 +6,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public PlotStyleDescriptor(ObjectId id, PlotStyleNameType type) { PlotStyleNameId = id; Type = type; }
         public ObjectId PlotStyleNameId { get; }
         public PlotStyleNameType Type { get; }
+
+        /// <summary>By layer, by block, the default, or the named style's id.</summary>
+        public override string ToString() => Type == PlotStyleNameType.PlotStyleNameById ? PlotStyleNameId.ToString() : Type.ToString();
     }
 }
