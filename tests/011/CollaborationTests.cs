@@ -120,7 +120,7 @@ namespace Tests.P011
             var newFolder = Path.Combine(Folder, "Acct", "Proj", "Sheets", "Level1");
             Assert.True(drive.CreateFolder(newFolder));
             Assert.False(drive.CreateFolder(Path.Combine(Path.GetTempPath(), "outside-the-drive")));
-            var local = Path.Combine(Path.GetTempPath(), "p011-added.dwg");
+            var local = Path.Combine(Directory.CreateDirectory(Folder + "-added").FullName, "p011-added.dwg");
             File.WriteAllText(local, "");
             var (added, failed) = drive.AddFile(newFolder, new System.Collections.Generic.List<string> { local, local + ".missing" });
             Assert.Equal(new[] { local }, added);

@@ -28,7 +28,7 @@ namespace Tests.P014
         [Fact]
         public void WithoutTheLibraryInitializeCannotLoadIt()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p014-nosdk")).FullName;
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p014-nosdk-" + Guid.NewGuid().ToString("N"))).FullName;
             string file = Path.Combine(folder, "PrirorioSDKCore.txt");
             File.WriteAllText(file, "");
             PRIRORIODesktopSDKAPI.SetLibraryPath(file);

@@ -22,7 +22,7 @@ namespace Tests.P026
         {
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH",
-                    Path.Combine(Path.GetTempPath(), "p026-registry"));
+                    Path.Combine(Path.GetTempPath(), "p026-registry-" + Guid.NewGuid().ToString("N")));
 
             // The test runner runs a shadow copy of the part, away from the native stand-ins beside
             // it in out/ (which its .dll.config maps kernel32.dll and userdata.dll to): load them

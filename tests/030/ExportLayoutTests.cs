@@ -63,7 +63,7 @@ namespace Tests.P030
                 "11 Line StartPoint=0,20,0 EndPoint=80,20,0\n" +
                 "12 Line StartPoint=200,200,0 EndPoint=210,200,0\n");
             Host.Load(typeof(Engine).Assembly);
-            string file = Path.Combine(Path.GetTempPath(), "p030_export.txt");
+            string file = Path.Combine(Path.GetTempPath(), "p030_export-" + System.Guid.NewGuid().ToString("N") + ".txt");
             string output = Host.Run("EXPORTLAYOUT", file);
             Assert.Contains("Layout exported to", output);
             var saved = new Database(false, true);

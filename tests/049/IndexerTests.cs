@@ -27,7 +27,7 @@ namespace Tests.P049
         private static string Open(out ACADIndexer indexer)
         {
             Host.Reset();
-            string path = Path.Combine(Path.GetTempPath(), "p049_drawing.txt");
+            string path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p049-" + System.Guid.NewGuid().ToString("N"))).FullName, "p049_drawing.txt");
             File.WriteAllText(path, Drawing);
             Host.OpenDrawing(path);
             indexer = new ACADIndexer();

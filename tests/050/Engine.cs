@@ -15,7 +15,7 @@ namespace Tests.P050
 
         public static string Host => Path.Combine(OutDir, "TranslationHost");
 
-        public static string Folder { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p050-engine")).FullName;
+        public static string Folder { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p050-engine-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public static void Init() => BrokerInitializationInfo.Init(Broker, Host, Folder, 1033);
 
