@@ -119,17 +119,24 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
     /// </summary>
     private void ElementsChanged(MlineStyleElement select)
     {
-      MlineStyleElement[] elements = new MlineStyleElement[edit_.Elements.Count];
-      for (int i = 0; i < elements.Length; i++)
-        elements[i] = edit_.Elements[i];
-      edit_.Elements.Clear();
-      foreach (MlineStyleElement element in elements)
-        edit_.Elements.Add(element);
+      AddElementsAgain(null);
       int index = -1;
       for (int i = 0; i < edit_.Elements.Count; i++)
         if (edit_.Elements[i] == select)
           index = i;
       FillElements(index);
+    }
+
+    /// <summary>Adds the elements again (the collection keeps them in order of offset), all but the one left out.</summary>
+    private void AddElementsAgain(MlineStyleElement leftOut)
+    {
+      MlineStyleElement[] elements = new MlineStyleElement[edit_.Elements.Count];
+      for (int i = 0; i < elements.Length; i++)
+        elements[i] = edit_.Elements[i];
+      edit_.Elements.Clear();
+      foreach (MlineStyleElement element in elements)
+        if (element != leftOut)
+          edit_.Elements.Add(element);
     }
 
     private void elementsListBox__SelectedIndexChanged(object sender, EventArgs e)
@@ -173,14 +180,7 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
       int index = elementsListBox_.SelectedIndex;
       if (index < 0)
         return;
-      MlineStyleElement deleted = edit_.Elements[index];
-      MlineStyleElement[] elements = new MlineStyleElement[edit_.Elements.Count];
-      for (int i = 0; i < elements.Length; i++)
-        elements[i] = edit_.Elements[i];
-      edit_.Elements.Clear();
-      foreach (MlineStyleElement element in elements)
-        if (element != deleted)
-          edit_.Elements.Add(element);
+      AddElementsAgain(edit_.Elements[index]);
       FillElements(Math.Min(index, edit_.Elements.Count - 1));
     }
 
