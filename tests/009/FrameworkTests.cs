@@ -103,6 +103,65 @@ namespace Tests.P009
             Assert.Null(data.GetAttribute("Pset", "Length"));
         }
 
+        private static string Outline(FwParameterizedProfile profile)
+        {
+            return string.Join(" ", profile.GetPointRadius().m_PointList.ConvertAll(p => "(" + p.X + "," + p.Y + ")"));
+        }
+
+        [Fact]
+        public void ZProfileFlangesRiseByTheFlangeThickness()
+        {
+            var profile = new FwZShapeProfile(enumProfileType.kArea, null, 100, 50, 10, 20, 0, 0);
+            Assert.Equal("(-5,-50) (45,-50) (45,-30) (5,-30) (5,50) (-45,50) (-45,30) (-5,30)", Outline(profile));
+        }
+
+        [Fact]
+        public void CraneRailAHeadSidesSitAtHalfTheHeadWidth()
+        {
+            var profile = new FwCraneRailAShapeProfile(enumProfileType.kArea, null, 100, 200, 80, 30, 10, 40, 120, 10, 30, 20);
+            Assert.EndsWith("(20,20) (40,40) (40,50) (-40,50) (-40,40) (-20,20) (-20,-20) (-60,-30) (-100,-40)", Outline(profile));
+        }
+
+        [Fact]
+        public void AsymmetricIWithUnsetTopWidthStepsDownAsItStepsUp()
+        {
+            var profile = new FwAsymmetricIShapeProfile(enumProfileType.kArea, null)
+            { BottomFlangeWidth = 200, OverallDepth = 400, WebThickness = 10, BottomFlangeThickness = 20, TopFlangeThickness = 30 };
+            Assert.EndsWith("(-5,180) (-5,-180) (-100,-180)", Outline(profile));
+        }
+
+        [Fact]
+        public void ValueKindsAfterSoundPressureAreAccepted()
+        {
+            foreach (var kind in new[] { enumValueType.kIfcHeatingValueMeasure, enumValueType.kIfcPHMeasure, enumValueType.kIfcIonConcentrationMeasure })
+            {
+                var value = new FwValue(new FwValue.SingleValue { m_objvaluetype = kind, m_objvalue = new object[] { 7.0 } });
+                double read = 0;
+                Assert.True(value.GetValue(ref read));
+                Assert.Equal(7.0, read);
+            }
+        }
+
+        [Fact]
+        public void YardUnitReadsBackAsYardAndConverts()
+        {
+            var yard = new FwUnit(FwUnit.enumDrawingUnits.kYard).GetDrawingUnitType();
+            Assert.Equal(FwUnit.enumDrawingUnits.kYard, yard);
+            var source = Units(FwUnit.enumDrawingUnits.kFoot, FwUnit.enumAngleMeasure.kDegree);
+            var target = Units(FwUnit.enumDrawingUnits.kMeters, FwUnit.enumAngleMeasure.kRadian);
+            using (var converter = new FwUnitConverter(source, target))
+                Assert.Equal(1.8288, converter.Convert(yard, 2), 9);
+        }
+
+        [Fact]
+        public void MinuteUnitIsSixtySeconds()
+        {
+            var minute = new FwUnit(FwUnit.enumTimeUnits.kMin).ConversionBasedUnit;
+            double seconds = 0;
+            Assert.True(minute.ConversionValue.GetValue(ref seconds));
+            Assert.Equal(60.0, seconds);
+        }
+
         [Fact]
         public void MepTypeStylesKeepNameAndPredefinedType()
         {

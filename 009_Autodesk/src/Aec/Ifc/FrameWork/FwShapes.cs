@@ -887,9 +887,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					break;
 				}
 				// Steps down the web by the same height that case 4 stepped up, using the same
-				// thickness fallback. Point 10 then lands on the bottom flange's top face. When
-				// the top width is unset but the top thickness is set, this height no longer
-				// matches case 4.
+				// fallbacks: a top width or top thickness near zero takes the bottom thickness.
+				// Point 10 then lands on the bottom flange's top face.
 				case 10:
 				{
 					double topFlangeThickness = this.m_topFlangeThickness;
@@ -903,7 +902,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					{
 						topThicknessIsZero = false;
 					}
-					if (topThicknessIsZero)
+					if (topThicknessIsZero || (-1E-05 < this.m_topFlangeWidth && this.m_topFlangeWidth < 1E-05))
 					{
 						topThickness = this.m_bottomFlangeThickness;
 					}

@@ -437,7 +437,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             switch (m_unitType)
             {
                 // The conversion-based name is matched case-insensitively against singular and
-                // plural forms; any other name, such as "yard", reports kUnknown.
+                // plural forms; inch, foot and yard are known, any other name reports kUnknown.
                 case enumUnitClassificationType.kConversionBasedUnit:
                     {
                         string b = m_conversionBasedUnit.Name;
@@ -445,7 +445,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         {
                             if (b.ToLower() != "foot" && b.ToLower() != "feet")
                             {
-                                return enumDrawingUnits.kUnknown;
+                                return (b.ToLower() == "yard" || b.ToLower() == "yards") ? enumDrawingUnits.kYard : enumDrawingUnits.kUnknown;
                             }
                             GC.KeepAlive(this);
                             return enumDrawingUnits.kFoot;
@@ -908,7 +908,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             object[] array = new object[1];
             objectvalue.m_objvalue = array;
             // One minute is 60 seconds of the base second unit.
-            array[0] = 60;
+            array[0] = 60.0;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;

@@ -134,9 +134,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		/// <summary>
 		/// Walks the eight corners of the Z outline, centred on the web. Each corner is offset from
-		/// the one before it. With web 10, depth 100 and flange 50, the points are (-5,-50),
-		/// (45,-50), (45,-40), (5,-40), (5,40), (-45,40), (-45,30), (-5,30). Radius slot i belongs
-		/// to point i.
+		/// the one before it. With web 10, depth 100, flange 50 and flange thickness 20, the points
+		/// are (-5,-50), (45,-50), (45,-30), (5,-30), (5,50), (-45,50), (-45,30), (-5,30). Radius
+		/// slot i belongs to point i.
 		/// </summary>
 		public override FwPointRadiusList GetPointRadius()
 		{
@@ -159,9 +159,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					fwPointRadiusList.m_RadiusList[1] = 0.0;
 					break;
 				case 2:
-					// This step moves up by the web thickness, not the flange thickness, and case
-					// 6 does the same.
-					num2 += m_webThickness;
+					num2 += m_flangeThickness;
 					// Flange tips take the edge radius, and the web-to-flange corners (3 and 7)
 					// take the fillet radius.
 					fwPointRadiusList.m_RadiusList[2] = m_edgeRadius;
@@ -179,7 +177,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					fwPointRadiusList.m_RadiusList[5] = 0.0;
 					break;
 				case 6:
-					num2 -= m_webThickness;
+					num2 -= m_flangeThickness;
 					fwPointRadiusList.m_RadiusList[6] = m_edgeRadius;
 					break;
 				case 7:

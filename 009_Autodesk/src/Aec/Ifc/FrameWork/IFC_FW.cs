@@ -725,11 +725,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					num2 += this.m_overallHeight - this.m_headDepth2 - this.m_baseDepth2;
 					fwPointRadiusList.m_RadiusList[5] = this.m_radius;
 					break;
-				// The head's right edge uses the same offset as the base step, so it lands at x =
-				// BaseWidth4 / 2. HeadWidth does not set it. Example: HeadDepth3 = 10 gives (60,
-				// 40).
+				// The head's right edge lands at x = HeadWidth / 2. Example: HeadWidth = 120 and
+				// HeadDepth3 = 10 give (60, 40).
 				case 6:
-					num += (this.m_baseWidth4 - this.m_webThickness) * 0.5;
+					num += (this.m_headWidth - this.m_webThickness) * 0.5;
 					num2 += this.m_headDepth2 - this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[6] = this.m_radius;
 					break;
@@ -738,9 +737,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					num2 += this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[7] = this.m_radius;
 					break;
-				// Only this step uses HeadWidth. The head's left edge is therefore at BaseWidth4/2
-				// - HeadWidth. Example: HeadWidth = 120 gives (-60, 50), which is symmetric only
-				// when HeadWidth equals BaseWidth4.
+				// This crosses the head, so its left edge is at -HeadWidth / 2. Example: HeadWidth
+				// = 120 gives (-60, 50).
 				case 8:
 					num -= this.m_headWidth;
 					fwPointRadiusList.m_RadiusList[8] = this.m_radius;
@@ -753,7 +751,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// (-20, -20), (-60, -30), (-100, -40). The last point is not repeated as point 0,
 				// so the closing edge is implied.
 				case 10:
-					num += (this.m_baseWidth4 - this.m_webThickness) * 0.5;
+					num += (this.m_headWidth - this.m_webThickness) * 0.5;
 					num2 -= this.m_headDepth2 - this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[10] = this.m_radius;
 					break;

@@ -76,7 +76,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             System.ValueType value = m_value;
 
             // The numeric value of the kind picks the classification. 0 to 21 is a basic measure,
-            // 22 to 28 a simple value, and 29 to 93 a derived measure. Any negative value also
+            // 22 to 28 a simple value, and 29 to 97 a derived measure. Any negative value also
             // falls into the first branch.
             enumValueType svValueType = ((SingleValue)value).m_objvaluetype;
             if((int)svValueType <= 21)
@@ -89,13 +89,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 m_classificationValueType = FwValue.enumClassificationValueType.kSimpleType;
             }
             else if( (int)svValueType > 28 &&
-                    (int)svValueType <= 93 )
+                    (int)svValueType <= 97 )
             {
                 m_classificationValueType = FwValue.enumClassificationValueType.kDerivedMeasureType;
             }
             else
             {
-                // Anything above 93 is rejected here, so CheckAndValidate never sees it.
                 throw new FwException("Unknown single value type in constructor of FwSimpleProperty");
             }
 
@@ -1173,7 +1172,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					throw new FwException("IfcIonConcentration double do not match type");
 			}
 			break;
-			// A kind inside the 0 to 93 range that has no case here still fails, so every new kind
+			// A kind inside the 0 to 97 range that has no case here still fails, so every new kind
 			// needs its own case.
 			default:
 				throw new FwException("Error in input not within range");
