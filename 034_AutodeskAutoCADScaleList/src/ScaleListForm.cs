@@ -603,7 +603,7 @@ namespace Autodesk.AutoCAD.ScaleList
         // replaced in place.
         newIndex = ScaleListBox.SelectedIndex + 1;
 
-        if ((newIndex < 0) || (newIndex > scaleCount))
+        if ((newIndex <= 0) || (newIndex > scaleCount))
           newIndex = scaleCount;
 
         ++scaleCount;

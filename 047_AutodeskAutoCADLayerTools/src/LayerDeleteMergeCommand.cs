@@ -148,13 +148,11 @@ namespace Autodesk.AutoCAD.LayerTools
                                         {
                                             // An invalid or rejected layer (locked, current, "0",
                                             // refedit, hidden, already chosen) loops back to the
-                                            // prompt. This pass's transaction stays pushed, and an
-                                            // Undo pops it as part of its pair.
-                                            if (!addLayer(s, true, activeTrans))
-                                                continue;
+                                            // prompt, and this pass's transaction is popped below,
+                                            // as a refused pick's is.
+                                            bLayerNameFetched = addLayer(s, true, activeTrans);
                                             layerSelSet = new StringCollection();
                                             layerSelSet.Add(s);
-                                            bLayerNameFetched = true;
                                         }
                                     }
                                     if (bLayerNameFetched && layerSelSet != null)

@@ -297,23 +297,22 @@ namespace Autodesk.AutoCAD.LayerTools
                     if (dialog.ContainsSubsection("LayerTools"))
                     {
                         IConfigurationSection layerToolsRoot = dialog.OpenSubsection("LayerTools");
-                        // A key missing from an existing section reads as 1, even where the field
-                        // initializer differs. For example, ISO_Vpfreeze falls back to 1, not 2.
+                        // A key missing from an existing section keeps the field's own value.
                         // The cast assumes the stored value is an int.
-                        object regValue = layerToolsRoot.ReadProperty("ISO_Vpfreeze", 1);
+                        object regValue = layerToolsRoot.ReadProperty("ISO_Vpfreeze", LayerToolsUtils.m_nISOVpState);
                         LayerToolsUtils.m_nISOVpState = (int)regValue;
-                        regValue = layerToolsRoot.ReadProperty("OFF_Vpfreeze", 1);
+                        regValue = layerToolsRoot.ReadProperty("OFF_Vpfreeze", LayerToolsUtils.m_nOFFVpFreeze);
                         LayerToolsUtils.m_nOFFVpFreeze = (int)regValue;
-                        regValue = layerToolsRoot.ReadProperty("OFF_BlockNesting", 1);
+                        regValue = layerToolsRoot.ReadProperty("OFF_BlockNesting", LayerToolsUtils.m_nOFFBlockNesting);
                         LayerToolsUtils.m_nOFFBlockNesting = (int)regValue;
-                        regValue = layerToolsRoot.ReadProperty("FRZ_Vpfreeze", 1);
+                        regValue = layerToolsRoot.ReadProperty("FRZ_Vpfreeze", LayerToolsUtils.m_nFRZVpFreeze);
                         LayerToolsUtils.m_nFRZVpFreeze = (int)regValue;
-                        regValue = layerToolsRoot.ReadProperty("FRZ_BlockNesting", 1);
+                        regValue = layerToolsRoot.ReadProperty("FRZ_BlockNesting", LayerToolsUtils.m_nFRZBlockNesting);
                         LayerToolsUtils.m_nFRZBlockNesting = (int)regValue;
 
-                        regValue = layerToolsRoot.ReadProperty("VPI_Layout", 1);
+                        regValue = layerToolsRoot.ReadProperty("VPI_Layout", LayerToolsUtils.m_nVPILayout);
                         LayerToolsUtils.m_nVPILayout = (int)regValue;
-                        regValue = layerToolsRoot.ReadProperty("VPI_BlockNesting", 1);
+                        regValue = layerToolsRoot.ReadProperty("VPI_BlockNesting", LayerToolsUtils.m_nVPIBlockNesting);
                         LayerToolsUtils.m_nVPIBlockNesting = (int)regValue;
                     }
                     else

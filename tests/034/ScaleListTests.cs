@@ -76,6 +76,22 @@ namespace Tests.P034
         }
 
         [Fact]
+        public void AScaleAddedWithNothingSelectedGoesToTheEnd()
+        {
+            Open();
+            Host.DialogHandler = form =>
+            {
+                if (form is ScaleListAdd) return Entry(form, "1:5", "1", "5");
+                Find<ListBox>(form, "ScaleListBox").ClearSelected();   // as a Ctrl+click on the selected row
+                Find<Button>(form, "Add").PerformClick();
+                Find<Button>(form, "OK").PerformClick();
+                return true;
+            };
+            Host.Run("SCALELISTEDIT");
+            Assert.Equal(new[] { "1:1=1/1", "1:2=1/2", "1:50=1/50", "1:5=1/5" }, DrawingScales());
+        }
+
+        [Fact]
         public void AnExistingNameIsRefusedAndAUsedScaleCannotBeDeleted()
         {
             Open();

@@ -121,6 +121,26 @@ namespace Tests.P047
         }
 
         [Fact]
+        public void LaydelUndoAfterARefusedNameDropsTheLastPick()
+        {
+            Open();
+            Host.Run("-LAYDEL", "11", "Name", "0", "Undo", "", "Yes");
+            Assert.False(Layer(2).IsErased);
+            Assert.False(Get(0x11).IsErased);
+        }
+
+        [Fact]
+        public void ASettingAnotherCommandDidNotSaveKeepsItsDefault()
+        {
+            Open();
+            LayerToolsUtils.m_nISOVpState = 2;   // Lock, the field's initializer
+            Host.Run("LAYOFF", "");
+            Host.Run("LAYISO", "11", "");
+            Assert.True(Layer(3).IsLocked);
+            Assert.False(Layer(3).IsOff);
+        }
+
+        [Fact]
         public void LaymchMovesTheSelectionOntoThePickedObjectsLayer()
         {
             Open();
