@@ -49,8 +49,8 @@ namespace Autodesk.Aec.Ifc.Interop
         }
 
         /// <summary>
-        /// Invalid system ids are ignored. Member numbers are deduplicated per system, but the name
-        /// counting below runs on every valid call, including repeated members.
+        /// Invalid system ids are ignored. Member numbers are deduplicated per system, and a name is
+        /// counted once per system, not once per member.
         /// </summary>
         public void Add(ObjectId systemId, ulong memberLineNumber)
         {
@@ -76,12 +76,12 @@ namespace Autodesk.Aec.Ifc.Interop
             if( systemId.GetObject(OpenMode.ForRead) is SystemDefinition ef)
             {
                 string sName = ef.Name;
-                // The count starts at 0 and grows by 1 on each later call with that name, so it
-                // counts extra sightings. Example: a system named "A" added for three members
-                // gives 2. Two different systems named "A", added once each, give 1.
+                // The count starts at 0 and grows by 1 for each further system with that name.
+                // Example: a system named "A" added for three members gives 0. Two different
+                // systems named "A" give 1.
                 if (SystemNameDict.ContainsKey(sName))
                 {
-                    SystemNameDict[sName] += 1;
+                    if (!IdNameMap.ContainsKey(systemId)) SystemNameDict[sName] += 1;
                 }
                 else
                 {

@@ -1245,7 +1245,7 @@ namespace Autodesk.Aec.Ifc.Interop
                 }
                 else if (OpUtils.IsSchema4xx())
                 {
-                    ElectricApplianceTypePredefinedEnum.Add("TELEPHONE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGELECTRICHEATER);
+                    ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGELECTRICHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGELECTRICHEATER);
                     ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERHEATER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERHEATER);
                     ElectricApplianceTypePredefinedEnum.Add("FREESTANDINGWATERCOOLER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGWATERCOOLER);
                     ElectricApplianceTypePredefinedEnum.Add("KITCHENMACHINE",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcKITCHENMACHINE);

@@ -1,3 +1,5 @@
+using System.Reflection;
+using Autodesk.Aec.Ifc.FrameWork;
 using Autodesk.Aec.Ifc.Interop;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
@@ -41,6 +43,35 @@ namespace Tests.P043
             Assert.Equal("ElectricDistributionPoint", Kind(0x31)); // from the style: an element kind
             Assert.Equal("BuildingElementProxy", Kind(0x32));      // no classification of that system
             Assert.Equal("BuildingElementProxy", Kind(0x33));      // a name that is no IFC type
+        }
+
+        [Fact]
+        public void Under_IFC4_the_heater_key_names_the_free_standing_electric_heater()
+        {
+            // The appliance keys are read into a table once, under the schema of that time: start it afresh.
+            var table = (System.Collections.IDictionary)typeof(OpMepObjectFactory).Assembly.GetType("Autodesk.Aec.Ifc.Interop.OpMultiViewPartBase")
+                .GetField("ElectricApplianceTypePredefinedEnum", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            table.Clear();
+            OpObjectConfigManager.GetInstance().Schema = "IFC4";
+            try
+            {
+                Host.Reset();
+                Host.OpenDrawingText(Drawing +
+                    "14 Classification Owner=6 Key=IfcElectricApplianceType.FREESTANDINGELECTRICHEATER OwningSystemName=IfcMEPTypeClassification\n" +
+                    "15 Classification Owner=6 Key=IfcElectricApplianceType.TELEPHONE OwningSystemName=IfcMEPTypeClassification\n" +
+                    "40 MultiViewPart StartPoint=0,9,0 EndPoint=1,9,0 StyleId=20 Classifications=14\n" +
+                    "41 MultiViewPart StartPoint=5,9,0 EndPoint=6,9,0 StyleId=20 Classifications=15\n");
+                var tm = Host.Database.TransactionManager;
+                System.Func<long, FwIfcElectricApplianceTypeEnumVal> predefined = h =>
+                {
+                    using (tm.StartTransaction())
+                        return ((FwElectricApplianceType)((OpBldSrvMember)OpMepObjectFactory.GetInstance().CreateObject(
+                            Host.Database.GetObjectId(false, new Handle(h), 0), Matrix3d.Identity, tm, null)).CreateStandardFwStyle()).PredefinedType;
+                };
+                Assert.Equal(FwIfcElectricApplianceTypeEnumVal.kIfcFREESTANDINGELECTRICHEATER, predefined(0x40));
+                Assert.Equal(default(FwIfcElectricApplianceTypeEnumVal), predefined(0x41)); // no IFC4 value: the parse fails
+            }
+            finally { OpObjectConfigManager.GetInstance().Schema = "IFC2X3"; table.Clear(); }
         }
     }
 }

@@ -12,6 +12,7 @@ namespace Tests.P043
             "5 DBDictionary Key=*NOD\n" +
             "6 DBDictionary Owner=5 Key=SYSTEMS\n" +
             "20 DuctSystemDefinition Owner=6 Key=Supply\n" +
+            "21 PipeSystemDefinition Owner=5 Key=Supply\n" +
             "30 Duct StartPoint=0,0,0 EndPoint=10,0,0 SystemId=20\n" +
             "31 Duct StartPoint=10,0,0 EndPoint=20,0,0 SystemId=20\n";
 
@@ -43,12 +44,14 @@ namespace Tests.P043
                 map.Add(Id(0x20), 7);
                 map.Add(Id(0x20), 7);
                 map.Add(Id(0x20), 8);
+                Assert.Equal(0, map.SystemNameDict["Supply"]);  // one system, however many members
+                map.Add(Id(0x21), 9);                             // another system of the same name
                 map.Add(ObjectId.Null, 9);
                 tr.Commit();
             }
             Assert.Equal(new ulong[] { 7, 8 }, map.SystemMembers[Id(0x20)]);
             Assert.Equal("Supply", map.IdNameMap[Id(0x20)]);
-            Assert.Equal(2, map.SystemNameDict["Supply"]);
+            Assert.Equal(1, map.SystemNameDict["Supply"]);
             map.Cleanup();
             Assert.Empty(map.SystemMembers);
         }
