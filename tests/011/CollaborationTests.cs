@@ -87,6 +87,16 @@ namespace Tests.P011
         }
 
         [Fact]
+        public void WithSyncLockOffADrawingLockedByMeElsewhereIsStillRefusedForEdit()
+        {
+            Assert.True(new SyncClient("me").LockFile(LockOf("me").ItemId));
+            CloudCollaboration.syncLockOption = CloudCollaboration.SyncLockOption.DisableQueueSyncAndLock; // as read at load
+            try { Assert.Contains("was not opened", Host.Run("OPEN " + Plan, "No")); }
+            finally { CloudCollaboration.syncLockOption = CloudCollaboration.SyncLockOption.Enable; }
+            Assert.Equal(LockState.LockedByCallingUser, LockOf("me").State);
+        }
+
+        [Fact]
         public void ListFolderContentsAnswersTheItemsWithTheirLocksAsJson()
         {
             Host.OpenDocument(Plan, false);

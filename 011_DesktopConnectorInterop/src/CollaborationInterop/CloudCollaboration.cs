@@ -672,9 +672,8 @@ namespace CollaborationInterop
                     EventNotifier.Instance.RaiseFileLockStateChanged(filePath, FileLockState.CloudLockByMe);
                     break;
                 case DesktopConnectorDrive.LockFileResult.LockByMe:
-                    FileLockLogger.LockFile(filePath);
-                    // Here FileLockLogger.LockFile has already run, so the next call treats this
-                    // file as locked by this session.
+                    // The lock is not logged here: one held from another location stays theirs, and
+                    // the next call reports it the same way.
                     if (lockLogged)
                     { // nothing changed, the file is already locked by me
                     drawingMap[filePath.ToLower(System.Globalization.CultureInfo.InvariantCulture)] = FileLockState.CloudLockByMe;

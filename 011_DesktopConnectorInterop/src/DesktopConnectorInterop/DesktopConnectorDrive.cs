@@ -362,8 +362,8 @@ namespace DesktopConnectorInterop
                             {
                                 // lock state is owned by you
                                 case LockState.LockedByCallingUser:
-                                    // Without syncLockEnabled a lock already held by the caller
-                                    // leaves the result at None rather than LockByMe.
+                                    // A lock already held by the caller is LockByMe whatever
+                                    // syncLockEnabled; only the queued sync needs it.
                                     if (syncLockEnabled)
                                     {
                                         if (CloudCollaboration.isDCDocSupportEnabled == false)
@@ -371,8 +371,8 @@ namespace DesktopConnectorInterop
                                             wrapper.QueueSyncAndSetLockStatus(fileItem.Id, true);
                                             waypoint.addAttribute(WaypointAttributes.LockSuccess, true);
                                         }
-                                        lockFileResult = LockFileResult.LockByMe;
                                     }
+                                    lockFileResult = LockFileResult.LockByMe;
                                     break;
 
                                 case LockState.LockedByOtherUser:
