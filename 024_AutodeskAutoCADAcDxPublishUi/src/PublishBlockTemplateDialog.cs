@@ -90,8 +90,8 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
         private const DisplayOptions ExcludeBlksDisplayOption = (DisplayOptions)4;
         private const ExtractFlags ScanExtractFlags = (ExtractFlags)16;
         /// <summary>
-        /// Written over ExtractFlags when saving a new template whose options were never set. This
-        /// assignment replaces the value, so it also drops ScanExtractFlags.
+        /// Added to ExtractFlags when saving a new template whose options were never set, as the
+        /// options dialog's OK adds them, so ScanExtractFlags stays.
         /// </summary>
         private const ExtractFlags DefaultExtractFlags = (ExtractFlags)5;
 
@@ -1082,7 +1082,7 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
 
             if (!bInitOption && !bDxSettingsSaved)
             {
-                DxSettings.DrawingDataExtractor.Settings.ExtractFlags = DefaultExtractFlags;
+                DxSettings.DrawingDataExtractor.Settings.ExtractFlags |= DefaultExtractFlags;
             }
             // File references are rebased to the final .dxe path before saving, because the
             // drawing list was built relative to the old root directory.
@@ -1445,10 +1445,9 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                                 }
                                 else
                                 {
-                                    // Restored by descriptor identity. This works only when a
-                                    // rebuild reuses the same descriptor objects, which a fresh
-                                    // discovery may not.
-                                    oItem.Checked = CheckedPropList.Contains(propDesc);
+                                    // Restored by global name, as the row merges the blocks'
+                                    // descriptors of that name.
+                                    oItem.Checked = CheckedPropList.Exists(p => p.GlobalName == propDesc.GlobalName);
                                 }
                                 if (!BlkPropsListView.Items.ContainsKey(propDesc.GlobalName))
                                 {

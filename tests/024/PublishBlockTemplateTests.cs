@@ -160,6 +160,31 @@ namespace Tests.P024
         }
 
         [Fact]
+        public void UncheckingOneBlockKeepsThePropertiesTheCheckedBlocksStillHaveChecked()
+        {
+            string[] properties = null;
+            Host.DialogHandler = form =>
+            {
+                if (!(form is PublishBlockTemplateDialog)) return OtherForms(form, m => { });
+                Click(form, "AddButton");
+                Click(form, "ScanBlksButton");
+                Find<ListView>(form, "BlksListView").Items["VALVE"].Checked = false;
+                properties = Items(form, "BlkPropsListView", true);
+                return false;
+            };
+            Host.Run("PUBLISHBLOCKTEMPLATE");
+            Assert.Contains("Layer", properties);
+            Assert.Contains("POWER", properties);
+        }
+
+        [Fact]
+        public void SavingWithoutOpeningOptionsAddsTheDefaultsToTheScanFlag()
+        {
+            Host.Run("PUBLISHBLOCKTEMPLATE", "click ScanBlksButton", "click BlkTmplSaveButton", Path.Combine(dir, "plain"));
+            Assert.Contains("ExtractFlags=\"21\"", File.ReadAllText(Path.Combine(dir, "plain.dxe")));
+        }
+
+        [Fact]
         public void OptionsChosenInTheOptionsDialogAreSavedInsteadOfTheDefaults()
         {
             Host.DialogHandler = form =>
