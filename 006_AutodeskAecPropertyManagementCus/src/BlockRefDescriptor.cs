@@ -59,7 +59,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                 return null;
             }
 
-            if (blockRef.Annotative != AnnotativeStates.False)
+            if (blockRef.Annotative != AnnotativeStates.True)
             {
                 return getNonAnnotativeScale(blockRef);
             }

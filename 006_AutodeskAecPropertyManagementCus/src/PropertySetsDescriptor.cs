@@ -14,7 +14,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 	{
     private ObjectIdCollection m_propSets;
     private ArrayList m_objects;
-    private bool m_visible = true;
+    private bool m_visible;
 
 		protected PropertySetsDescriptor()
 		{
@@ -81,7 +81,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
     }
 
     /// <summary>
-    /// Visibility is OR-ed in, but m_visible starts true, so it never becomes false here.
+    /// Visibility is OR-ed in: the set shows if its definition is visible on any object.
     /// </summary>
     public void add(int index, ObjectId propSetId, object targetObject, bool isVisible)
     {

@@ -142,8 +142,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
       ArrayList descriptors = createPropertyDescriptorsFromSets();
 
-      // Removing from descriptors inside its own foreach throws once any hidden set is found.
-      foreach (PropertySetsDescriptor descriptor in descriptors)
+      foreach (PropertySetsDescriptor descriptor in descriptors.ToArray())
       {
         if(!descriptor.IsVisible)
         {

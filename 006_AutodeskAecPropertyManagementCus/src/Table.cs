@@ -338,9 +338,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         }
 
         /// <summary>
-        /// Rotation is the unsigned angle from the table direction to the world X axis, in 0 to pi.
-        /// Example: a direction of (0,1,0) gives pi/2, and (0,-1,0) gives pi/2 too, so the sign of
-        /// the turn is lost.
+        /// Rotation is the angle of the table direction from the world X axis, counter-clockwise about
+        /// Z, in 0 to 2 pi. Example: a direction of (0,1,0) gives pi/2, and (0,-1,0) gives 3 pi/2.
         /// </summary>
         public virtual object getPropertyValue(object obj)
         {
@@ -348,8 +347,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 AutoCADDatabase.Table table = obj as AutoCADDatabase.Table;
                 Vector3d dir = table.Direction;
-                Vector3d vtUnitX = new Vector3d(1.0, 0.0, 0.0);
-                double rotation = dir.GetAngleTo(vtUnitX);
+                double rotation = dir.AngleOnPlane(new Plane());
                 return rotation;
             }
 

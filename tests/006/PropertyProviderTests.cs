@@ -17,6 +17,11 @@ namespace Tests.P006
             "31 BlockReference BlockTableRecord=20 Position=5,0,0 ScaleFactors=0.001,0.002,0.001 Rotation=1.5 BoundSpaces=Yes\n" +
             "32 Wall Description=\"Outer wall\" DontCleanup=true\n" +
             "33 Table BlockTableRecord=20 Position=9,9,0\n" +
+            "34 Table BlockTableRecord=20 Direction=0,-1,0\n" +
+            "35 DBText TextString=A Height=0.5 Annotative=False\n" +
+            "36 DBText TextString=B Height=0.5 Annotative=True\n" +
+            "37 BlockReference BlockTableRecord=20 ScaleFactors=0.001,0.002,0.001 Annotative=False\n" +
+            "38 BlockReference BlockTableRecord=20 Annotative=True\n" +
             "40 PolyFaceMesh\n" +
             "41 PolyFaceMeshVertex Owner=40 Position=1,2,0\n" +
             "42 PolyFaceMeshVertex Owner=40 Position=3,4,0\n";
@@ -91,6 +96,48 @@ namespace Tests.P006
             Assert.Contains("DoorData: FireRating = EI30\n", output);
             Assert.Contains("DoorData: Width = 1000\n", output);
             Assert.Contains("Notes = Check on site\n", output);
+        }
+
+        [Fact]
+        public void PropertySetWhoseDefinitionIsHiddenIsLeftOut()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(
+                "5 DBDictionary Key=*NOD\n" +
+                "8 DBDictionary Owner=5 Key=AEC_PROPERTY_SET_DEFS\n" +
+                "9 PropertySetDefinition Owner=8 Key=DoorData Width=900\n" +
+                "10 PropertySetDefinition Owner=8 Key=Internal IsVisible=false Code=X\n" +
+                "40 Polyline Vertices=\"0,0;4,0\"\n" +
+                "41 PropertySet PropertySetDefinition=9 TargetId=40\n" +
+                "42 PropertySet PropertySetDefinition=10 TargetId=40 Code=Y\n");
+            Host.Load(typeof(AecCustomPropertyProvider).Assembly);
+            string output = Host.Run("PROPERTIES 40");
+            Assert.Contains("DoorData: Width = 900\n", output);
+            Assert.DoesNotContain("Internal", output);
+        }
+
+        [Fact]
+        public void TableRotationIsCounterClockwiseFromXUpToTwoPi()
+        {
+            Open();
+            Assert.Contains("TableRotation = 4.71238898038469\n", Host.Run("PROPERTIES 34"));
+        }
+
+        [Fact]
+        public void PlainTextShowsItsValuesAndAnnotativeTextWithoutTheScaleDoesNot()
+        {
+            Open();
+            Assert.Contains("Height = 0.5\n", Host.Run("PROPERTIES 35"));
+            Assert.Contains("Height = Unsupported Scale Rep\n", Host.Run("PROPERTIES 36"));
+        }
+
+        [Fact]
+        public void PlainBlockReferenceScaleIsInBlockUnitsAndAnnotativeOneNeedsTheScale()
+        {
+            Open();
+            Host.Database.Insunits = UnitsValue.Meters;
+            Assert.Contains("Scale = {X=1, Y=2, Z=1}\n", Host.Run("PROPERTIES 37"));
+            Assert.Contains("Scale = {X=Unsupported Scale Rep,", Host.Run("PROPERTIES 38"));
         }
 
         [Fact]

@@ -11,9 +11,9 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AnnoPerScaleRe
         private Utilities() { }
 
         /// <summary>
-        /// Returns true for annotative objects. Otherwise it returns true only if the object has
-        /// the current annotation scale as a context, and false when that scale is not in the
-        /// annotation scales collection. Objects that are not DBObjects return false.
+        /// Returns true for objects that are not annotative. An annotative object returns true only
+        /// if it has the current annotation scale as a context, and false when that scale is not in
+        /// the annotation scales collection. Objects that are not DBObjects return false.
         /// </summary>
         public static bool doesEntitySupportCannoscale(object obj)
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AnnoPerScaleRe
             if (obj is DBObject)
             {
                 DBObject entity = obj as DBObject;
-                if (entity.Annotative != AnnotativeStates.False)
+                if (entity.Annotative != AnnotativeStates.True)
                 {
                     return true;
                 }

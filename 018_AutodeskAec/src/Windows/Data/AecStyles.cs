@@ -73,7 +73,7 @@ namespace Autodesk.Aec.Windows.Data
                         attrList.AddAttribute(Attributes.ItemsCount, n.ToString());
                     });
 
-                    var objectIds = dataItems.Select(styleItem => styleItem.ObjectId);
+                    var objectIds = styleItems.Select(styleItem => styleItem.ObjectId);
                     cmd.Execute(objectIds);
                 }
             }
