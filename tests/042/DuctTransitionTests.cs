@@ -45,6 +45,20 @@ namespace Tests.P042
         }
 
         [Fact]
+        public void ARoundToRectangularTransitionIsInsertedInEitherPickOrder()
+        {
+            foreach (var picks in new[] { "50\n60", "60\n50" })
+            {
+                Host.Reset();
+                Host.OpenDrawingText(Drawing.Replace("Preferences=\"", "Preferences=\"kRectangular,kRound,{6C1A0E52-3B7D-4C55-9E0B-5A1D2C3B4A03};")
+                    + "43 ProfileDefinition ProfileShape=kRectangular NominalWidth=10 NominalHeight=6\n60 Duct StartPoint=-120,0,0 EndPoint=-70,0,0 ProfileId=43\n");
+                Host.Load(typeof(AecbDuctTransitionUtilityException).Assembly);
+                Host.Run("DuctTransitionUtility", picks);
+                Assert.StartsWith("Rectangular to Round Transition", Assert.Single(Fittings()).PartSizeName);
+            }
+        }
+
+        [Fact]
         public void ADuctWithNoOpenConnectorIsAskedAgain()
         {
             Open();

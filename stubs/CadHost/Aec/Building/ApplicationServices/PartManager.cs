@@ -1,6 +1,7 @@
 // Stand-in for the building-systems layer's part manager: not the real host. A query names its catalog part (PartGuid); the part must match
-// the query's domain, type, eccentric flag and end shapes; its one record is then sized by the query's size
-// parameters (a custom size: the stand-in's catalog lists parts, not sizes).
+// the query's domain, type, eccentric flag and end shapes (in either order: a transition fits either way round);
+// its one record is then sized by the query's size parameters (a custom size: the stand-in's catalog lists parts,
+// not sizes).
 using System.Globalization;
 using Autodesk.Aec.Building.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
@@ -16,8 +17,8 @@ namespace Autodesk.Aec.Building.ApplicationServices
             if (part == null || part.Type != query.Type || maxRecords < 1) return table;
             if (query.EccentricFlag == QueryFlagState.QueryOn && !part.Eccentric) return table;
             if (query.EccentricFlag == QueryFlagState.QueryOff && part.Eccentric) return table;
-            if (query.PortShapes.TryGetValue(1, out var s1) && s1 != part.StartShape) return table;
-            if (query.PortShapes.TryGetValue(2, out var s2) && s2 != part.EndShape) return table;
+            bool Fits(BuiltInShape a, BuiltInShape b) => (!query.PortShapes.TryGetValue(1, out var s1) || s1 == a) && (!query.PortShapes.TryGetValue(2, out var s2) || s2 == b);
+            if (!Fits(part.StartShape, part.EndShape) && !Fits(part.EndShape, part.StartShape)) return table;
             table.DataRecords.Add(new DataRecord(part, query));
             return table;
         }
