@@ -58,9 +58,8 @@ namespace Autodesk.AutoCAD.ADMigrator
             {
                 PropertyValuePair basePropertyPair = baseName2PropertyValues[i];
                 PropertyValuePair refPropertyPair = refName2PropertyValues[i];
-                // Properties whose base value is null are skipped, so a null base against a
-                // non-null reference is not reported at this level.
-                if (basePropertyPair.PropertyInfo.TheObject != null)
+                // Only properties that are null on both sides are skipped.
+                if (basePropertyPair.PropertyInfo.TheObject != null || refPropertyPair.PropertyInfo.TheObject != null)
                 {
                     ICompare compareObject = CompareObjectGenerator.GetCompareObject(basePropertyPair.PropertyInfo, refPropertyPair.PropertyInfo);
                     ICompareResult compareResult = compareObject.Compare();

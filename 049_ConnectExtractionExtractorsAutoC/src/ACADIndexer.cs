@@ -307,8 +307,8 @@ public class ACADIndexer {
                         idlist
                     );
 
-                    // When nothing is purgeable or the collection throws, the field stays null.
-                    // The next access then tries again.
+                    // When nothing is purgeable, the field is an empty set (everything in use). When
+                    // the collection throws, it stays null and the next access tries again.
                     if (purgeableids.Count > 0) {
                         // This purge causes userReleasedObject and userAssignedObject callbacks
                         HostApplicationServices.WorkingDatabase.Purge(purgeableids);
@@ -317,6 +317,8 @@ public class ACADIndexer {
 
                         foreach (ObjectId purgeId in purgeableids)
                             _PurgeableObjects.Add(purgeId);
+                    } else {
+                        _PurgeableObjects = new HashSet<ObjectId>();
                     }
                 } catch (Autodesk.AutoCAD.Runtime.Exception) {
                     // This will be caught if no document is active.
@@ -635,8 +637,11 @@ public class ACADIndexer {
                     string sRefElementId = refEnt.Handle.ToString();
                     BlockReference blkRef = refEnt as BlockReference;
 
+                    // ID block references and those an associative dependency rests on are left
+                    // to the layout walk, which indexes them.
                     if (String.Compare(blkRef.GetRXClass().Name,
-                                       PropertyDefConstants.ACRXCLASSNAME_BLOCKREF, true) == 0) {
+                                       PropertyDefConstants.ACRXCLASSNAME_BLOCKREF, true) == 0 &&
+                            AssocDependency.GetFirstDependencyOnObject(blkRef).IsNull) {
                         // The reference's database has a non-null XrefBlockId only when it comes
                         // from an xref. In that case element ids made during extraction carry the
                         // xref name as a prefix.
@@ -666,10 +671,9 @@ public class ACADIndexer {
 
                         string sBlockId = blkRef.BlockTableRecord.Handle.ToString();
 
-                        // This reuses the name of the xref most recently begun, whether from this
-                        // reference or an earlier one.
+                        // A block that depends on an xref is named by its own element label.
                         if (btr.IsDependent)
-                            sBlockId = xrefBeingProcessed + "|" + sBlockId;
+                            sBlockId = sElementId;
 
                         refProps.Add(new IndexObjectProperty(sRefElementId,
                         null,

@@ -154,6 +154,15 @@ namespace Tests.P028
         }
 
         [Fact]
+        public void Cui_PropertySetOnlyInTheReferenceIsReported()
+        {
+            string a = write("a.cui", "<CustomizationSection><PopMenuItem ElementID=\"ID_Line\" /></CustomizationSection>");
+            string b = write("b.cui", "<CustomizationSection><PopMenuItem ElementID=\"ID_Line\" Name=\"Line\" /></CustomizationSection>");
+            XmlNode value = run(a, b).DocumentElement.SelectSingleNode("//DifferentValue[@Name='Name']");
+            Assert.Equal("Line", value["ModifiedValue"].InnerText);
+        }
+
+        [Fact]
         public void Collections_MatchItemsInAnyOrder()
         {
             CollectionProperty a = new CollectionProperty("Set", new List<string> { "x", "y", "a" });

@@ -30,8 +30,8 @@ namespace Tests.P029
             Extents3d ext = GeometricExtentsCalculator.GetGeometricExtents((Entity)Get(0x30));
             Assert.Equal(10, ext.MinPoint.X, 9);
             Assert.Equal(10, ext.MinPoint.Y, 9);
-            Assert.Equal(27, ext.MaxPoint.X, 9);
-            Assert.Equal(19, ext.MaxPoint.Y, 9);
+            Assert.Equal(22, ext.MaxPoint.X, 9);   // last copy at 10 + 2 * 5, its line 2 long
+            Assert.Equal(15, ext.MaxPoint.Y, 9);
         }
 
         [Fact]

@@ -24,11 +24,11 @@ namespace Tests.P049
             "32 BlockReference Layer=Walls BlockTableRecord=20 Position=5,0,0\n" +
             "40 BlockTableRecord Name=Spare\n41 Line Owner=40 StartPoint=0,0,0 EndPoint=1,0,0\n";
 
-        private static string Open(out ACADIndexer indexer)
+        private static string Open(out ACADIndexer indexer, string drawing = Drawing)
         {
             Host.Reset();
             string path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p049-" + System.Guid.NewGuid().ToString("N"))).FullName, "p049_drawing.txt");
-            File.WriteAllText(path, Drawing);
+            File.WriteAllText(path, drawing);
             Host.OpenDrawing(path);
             indexer = new ACADIndexer();
             Assert.True(indexer.OpenDwgFile(path));
@@ -71,6 +71,39 @@ namespace Tests.P049
             Assert.Equal(true, Value(props, "20", "Usage"));    // inserted
             Assert.Equal(false, Value(props, "40", "Usage"));   // holds a line but nothing inserts it
             Assert.DoesNotContain(props, p => p.DisplayName == "Name" && p.ElementId == path);
+        }
+
+        private static List<IndexObjectProperty> DeepIndex(string drawing, out IndexStatus status)
+        {
+            string path = Open(out var indexer, drawing);
+            var props = indexer.IndexFile(path, Options.DeepIndex, out status);
+            indexer.CloseDwgFile();
+            return props;
+        }
+
+        [Fact]
+        public void WithNothingPurgeableEveryObjectIsInUse()
+        {
+            var props = DeepIndex("2 LayerTableRecord Name=Walls\n30 Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0\n", out _);
+            Assert.Equal(true, Value(props, "2", "Usage"));
+        }
+
+        [Fact]
+        public void ReferenceOfAnXrefBlockGetsTheBlocksOwnLabel()
+        {
+            var props = DeepIndex("40 BlockTableRecord Name=Plan|Window\n41 Line Owner=40 StartPoint=0,0,0 EndPoint=1,0,0\n" +
+                "33 BlockReference BlockTableRecord=40\n", out _);
+            Assert.Equal("Plan|40", Value(props, "33", "BlockId"));
+        }
+
+        [Fact]
+        public void ReferenceWithAnAssociativeDependencyIsIndexedOnce()
+        {
+            var props = DeepIndex("20 BlockTableRecord Name=Door\n21 Line Owner=20 StartPoint=0,0,0 EndPoint=1,0,0\n" +
+                "32 BlockReference BlockTableRecord=20\n34 Line StartPoint=0,0,0 EndPoint=10,0,0\n50 AssocDependency DependentOnObject=32\n", out IndexStatus status);
+            Assert.Empty(status.Exceptions);
+            Assert.Single(props, p => p.ElementId == "32" && p.DisplayName == "Handle");
+            Assert.Equal("34", Value(props, "34", "Handle"));
         }
 
         [Fact]

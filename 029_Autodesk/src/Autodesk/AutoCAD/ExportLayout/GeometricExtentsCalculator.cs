@@ -18,11 +18,11 @@ namespace Autodesk.AutoCAD.ExportLayout
             {
                 MInsertBlock mi = ent as MInsertBlock;
                 double columnCount = mi.Columns;
-                // Span is spacing times count, e.g. 3 columns at spacing 10 gives 30, one spacing
-                // beyond the last column's origin.
-                double miWidth = mi.ColumnSpacing * columnCount;
+                // Span is spacing times (count - 1), e.g. 3 columns at spacing 10 gives 20, the
+                // last column's origin.
+                double miWidth = mi.ColumnSpacing * (columnCount - 1);
                 double rowCount = mi.Rows;
-                double miHeight = mi.RowSpacing * rowCount;
+                double miHeight = mi.RowSpacing * (rowCount - 1);
                 Matrix3d blockTrans = mi.BlockTransform;
                 CoordinateSystem3d cs3d = blockTrans.CoordinateSystem3d;
                 Vector3d rowDirection = cs3d.Yaxis;
