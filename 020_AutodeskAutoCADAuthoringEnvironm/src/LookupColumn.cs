@@ -54,8 +54,8 @@ internal class LookupColumn
     }
 
     /// <summary>
-    /// The descriptor starts with IsInvertible false, while Initialize sets InvertibleEnabled to
-    /// true. The two agree only after InvertibleEnabled is assigned.
+    /// The descriptor starts with IsInvertible false (read only), while Initialize sets
+    /// InvertibleEnabled to true.
     /// </summary>
     internal LookupColumn(uint connectableId, Autodesk.AutoCAD.Internal.DatabaseServices.BlockParameterPropertyDescriptor propDesc, bool bOutput, Autodesk.AutoCAD.DatabaseServices.ObjectId lookupActionId)
     {
@@ -240,14 +240,14 @@ internal class LookupColumn
             return mbInvertibleEnabled;
         }
 
-        // The flag is written through to the descriptor. A column without a descriptor keeps only
-        // the local flag.
+        // The stored choice in the descriptor stays; a column that cannot be inverted is forced to
+        // read only. A column without a descriptor keeps only the local flag.
         set
         {
             mbInvertibleEnabled = value;
             if (mColumnDesc != null)
             {
-                mColumnDesc.IsInvertible = mbInvertibleEnabled;
+                mColumnDesc.IsInvertible &= mbInvertibleEnabled;
             }
         }
     }

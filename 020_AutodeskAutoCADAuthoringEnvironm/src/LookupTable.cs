@@ -305,9 +305,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             {
               try
               {
-                // The conversions are done only to test the format. Types other than Int16, Int32
-                // and Real are not checked here. An OverflowException from the conversion is not
-                // caught by this handler.
+                // The conversions are done only to test the format and range. Types other than
+                // Int16, Int32 and Real are not checked here.
                 if (tt == DwgDataType.DwgInt16)
                 {
                   short sVal = Convert.ToInt16(sValue);
@@ -317,7 +316,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                   System.Int32 lVal = Convert.ToInt32(sValue);
                 }
               }
-              catch (FormatException)
+              catch (Exception e) when (e is FormatException || e is OverflowException)
               {
                 error = ValidationError.InvalidValueInInput;
               }

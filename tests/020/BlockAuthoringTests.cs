@@ -124,6 +124,30 @@ namespace Tests.P020
         }
 
         [Fact]
+        public void OkKeepsTheStoredReadOnlyChoiceOfAnInvertibleColumn()
+        {
+            Start(true);
+            Host.Run("BLOOKUPTABLE", "30", "click OkBtn");
+            Assert.EndsWith(",1,0,Custom", Get<BlockLookupAction>("23").Columns);
+        }
+
+        [Fact]
+        public void AuditReportsAnInputValueOutOfItsIntegerRangeAndSelectsIt()
+        {
+            Start(true, Drawing.Replace("1,Distance,1,1,", "1,Distance,3,0,").Replace("|10|", "|40000|"));
+            DataGridCell cell = default;
+            Host.DialogHandler = f =>
+            {
+                if (f.GetType().Name != "LookupDialog") return true;
+                Find<Button>(f, "AuditBtn").PerformClick();
+                cell = Find<DataGrid>(f, "InputGrid").CurrentCell;
+                return false;
+            };
+            Assert.Contains("An input cell holds a value or range that cannot be read.", Host.Run("BLOOKUPTABLE", "30"));
+            Assert.Equal(1, cell.RowNumber);
+        }
+
+        [Fact]
         public void BtableShowsTheBlockPropertiesTableAndOkKeepsTheEdits()
         {
             Start(true);
