@@ -283,9 +283,9 @@ namespace Autodesk.AutoCAD.CustomMigrator
                     String sProdTag = langRegKey.Substring(iFirstHypen + 1,
                         iSecondColon - iFirstHypen - 1);
 
-                    // When the tag is shorter than 4 characters, its last character is padded with
+                    // When the tag is not 4 characters long, its last character is padded with
                     // "0"; "AutoCAD" gives "0D".
-                    if (sProdTag.Length < 4)
+                    if (sProdTag.Length != 4)
                     {
                         // We should have sProdTag length equal to 4,but
                         // there are some products, such as Autocad Z satellite

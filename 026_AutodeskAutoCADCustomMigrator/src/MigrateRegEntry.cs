@@ -254,11 +254,10 @@ namespace Autodesk.AutoCAD.CustomMigrator
                         else if (RegKeyMatch("General\\NoStartUpDialog"))
                         {
                             RegistryKey regCUKey = Registry.CurrentUser;
-                            // The profile's General key is found by cutting the value name out of
-                            // NodeName, so this relies on NodeName ending with "NoStartUpDialog".
+                            // NodeName is already the destination profile's General key.
                             // NoStartUpDialog itself is never written; only UseStartUpDialog = 0
                             // is set on the destination profile.
-                            string profilesStartUpKey = profileMigrator.DestProdInfo.m_regRootKey + "\\Profiles\\" + NodeName.Replace("NoStartUpDialog", "");
+                            string profilesStartUpKey = NodeName;
                             RegistryKey newStartUpKey = regCUKey.OpenSubKey(MigUtil.StripWOWFromCURegKey(profilesStartUpKey), true);
                             if (newStartUpKey != null)
                             {
@@ -278,7 +277,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                             // destination's General key. UseStartUpDialog = 1 is written only when
                             // it is absent, so a value set by the NoStartUpDialog branch or
                             // already present is never overwritten.
-                            string generalStartKey = profileMigrator.DestProdInfo.m_regRootKey + "\\Profiles\\" + NodeName.Replace("\\General Configuration\\Use TODAY as Startup dialog", "\\General");
+                            string generalStartKey = NodeName.Substring(0, NodeName.LastIndexOf('\\')) + "\\General";
                             RegistryKey regGeneralKey = regCUKey.OpenSubKey(MigUtil.StripWOWFromCURegKey(generalStartKey), true);
                             if ((null != regGeneralKey)
                                 && (null == regGeneralKey.GetValue("UseStartUpDialog")))

@@ -149,9 +149,9 @@ namespace Autodesk.AutoCAD.CustomMigrator
                             // call it using reflection.
                             if (methodInfo.Name == methodName)
                             {
-                                // The method is invoked with a null target, so it must be static;
-                                // the instance created above is not used for the call.
-                                returnVal = methodInfo.Invoke(null, parameters);
+                                // The method is invoked on the instance created above (a static
+                                // method ignores it).
+                                returnVal = methodInfo.Invoke(verticalBaseObj, parameters);
                                 processedSuccessfully = true;
                                 break;
                             }

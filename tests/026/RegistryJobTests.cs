@@ -67,6 +67,26 @@ namespace Tests.P026
         }
 
         [Fact]
+        public void NoStartUpDialogAndTodayAsStartupDialogBecomeUseStartUpDialog()
+        {
+            using (var box = new Sandbox())
+            {
+                var cu = Registry.CurrentUser;
+                string src = box.Root("Prod", "R21.0"), dest = box.Root("Prod", "R22.0");
+                Sandbox.Set(cu, src + @"\Profiles\p1\General", "NoStartUpDialog", 1);
+                var caller = new ProfileMigrator(Product(src), Product(dest)) { Logger = new MigrationLog(null, new XmlLog()) };
+                RegWalker.ValidateRegEntry all = (entry, root, c) => RegWalker.RegEntryAction.Migrate;
+                new RegWalker(caller.SrcProdInfo, caller.DestProdInfo).Walk(@"\Profiles", all, true, caller);
+                Assert.Equal(0, Sandbox.Get(cu, dest + @"\Profiles\p1\General", "UseStartUpDialog"));
+
+                cu.OpenSubKey(src + @"\Profiles\p1\General", true).DeleteValue("NoStartUpDialog");
+                Sandbox.Set(cu, src + @"\Profiles\p1\General Configuration", "Use TODAY as Startup dialog", 1);
+                new RegWalker(caller.SrcProdInfo, caller.DestProdInfo).Walk(@"\Profiles", all, true, caller);
+                Assert.Equal(1, Sandbox.Get(cu, dest + @"\Profiles\p1\General", "UseStartUpDialog"));
+            }
+        }
+
+        [Fact]
         public void MachineMigrationRecordsValuesAndFilesThenImportsThem()
         {
             using (var box = new Sandbox())
@@ -226,6 +246,19 @@ namespace Tests.P026
                 Assert.Equal(@"C:\Prod\", MigUtil.GetAppInstallDir(root));
                 Assert.Null(MigUtil.GetRoamableRootFolder(box.Root("None", "R1.0")));
                 Assert.Equal(@"Software\V\P", MigUtil.StripWOWFromCURegKey(@"Software\Wow6432Node\V\P"));
+            }
+        }
+
+        [Fact]
+        public void AProductTagLongerThanFourCharactersGivesZeroAndItsLastCharacter()
+        {
+            using (var box = new Sandbox())
+            {
+                string root = box.Root("Prod", "R16.5", "ACAD-AutoCAD:409");
+                Sandbox.Set(Registry.LocalMachine, root, "Location", @"C:\Prod");
+                var info = new ProductInfo();
+                Assert.True(MigUtil.GetProductInfoFromRegistryString(root, info));
+                Assert.Equal("0D", info.m_productTag);
             }
         }
 

@@ -11,9 +11,11 @@ namespace Tests.P026
     {
         private const string Vertical =
             "namespace VerticalAdMigrator { public class VertAdMigrator {" +
-            " public static object GetProfileStorageMigrator(Autodesk.AutoCAD.CustomMigrator.IXmlLog l, string s, string d, string p)" +
-            " { return new Autodesk.AutoCAD.CustomMigrator.ProfileStorageMigrator(l, s, d, p); } } }";
+            " public object GetProfileStorageMigrator(Autodesk.AutoCAD.CustomMigrator.IXmlLog l, string s, string d, string p)" +
+            " { return new Autodesk.AutoCAD.CustomMigrator.ProfileStorageMigrator(l, s, d, p); }" +
+            " public static void Static() { } } }";
 
+        /// <summary>An instance method is called on the instance the manager makes; a static one still works.</summary>
         [Fact]
         public void VerticalMigratorNamedUnderProductSpecificIsLoadedAndCalled()
         {
@@ -39,6 +41,7 @@ namespace Tests.P026
                     var storage = manager.GetProfileStorageMigrator(log, "src", "dst", "p1");
                     Assert.Equal("p1", storage.ProfileName);
                     Assert.Same(log, storage.Logger);
+                    Assert.True(manager.CallVerticalMigration("Static", new object[0]));
                     Assert.False(manager.CallVerticalMigration("NoSuchMethod", new object[0]));
                 }
                 finally
