@@ -139,9 +139,8 @@ namespace Autodesk.Aec.ColumnGridEx
                     {
                         ObjectId tempBlockId = infos_on_end_node[0].mvBlockReference.ObjectId;
                         LabelInfo MATCHABLE_LABEL = GetLabelFromMvBlockRef(gridEx, tempBlockId);
-                        // This branch uses segment_x_axis, which stays false when no initial label
-                        // was given, while the start-node branch uses the segment's own axis.
-                        newLabelCollection = CreateFrom(gridEx, MATCHABLE_LABEL, !segment_x_axis);
+                        // Like the start-node branch, this uses the segment's own axis.
+                        newLabelCollection = CreateFrom(gridEx, MATCHABLE_LABEL, !custom_segment.IsXAxis);
                         label = MATCHABLE_LABEL;
                     }
                     for (int j = 0; j < infos_on_end_node.Count; j++)
@@ -160,7 +159,7 @@ namespace Autodesk.Aec.ColumnGridEx
                     newLabelCollection.Append(false);
                     custom_segment.IsMainSegment = false;
                 }
-                else if (i < segmentsToRegenerate.Count - 1)
+                else if (i < segmentsToRegenerate.Count - 1 && newLabelCollection != null)
                 {
                     // Re-read because the bubbles just written changed node labels; a stale map
                     // would return the label from before this pass.
@@ -337,7 +336,7 @@ namespace Autodesk.Aec.ColumnGridEx
                         {
                             // Restarting from the drawn label means later segments continue
                             // numbering after it.
-                            labels = CreateFrom(gridEx, labelSegment, false);
+                            labels = CreateFrom(gridEx, labelSegment, isXLabel);
                         }
                     }
                     #endregion
@@ -835,6 +834,10 @@ namespace Autodesk.Aec.ColumnGridEx
                 Editor ed = dwg.Editor;
                 string msg = ex.Message + "\n";
                 ed.WriteMessage(msg);
+            }
+            finally
+            {
+                transaction.Dispose();
             }
         }
         
