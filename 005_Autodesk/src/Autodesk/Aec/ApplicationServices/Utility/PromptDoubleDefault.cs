@@ -7,7 +7,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
   /// Double prompt variant with a default value; its constructor is protected, not protected
   /// internal, unlike its siblings.
   /// </summary>
-  [Wrapper("AecUiPromptDoubleDef")]
+  [Wrapper("AecUiPrDoubleDef")]
   public class PromptDoubleDefault : PromptDouble
   {
     internal new unsafe AecUiPrDoubleDef* GetImpObj()
