@@ -236,11 +236,16 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AecMaterials
         /// </summary>
         public bool isMaterial(object obj)
         {
+            // m_material is null on slots made with the empty constructor; such a slot matches
+            // nothing.
+            if (null == m_material)
+            {
+                return false;
+            }
+
             if (obj is RDb.MaterialDefinition)
             {
                 RDb.MaterialDefinition material = obj as RDb.MaterialDefinition;
-                // m_material is null on slots made with the empty constructor; calling this on
-                // such a slot throws.
                 if (material.ObjectId == m_material.MaterialId)
                 {
                     return true;
