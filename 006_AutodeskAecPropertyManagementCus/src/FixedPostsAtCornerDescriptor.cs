@@ -55,8 +55,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             }
 
             RailingComponents reComps = (RailingComponents)railing.RailComponents;
-            // The DoorPost component bit decides the answer.
-            if ((int)(reComps & RailingComponents.DoorPost) == 0)
+            // The FixedPost component bit decides the answer.
+            if ((int)(reComps & RailingComponents.FixedPost) == 0)
             {
                return false;
             }
