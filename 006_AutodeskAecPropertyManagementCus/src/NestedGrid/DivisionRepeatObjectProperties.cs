@@ -86,7 +86,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
          Description = DisplayName;
          CompareType = CompareType.Equal;
          UnitType = BuiltinType.NoUnitConversion;
-         EditorType = nameof(UserInterfaceEditorType.ObjectIdArrayProgressive);
+         EditorType = nameof(UserInterfaceEditorType.EnumPicker);
          ValueProvider = this;
       }
 
