@@ -50,7 +50,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 		public static bool supportsType(Type type)
 		{
          return type.IsSubclassOf(typeof(DBObject)) &&
-                !type.IsSubclassOf(typeof(Autodesk.Aec.DatabaseServices.ReferenceDocument));
+                !typeof(Autodesk.Aec.DatabaseServices.ReferenceDocument).IsAssignableFrom(type);
 		}
 	}
 }
