@@ -114,7 +114,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
 				foreach( PropertySetDescriptorInfo info in m_info )
 				{
-					if( info.IsVisible )
+					if( info.Id != -1 && info.IsVisible )
 						return true;
 				}
 
@@ -173,6 +173,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 						else if( obj is AcDb.ObjectId )
 						{
 							AecDb.ObjectId objId = PropertyUtilities.asAecObjectId( (AcDb.ObjectId)obj );
+							pair = propSet.GetValueAndUnitAt( objId.Id, objId.BlockRefPath, info.Id );
+						}
+						else if( obj is AcDb.DBObject )
+						{
+							AecDb.ObjectId objId = PropertyUtilities.asAecObjectId( ((AcDb.DBObject)obj).ObjectId );
 							pair = propSet.GetValueAndUnitAt( objId.Id, objId.BlockRefPath, info.Id );
 						}
 						else
