@@ -253,6 +253,12 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
           try
           {
             propDesc.getValue(propSet1, m_propSetObjProps1.Index, ref val1);
+          }
+          catch
+          {
+          }
+          try
+          {
             propDesc.getValue(propSet2, m_propSetObjProps2.Index, ref val2);
           }
           catch
