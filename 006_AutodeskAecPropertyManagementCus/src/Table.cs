@@ -438,8 +438,14 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                     return false;
                 }
 
-                // The loop uses this table's rows and columns without checking the other table's
-                // size, so a smaller other table can index out of range.
+                // Tables of different size are not equal, so the loop below stays within the other
+                // table's rows and columns.
+                if (Table.Rows.Count != tddcValueToCompare.Table.Rows.Count ||
+                    Table.Columns.Count != tddcValueToCompare.Table.Columns.Count)
+                {
+                    return false;
+                }
+
                 for (int row = 0; row < Table.Rows.Count; row++)
                 {
                     for (int col = 0; col < Table.Columns.Count; col++)
