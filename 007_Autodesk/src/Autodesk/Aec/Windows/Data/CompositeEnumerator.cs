@@ -114,7 +114,7 @@ namespace Autodesk.Aec.Windows.Data
 
             while (bMoveNext)
             {
-                if (this.AssertEnumeratingStarted())
+                this.AssertEnumeratingStarted();
                 {
                     ICompositeEnumeratorHost mtmp = this.mHost;
                     object subCurr = this.mActiveSubEnum.Current;
