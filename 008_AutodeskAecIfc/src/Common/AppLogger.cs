@@ -63,7 +63,7 @@ public class AppLogger
         {
             string line = lines[l];
             int startIndex = line.IndexOf(" in ", StringComparison.Ordinal) + 4;
-            int finalIndex = line.IndexOf(":line ", startIndex, StringComparison.Ordinal);
+            int finalIndex = startIndex < 4 ? -1 : line.IndexOf(":line ", startIndex, StringComparison.Ordinal);
             string newLine = line;
             if(finalIndex - startIndex > 0)
             {
