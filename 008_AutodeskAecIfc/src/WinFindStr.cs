@@ -46,8 +46,8 @@ namespace Autodesk.Aec.Ifc
         }
 
         /// <summary>
-        /// Returns null once findstr's redirected output is exhausted. Returns an empty string when
-        /// no process exists or the read throws; reading before Start throws, and that is logged
+        /// Returns null once findstr's redirected output is exhausted or the read throws. Returns an
+        /// empty string when no process exists; reading before Start throws, and that is logged
         /// too.
         /// </summary>
         public string? ReadLine()
@@ -64,15 +64,15 @@ namespace Autodesk.Aec.Ifc
             {
                 AppLogger.LogError(this.ToString() + ": " + ex.Message);
             }
-            return string.Empty;
+            return null;
         }
 
         public void Start()
         {
             try
             {
-                // With no arguments nothing is started, so a later ReadLine fails and yields an
-                // empty string.
+                // With no arguments nothing is started, so a later ReadLine fails and yields
+                // null.
                 if (string.IsNullOrEmpty(Arguments))
                 {
                     return;
