@@ -47,6 +47,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				// Initialize must run first so the list exists before the clones are added.
 				this.Initialize();
+				this.m_shellType = obj.m_shellType;
 				foreach (FwFaceSet faceSet in obj.m_faceSets)
 				{
 					// Each face set is cloned because Destroy disposes every face set in the list;
