@@ -20,7 +20,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         // The outer shell and every void are cloned, so the copy owns none of the source's face
         // sets.
-        this.m_faceSet = (FwFaceSet) obj.m_faceSet.Clone();
+        if (obj.m_faceSet != null)
+          this.m_faceSet = (FwFaceSet) obj.m_faceSet.Clone();
         using(List<FwFaceSet>.Enumerator enumerator = obj.m_voids.GetEnumerator())
         {
           while(enumerator.MoveNext())
@@ -30,7 +31,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
           }
         }
         // The copy is forced closed whatever type the source face set held.
-        this.m_faceSet.FaceSetType = enumFaceSetType.kFaceSetClose;
+        if (this.m_faceSet != null)
+          this.m_faceSet.FaceSetType = enumFaceSetType.kFaceSetClose;
 
 
         GC.KeepAlive(this);
