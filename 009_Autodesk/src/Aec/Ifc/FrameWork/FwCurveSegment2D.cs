@@ -34,9 +34,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
 
         /// <summary>
-        /// The copy shares the source's start point instance rather than copying it. Since Destroy
-        /// disposes m_startPoint, disposing either object disposes the point the other one still
-        /// holds.
+        /// The copy holds its own copy of the source's start point, so disposing either object
+        /// leaves the other one's point intact.
         /// </summary>
         public FwCurveSegment2D(FwCurveSegment2D obj)
             : base(obj)
@@ -46,7 +45,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             try
             {
                 Initialize();
-                m_startPoint = obj.m_startPoint;
+                m_startPoint = obj.m_startPoint == null ? null : (FwPoint)obj.m_startPoint.Clone();
                 m_startDirection = obj.m_startDirection;
                 m_segmentLength = obj.m_segmentLength;
                 okay = true;
@@ -99,8 +98,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         #region Public methods
         /// <summary>
-        /// This clone shares its start point with the original, so both objects reference one
-        /// FwPoint.
+        /// This clone holds its own copy of the original's start point.
         /// </summary>
         public override FwGeometry Clone()
         {
