@@ -102,9 +102,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         private void Initialize()
         {
-            // Dim follows the ratio vector, so a null vector here throws and the handle is freed
-            // by the caller's finally block.
-            this.Dim = m_directionRatios.Dim;
+            // Dim follows the ratio vector when one is set; otherwise the caller sets it.
+            if (m_directionRatios != null)
+                this.Dim = m_directionRatios.Dim;
             this.GeometryType = enumGeoType.kDirection;
         }
 
