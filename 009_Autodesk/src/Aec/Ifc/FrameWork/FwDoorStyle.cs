@@ -272,9 +272,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         item.Dispose();
                     }
                 }
-                // Clear drops the disposed panels but keeps the list instance, so the DoorPanels
-                // getter never returns null after disposal.
-                m_panels.Clear();
+                // Clear drops the disposed panels but keeps the list instance; a read-only list is
+                // replaced by an empty one. Either way the DoorPanels getter never returns null
+                // after disposal.
+                if (m_panels.IsReadOnly)
+                {
+                    m_panels = new List<FwDoorPanel>();
+                }
+                else
+                {
+                    m_panels.Clear();
+                }
             }
             // Keeps this object reachable until the native-backed members above have finished
             // disposing.
