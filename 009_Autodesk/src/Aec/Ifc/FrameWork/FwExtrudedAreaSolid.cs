@@ -32,7 +32,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.GeometryType = enumGeoType.kExtrudedAreaSolid;
         this.m_extrusion = (FwVector) null;
         // The extrusion is cloned so each copy releases its own vector.
-        this.m_extrusion = (FwVector) obj.m_extrusion.Clone();
+        if (obj.m_extrusion != null)
+          this.m_extrusion = (FwVector) obj.m_extrusion.Clone();
 
         GC.KeepAlive(this);
         flag = true;
