@@ -536,11 +536,11 @@ public abstract partial class FwGeometry : IDisposable
 
     internal unsafe bool HasOdHandle()
     {
-        // The value returned is exactly what AecGeometryObject_isNull reports for the native
-        // object.
+        // The value returned is the opposite of what AecGeometryObject_isNull reports for the
+        // native object.
         bool flag = NativeModule.AecGeometryObject_isNull(m_pOdGeometryImp);
         GC.KeepAlive(this);
-        return flag;
+        return !flag;
     }
 
     internal unsafe OdDAIObjectId* GetOdIfcHandle(OdDAIObjectId* a)
