@@ -11,12 +11,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
         private bool m_alreadyDisposed = false;
 
         /// <summary>
-        /// The source helix is not read, so the copy starts with default height, turns, radii and
-        /// direction and no position.
+        /// Copies height, turns, radii and direction from the source helix, and takes its own copy
+        /// of the position.
         /// </summary>
         public FwHelix(FwHelix obj)
         {
             m_alreadyDisposed = false;
+            m_Position = obj.m_Position != null ? (FwPoint)obj.m_Position.Clone() : null;
+            m_Height = obj.m_Height;
+            m_Turns = obj.m_Turns;
+            m_BaseRadius = obj.m_BaseRadius;
+            m_TopRadius = obj.m_TopRadius;
+            m_IsCCW = obj.m_IsCCW;
         }
 
         public FwHelix()
@@ -39,8 +45,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
 
         /// <summary>
-        /// The returned helix shares no values with this one, because the copy constructor copies
-        /// nothing.
+        /// The returned helix holds the same values as this one, with its own copy of the
+        /// position.
         /// </summary>
         public override Autodesk.Aec.Ifc.FrameWork.FwGeometry Clone()
         {
