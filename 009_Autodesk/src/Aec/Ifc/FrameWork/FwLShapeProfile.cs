@@ -123,7 +123,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             if (z != 0)
             {
                 double m = Math.Tan(z);
-                double n = Math.Tan(1 - z);
+                double n = Math.Tan(Math.PI / 2 - z);
                 double middle = m_width * m;
                 double tmpsjzc = m_thickness;
                 newX = (tmpsjzc + middle - (m_depth + tmpsjzc * n)) / (m - n);
