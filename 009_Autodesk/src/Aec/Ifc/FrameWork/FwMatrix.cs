@@ -121,17 +121,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
             FwVector zAxis = null;
             double valX = axis.X * cosValue;
             double valY = axis.X * valX + cosAngle;
-            double valZ = axis.Y * (axis.X * cosValue) - axis.Z * sinAngle;
-            double valW = axis.Z * (axis.X * cosValue) + axis.Y * sinAngle;
+            double valZ = axis.Y * (axis.X * cosValue) + axis.Z * sinAngle;
+            double valW = axis.Z * (axis.X * cosValue) - axis.Y * sinAngle;
             xAxis = new FwVector (valY, valZ, valW);
 
-            double valA = axis.Y * (axis.X * cosValue) + axis.Z * sinAngle;
+            double valA = axis.Y * (axis.X * cosValue) - axis.Z * sinAngle;
             double valC = axis.Y * (axis.Y * cosValue) + cosAngle;
-            double valD = axis.Z * (axis.Y * cosValue) - axis.X * sinAngle;
+            double valD = axis.Z * (axis.Y * cosValue) + axis.X * sinAngle;
             yAxis = new FwVector(valA, valC, valD);
 
-            double valF = axis.Z * (axis.X * cosValue) - axis.Y * sinAngle;
-            double valH = axis.Y * (axis.Z * cosValue) + axis.X * sinAngle;
+            double valF = axis.Z * (axis.X * cosValue) + axis.Y * sinAngle;
+            double valH = axis.Y * (axis.Z * cosValue) - axis.X * sinAngle;
             double valJ = axis.Z * (axis.Z * cosValue) + cosAngle;
 
             zAxis = new FwVector(valF, valH, valJ);
