@@ -52,7 +52,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				// The base curve is deep-copied so the copy owns its own curve; Dispose releases
 				// it, and a shared curve would be released twice.
-				this.m_baseCurve = (FwCurve)obj.m_baseCurve.Clone();
+				if (obj.m_baseCurve != null)
+					this.m_baseCurve = (FwCurve)obj.m_baseCurve.Clone();
 				GC.KeepAlive(this);
 				bNoThrow = true;
 			}
