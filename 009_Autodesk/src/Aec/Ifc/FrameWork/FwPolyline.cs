@@ -34,7 +34,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 m_pointList = new List<FwPoint>();
                 foreach(FwPoint point in obj.m_pointList)
                 {
-                    m_pointList.Add(point.Clone() as FwPoint);
+                    if (m_pointList.Count > 0 && m_pointList.Count == obj.m_pointList.Count - 1 && object.ReferenceEquals(point, obj.m_pointList[0]))
+                        m_pointList.Add(m_pointList[0]);
+                    else
+                        m_pointList.Add(point.Clone() as FwPoint);
                 }
                 Dim = (obj.Dim);
                 GC.KeepAlive(this);
