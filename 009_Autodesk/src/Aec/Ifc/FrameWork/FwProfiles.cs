@@ -98,7 +98,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 Initialize();
                 m_outerBoundary = outerbound;
                 // The caller's list is stored as it is; disposing this profile disposes its curves
-                // and clears it.
+                // and clears it unless it is read-only.
                 m_innerBoundary = innerbound;
             }
             catch
@@ -156,7 +156,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                     if (innerCurve != null)
                         innerCurve.Dispose();
                 }
-                m_innerBoundary.Clear();
+                if (!m_innerBoundary.IsReadOnly)
+                    m_innerBoundary.Clear();
             }
         }
 
@@ -232,7 +233,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
             try
             {
                 Initialize();
-                this.m_position = (FwCoordinate)obj.m_position.Clone();
+                if (obj.m_position != null)
+                    this.m_position = (FwCoordinate)obj.m_position.Clone();
                 this.m_radius = obj.m_radius;
                 this.m_wallThickness = obj.m_wallThickness;
                 GC.KeepAlive(this);
@@ -375,7 +377,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
             {
                 Initialize();
                 // The centre line is cloned so the two profiles never dispose a shared curve.
-                this.m_centerLine = (FwCurve)obj.m_centerLine.Clone();
+                if (obj.m_centerLine != null)
+                    this.m_centerLine = (FwCurve)obj.m_centerLine.Clone();
                 this.m_thickness = obj.m_thickness;
                 GC.KeepAlive(this);
             }
