@@ -43,8 +43,8 @@ public class FwPyramid : FwPrimitiveSolid
     }
     #endregion
     /// <summary>
-    /// The copy constructor resets every field to zero after the base copy, so the radius, height
-    /// and side count of the source are not carried over.
+    /// The copy constructor copies the radius, scale, height and side count of the source after
+    /// the base copy.
     /// </summary>
     public FwPyramid(FwPyramid obj) : base(obj)
     {
@@ -52,6 +52,10 @@ public class FwPyramid : FwPrimitiveSolid
         try
         {
             Initialize();
+            m_bottomRadius = obj.m_bottomRadius;
+            m_scale = obj.m_scale;
+            m_height = obj.m_height;
+            m_sideNumber = obj.m_sideNumber;
             flag = true;
         }
         finally
