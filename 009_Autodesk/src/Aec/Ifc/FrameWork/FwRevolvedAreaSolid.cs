@@ -26,9 +26,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.GeometryType = enumGeoType.kRevolvedAreaSolid;
 
         this.m_axis = (FwCoordinate) null;
-        // The axis is deep copied and the angle copied by value; a source with a null axis throws
-        // here.
-        this.m_axis = (FwCoordinate) obj.m_axis.Clone();
+        // The axis is deep copied and the angle copied by value; a null axis stays null.
+        if (obj.m_axis != null)
+          this.m_axis = (FwCoordinate) obj.m_axis.Clone();
         this.m_angle = obj.m_angle;
 
         GC.KeepAlive(this);
