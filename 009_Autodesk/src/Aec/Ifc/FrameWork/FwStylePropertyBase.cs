@@ -79,6 +79,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			MdCreateDAIObject(m_pOdImp, hOdtype);
 			GC.KeepAlive(this);
+			m_stepId = GetOdIfcLineNumber();
 		}
 
 		unsafe internal bool HasOdIfcHandle()
