@@ -22,7 +22,7 @@ public partial class FwSurfaceStyle : IDisposable
         m_bIsRetrieved = false;
         Initialize();
         FwColourRgb colour = obj.m_pColour;
-        m_pColour = colour.Clone();
+        m_pColour = colour?.Clone();
         GC.KeepAlive(this);
     }
 
