@@ -62,10 +62,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_profile = (FwProfile) null;
         this.m_position = (FwCoordinate) null;
 
-        // Both parts are cloned; a source with a null profile or position throws here, since
-        // position is optional.
+        // Both parts are cloned; position is optional, so a null position in the source stays
+        // null here.
         this.m_profile = (FwProfile) obj.m_profile.Clone();
-        this.m_position = (FwCoordinate) obj.m_position.Clone();
+        this.m_position = obj.m_position == null ? (FwCoordinate) null : (FwCoordinate) obj.m_position.Clone();
 
         GC.KeepAlive(this);
         flag = true;
