@@ -63,8 +63,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>
-		/// The copy keeps only the base state. Initialize clears every telecom field, so numbers
-		/// and addresses from the source are not copied.
+		/// The copy keeps the base state and takes every telecom field, numbers
+		/// and addresses included, from the source.
 		/// </summary>
 		public FwTelecomAddress(FwTelecomAddress obj) : base(obj)
 		{
@@ -73,6 +73,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			try
 			{
 				this.Initialize();
+				this.m_telephoneNumbers = obj.m_telephoneNumbers;
+				this.m_facsimileNumbers = obj.m_facsimileNumbers;
+				this.m_pagerNumber = obj.m_pagerNumber;
+				this.m_electronicMailAddresses = obj.m_electronicMailAddresses;
+				this.m_wwwHomePageURL = obj.m_wwwHomePageURL;
 				flag = true;
 			}
 			finally
