@@ -34,12 +34,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
 
         /// <summary>
-        /// Only the base part is copied; the torus radius and tube radius of the copy start at
-        /// zero.
+        /// The base part is copied along with the torus radius and tube radius.
         /// </summary>
         public FwTorus(FwTorus obj)
             : base(obj)
-        {}
+        {
+            m_torusRadius = obj.m_torusRadius;
+            m_tubeRadius = obj.m_tubeRadius;
+        }
 
         public FwTorus(FwCoordinate position)
             : base(position)
