@@ -551,8 +551,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
             }
 
             // get convertion factor from custom units
-            if ((FwUnit.enumAngleMeasure.kConversionBased == SourceAngleUnit)
-               && (null != m_sourceUnits.AngleUnit))
+            if ((FwUnit.enumAngleMeasure.kConversionBased == sourceAngleUnit)
+               && (null != m_sourceUnits) && (null != m_sourceUnits.AngleUnit))
             {
                 FwAngleMeasureConversionBased angleMeasureConversionBased = m_sourceUnits.AngleUnit as FwAngleMeasureConversionBased;
                 if (null != angleMeasureConversionBased)
