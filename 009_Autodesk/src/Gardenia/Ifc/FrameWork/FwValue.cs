@@ -125,8 +125,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		/// <summary>
 		/// This is the integer twin of the array getter and has the same length precondition on
-		/// val. Unboxing to int requires each element to be a boxed int; a boxed long throws
-		/// InvalidCastException.
+		/// val. Each element is converted to int; a boxed long outside the int range throws
+		/// OverflowException.
 		/// </summary>
 		public bool irs(ref System.ValueType[] val)
 		{
@@ -134,7 +134,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				for(int i = 0; i < ((SingleValue)m_value).m_objvalue.Length; i++)
 				{
-					val[i] = (int)((SingleValue)m_value).m_objvalue[i];
+					val[i] = Convert.ToInt32(((SingleValue)m_value).m_objvalue[i]);
 				}
 
 				return true;
@@ -155,7 +155,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				val = (bool)((SingleValue)m_value).m_objvalue[0];
 				return true;
 			case enumType.kInteger:
-				val = (int)((SingleValue)m_value).m_objvalue[0] != 0 ? true : false;
+				val = Convert.ToInt64(((SingleValue)m_value).m_objvalue[0]) != 0 ? true : false;
 				return true;
 			}
 			return false;
