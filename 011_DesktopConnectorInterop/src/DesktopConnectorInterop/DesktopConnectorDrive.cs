@@ -25,12 +25,12 @@ namespace DesktopConnectorInterop
         }
 
         /// <summary>
-        /// This constructor leaves getDesktopConnectorWrapper null, so any member that invokes it
-        /// throws NullReferenceException on such an instance; the Drive getter does not invoke it
-        /// while _drive is set.
+        /// This constructor uses the default wrapper factory for getDesktopConnectorWrapper; the
+        /// Drive getter does not invoke it while _drive is set.
         /// </summary>
         public DesktopConnectorDrive(Drive drive)
         {
+            this.getDesktopConnectorWrapper = () => { return new DesktopConnectorApiWrapper(); };
             this.DriveType = ExtensionUtils.Desc2DriveType(drive.DriveType);
             this.Drive = drive;
         }
