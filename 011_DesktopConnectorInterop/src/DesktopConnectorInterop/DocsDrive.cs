@@ -70,7 +70,8 @@ namespace DesktopConnectorInterop
         }
 
         /// <summary>
-        /// Returns the project id read from fileItem, or "unknown" on any error.
+        /// Returns the project id read from fileItem, else from its nearest ancestor on the server,
+        /// or "unknown" on any error.
         /// </summary>
         protected virtual string GetProjectId(DesktopConnectorApiWrapper wrapper, FileItem fileItem, string filePath)
         {
@@ -110,9 +111,9 @@ namespace DesktopConnectorInterop
                     path = dirInfo.Parent.FullName;
                     fi = GetFileItemByPath(wrapper, Path.GetDirectoryName(path));
                 }
-                // The project id is still read from the original fileItem, not from the found
-                // ancestor.
-                return GetProjId(wrapper, fileItem.Item);
+                // The project id is read from fileItem, else from the found ancestor.
+                var projId = GetProjId(wrapper, fileItem.Item);
+                return string.IsNullOrEmpty(projId) ? GetProjId(wrapper, fi.Item) : projId;
             }
             catch (System.Exception)
             {
