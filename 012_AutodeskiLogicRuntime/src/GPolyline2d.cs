@@ -67,7 +67,7 @@ namespace Autodesk.iLogic.Runtime
                 m++;
             }
 
-            // Only the two segments at the nearest vertex are tested. At an end vertex, the first
+            // The two segments at the nearest vertex are tested first, then every segment. At an end vertex, the first
             // and last segments are tested instead: index 0 tests (0,1) and (last, last-1), and
             // the last index tests (last, last-1) and (0,1).
             var p0 = closestPointIndex;
@@ -90,12 +90,23 @@ namespace Autodesk.iLogic.Runtime
 
             // The smaller squared distance wins. On a tie, the point on the first tested segment
             // is returned.
+            var best = closestLine1;
             if (distanceSquared2 < distanceSquared)
             {
                 distanceSquared = distanceSquared2;
-                return closestLine2;
+                best = closestLine2;
             }
-            return closestLine1;
+            for (int i = 0; i + 1 < m_points.Count; i++)
+            {
+                double segDistanceSquared;
+                var segPoint = new GLine2d(m_points[i], m_points[i + 1]).GetClosePoint(otherPoint, out segDistanceSquared);
+                if (segDistanceSquared < distanceSquared)
+                {
+                    distanceSquared = segDistanceSquared;
+                    best = segPoint;
+                }
+            }
+            return best;
         }
         #endregion
     }
