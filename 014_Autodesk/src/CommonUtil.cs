@@ -110,7 +110,7 @@ namespace Autodesk
                 };
                 System.Diagnostics.Debug.WriteLine("Validating certificate....");
                 
-                if (chain.Build(certificate))
+                if (VerifyFileSignature(inFileName) && chain.Build(certificate))
                 {
                     subjNames.Add(certificate.GetNameInfo(X509NameType.DnsName, false));
                     subjNames.Add(certificate.GetNameInfo(X509NameType.DnsName, true));
@@ -125,6 +125,65 @@ namespace Autodesk
                 System.Diagnostics.Debug.WriteLine("Issues with certificate chain build:" + ex.Message.ToString());
             }
             return subjNames.Contains("Autodesk, Inc.");
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct WinTrustFileInfo
+        {
+            public uint cbStruct;
+            public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WinTrustData
+        {
+            public uint cbStruct;
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public uint dwUIChoice;
+            public uint fdwRevocationChecks;
+            public uint dwUnionChoice;
+            public IntPtr pFile;
+            public uint dwStateAction;
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public uint dwProvFlags;
+            public uint dwUIContext;
+            public IntPtr pSignatureSettings;
+        }
+
+        [DllImport("wintrust.dll", CharSet = CharSet.Unicode)]
+        private static extern int WinVerifyTrust(IntPtr hwnd, ref Guid pgActionID, ref WinTrustData pWVTData);
+
+        /// <summary>
+        /// Verify the Authenticode signature's hash matches the file's contents.
+        /// </summary>
+        private static bool VerifyFileSignature(String inFileName)
+        {
+            var fileInfo = new WinTrustFileInfo { cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustFileInfo)), pcwszFilePath = inFileName };
+            IntPtr pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WinTrustFileInfo)));
+            try
+            {
+                Marshal.StructureToPtr(fileInfo, pFile, false);
+                var data = new WinTrustData
+                {
+                    cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustData)),
+                    dwUIChoice = 2, // WTD_UI_NONE
+                    fdwRevocationChecks = 0, // WTD_REVOKE_NONE
+                    dwUnionChoice = 1, // WTD_CHOICE_FILE
+                    pFile = pFile,
+                    dwProvFlags = 0x200 // WTD_HASH_ONLY_FLAG: the caller builds the chain
+                };
+                var action = new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE"); // WINTRUST_ACTION_GENERIC_VERIFY_V2
+                return WinVerifyTrust(IntPtr.Zero, ref action, ref data) == 0;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pFile, typeof(WinTrustFileInfo));
+                Marshal.FreeHGlobal(pFile);
+            }
         }
 
         #endregion
