@@ -18,6 +18,7 @@ namespace BraraLix.Converters
                 var memory = new MemoryStream();
                 // Without rewinding to 0, the stream is positioned at its end after Save.
                 winformsBitmap.Save(memory, ImageFormat.Png);
+                memory.Position = 0;
 
                 var wpfBitmap = new WpfBitmap();
                 wpfBitmap.BeginInit();
