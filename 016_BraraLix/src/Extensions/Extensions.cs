@@ -24,6 +24,7 @@ namespace BraraLix.Extensions
             var retTask = task;
             if (retTask == await Task.WhenAny(task, Task.Delay(t_ms)))
             {
+                await task;
                 return;
             }
             throw new TimeoutException();
