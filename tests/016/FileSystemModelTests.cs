@@ -20,14 +20,14 @@ namespace Tests.P016
             new FileSystemModel(filter, new Item(name, folder)).IsVisible;
 
         [Fact]
-        public void FilterShowsOnlyItsDrawingKindMatchedCaseSensitivelyAndNeverHidesFolders()
+        public void FilterShowsOnlyItsDrawingKindMatchedIgnoringCaseAndNeverHidesFolders()
         {
             Assert.True(Visible(FileSystemModel.FileTypeEnum.Dwg, "a.dwg"));
             Assert.False(Visible(FileSystemModel.FileTypeEnum.Dwg, "a.dwgzip"));
             Assert.True(Visible(FileSystemModel.FileTypeEnum.Dwgzip, "a.dwgzip"));
             Assert.False(Visible(FileSystemModel.FileTypeEnum.Dwgzip, "a.dwg"));
             Assert.True(Visible(FileSystemModel.FileTypeEnum.All, "a.dwgzip"));
-            Assert.False(Visible(FileSystemModel.FileTypeEnum.All, "a.DWG"));
+            Assert.True(Visible(FileSystemModel.FileTypeEnum.All, "a.DWG"));
             Assert.False(Visible(FileSystemModel.FileTypeEnum.All, "notes.txt"));
             Assert.True(Visible(FileSystemModel.FileTypeEnum.Dwg, "plans.dwgzip", folder: true));
         }

@@ -62,20 +62,20 @@ namespace BraraLix.Models
                     break;
                 case FolderEnum.File:
                     Extension = Path.GetExtension(item.Name);
-                    // Extension checks are case sensitive, so "A.DWG" is hidden under every
+                    // Extension checks ignore case, so "A.DWG" is shown like "a.dwg" under each
                     // filter.
                     switch (fileType)
                     {
                         case FileTypeEnum.Dwg:
-                            if (Extension != ".dwg")
+                            if (!string.Equals(Extension, ".dwg", StringComparison.OrdinalIgnoreCase))
                                 IsVisible = false;
                             break;
                         case FileTypeEnum.Dwgzip:
-                            if (Extension != ".dwgzip")
+                            if (!string.Equals(Extension, ".dwgzip", StringComparison.OrdinalIgnoreCase))
                                 IsVisible = false;
                             break;
                         default:
-                            if (Extension != ".dwgzip" && Extension != ".dwg")
+                            if (!string.Equals(Extension, ".dwgzip", StringComparison.OrdinalIgnoreCase) && !string.Equals(Extension, ".dwg", StringComparison.OrdinalIgnoreCase))
                                 IsVisible = false;
                             break;
                     }
