@@ -21,13 +21,15 @@ namespace Autodesk.Aec.UI.Controls
         }
 
         /// <summary>
-        /// The handler goes on the Dispatcher, not on this control. It marks any unhandled
-        /// exception on that dispatcher as handled, and each new instance adds one more handler.
+        /// The handler goes on the Dispatcher, not on this control. It marks an unhandled
+        /// exception on that dispatcher as handled only when this control's code appears in its
+        /// stack trace, and each new instance adds one more handler.
         /// </summary>
         public ComboBox() {
             if (this.Dispatcher != null) {
                 this.Dispatcher.UnhandledException += delegate(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e) {
-                    if (e != null && e.Exception != null) {
+                    if (e != null && e.Exception != null && e.Exception.StackTrace != null
+                        && e.Exception.StackTrace.Contains(typeof(ComboBox).FullName + ".")) {
                         e.Handled = true;
                     }
                 };
