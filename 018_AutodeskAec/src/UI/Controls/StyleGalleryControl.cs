@@ -31,17 +31,22 @@ namespace Autodesk.Aec.UI.Controls
 
         #region Constructors
 
-        public StyleGalleryControl() { InitEventHandlers(); }
+        public StyleGalleryControl()
+        {
+            InitEventHandlers();
+            Loaded += (s, e) => { UninitEventHandlers(s, e); InitEventHandlers(); };
+            Unloaded += UninitEventHandlers;
+        }
 
         private void InitEventHandlers()
         {
-            // The handler is attached in the constructor and removed only when AutoCAD begins
-            // quitting, not when the control unloads.
+            // The handlers are attached in the constructor and on load, and removed when the
+            // control unloads or AutoCAD begins quitting.
             Mouse.AddPreviewMouseWheelHandler(this, OnMouseWheel);
             if (Dispatcher != null)
                 Dispatcher.UnhandledException += Dispatcher_UnhandledException;
-            // The static BeginQuit event keeps a reference to this control until AutoCAD begins
-            // quitting.
+            // The static BeginQuit event keeps a reference to this control until it unloads or
+            // AutoCAD begins quitting.
             Autodesk.AutoCAD.ApplicationServices.Core.Application.BeginQuit += UninitEventHandlers;
         }
 
