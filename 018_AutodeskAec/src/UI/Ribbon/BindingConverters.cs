@@ -34,7 +34,7 @@ namespace Autodesk.Aec.UI.Ribbon
                     break;
                 }
 			}
-            if (System.Convert.ToInt32(values[values.Length - 1]) != 1)
+            if (values[values.Length - 1] == DependencyProperty.UnsetValue || System.Convert.ToInt32(values[values.Length - 1]) != 1)
             {
                 prop = false; // if multiple items selected, set prop to false
                 // Clearing the parameter stops a multi-selection false from being inverted to
