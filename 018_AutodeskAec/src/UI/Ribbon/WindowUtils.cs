@@ -18,7 +18,7 @@ namespace Autodesk.Aec.UI.Ribbon
         static extern int SetWindowLong(System.IntPtr hwnd, int index, int value);
 
         /// <summary>
-        /// Only the minimize-box style bit is cleared, and the maximize box is left as it is. The
+        /// Both the minimize-box and maximize-box style bits are cleared. The
         /// handle is zero until the window's source exists, so this should be called after the
         /// window is initialized.
         /// </summary>
@@ -26,8 +26,8 @@ namespace Autodesk.Aec.UI.Ribbon
         {
             System.IntPtr hwnd = new WindowInteropHelper(window).Handle;
             var value = GetWindowLong(hwnd, GWL_STYLE);
-            // Example: a style of 0x00CF0000 becomes 0x00CD0000.
-            SetWindowLong(hwnd, GWL_STYLE, value & ~WS_MINIMIZEBOX);
+            // Example: a style of 0x00CF0000 becomes 0x00CC0000.
+            SetWindowLong(hwnd, GWL_STYLE, value & ~WS_MINIMIZEBOX & ~WS_MAXIMIZEBOX);
         }
     }
 }
