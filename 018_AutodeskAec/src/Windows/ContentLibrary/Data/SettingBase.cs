@@ -83,8 +83,10 @@ namespace Autodesk.Aec.Windows.ContentLibrary.Data
                 func(setting);
                 foreach (var element in xElement.Elements())
                 {
-                    // Unknown child elements become null entries in LibraryItems.
-                    setting.LibraryItems.Add(ContentLibraryItem.CreateFrom(element) as IContentLibraryItem);
+                    // Unknown child elements are skipped.
+                    var item = ContentLibraryItem.CreateFrom(element) as IContentLibraryItem;
+                    if (item != null)
+                        setting.LibraryItems.Add(item);
                 }
             });
         }
