@@ -184,7 +184,7 @@ namespace Autodesk.Aec.Windows.Data
         {
             get
             {
-                return ShapeSetting.AvailableSizeOptions != StylePreviewSizeOption.None;
+                return ShapeSetting != null && ShapeSetting.AvailableSizeOptions != StylePreviewSizeOption.None;
             }
         }
 
