@@ -252,7 +252,7 @@ internal class LookupColumn
         }
     }
 
-    public bool HasConstraint { get { return (mConstraint.ConstraintType != Constraint.Type.None); } }
+    public bool HasConstraint { get { return (mConstraint != null && mConstraint.ConstraintType != Constraint.Type.None); } }
     public Constraint Constraint { get { return mConstraint; } }
 
     /// <summary>
