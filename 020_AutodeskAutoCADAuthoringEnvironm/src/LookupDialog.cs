@@ -796,7 +796,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                 ArrayList Rows = InputGrid.GetRowOrder();
 
                 if (!mLookupTable.Save(Rows, InputColumns))
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 // Settings are stored only after a successful table save.
                 SaveSettings();
