@@ -1639,9 +1639,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 				// no horizontal scroll bar is triggered. Example: Width 500, total 400, last
 				// column 100 gives 500 - 400 + 100 - 4 = 196. Max keeps it from ever shrinking.
 				int nNewSize = System.Math.Max(Width - nColumnWidth + nOrigSize - 4, nOrigSize);
-				// This dereferences the buddy grid without a null check, so a buddy must be set
-				// before a layout reaches this point.
-				if (mBuddyGrid.IsHorizScrollRequired())
+				// Without a buddy grid, no extra width is added for its scroll bar.
+				if (mBuddyGrid != null && mBuddyGrid.IsHorizScrollRequired())
 				{
 					nNewSize += 10;
 				}
