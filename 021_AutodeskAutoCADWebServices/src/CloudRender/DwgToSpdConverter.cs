@@ -97,7 +97,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
             // The zip path lies directly in the temp folder, and the trailing newline submits the
             // command.
-            string command = String.Format(@"_-etransmit _create " + msTempPath + msZipFileName + "\n");
+            string command = "_-etransmit _create \"" + msTempPath + msZipFileName + "\"\n";
 
             // Set a flag here to indicate that the translate command has been tarted
             mbEtransmitCommandStarted = true;
