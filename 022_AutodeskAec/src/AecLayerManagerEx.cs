@@ -459,7 +459,7 @@ namespace Autodesk.Aec
                     return;
                 }
 
-                for (int i = 0; i <= count; i++)
+                for (int i = 0; i < count; i++)
                 {
                     string sname;
 
@@ -773,6 +773,7 @@ namespace Autodesk.Aec
             // update for every object the load writes.
             getLayerManagerControl().DbObjectUpdated += new EventHandler<LayerManagerControl.DbObjectUpdatedEventArgs>(AecLayerManagerEx_FilterLoaded);
             loadFilterTreeDlg();
+            getLayerManagerControl().DbObjectUpdated -= new EventHandler<LayerManagerControl.DbObjectUpdatedEventArgs>(AecLayerManagerEx_FilterLoaded);
         }
 
         void AecLayerManagerEx_FilterLoaded(object sender, LayerManagerControl.DbObjectUpdatedEventArgs e)
