@@ -347,7 +347,8 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
 
 		private void BlkTmplOptsHelpButton_Click(object sender, System.EventArgs e)
 		{
-			mHelpProvider.InvokeHelp();		
+			if (mHelpProvider != null)
+				mHelpProvider.InvokeHelp();		
 		}
 	} // PublishBlockTemplateOptionsDialog
 } // Autodesk.AutoCAD.AcDxPublishUi
