@@ -293,12 +293,12 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
         }
 
         /// <summary>
-        /// This splits a packed message coordinate. LOWORD masks the low 16 bits. HIWORD takes the
-        /// top 16 bits without sign extension, so negative coordinates from multiple monitors come
-        /// out as large positive values.
+        /// This splits a packed message coordinate. LOWORD takes the low 16 bits and HIWORD the
+        /// top 16 bits, both sign extended, so negative coordinates from multiple monitors stay
+        /// negative.
         /// </summary>
-        protected static int LOWORD(uint val) { return((int)val & 0xFFFF); }
-        protected static int HIWORD(uint val) { return((int)(val >> 16)); }
+        protected static int LOWORD(uint val) { return(unchecked((short)(val & 0xFFFF))); }
+        protected static int HIWORD(uint val) { return(unchecked((short)(val >> 16))); }
 
 
         #endregion
