@@ -68,7 +68,7 @@ namespace Autodesk.iLogic.Exec
 				m_applicationBase = this.m_applicationBase,
 				m_checkUnsafeCode = this.m_checkUnsafeCode,
 				};
-			appDomResolver.CompileCodeHere();
+			otherDomain.DoCallBack(new CrossAppDomainDelegate(appDomResolver.CompileCodeHere));
 			// CompileCodeHere is expected to publish the new assembly's full name under
 			// "CurrentAssem"; RegisterAssembly stores an empty string when no assembly was
 			// produced.
@@ -91,7 +91,7 @@ namespace Autodesk.iLogic.Exec
 				HostInterface = this.HostInterface,
 				AssemblyName = assemName,
 				};
-			appDomResolver.ExecCodeHere();
+			otherDomain.DoCallBack(new CrossAppDomainDelegate(appDomResolver.ExecCodeHere));
 		}
 
 		private void WriteTempSourceFile(string filename, string text, IList<string> sourceFiles)
