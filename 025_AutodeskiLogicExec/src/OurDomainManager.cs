@@ -343,9 +343,8 @@ namespace Autodesk.iLogic.Exec
 			// look in the .addin directory
 			if (!SafeLoadAssemblyMode)
 			{
-				// This assumes the add-in path was stored; when it is missing, ToString is called
-				// on null and throws.
-				string addinPath = AppDomain.CurrentDomain.GetData(AddinPathPropertyName)!.ToString()!;
+				// When no add-in path was stored, this is null and the add-in folder is skipped.
+				string? addinPath = AppDomain.CurrentDomain.GetData(AddinPathPropertyName)?.ToString();
 				if (!string.IsNullOrEmpty(addinPath))
 				{
 					testName = Path.Combine(addinPath, dllName);
