@@ -35,7 +35,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 identityIniPath = Path.Combine(MigUtil.GetProductLanguageFolder(), identityIniPath);
                 if (!File.Exists(identityIniPath))
                 {
-                    identityIniPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), identityIniPath);
+                    identityIniPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), getIdentityIniPath());
                     if (!File.Exists(identityIniPath))
                     {
                         throw new IdentityIniParser.INIException(IdentityIniParser.IniProblemType.FileNotExist);
@@ -57,7 +57,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
             //http://msdn2.microsoft.com/en-us/library/aa365568.aspx
             StringBuilder buffer = new StringBuilder(512);
             
-            long nRetSize = GetPrivateProfileString(
+            long nRetSize = (uint)GetPrivateProfileString(
                 "ProductIdentity",
                 "ProductRegistryRootKey",
                 defValue,
