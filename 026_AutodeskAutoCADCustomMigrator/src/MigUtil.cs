@@ -313,8 +313,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
 
                     prodInfo.m_regRootKey = productReg;
 
-                    // GetAppInstallDir throws NullReferenceException when the key is missing, and
-                    // that exception is not caught here.
+                    // GetAppInstallDir returns null when the key is missing.
                     prodInfo.m_installDir = GetAppInstallDir(productReg);
                 }
             }
@@ -358,12 +357,14 @@ namespace Autodesk.AutoCAD.CustomMigrator
         }
 
         /// <summary>
-        /// The key is opened under HKLM without a null check, so a missing key throws. ACADLocation
+        /// The key is opened under HKLM; a missing key returns null. ACADLocation
         /// is preferred and Location is the fallback. A non-null result always ends with "\".
         /// </summary>
         public static String GetAppInstallDir(String RootRegKey)
         {
             RegistryKey rootkey = Registry.LocalMachine.OpenSubKey(RootRegKey);
+            if (rootkey == null)
+                return null;
             object value = rootkey.GetValue("ACADLocation");
             if (value == null)
             {
@@ -422,13 +423,16 @@ namespace Autodesk.AutoCAD.CustomMigrator
 
         public static string GetAllUsersFolder(String RootRegKey)
         {
-            // Unlike GetRoamableRootFolder, this does not check for a missing HKCU key, so
-            // GetValue on a null key throws.
+            // A missing HKCU key is treated like a missing value and falls back below.
             RegistryKey rootkey = Registry.CurrentUser.OpenSubKey(
                 StripWOWFromCURegKey(RootRegKey));
 
-            object value = rootkey.GetValue("AllUsersFolder");
-            rootkey.Close();
+            object value = null;
+            if (rootkey != null)
+            {
+                value = rootkey.GetValue("AllUsersFolder");
+                rootkey.Close();
+            }
 
             if (value != null)
             {
@@ -467,12 +471,15 @@ namespace Autodesk.AutoCAD.CustomMigrator
             try
             {
                 // Normalizing lets the prefix test below match paths that contain ".." or "/". On
-                // failure the raw value is kept; a null value makes IndexOf below throw.
+                // failure the raw value is kept.
                 productAppDataFolder = Path.GetFullPath(productAppDataFolder);
             }
             catch (Exception)
             {
             }
+
+            if (productAppDataFolder == null)
+                return null;
 
             // This is an ordinal, case-sensitive substring search, so a difference in case makes
             // the mapping fall back.
@@ -496,7 +503,9 @@ namespace Autodesk.AutoCAD.CustomMigrator
         {
             RegistryKey rootkey = Registry.CurrentUser.OpenSubKey(
                 StripWOWFromCURegKey(RootRegKey));
-            // A missing HKCU key throws here. A missing value returns null.
+            // A missing HKCU key or a missing value returns null.
+            if (rootkey == null)
+                return null;
             object value = rootkey.GetValue("LocalRootFolder");
             rootkey.Close();
 
