@@ -258,9 +258,9 @@ namespace Autodesk.AutoCAD.CustomMigrator
             // Check for template/sheet sets (folders) within the UserDataCache/Template folder.
             // (ie actual path: \UserDataCache\Template\Mechanical\*.dwt)
             var _path = _prodInfo.EnvVars.Expand(path);
-            // The top-level folder must exist here; Directory.GetDirectories throws if it does
-            // not, even though CreateFileList above tolerated it.
-            foreach (var path2 in Directory.GetDirectories(_path))
+            // A missing top-level folder yields no subfolders, as CreateFileList above
+            // tolerates it.
+            foreach (var path2 in Directory.Exists(_path) ? Directory.GetDirectories(_path) : new string[] { })
             {
                 // Only .dwt files are collected from subfolders, one level deep.
                 var arrResult = CreateFileList(path2, "dwt");
