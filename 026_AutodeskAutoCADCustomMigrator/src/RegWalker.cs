@@ -45,6 +45,11 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 srcRegEntry = new MigrateRegEntry(_srcProd.m_regRootKey + node, _srcProd);
             }
             
+            if (srcRegEntry == null)
+            {
+                return false;
+            }
+
             RegEntry destRegEntry;
 
             if (Caller.DestProdInfo.m_migrationType == ProductInfo.MigrationType.Machine)
