@@ -33,6 +33,8 @@ namespace Autodesk.AutoCAD.ADMigrator
                     xmlDoc.Save(Console.Out);
                 else
                     xmlDoc.Save(args[2]);
+
+                exitCode = 0;
             }
             catch (Exception ex)
             {
