@@ -68,6 +68,13 @@ namespace Autodesk.AutoCAD.ExportLayout
 
                 // Add the new AnnotationScale to the collection
                 scaleCollection.AddContext(annotationScale);
+
+                // Use the database-resident copy held by the collection
+                annotationScale = scaleCollection.GetContext(scaleName) as AnnotationScale;
+                if (!DebugUtil.Verify(annotationScale != null, "Anno scale not db-resident?"))
+                {
+                    return;
+                }
             }
             else if (!DebugUtil.Verify(annotationScale.UniqueIdentifier != System.IntPtr.Zero, "Anno scale not db-resident?"))
             {
