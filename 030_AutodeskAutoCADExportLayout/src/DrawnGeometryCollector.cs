@@ -241,6 +241,15 @@ namespace Autodesk.AutoCAD.ExportLayout
                     while(xbEtor.MoveNext())
                     {
                       TypedValue tv = xbEtor.Current;
+                      // each application named in the source xdata must also be registered in the target
+                      if (tv.TypeCode == (int)DxfCode.ExtendedDataRegAppName && !t1.Has((string)tv.Value))
+                      {
+                        RegAppTableRecord r2 = new RegAppTableRecord();
+                        r2.Name = (string)tv.Value;
+                        RegAppTable t3 = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForWrite) as RegAppTable;
+                        t3.Add(r2);
+                        t.AddNewlyCreatedDBObject(r2, true);
+                      }
                       xb.Add(tv);
                     }
                   }
