@@ -438,7 +438,7 @@ namespace Autodesk.AutoCAD.ExportLayout
 
                         // if the boundaryEnt is valid, then there was a non-rectangular viewport
                         // if not generate a polyline from the rectangular viewport
-                        if (viewport.Visible)
+                        if (viewport.Visible || !viewport.NonRectClipOn)
                         {
                             // The fallback polyline is used when the clone is missing, is not a
                             // curve, or is not planar, because the trimmer needs a planar closed
