@@ -3367,6 +3367,10 @@ namespace ConDataGrid
                     // On success the buffer's ownership moves to the cache. InitPrint, TermPrint
                     // or a failed replay disposes it, so it must not be disposed here.
                     this.cachePage = curPage;
+                    if (this.cacheGraphics != null)
+                    {
+                        this.cacheGraphics.Dispose();
+                    }
                     this.cacheGraphics = currentBuffer;
                     currentBuffer = null;
                 }
