@@ -909,7 +909,7 @@ namespace Autodesk.AutoCAD.ScaleList
     {
       editIndex = ScaleListBox.SelectedIndex;
 
-      if (editIndex != -1)
+      if ((editIndex != -1) && !IsXrefScale(ScaleListBox.Items[editIndex].ToString()))
       {
         Rectangle r = ScaleListBox.GetItemRectangle(editIndex);
         this.iptextBox.BeginEdit(r, ScaleListBox.Items[editIndex].ToString());
