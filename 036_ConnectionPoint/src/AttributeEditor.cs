@@ -296,6 +296,7 @@ public class AttributeEditor : System.Windows.Forms.Form
                     DataGridViewRow row = new DataGridViewRow();
                     row.Cells.Add(textCell);
                     row.Cells.Add(viewCell);
+                    row.Tag = kvp.Key;
                     int rt = _myDataGridView.Rows.Add(row);
 
                     //Record pipe Unit & Size row index
@@ -314,6 +315,8 @@ public class AttributeEditor : System.Windows.Forms.Form
                         ConnectorUtils.GetPropertyNameDisplayName(kvp.Key),
                         kvp.Value
                     });
+
+                    _myDataGridView.Rows[index].Tag = kvp.Key;
 
                     // Domain is shown but cannot be edited.
                     if (kvp.Key == DOMAIN)
@@ -386,8 +389,9 @@ public class AttributeEditor : System.Windows.Forms.Form
             {
                 if (!row.IsNewRow)
                 {
-                    // The first cell holds the display name from GetPropertyNameDisplayName, and
-                    // that text is used as the property key.
+                    // The first cell holds the display name from GetPropertyNameDisplayName; the
+                    // row tag holds the property key, and the name text is used only when no key
+                    // was recorded.
                     object con = row.Cells[0].Value;
                     object val = row.Cells[1].Value;
 
@@ -397,7 +401,7 @@ public class AttributeEditor : System.Windows.Forms.Form
                         continue;
                     }
 
-                    string pName = con.ToString(); 
+                    string pName = row.Tag != null ? row.Tag.ToString() : con.ToString(); 
                     string pValue = val.ToString();
 
                     if (pName.Length > 0)
@@ -463,6 +467,10 @@ public class AttributeEditor : System.Windows.Forms.Form
 
         IList<BindingObject> lst = GetBindingSource(PIPE_SIZE);
         // Requires a Pipe Size row; the index stays -1 when the block has no such property.
+        if (_pipeSizeRowIndex < 0)
+        {
+            return;
+        }
         DataGridViewComboBoxCell cell = this._myDataGridView.Rows[_pipeSizeRowIndex].Cells[1] as DataGridViewComboBoxCell;
 
         if (cell != null && lst != null)
