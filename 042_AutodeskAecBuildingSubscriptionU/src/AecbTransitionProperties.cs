@@ -477,8 +477,8 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
                     // This is done because if the width of the ducts are same, they can be connected using rectangular or oval to oval transition.
                     // However, we need to set the primary dimension to fit the element width. To do this we switch the member and the positions
                     if (partLookup != null &&
-                        partLookup.GetShape((uint)ShapePosition.kEnd) == m_endShape &&
-                        partLookup.GetShape((uint)ShapePosition.kStart) == m_startShape)
+                        partLookup.GetShape((uint)ShapePosition.kEnd) == m_startShape &&
+                        partLookup.GetShape((uint)ShapePosition.kStart) == m_endShape)
                     {
                         ObjectId temp1;
                         BuiltInShape temp2;
