@@ -630,6 +630,17 @@ namespace Autodesk.Aec.Ifc.Interop
         static string m_strPredefinedType = "PredefinedType";
 
         /// <summary>
+        /// The table's value for a PredefinedType text; a text that the table lacks (another
+        /// spelling, a kind of another schema, or the empty key of a non-string value) gives the
+        /// table's NOTDEFINED value.
+        /// </summary>
+        static T getPredefinedType<T>(IDictionary<string, T> table, string key)
+        {
+            T value;
+            return table.TryGetValue(key, out value) ? value : table["NOTDEFINED"];
+        }
+
+        /// <summary>
         /// Sets a duct segment type's PredefinedType from its property text; same key list under
         /// every schema.
         /// </summary>
@@ -664,7 +675,7 @@ namespace Autodesk.Aec.Ifc.Interop
                 // A non-string property value leaves the key as the empty string, so the lookup
                 // uses that instead of the stored value. Matching is exact and case-sensitive,
                 // since the table uses the default string comparer.
-                FwIfcDuctSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum[strDuctSegtype];
+                FwIfcDuctSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.DuctSegmentTypePredefinedEnum, strDuctSegtype);
                 fwDuctSegtype.PredefinedType = fwPredefinedType;
             }
         }
@@ -1006,7 +1017,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strIfcTypeSensor = (string)objData;
                 }
 
-                FwIfcSensorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.SensorTypePredefinedEnum[strIfcTypeSensor];
+                FwIfcSensorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.SensorTypePredefinedEnum, strIfcTypeSensor);
                 fwIfcTypeSensor.PredefinedType = fwPredefinedType;
             }
         }
@@ -2099,7 +2110,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strBuildingElemntProxyType = (string)objData;
                 }
 
-                FwIfcBuildingElementProxyTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum[strBuildingElemntProxyType];
+                FwIfcBuildingElementProxyTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum, strBuildingElemntProxyType);
                 fwBuildingElemntProxyType.PredefinedType = fwPredefinedType;
             }
         }

@@ -89,8 +89,8 @@ namespace Tests.P043
 
                 // The match is exact: other spellings are no predefined type.
                 style.ExtraProperties["IfcDuctSegmentType.PredefinedType"] = "flexiblesegment";
-                Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() =>
-                    OpMepObjectAttributesUtils.setEntityTypeAttributes(OpBldSrvMember.IFCMEPTypeEnt.IfcDuctSegmentType, defId, style, fw));
+                OpMepObjectAttributesUtils.setEntityTypeAttributes(OpBldSrvMember.IFCMEPTypeEnt.IfcDuctSegmentType, defId, style, fw);
+                Assert.Equal(FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_NOTDEFINED, fw.PredefinedType);
             }
         }
     }
