@@ -215,9 +215,11 @@ namespace Autodesk.AutoCAD.RecoverAll
             try
             {
                 // A session-context command must lock a document before writing its database.
-                doc.LockDocument();
-                // true requests a backup of the existing file before it is overwritten.
-                doc.Database.SaveAs(filename, true, DwgVersion.Current, null);
+                using (doc.LockDocument())
+                {
+                    // true requests a backup of the existing file before it is overwritten.
+                    doc.Database.SaveAs(filename, true, DwgVersion.Current, null);
+                }
             }
             catch (Autodesk.AutoCAD.Runtime.Exception)
             {
