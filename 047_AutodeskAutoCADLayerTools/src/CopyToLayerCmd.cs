@@ -265,10 +265,13 @@ namespace Autodesk.AutoCAD.LayerTools
                 // that the user selected.
                 // . Loop through selection set to copy entities to new layer.
                 //
-                blRef.UpgradeOpen();
-                // The preview insert is erased before the real copies are made, so no trace of it
-                // is left in the current space when the transaction commits.
-                blRef.Erase();
+                using (new LayerLockPicker(db, objTrans))
+                {
+                    blRef.UpgradeOpen();
+                    // The preview insert is erased before the real copies are made, so no trace of it
+                    // is left in the current space when the transaction commits.
+                    blRef.Erase();
+                }
 
                 // This matrix is applied to every clone, so all copies keep their positions
                 // relative to one another.
