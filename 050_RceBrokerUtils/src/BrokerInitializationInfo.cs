@@ -74,9 +74,9 @@ namespace RceBrokerUtils
             HostExe = null;
             RcePath = null;
             ProcessId = 0;
-            // Goes through the Locale setter, which resolves 0 via TestLocale; that throws because
-            // RcePath was just cleared.
-            Locale = 0;
+            // Resets the stored locale directly; the Locale setter would resolve it against the
+            // RcePath that was just cleared.
+            _locale = 0;
         }
 
         private static int TestProcessId(int processId)
