@@ -117,6 +117,19 @@ namespace Tests.P006
         }
 
         [Fact]
+        public void RailingFixedPostsAtCornerFollowsItsFixedPostComponent()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(
+                "50 RailingStyle PostDimensionsFixed=false\n" +
+                "51 Railing StyleId=50 RailComponents=FixedPost\n" +
+                "52 Railing StyleId=50 RailComponents=DoorPost\n");
+            Host.Load(typeof(AecCustomPropertyProvider).Assembly);
+            Assert.Contains("FixedPostsAtCorner = True\n", Host.Run("PROPERTIES 51"));
+            Assert.Contains("FixedPostsAtCorner = False\n", Host.Run("PROPERTIES 52"));
+        }
+
+        [Fact]
         public void TableRotationIsCounterClockwiseFromXUpToTwoPi()
         {
             Open();
