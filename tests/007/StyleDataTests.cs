@@ -68,5 +68,18 @@ namespace Tests.P007
             live.Add("e");
             Assert.DoesNotContain("e", composite.Cast<string>());
         }
+
+        [Fact]
+        public void CompositeEnumeratorResetWalksTheSourcesAgain()
+        {
+            Type type = Part.GetType("Autodesk.Aec.Windows.Data.CompositeEnumerable");
+            var composite = (IEnumerable)Activator.CreateInstance(type, new object[] { new IEnumerable[] { new List<string> { "a", "b" } } });
+            IEnumerator walk = composite.GetEnumerator();
+            while (walk.MoveNext()) { }
+            walk.Reset();
+            var again = new List<object>();
+            while (walk.MoveNext()) again.Add(walk.Current);
+            Assert.Equal(new object[] { "a", "b" }, again);
+        }
     }
 }
