@@ -64,6 +64,33 @@ namespace Tests.P008
         }
 
         [Fact]
+        public void ExceptionThatWasNeverThrownIsLogged()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "p008_" + System.Guid.NewGuid().ToString("N") + ".log");
+            try
+            {
+                AppLogger.SetLogFile(path);
+                AppLogger.startEmptyLogging();
+                AppLogger.SeverityLevel = LogSeverity.SeverityLevel.eDebug;
+                AppLogger.LogException(new System.Exception("not thrown"));
+                Assert.Contains(":Error]not thrown", File.ReadAllText(path));
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void FindStrReadBeforeStartEndsTheOutput()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "p008_" + System.Guid.NewGuid().ToString("N") + ".log");
+            try
+            {
+                AppLogger.SetLogFile(path);
+                Assert.Null(new WinFindStr("").ReadLine());
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
         public void PromptYesNoReadsTheAnswerFromTheHostInput()
         {
             CadHost.Host.Reset();
