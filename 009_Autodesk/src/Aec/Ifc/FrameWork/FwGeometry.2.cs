@@ -3,11 +3,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	public partial class FwGeometry
 	{
 		/// <summary>
-		/// Allocates the native object this wrapper owns (zeroed storage of its size; the native half,
-		/// absent here, gives it its state).
+		/// Creates the presentation style list and allocates the native object this wrapper owns
+		/// (zeroed storage of its size; the native half, absent here, gives it its state).
 		/// </summary>
 		private unsafe void Initialize()
 		{
+			m_presentationStyles = new System.Collections.Generic.List<FwPresentationStyle>();
 			m_pOdGeometryImp = (de*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(de));
 			for (int i = 0; i < sizeof(de); i++)
 				((byte*)m_pOdGeometryImp)[i] = 0;
