@@ -170,5 +170,50 @@ namespace Tests.P009
             Assert.Equal(FwIfcPipeFittingTypeEnumVal.kIfcPIPEFITTINGTYPEENUM_BEND, style.PredefinedType);
             Assert.False(style.HasOdHandle());
         }
+
+        [Fact]
+        public void LShapeWithLegSlopeMeetsTheSlopedFacesInside()
+        {
+            var profile = new FwLShapeProfile(enumProfileType.kArea, null, 200, 100, 10, 0, 0, Math.Atan(0.1));
+            FwPoint inner = profile.GetPointRadius().m_PointList[3];
+            Assert.Equal(-21.717, inner.X, 3);
+            Assert.Equal(-82.828, inner.Y, 3);
+        }
+
+        [Fact]
+        public void QuarterTurnAboutZTurnsXIntoY()
+        {
+            FwVector turned = FwMatrix.Transform(new FwVector(1, 0, 0), FwMatrix.Rotation(Math.PI / 2, new FwVector(0, 0, 1)));
+            Assert.Equal(0.0, turned.X, 9);
+            Assert.Equal(1.0, turned.Y, 9);
+        }
+
+        [Fact]
+        public void ClonesKeepTheirShapeData()
+        {
+            var a = new FwPoint(0, 0);
+            var closed = (FwPolyline)new FwPolyline(new System.Collections.Generic.List<FwPoint> { a, new FwPoint(1, 0), new FwPoint(1, 1), a }).Clone();
+            Assert.True(closed.IsClosed());
+            var helix = (FwHelix)new FwHelix { Height = 3, Turns = 2, BaseRadius = 1, TopRadius = 1 }.Clone();
+            Assert.Equal(new[] { 3.0, 2, 1, 1 }, new[] { helix.Height, helix.Turns, helix.BaseRadius, helix.TopRadius });
+            var torus = (FwTorus)new FwTorus((FwCoordinate)null) { TorusRadius = 5, TubeRadius = 1 }.Clone();
+            Assert.Equal(new[] { 5.0, 1 }, new[] { torus.TorusRadius, torus.TubeRadius });
+            var pyramid = (FwPyramid)new FwPyramid((FwCoordinate)null) { BottomRadius = 2, Height = 4, SideNumber = 6 }.Clone();
+            Assert.Equal(new[] { 2.0, 4, 6 }, new[] { pyramid.BottomRadius, pyramid.Height, pyramid.SideNumber });
+            var shell = (FwBrepShell)new FwBrepShell { ShellType = enumBrepShellType.kFaceBased }.Clone();
+            Assert.True(shell.IsIfcFaceBasedSurfaceModel());
+        }
+
+        [Fact]
+        public void IntegerValueHeldAsLongReadsAsBoolAndInts()
+        {
+            var value = new FwValue(new FwValue.SingleValue { m_objvaluetype = enumValueType.kIfcInteger, m_objvalue = new object[] { 5L } });
+            bool b = false;
+            Assert.True(value.GetValue(ref b));
+            Assert.True(b);
+            var ints = new ValueType[1];
+            Assert.True(value.irs(ref ints));
+            Assert.Equal(5, ints[0]);
+        }
     }
 }
