@@ -146,7 +146,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 							p.Dispose() ;
 						}
 					}
-					m_panels.Clear() ;
+					if( !m_panels.IsReadOnly ) m_panels.Clear() ;
 				}
 			}
 			// Keeps this object reachable until cleanup finishes, so the finalizer cannot run
