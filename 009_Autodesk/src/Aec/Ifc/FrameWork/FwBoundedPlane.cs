@@ -212,7 +212,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 						current.Dispose();
 					}
 				}
-				this.m_innerBound.Clear();
+				if (!this.m_innerBound.IsReadOnly)
+					this.m_innerBound.Clear();
 			}
 			GC.KeepAlive(this);
 		}
