@@ -63,8 +63,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_position = (FwCoordinate) null;
 
         // Both parts are cloned; position is optional, so a null position in the source stays
-        // null here.
-        this.m_profile = (FwProfile) obj.m_profile.Clone();
+        // null here, as does the profile of a solid loaded from a handle.
+        if (obj.m_profile != null)
+          this.m_profile = (FwProfile) obj.m_profile.Clone();
         this.m_position = obj.m_position == null ? (FwCoordinate) null : (FwCoordinate) obj.m_position.Clone();
 
         GC.KeepAlive(this);
