@@ -26,9 +26,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         this.m_extrusionCurve = (FwCurve) null;
         this.m_referenceSurface = (FwSurface) null;
-        // Curve and surface are cloned; both must be non-null in the source or the copy throws.
-        this.m_extrusionCurve = (FwCurve) obj.m_extrusionCurve.Clone();
-        this.m_referenceSurface = (FwSurface) obj.m_referenceSurface.Clone();
+        // Curve and surface are cloned; a null one, as in a solid loaded from a handle, stays null.
+        if (obj.m_extrusionCurve != null)
+          this.m_extrusionCurve = (FwCurve) obj.m_extrusionCurve.Clone();
+        if (obj.m_referenceSurface != null)
+          this.m_referenceSurface = (FwSurface) obj.m_referenceSurface.Clone();
         this.m_startParam = obj.m_startParam;
         this.m_endParam = obj.m_endParam;
 
