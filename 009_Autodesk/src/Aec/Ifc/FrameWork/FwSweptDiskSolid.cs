@@ -18,9 +18,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         FwCurve extrusionCurve = obj.m_extrusionCurve;
 
-        // The curve is cloned; a source with a null curve throws here and the base part is
-        // released.
-        this.m_extrusionCurve = (FwCurve) extrusionCurve.Clone();
+        // The curve is cloned; a source with a null curve, such as a solid loaded from a handle,
+        // gives a copy with none.
+        if (extrusionCurve != null)
+          this.m_extrusionCurve = (FwCurve) extrusionCurve.Clone();
         this.m_startParam = obj.m_startParam;
         this.m_endParam = obj.m_endParam;
         this.m_radius = obj.m_radius;
