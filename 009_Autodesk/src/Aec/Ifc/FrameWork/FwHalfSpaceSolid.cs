@@ -14,7 +14,8 @@ public class FwHalfSpaceSolid : FwSolid
     private bool m_alreadyDisposed;
     
     /// <summary>
-    /// The base surface is deep-cloned, so this throws if the source has none.
+    /// The base surface is deep-cloned; a source without one, such as a solid loaded from a handle,
+    /// gives a copy without one.
     /// </summary>
     public FwHalfSpaceSolid(FwHalfSpaceSolid obj) : base(obj)
     {
@@ -26,7 +27,8 @@ public class FwHalfSpaceSolid : FwSolid
             GeometryType = enumGeoType.kHalfSpaceSolid;
             m_baseSurface = null;
             FwSurface baseSurface = obj.m_baseSurface;
-            m_baseSurface = (FwSurface)baseSurface.Clone();
+            if (baseSurface != null)
+                m_baseSurface = (FwSurface)baseSurface.Clone();
             m_agreement = obj.m_agreement;
             GC.KeepAlive(this);
             flag = true;
