@@ -17,8 +17,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.GeometryType = enumGeoType.kBoxedHalfSpace;
         this.m_box = (FwBlock) null;
         // Deep copy, so the clone and the source can each dispose their own box; a source with no
-        // box throws here and the finally releases the base part.
-        this.m_box = (FwBlock) obj.m_box.Clone();
+        // box, such as one loaded from a handle, gives a copy with none.
+        if (obj.m_box != null)
+          this.m_box = (FwBlock) obj.m_box.Clone();
 
         GC.KeepAlive(this);
         flag = true;
