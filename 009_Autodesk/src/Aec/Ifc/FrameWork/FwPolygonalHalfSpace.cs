@@ -15,8 +15,8 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     private bool m_alreadyDisposed;
 
     /// <summary>
-    /// Boundary and position are deep-cloned, so both must be non-null in the source or this
-    /// throws.
+    /// Boundary and position are deep-cloned; one the source lacks, as a solid loaded from a
+    /// handle does, stays null.
     /// </summary>
     public FwPolygonalHalfSpace(FwPolygonalHalfSpace obj) : base(obj)
     {
@@ -28,9 +28,11 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
             Initialize();
             FwCoordinate position;
             FwCurve boundary = obj.m_boundary;
-            m_boundary = (FwCurve)boundary.Clone();
+            if (boundary != null)
+                m_boundary = (FwCurve)boundary.Clone();
             position = obj.m_position;
-            m_position = position.Clone();
+            if (position != null)
+                m_position = position.Clone();
             GC.KeepAlive(this);
             flag = true;
         }
