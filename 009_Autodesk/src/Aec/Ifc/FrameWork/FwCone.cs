@@ -17,8 +17,8 @@ public class FwCone : FwPrimitiveSolid
 
     #region Constructors
     /// <summary>
-    /// The bottom ellipse is deep-cloned so each cone disposes its own; this throws if the source
-    /// has no ellipse.
+    /// The bottom ellipse is deep-cloned so each cone disposes its own; a source with no ellipse,
+    /// such as a cone loaded from a handle, gives a copy with none.
     /// </summary>
     public FwCone(FwCone obj) : base(obj)
     {
@@ -30,7 +30,8 @@ public class FwCone : FwPrimitiveSolid
             Initialize();
             m_height = obj.m_height;
             FwEllipse bottomEllipse = obj.m_bottomEllipse;
-            m_bottomEllipse = (FwEllipse)bottomEllipse.Clone();
+            if (bottomEllipse != null)
+                m_bottomEllipse = (FwEllipse)bottomEllipse.Clone();
             m_scale = obj.m_scale;
             GC.KeepAlive(this);
             flag = true;
