@@ -87,8 +87,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>
-		/// Passing an existing address copies only what the base constructor copies. Initialize
-		/// then resets every postal field here to empty, so these strings are not carried over.
+		/// The copy keeps the base state and takes every postal field from the source.
 		/// </summary>
 		public FwPostalAddress(FwPostalAddress obj) : base(obj)
 		{
@@ -97,6 +96,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			try
 			{
 				this.Initialize();
+				this.m_internalLocation = obj.m_internalLocation;
+				this.m_buildingAddress = obj.m_buildingAddress;
+				this.m_postalBox = obj.m_postalBox;
+				this.m_town = obj.m_town;
+				this.m_region = obj.m_region;
+				this.m_postalCode = obj.m_postalCode;
+				this.m_country = obj.m_country;
 				flag = true;
 			}
 			finally
