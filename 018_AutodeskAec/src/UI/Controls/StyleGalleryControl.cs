@@ -62,7 +62,8 @@ namespace Autodesk.Aec.UI.Controls
 
         private void Dispatcher_UnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
-            if ((e != null) && (e.Exception != null))
+            if ((e != null) && (e.Exception != null) && (e.Exception.StackTrace != null)
+                && e.Exception.StackTrace.Contains(typeof(StyleGalleryControl).FullName + "."))
             {
                 e.Handled = true;
             }
