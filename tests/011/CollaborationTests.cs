@@ -124,6 +124,13 @@ namespace Tests.P011
         }
 
         [Fact]
+        public void ADriveFoundByItsLocalPathListsItsFolders()
+        {
+            DesktopConnectorDrive drive = DesktopConnectorDrive.GetDriveByLocalPath(Plan);
+            Assert.Contains("plan.dwg", drive.GetFolderContent(Path.GetDirectoryName(Plan)).Select(i => i.Name));
+        }
+
+        [Fact]
         public void TheDriveCreatesFoldersAddsListsAndDeletesFiles()
         {
             var drive = new DocsDrive();
