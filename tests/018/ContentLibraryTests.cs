@@ -42,6 +42,14 @@ namespace Tests.P018
         }
 
         [Fact]
+        public void UnknownItemElementsAreSkipped()
+        {
+            ObjectClassSetting setting = Create<ObjectClassSetting>(XElement.Parse("<ObjectClass name='AecDbWallStyle'><Note/></ObjectClass>"));
+            Assert.Empty(setting.LibraryItems);
+            Assert.Empty(setting.GetContentFiles());
+        }
+
+        [Fact]
         public void DefaultSettingAppliesToItsKindOfClasses()
         {
             DefaultSetting aca = Create<DefaultSetting>(XElement.Parse("<Default/>"), true);

@@ -47,6 +47,15 @@ namespace Tests.P018
         }
 
         [Fact]
+        public void AnUnknownStyleClassHasNoPreview()
+        {
+            object setting = Activator.CreateInstance(SettingsType.Assembly.GetType("Autodesk.Aec.Windows.Data.StyleSetting"), true);
+            setting.GetType().GetMethod("LoadFromXElement").Invoke(setting, new object[] { XElement.Parse(
+                "<StylePreviewSetting StyleClass='AcDbNoSuchClass' ViewDirectionMode='Top' SizeOption='Small' BackgroundColor=''/>"), false });
+            Assert.False((bool)setting.GetType().GetProperty("IsPreviewAvailable").GetValue(setting));
+        }
+
+        [Fact]
         public void UnsetDefaultContextIsTheDuctSystemsWhileTheBuildingSystemsClassesAreLoaded()
         {
             // The host stand-in holds the building-systems classes (its Duct is the runtime class AecbDbDuct).
