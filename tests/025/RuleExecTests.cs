@@ -26,6 +26,23 @@ namespace Tests.P025
         public void AddErrorMessage(int line, int column, bool isWarning, string errorNumber, string errorText) => Messages.Add("line " + line);
     }
 
+    /// <summary>The same host, reached from the rules' own AppDomain.</summary>
+    public class DomainHost : MarshalByRefObject, IRulesHost, IErrorList
+    {
+        public bool IsCSharpRule => true;
+        public IList<string> ReferencedDllNames { get; } = new List<string>();
+        public IList<string> ExternalSourceFiles { get; } = new List<string>();
+        public bool ShowCompilerErrors => true;
+        public IErrorList GetErrorList() => this;
+        public string CompileErrorDialogTitle(string ruleName) => ruleName;
+        public int GetUserLineNum(int compiledLine) => compiledLine;
+        public void SetCompilerMessages(string errors, string warnings, string title) { }
+        public int Finished;
+        public void FinishRuleExecution() => Finished++;
+        public void SetSource(RuleSourceType sourceType, string sourceName) { }
+        public void AddErrorMessage(int line, int column, bool isWarning, string errorNumber, string errorText) { }
+    }
+
     public class RuleExecTests
     {
         private const string Rule =
@@ -45,6 +62,36 @@ namespace Tests.P025
             Assert.Equal(42, AppDomain.CurrentDomain.GetData("Answer"));
             Assert.Equal(1, host.Finished);
             Assert.Equal(name, exec.CompileCodeInOtherDomain(AppDomain.CurrentDomain, "Rule1", Rule, true));
+        }
+
+        [Fact]
+        public void ARuleCompilesAndRunsInTheAppDomainItIsGiven()
+        {
+            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(new Uri(typeof(AppDomExec).Assembly.CodeBase).LocalPath) };
+            AppDomain rules = AppDomain.CreateDomain("P025Rules", null, setup);
+            try
+            {
+                var host = new DomainHost();
+                var exec = new AppDomExec { HostInterface = host };
+                string name = exec.CompileCodeInOtherDomain(rules, "Rule1", Rule, true);
+                exec.ExecCodeInOtherDomain(rules, name);
+                Assert.Equal(42, rules.GetData("Answer"));
+                Assert.Equal(1, host.Finished);
+            }
+            finally
+            {
+                AppDomain.Unload(rules);
+            }
+        }
+
+        [Fact]
+        public void AReferenceFoundNowhereIsReportedWhenNoAddinPathIsStored()
+        {
+            var host = new RecordingHost();
+            host.ReferencedDllNames.Add("P025NoSuchLibrary");
+            var exec = new AppDomExec { HostInterface = host };
+            Assert.Equal("", exec.CompileCodeInOtherDomain(AppDomain.CurrentDomain, "WithReference", Rule, true));
+            Assert.Contains("P025NoSuchLibrary", host.Errors);
         }
 
         [Fact]
