@@ -122,6 +122,65 @@ namespace Tests.P026
         }
 
         [Fact]
+        public void MachineImportOfANodeTheDataFileLacksChangesNothing()
+        {
+            using (var box = new Sandbox())
+            {
+                string dest = box.Root("Prod", "R22.0");
+                Sandbox.Set(Registry.CurrentUser, dest + @"\Profiles\p1\General", "K", "k");
+                var machineProd = Product(box.Root("Machine", "R21.0"), ProductInfo.MigrationType.Machine);
+                var import = new ProfileMigrator(machineProd, Product(dest));
+                RegWalker.ValidateRegEntry all = (entry, root, c) => RegWalker.RegEntryAction.Migrate;
+
+                Assert.False(new RegWalker(machineProd, import.DestProdInfo).Walk(@"\Profiles", all, true, import));
+                Assert.Equal("k", Sandbox.Get(Registry.CurrentUser, dest + @"\Profiles\p1\General", "K"));
+            }
+        }
+
+        /// <summary>The default template folder under the local root need not exist for the profile to migrate.</summary>
+        [Fact]
+        public void AProfileWhoseTemplateFolderIsMissingStillMigrates()
+        {
+            using (var box = new Sandbox())
+            {
+                var cu = Registry.CurrentUser;
+                string src = box.Root("Prod", "R21.0"), dest = box.Root("Prod", "R22.0");
+                Sandbox.Set(cu, src, "LocalRootFolder", @"C:\Users\u\Local\");
+                Sandbox.Set(cu, src + @"\Profiles\p1\General", "TemplatePath", @"C:\Users\u\Local\Template");
+                Sandbox.Set(cu, src + @"\Profiles\p1\General", "MyName", "abc");
+                var caller = new ProfileMigrator(Product(src), Product(dest)) { Logger = new MigrationLog(null, new XmlLog()) };
+                RegWalker.ValidateRegEntry all = (entry, root, c) => RegWalker.RegEntryAction.Migrate;
+
+                Assert.True(new RegWalker(caller.SrcProdInfo, caller.DestProdInfo).Walk(@"\Profiles", all, true, caller));
+                Assert.Equal("abc", Sandbox.Get(cu, dest + @"\Profiles\p1\General", "MyName"));
+            }
+        }
+
+        /// <summary>An identity file that is neither in the current folder nor in the language folder is read
+        /// from beside the part's assembly.</summary>
+        [Fact]
+        public void TheIdentityFileBesideTheAssemblyGivesTheRootKey()
+        {
+            using (var box = new Sandbox())
+            {
+                string root = box.Root("Prod", "R22.0");
+                string beside = Path.Combine(Path.GetDirectoryName(typeof(IdentityIniParser).Assembly.Location), box.Vendor + ".ini");
+                File.WriteAllText(beside, "[ProductIdentity]\nProductRegistryRootKey=" + root + "\n");
+                string saved = IdentityIniParser.IdentityFileName;
+                IdentityIniParser.IdentityFileName = box.Vendor + ".ini";
+                try
+                {
+                    Assert.Equal(root, IdentityIniParser.GetVerifiedRootKey());
+                }
+                finally
+                {
+                    IdentityIniParser.IdentityFileName = saved;
+                    File.Delete(beside);
+                }
+            }
+        }
+
+        [Fact]
         public void ZipExtractUtilSplitsExtractedAndFailedFiles()
         {
             using (var box = new Sandbox())
@@ -246,6 +305,20 @@ namespace Tests.P026
                 Assert.Equal(@"C:\Prod\", MigUtil.GetAppInstallDir(root));
                 Assert.Null(MigUtil.GetRoamableRootFolder(box.Root("None", "R1.0")));
                 Assert.Equal(@"Software\V\P", MigUtil.StripWOWFromCURegKey(@"Software\Wow6432Node\V\P"));
+            }
+        }
+
+        /// <summary>A user who never ran the product has no key of it under the current user.</summary>
+        [Fact]
+        public void MigUtilFoldersOfAProductWithoutKeysAreNull()
+        {
+            using (var box = new Sandbox())
+            {
+                string root = box.Root("Prod", "R22.0");
+                Sandbox.Set(Registry.LocalMachine, root, "Location", @"C:\Prod");
+                Assert.Null(MigUtil.GetLocalRootFolder(root));
+                Assert.Null(MigUtil.GetAllUsersFolder(root));
+                Assert.Null(MigUtil.GetAppInstallDir(box.Root("None", "R1.0")));
             }
         }
 
