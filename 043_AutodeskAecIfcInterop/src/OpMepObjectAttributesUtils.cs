@@ -711,7 +711,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strDuctFittingTyp = (string)objData;
                 }
 
-                FwIfcDuctFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum[strDuctFittingTyp];
+                FwIfcDuctFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.DuctFittingTypePredefinedEnum, strDuctFittingTyp);
                 fwDuctFittingTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -748,7 +748,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strPipeSegtype = (string)objData;
                 }
 
-                FwIfcPipeSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum[strPipeSegtype];
+                FwIfcPipeSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum, strPipeSegtype);
                 fwPipeSegtype.PredefinedType = fwPredefinedType;
             }
         }
@@ -783,7 +783,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strPipeFittingTyp = (string)objData;
                 }
 
-                FwIfcPipeFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum[strPipeFittingTyp];
+                FwIfcPipeFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.PipeFittingTypePredefinedEnum, strPipeFittingTyp);
                 fwPipeFittingTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -815,7 +815,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strCableSegtype = (string)objData;
                 }
 
-                FwIfcCableCarrierSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum[strCableSegtype];
+                FwIfcCableCarrierSegmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.CableCarrierSegmentTypePredefinedEnum, strCableSegtype);
                 fwCableSegtype.PredefinedType = fwPredefinedType;
             }
         }
@@ -847,7 +847,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strCableFittingTyp = (string)objData;
                 }
 
-                FwIfcCableCarrierFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum[strCableFittingTyp];
+                FwIfcCableCarrierFittingTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.CableCarrierFittingTypePredefinedEnum, strCableFittingTyp);
                 fwCableFittingTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -884,7 +884,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strJucBoxtype = (string)objData;
                 }
 
-                FwIfcJunctionBoxTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum[strJucBoxtype];
+                FwIfcJunctionBoxTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum, strJucBoxtype);
                 fwJucBoxtype.PredefinedType = fwPredefinedType;
             }
         }
@@ -919,7 +919,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strLghtFixtureTyp = (string)objData;
                 }
 
-                FwIfcLightFixtureTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum[strLghtFixtureTyp];
+                FwIfcLightFixtureTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum, strLghtFixtureTyp);
                 fwLghtFixtureTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -958,7 +958,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strOtlTyp = (string)objData;
                 }
 
-                FwIfcOutletTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.OutletTypePredefinedEnum[strOtlTyp];
+                FwIfcOutletTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.OutletTypePredefinedEnum, strOtlTyp);
                 fwOtlTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1059,7 +1059,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strIfcTypeSwitchingDevice = (string)objData;
                 }
 
-                FwIfcSwitchingDeviceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum[strIfcTypeSwitchingDevice];
+                FwIfcSwitchingDeviceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum, strIfcTypeSwitchingDevice);
                 fwSwitchingDevType.PredefinedType = fwPredefinedType;
             }
         }
@@ -1105,7 +1105,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strIfcTypeAirTerminal = (string)objData;
                 }
 
-                FwIfcAirTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum[strIfcTypeAirTerminal];
+                FwIfcAirTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum, strIfcTypeAirTerminal);
                 fwIfcTypeAirTerminal.PredefinedType = fwPredefinedType;
             }
         }
@@ -1171,7 +1171,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strIfcTypeElectricApplianc = (string)objData;
                 }
 
-                FwIfcElectricApplianceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum[strIfcTypeElectricApplianc];
+                FwIfcElectricApplianceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum, strIfcTypeElectricApplianc);
                 fwIfcTypeElectricApplianc.PredefinedType = fwPredefinedType;
             }
         }
@@ -1209,7 +1209,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strSanitaryTyp = (string)objData;
                 }
 
-                FwIfcSanitaryTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum[strSanitaryTyp];
+                FwIfcSanitaryTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.SanitaryTerminalTypePredefinedEnum, strSanitaryTyp);
                 fwSanitaryTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1254,7 +1254,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strSpaceHeatTyp = (string)objData;
                 }
 
-                FwIfcSpaceHeaterTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum[strSpaceHeatTyp];
+                FwIfcSpaceHeaterTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum, strSpaceHeatTyp);
                 fwSpaceHeatTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1287,7 +1287,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strFireSupTrmnlTyp = (string)objData;
                 }
 
-                FwIfcFireSuppressionTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum[strFireSupTrmnlTyp];
+                FwIfcFireSuppressionTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.FireSuppressionTerminalTypePredefinedEnum, strFireSupTrmnlTyp);
                 fwFireSupTrmnlTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1331,7 +1331,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strWasteTerminalTyp = (string)objData;
                 }
 
-                FwIfcWasteTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum[strWasteTerminalTyp];
+                FwIfcWasteTerminalTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum, strWasteTerminalTyp);
                 fwWasteTrmnlTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1380,7 +1380,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strValveTyp = (string)objData;
                 }
 
-                FwIfcValveTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ValveTypePredefinedEnum[strValveTyp];
+                FwIfcValveTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ValveTypePredefinedEnum, strValveTyp);
                 fwValveTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1419,7 +1419,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strDamperType = (string)objData;
                 }
 
-                FwIfcDamperTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.DamperTypePredefinedEnum[strDamperType];
+                FwIfcDamperTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.DamperTypePredefinedEnum, strDamperType);
                 fwDamperType.PredefinedType = fwPredefinedType;
             }
         }
@@ -1452,7 +1452,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strElectricMotorType = (string)objData;
                 }
 
-                FwIfcElectricMotorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum[strElectricMotorType];
+                FwIfcElectricMotorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ElectricMotorTypePredefinedEnum, strElectricMotorType);
                 fwIElectricMotorType.PredefinedType = fwPredefinedType;
             }
         }
@@ -1490,7 +1490,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strTransformerType = (string)objData;
                 }
 
-                FwIfcTransformerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.TransformerTypePredefinedEnum[strTransformerType];
+                FwIfcTransformerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.TransformerTypePredefinedEnum, strTransformerType);
                 fwTransformerType.PredefinedType = fwPredefinedType;
             }
         }
@@ -1526,7 +1526,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strUnitaryEqmntType = (string)objData;
                 }
 
-                FwIfcUnitaryEquipmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum[strUnitaryEqmntType];
+                FwIfcUnitaryEquipmentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum, strUnitaryEqmntType);
                 fwUnitaryEqmntType.PredefinedType = fwPredefinedType;
             }
         }
@@ -1567,7 +1567,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strHumidifyTyp = (string)objData;
                 }
 
-                FwIfcHumidifierTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum[strHumidifyTyp];
+                FwIfcHumidifierTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.HumidifierTypePredefinedEnum, strHumidifyTyp);
                 fwHumidifyTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1598,7 +1598,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strColingTowrTyp = (string)objData;
                 }
 
-                FwIfcCoolingTowerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum[strColingTowrTyp];
+                FwIfcCoolingTowerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.CoolingTowerTypePredefinedEnum, strColingTowrTyp);
                 fwColingTowrTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1628,7 +1628,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strHeatExchTyp = (string)objData;
                 }
 
-                FwIfcHeatExchangerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum[strHeatExchTyp];
+                FwIfcHeatExchangerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.HeatExchangerTypePredefinedEnum, strHeatExchTyp);
                 fwHeatExchTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1658,7 +1658,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strBoilerTyp = (string)objData;
                 }
 
-                FwIfcBoilerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.BoilerTypePredefinedEnum[strBoilerTyp];
+                FwIfcBoilerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.BoilerTypePredefinedEnum, strBoilerTyp);
                 fwBoilerTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1689,7 +1689,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strChillerTyp = (string)objData;
                 }
 
-                FwIfcChillerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ChillerTypePredefinedEnum[strChillerTyp];
+                FwIfcChillerTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ChillerTypePredefinedEnum, strChillerTyp);
                 fwChillerTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1728,7 +1728,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strCondnsTyp = (string)objData;
                 }
 
-                FwIfcCondenserTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.CondenserTypePredefinedEnum[strCondnsTyp];
+                FwIfcCondenserTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.CondenserTypePredefinedEnum, strCondnsTyp);
                 fwCondnsTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1765,7 +1765,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strElctrcallGneratorTyp = (string)objData;
                 }
 
-                FwIfcElectricGeneratorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum[strElctrcallGneratorTyp];
+                FwIfcElectricGeneratorTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum, strElctrcallGneratorTyp);
                 fwElctrcallGneratorTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1803,7 +1803,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strCoilTyp = (string)objData;
                 }
 
-                FwIfcCoilTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.CoilTypePredefinedEnum[strCoilTyp];
+                FwIfcCoilTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.CoilTypePredefinedEnum, strCoilTyp);
                 fwCoilTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1843,7 +1843,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strPumpTyp = (string)objData;
                 }
 
-                FwIfcPumpTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.PumpTypePredefinedEnum[strPumpTyp];
+                FwIfcPumpTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.PumpTypePredefinedEnum, strPumpTyp);
                 fwPumpTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1878,7 +1878,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strFanTyp = (string)objData;
                 }
 
-                FwIfcFanTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.FanTypePredefinedEnum[strFanTyp];
+                FwIfcFanTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.FanTypePredefinedEnum, strFanTyp);
                 fwFanTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1911,7 +1911,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strElctrcallFlowStorageDeviceTyp = (string)objData;
                 }
 
-                FwIfcElectricFlowStorageDeviceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum[strElctrcallFlowStorageDeviceTyp];
+                FwIfcElectricFlowStorageDeviceTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.ElectricFlowStorageDeviceTypePredefinedEnum, strElctrcallFlowStorageDeviceTyp);
                 fwElctrcallFlowStorageDeviceTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1957,7 +1957,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strTankTyp = (string)objData;
                 }
 
-                FwIfcTankTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.TankTypePredefinedEnum[strTankTyp];
+                FwIfcTankTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.TankTypePredefinedEnum, strTankTyp);
                 fwTankTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -1991,7 +1991,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strAlarmTyp = (string)objData;
                 }
 
-                FwIfcAlarmTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.AlarmTypePredefinedEnum[strAlarmTyp];
+                FwIfcAlarmTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.AlarmTypePredefinedEnum, strAlarmTyp);
                 fwAlarmTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -2028,7 +2028,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strFilterTyp = (string)objData;
                 }
 
-                FwIfcFilterTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.FilterTypePredefinedEnum[strFilterTyp];
+                FwIfcFilterTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.FilterTypePredefinedEnum, strFilterTyp);
                 fwFilterTyp.PredefinedType = fwPredefinedType;
             }
         }
@@ -2064,7 +2064,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     strFlowInstrmntTyp = (string)objData;
                 }
 
-                FwIfcFlowInstrumentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum[strFlowInstrmntTyp];
+                FwIfcFlowInstrumentTypeEnumVal fwPredefinedType = OpMepObjectAttributesUtils.getPredefinedType(OpMepObjectAttributesUtils.FlowInstrumentTypePredefinedEnum, strFlowInstrmntTyp);
                 fwFlowInstrmntTyp.PredefinedType = fwPredefinedType;
             }
         }
