@@ -59,6 +59,13 @@ namespace Tests.P028
         }
 
         [Fact]
+        public void ASavedReportEndsWithExitCodeZero()
+        {
+            string a = write("a.txt", "same"), b = write("b.txt", "other");
+            Assert.Equal(0, Program.Main(new[] { a, b, Path.Combine(m_dir, "out.xml") }));
+        }
+
+        [Fact]
         public void IdenticalAndDifferentFiles()
         {
             string a = write("a.txt", "same"), b = write("b.txt", "same"), c = write("c.txt", "other");
