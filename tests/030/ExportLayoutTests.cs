@@ -77,6 +77,14 @@ namespace Tests.P030
         }
 
         [Fact]
+        public void AHiddenRectangularViewportStillTrimsItsContent()
+        {
+            var lines = Lines(Export(Sheet + Vp.Replace("Viewport ", "Viewport Visible=False ") + "11 Line StartPoint=0,20,0 EndPoint=80,20,0\n"));
+            Assert.True(Has(lines, 90, 100, 120, 100));
+            Assert.Equal(2, lines.Length);
+        }
+
+        [Fact]
         public void PolylineAcrossTheEdgeIsCutSegmentBySegmentAndOneWhollyOutsideLeftOut()
         {
             var db = Export(Sheet + Vp + "10 Polyline Vertices=10,10;80,10;80,30;10,30\n11 Polyline Vertices=-30,60;70,60;70,-30\n");
