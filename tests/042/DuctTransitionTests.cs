@@ -59,6 +59,19 @@ namespace Tests.P042
         }
 
         [Fact]
+        public void ARoundToRectangularTransitionStartsAtTheRectangularDuctAsItsPartDoes()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(Drawing.Replace("Preferences=\"", "Preferences=\"kRectangular,kRound,{6C1A0E52-3B7D-4C55-9E0B-5A1D2C3B4A03};")
+                + "43 ProfileDefinition ProfileShape=kRectangular NominalWidth=10 NominalHeight=6\n60 Duct StartPoint=-120,0,0 EndPoint=-70,0,0 ProfileId=43\n");
+            Host.Load(typeof(AecbDuctTransitionUtilityException).Assembly);
+            Host.Run("DuctTransitionUtility", "50", "60");
+            var fitting = Assert.Single(Fittings());
+            Assert.Equal(new Point3d(-70, 0, 0), fitting.StartPoint);
+            Assert.Equal("Rectangular to Round Transition 10x6 - D12", fitting.PartSizeName);
+        }
+
+        [Fact]
         public void ADuctWithNoOpenConnectorIsAskedAgain()
         {
             Open();
