@@ -78,6 +78,15 @@ namespace Tests.P050
         }
 
         [Fact]
+        public void ClearForgetsAnInitialization()
+        {
+            Engine.Init();
+            BrokerInitializationInfo.Clear();
+            Assert.False(BrokerInitializationInfo.IsInitialized);
+            Assert.Equal(0, BrokerInitializationInfo.Locale);
+        }
+
+        [Fact]
         public void Get3DViewsStartsTheHostOpensTheModelAndReportsUsage()
         {
             Engine.Init();
