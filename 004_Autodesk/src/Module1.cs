@@ -9,29 +9,29 @@ internal partial class Module1
 {
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void lg(AecDbEntity* p0);
+	internal unsafe static extern void SetLayer(AecDbEntity* entity);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void lf(AcDbEntity* p0);
+	internal unsafe static extern void AddToCurrentSpace(AcDbEntity* entity);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void lt(AcDbObject* p0);
+	internal unsafe static extern void CloseObject(AcDbObject* dbObject);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void jx(AcDbObject* p0, bool p1, bool p2);
+	internal unsafe static extern void AssertWriteEnabled(AcDbObject* dbObject, bool autoUndo, bool recordModified);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void jw(AecImpObj* p0, bool p1, bool p2);
+	internal unsafe static extern void AssertParentWriteEnabled(AecImpObj* impObject, bool autoUndo, bool recordModified);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void ng(AdToolTip* p0, int p1, int p2);
+	internal unsafe static extern void ShowToolTip(AdToolTip* toolTip, int x, int y);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void mr(ATL.OpaqueRecordE* p0);
+	internal unsafe static extern void ReleaseNative(ATL.OpaqueRecordE* instance);
 }

@@ -17,9 +17,9 @@ namespace ATL
 		{
 			unsafe
 			{
-				// Hands the native instance to Module1.mr for release. The pointer should not be
+				// Hands the native instance to Module1.ReleaseNative for release. The pointer should not be
 				// used after this call.
-				Module1.mr(instance);
+				Module1.ReleaseNative(instance);
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Autodesk.Aec
 			{
 				// The AecUiToolTip pointer is cast to AdToolTip for this call. x and y are passed
 				// through unchanged.
-				Module1.ng((AdToolTip *) this.GetImpObj(), x, y);
+				Module1.ShowToolTip((AdToolTip *) this.GetImpObj(), x, y);
 			}
 			// Keeps the wrapper alive until the native call returns. Without this, the wrapper
 			// could be collected while native code still uses the pointer.
