@@ -17,10 +17,10 @@ namespace Autodesk.Aec
 		{
 			unsafe
 			{
-				void* pointer = ((global::System.IntPtr) this.UnmanagedObject).ToPointer();
+				void* pointer = this.UnmanagedObject.ToPointer();
 				// Keeps the wrapper reachable until the pointer has been read, so finalization
 				// cannot free the native tooltip first.
-				global::System.GC.KeepAlive((object) this);
+				global::System.GC.KeepAlive(this);
 				return (global::AecUiToolTip *) pointer;
 			}
 		}
@@ -36,7 +36,7 @@ namespace Autodesk.Aec
 			}
 			// Keeps the wrapper alive until the native call returns. Without this, the wrapper
 			// could be collected while native code still uses the pointer.
-			global::System.GC.KeepAlive((object) this);
+			global::System.GC.KeepAlive(this);
 		}
 		/// <summary>
 		/// Deliberately empty. Disposing this wrapper never deletes the native tooltip.

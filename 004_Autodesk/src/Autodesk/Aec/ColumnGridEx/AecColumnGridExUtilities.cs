@@ -16,7 +16,7 @@ namespace Autodesk.Aec.ColumnGridEx
 			{
 				// Passes the native entity address straight through. The entity must still wrap a
 				// live native object.
-				Module1.SetLayer((AecDbEntity *) ((global::System.IntPtr) dbEntity.UnmanagedObject).ToPointer());
+				Module1.SetLayer((AecDbEntity *) dbEntity.UnmanagedObject.ToPointer());
 			}
 		}
 		public static unsafe void AddToCurrentSpace(Autodesk.AutoCAD.DatabaseServices.Entity entity)
@@ -25,7 +25,7 @@ namespace Autodesk.Aec.ColumnGridEx
 			{
 				// Passes the entity's native address to Module1.AddToCurrentSpace. The entity must still wrap a
 				// live native object.
-				Module1.AddToCurrentSpace((AcDbEntity *) ((global::System.IntPtr) entity.UnmanagedObject).ToPointer());
+				Module1.AddToCurrentSpace((AcDbEntity *) entity.UnmanagedObject.ToPointer());
 			}
 		}
 		public static unsafe void CloseObject(DBObject dbObject)
@@ -34,7 +34,7 @@ namespace Autodesk.Aec.ColumnGridEx
 			{
 				// Passes the object's native address to Module1.CloseObject. The wrapper must still hold a
 				// live native object when this runs.
-				Module1.CloseObject((AcDbObject *) ((global::System.IntPtr) dbObject.UnmanagedObject).ToPointer());
+				Module1.CloseObject((AcDbObject *) dbObject.UnmanagedObject.ToPointer());
 			}
 		}
 		public static string GetStringFromDistance(double value)
@@ -54,7 +54,7 @@ namespace Autodesk.Aec.ColumnGridEx
 			unsafe
 			{
 				// autoUndo and recordModified are forwarded to the native call unchanged.
-				Module1.AssertWriteEnabled((AcDbObject *) ((global::System.IntPtr) dbObject.UnmanagedObject).ToPointer(), autoUndo, recordModified);
+				Module1.AssertWriteEnabled((AcDbObject *) dbObject.UnmanagedObject.ToPointer(), autoUndo, recordModified);
 			}
 		}
 		public static unsafe void AssertParentWriteEnabled(Autodesk.Aec.DatabaseServices.ImpObject impObject, bool autoUndo, bool recordModified)
@@ -62,7 +62,7 @@ namespace Autodesk.Aec.ColumnGridEx
 			unsafe
 			{
 				// Takes the ImpObject's own native address, and forwards both flags unchanged.
-				Module1.AssertParentWriteEnabled((AecImpObj *) ((global::System.IntPtr) impObject.UnmanagedObject).ToPointer(), autoUndo, recordModified);
+				Module1.AssertParentWriteEnabled((AecImpObj *) impObject.UnmanagedObject.ToPointer(), autoUndo, recordModified);
 			}
 		}
 	}

@@ -18,10 +18,10 @@ namespace Autodesk.Aec.DatabaseServices
 			{
 				// The managed wrapper holds the native object's address, so UnmanagedObject is
 				// read as an IntPtr and cast to the native type.
-				void* pointer = ((global::System.IntPtr) this.UnmanagedObject).ToPointer();
+				void* pointer = this.UnmanagedObject.ToPointer();
 				// KeepAlive keeps this wrapper reachable until after the pointer is read, so the
 				// collector cannot finalize it and free the native object mid-call.
-				global::System.GC.KeepAlive((object) this);
+				global::System.GC.KeepAlive(this);
 				return (global::AecAttributeUInt32 *) pointer;
 			}
 		}
