@@ -3,7 +3,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[Serializable()]
 	internal class ModuleLoadException : Exception

@@ -6,7 +6,7 @@ using System.Security.Principal;
 using System.Runtime;
 
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -4,7 +4,7 @@ using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal class ModuleUninitializer : Stack
 	{
