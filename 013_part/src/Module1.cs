@@ -36,10 +36,10 @@ internal partial class Module1
 	internal static int esg;
 
 	[FixedAddressValueType]
-	internal static b.Progress esi;
+	internal static CrtImplementationDetails.Progress esi;
 
 	[FixedAddressValueType]
-	internal static b.Progress esk;
+	internal static CrtImplementationDetails.Progress esk;
 
 	[FixedAddressValueType]
 	internal static int esp;
@@ -48,10 +48,10 @@ internal partial class Module1
 	internal static bool esr;
 
 	[FixedAddressValueType]
-	internal static b.Progress ess;
+	internal static CrtImplementationDetails.Progress ess;
 
 	[FixedAddressValueType]
-	internal static b.Progress esu;
+	internal static CrtImplementationDetails.Progress esu;
 
 	/// <summary>
 	/// The exit-list pointers are stored encoded; entries read back must be passed through

@@ -1,4 +1,4 @@
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Native enum of the module's start-up and shut-down stage that the fixed-address statics of
