@@ -11,58 +11,47 @@ internal partial class Module1
     /// types must share a layout. The casts that follow work the same way.
     /// </summary>
     internal static unsafe global::std.oz* gpg(global::std.nk* r) {
-        global::std.oz* ret_val = ((global::std.oz*)r);
-        return ret_val;
+        return (global::std.oz*)r;
     }
     
     internal static unsafe global::std.pa* gph(global::std.nk* r) {
-        global::std.pa* ret_val = ((global::std.pa*)r);
-        return ret_val;
+        return (global::std.pa*)r;
     }
     
     internal static unsafe global::std.oq* gpj(global::std.pb* r) {
-        global::std.oq* ret_val = ((global::std.oq*)r);
-        return ret_val;
+        return (global::std.oq*)r;
     }
     
     internal static unsafe global::std.op** jpo(global::std.oo* r) {
-        global::std.op** ret_val = ((global::std.op**)r);
-        return ret_val;
+        return (global::std.op**)r;
     }
     
     internal static unsafe global::std.pc* gpk(global::std.oo* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pd* gpm(global::std.nl* r) {
-        global::std.pd* ret_val = ((global::std.pd*)r);
-        return ret_val;
+        return (global::std.pd*)r;
     }
     
     internal static unsafe global::std.pe* gpn(global::std.nl* r) {
-        global::std.pe* ret_val = ((global::std.pe*)r);
-        return ret_val;
+        return (global::std.pe*)r;
     }
     
     internal static unsafe global::ccfs.ITaskQueue** gpp(global::std.ot* r) {
-        global::ccfs.ITaskQueue** ret_val = ((global::ccfs.ITaskQueue**)r);
-        return ret_val;
+        return (global::ccfs.ITaskQueue**)r;
     }
     
     internal static unsafe global::ccfs.ISensitivePropertiesStorage** gpq(global::std.ou* r) {
-        global::ccfs.ISensitivePropertiesStorage** ret_val = ((global::ccfs.ISensitivePropertiesStorage**)r);
-        return ret_val;
+        return (global::ccfs.ISensitivePropertiesStorage**)r;
     }
     
     internal static unsafe global::std.nd* gpv(global::std.od* r) {
-        global::std.nd* ret_val = ((global::std.nd*)r);
-        return ret_val;
+        return (global::std.nd*)r;
     }
     
     internal static unsafe global::std.nd* jqh(global::std.od* r) {
-        global::std.nd* ret_val = ((global::std.nd*)r);
-        return ret_val;
+        return (global::std.nd*)r;
     }
     
     /// <summary>
@@ -86,66 +75,54 @@ internal partial class Module1
     /// must hold a valid node, or the read faults.
     /// </summary>
     internal static unsafe global::std.mz** gpy(global::std.na* r) {
-        global::std.mz** ret_val = ((global::std.mz**)(((long*)r)[0] + 16L));
-        return ret_val;
+        return (global::std.mz**)(((long*)r)[0] + 16L);
     }
     
     /// <summary>
     /// Like gpy, but reads the pointer at byte offset 8 of that node.
     /// </summary>
     internal static unsafe global::std.mz** gpz(global::std.na* r) {
-        global::std.mz** ret_val = ((global::std.mz**)(((long*)r)[0] + 8L));
-        return ret_val;
+        return (global::std.mz**)(((long*)r)[0] + 8L);
     }
     
     internal static unsafe global::std.oy* gqc(global::std.ox* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.oy* jpy(global::std.oj* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.oz* gqd(global::std.pf* r) {
-        global::std.oz* ret_val = ((global::std.oz*)r);
-        return ret_val;
+        return (global::std.oz*)r;
     }
     
     internal static unsafe global::std.pa* gqe(global::std.pf* r) {
-        global::std.pa* ret_val = ((global::std.pa*)r);
-        return ret_val;
+        return (global::std.pa*)r;
     }
     
     internal static unsafe global::std.pc* gqf(global::std.pb* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pc* jqd(global::std.oo* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pd* gqg(global::std.pg* r) {
-        global::std.pd* ret_val = ((global::std.pd*)r);
-        return ret_val;
+        return (global::std.pd*)r;
     }
     
     internal static unsafe global::std.pe* gqh(global::std.pg* r) {
-        global::std.pe* ret_val = ((global::std.pe*)r);
-        return ret_val;
+        return (global::std.pe*)r;
     }
     
     internal static unsafe void* gqi(global::std.nw* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return (void*)r;
     }
     
     internal static unsafe void* gqj(global::std.nz* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return (void*)r;
     }
     
     /// <summary>
@@ -172,8 +149,7 @@ internal partial class Module1
             __slot1 = null;
         }
         void* _Ptr = __slot1;
-        global::std.mz* ret_val = ((global::std.mz*)_Ptr);
-        return ret_val;
+        return (global::std.mz*)_Ptr;
     }
     
     /// <summary>
@@ -185,13 +161,11 @@ internal partial class Module1
     }
     
     internal static unsafe global::std.oy* jqi(global::std.ox* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.pc* jql(global::std.pb* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     /// <summary>
@@ -547,8 +521,7 @@ internal partial class Module1
         if (((A_0 & 1u) != 0u)) {
             delete(((void*)r), 160ul);
         }
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return (void*)r;
     }
     
     #pragma warning disable 486
@@ -746,43 +719,35 @@ internal partial class Module1
     }
     
     internal static unsafe global::cloudfs.ld** jpa(global::std.mo* r) {
-        global::cloudfs.ld** ret_val = ((global::cloudfs.ld**)r);
-        return ret_val;
+        return (global::cloudfs.ld**)r;
     }
     
     internal static unsafe global::cloudfs.lh** jpb(global::std.mt* r) {
-        global::cloudfs.lh** ret_val = ((global::cloudfs.lh**)r);
-        return ret_val;
+        return (global::cloudfs.lh**)r;
     }
     
     internal static unsafe global::cloudfs.cr** jpg(global::std.ng* r) {
-        global::cloudfs.cr** ret_val = ((global::cloudfs.cr**)r);
-        return ret_val;
+        return (global::cloudfs.cr**)r;
     }
     
     internal static unsafe void* jqo(global::std.nw* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return (void*)r;
     }
     
     internal static unsafe global::cloudfs.ld** jpr(global::std.ny* r) {
-        global::cloudfs.ld** ret_val = ((global::cloudfs.ld**)r);
-        return ret_val;
+        return (global::cloudfs.ld**)r;
     }
     
     internal static unsafe void* jqp(global::std.nz* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return (void*)r;
     }
     
     internal static unsafe global::cloudfs.lh** jps(global::std.ob* r) {
-        global::cloudfs.lh** ret_val = ((global::cloudfs.lh**)r);
-        return ret_val;
+        return (global::cloudfs.lh**)r;
     }
     
     internal static unsafe global::cloudfs.cr** jpw(global::std.oh* r) {
-        global::cloudfs.cr** ret_val = ((global::cloudfs.cr**)r);
-        return ret_val;
+        return (global::cloudfs.cr**)r;
     }
     
     /// <summary>
@@ -1058,16 +1023,14 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gxf(global::std.nd* r, global::std.dv* @_Left, global::std.dv* @_Right) {
-        bool ret_val = (((int)(hoz(@_Left, @_Right))) < 0);
-        return ret_val;
+        return ((int)(hoz(@_Left, @_Right))) < 0;
     }
     
     internal static unsafe void gxh(global::std.po* r) {
     }
     
     internal static unsafe global::std.dv* gxk(global::std.lk* r, global::std.kj* @_Val) {
-        global::std.dv* ret_val = ((global::std.dv*)@_Val);
-        return ret_val;
+        return (global::std.dv*)@_Val;
     }
     
     /// <summary>
@@ -1092,8 +1055,7 @@ internal partial class Module1
             __slot1 = null;
         }
         void* _Ptr = __slot1;
-        global::std.mh* ret_val = ((global::std.mh*)_Ptr);
-        return ret_val;
+        return (global::std.mh*)_Ptr;
     }
     
     /// <summary>
@@ -1126,8 +1088,7 @@ internal partial class Module1
             __slot1 = null;
         }
         void* _Ptr = __slot1;
-        global::std.mv* ret_val = ((global::std.mv*)_Ptr);
-        return ret_val;
+        return (global::std.mv*)_Ptr;
     }
     
     /// <summary>
@@ -1285,8 +1246,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gzr(global::std.dv* @_Left, global::std.dv* @_Right) {
-        bool ret_val = (((int)(hoz(@_Left, @_Right))) < 0);
-        return ret_val;
+        return ((int)(hoz(@_Left, @_Right))) < 0;
     }
     
     /// <summary>
@@ -1304,8 +1264,7 @@ internal partial class Module1
     }
     
     internal static unsafe global::std.dv* gzu(global::std.kj* @_Val) {
-        global::std.dv* ret_val = ((global::std.dv*)@_Val);
-        return ret_val;
+        return (global::std.dv*)@_Val;
     }
 }
 
