@@ -118,11 +118,11 @@ internal partial class Module1
     }
     
     internal static unsafe void* gqi(global::std.nw* r) {
-        return (void*)r;
+        return r;
     }
     
     internal static unsafe void* gqj(global::std.nz* r) {
-        return (void*)r;
+        return r;
     }
     
     /// <summary>
@@ -157,7 +157,7 @@ internal partial class Module1
     /// passed to fpl is rebuilt from it.
     /// </summary>
     internal static unsafe void gqo(global::std.of* r, global::std.mz* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 96ul));
+        fpl(_Ptr, (_Count * 96ul));
     }
     
     internal static unsafe global::std.oy* jqi(global::std.ox* r) {
@@ -302,21 +302,21 @@ internal partial class Module1
     /// Frees one 752-byte element. This must pair with a single-element allocation of that size.
     /// </summary>
     internal static unsafe void gsd(global::std.mk* @_Al, global::std.mh* @_Ptr) {
-        fpl(((void*)@_Ptr), 752ul);
+        fpl(@_Ptr, 752ul);
     }
     
     /// <summary>
     /// Frees one 280-byte element.
     /// </summary>
     internal static unsafe void gse(global::std.my* @_Al, global::std.mv* @_Ptr) {
-        fpl(((void*)@_Ptr), 280ul);
+        fpl(@_Ptr, 280ul);
     }
     
     /// <summary>
     /// Frees one 96-byte element.
     /// </summary>
     internal static unsafe void gsf(global::std.of* @_Al, global::std.mz* @_Ptr) {
-        fpl(((void*)@_Ptr), 96ul);
+        fpl(@_Ptr, 96ul);
     }
     
     internal static unsafe global::std.na* gsh(global::std.na* @_Val) {
@@ -348,7 +348,7 @@ internal partial class Module1
     /// Frees one 176-byte element.
     /// </summary>
     internal static unsafe void gsl(global::std.pa* @_Al, global::std.om* @_Ptr) {
-        fpl(((void*)@_Ptr), 176ul);
+        fpl(@_Ptr, 176ul);
     }
     
     /// <summary>
@@ -361,7 +361,7 @@ internal partial class Module1
     /// Frees one 80-byte element.
     /// </summary>
     internal static unsafe void gsn(global::std.pe* @_Al, global::std.os* @_Ptr) {
-        fpl(((void*)@_Ptr), 80ul);
+        fpl(@_Ptr, 80ul);
     }
     
     internal static unsafe global::ccfs.CloudStorageVersion* gso(global::ccfs.CloudStorageVersion* @_Val) {
@@ -519,9 +519,9 @@ internal partial class Module1
     internal static unsafe void* gtb(global::std.pl* r, uint A_0) {
         gtc(r);
         if (((A_0 & 1u) != 0u)) {
-            delete(((void*)r), 160ul);
+            delete(r, 160ul);
         }
-        return (void*)r;
+        return r;
     }
     
     #pragma warning disable 486
@@ -659,7 +659,7 @@ internal partial class Module1
     /// Frees _Count elements of 752 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtd(global::std.mk* @__unnamed000, global::std.mh* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 752ul));
+        fpl(@_Ptr, (_Count * 752ul));
     }
     
     /// <summary>
@@ -685,14 +685,14 @@ internal partial class Module1
     /// Frees _Count elements of 280 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtj(global::std.my* @__unnamed000, global::std.mv* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 280ul));
+        fpl(@_Ptr, (_Count * 280ul));
     }
     
     /// <summary>
     /// Frees _Count elements of 96 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtl(global::std.of* @__unnamed000, global::std.mz* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 96ul));
+        fpl(@_Ptr, (_Count * 96ul));
     }
     
     /// <summary>
@@ -708,14 +708,14 @@ internal partial class Module1
     /// Frees _Count elements of 176 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtn(global::std.pa* @__unnamed000, global::std.om* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 176ul));
+        fpl(@_Ptr, (_Count * 176ul));
     }
     
     /// <summary>
     /// Frees _Count elements of 80 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gto(global::std.pe* @__unnamed000, global::std.os* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 80ul));
+        fpl(@_Ptr, (_Count * 80ul));
     }
     
     internal static unsafe global::cloudfs.ld** jpa(global::std.mo* r) {
@@ -731,7 +731,7 @@ internal partial class Module1
     }
     
     internal static unsafe void* jqo(global::std.nw* r) {
-        return (void*)r;
+        return r;
     }
     
     internal static unsafe global::cloudfs.ld** jpr(global::std.ny* r) {
@@ -739,7 +739,7 @@ internal partial class Module1
     }
     
     internal static unsafe void* jqp(global::std.nz* r) {
-        return (void*)r;
+        return r;
     }
     
     internal static unsafe global::cloudfs.lh** jps(global::std.ob* r) {
@@ -1023,7 +1023,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gxf(global::std.nd* r, global::std.dv* @_Left, global::std.dv* @_Right) {
-        return ((int)(hoz(@_Left, @_Right))) < 0;
+        return hoz(@_Left, @_Right) < 0;
     }
     
     internal static unsafe void gxh(global::std.po* r) {
@@ -1063,7 +1063,7 @@ internal partial class Module1
     /// fpl.
     /// </summary>
     internal static unsafe void gxm(global::std.mk* r, global::std.mh* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 752ul));
+        fpl(_Ptr, (_Count * 752ul));
     }
     
     /// <summary>
@@ -1095,7 +1095,7 @@ internal partial class Module1
     /// The count must match the gxn call so the freed size equals the allocated size.
     /// </summary>
     internal static unsafe void gxo(global::std.my* r, global::std.mv* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 280ul));
+        fpl(_Ptr, (_Count * 280ul));
     }
     
     internal static unsafe global::std.mh** gxp(global::std.mh** @_Arg) {
@@ -1246,7 +1246,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gzr(global::std.dv* @_Left, global::std.dv* @_Right) {
-        return ((int)(hoz(@_Left, @_Right))) < 0;
+        return hoz(@_Left, @_Right) < 0;
     }
     
     /// <summary>

@@ -92,7 +92,7 @@ internal partial class Module1
     /// moved-from holder is skipped. The slot itself is left unchanged.
     /// </summary>
     internal static unsafe void exq(std.di* r) {
-        long s = *(long*)((byte*)r);
+        long s = *(long*)r;
         if (s != 0L) {
             ezu(s, 1u);
         }
@@ -101,7 +101,7 @@ internal partial class Module1
     internal static unsafe System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion> ext(dd* r) {
         // Turns the stored handle value back into the completion source. The slot must not have
         // been freed by exu, or the cast to GCHandle fails.
-        System.IntPtr s = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr s = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
         return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion>)t.Target;
     }
@@ -111,10 +111,10 @@ internal partial class Module1
         // Releases the GCHandle stored in the first 8 bytes of the block and then writes zero
         // there. The slot must hold a live handle: casting zero to GCHandle and calling Free
         // throws. Zeroing afterwards keeps the stale value from being read again as a handle.
-        System.IntPtr s = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr s = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
         t.Free();
-        *(long*)((byte*)r) = 0L;
+        *(long*)r = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe dd* exv(dd* s, dd* r) {
@@ -122,13 +122,13 @@ internal partial class Module1
         // same completion source, so the source and the copy each own one handle and each must be
         // freed through exu. Copying three times and freeing twice leaves one handle, and so the
         // task source, rooted.
-        System.IntPtr t = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr t = new System.IntPtr(*(long*)r);
         System.IntPtr @as;
         System.Runtime.InteropServices.GCHandle by = (System.Runtime.InteropServices.GCHandle)t;
         // The new handle is written into s without looking at what s held before, so s is expected
         // to be uninitialized storage, not a live holder.
         @as = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(by.Target);
-        *(long*)((byte*)s) = (long)@as.ToPointer();
+        *(long*)s = (long)@as.ToPointer();
         return s;
     }
     internal static unsafe dd* exv(dd* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion> t) {
@@ -136,14 +136,14 @@ internal partial class Module1
         // first 8 bytes. The source stays alive until exu frees that handle, even if no managed
         // code references it.
         System.IntPtr s = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)((byte*)r) = (long)s.ToPointer();
+        *(long*)r = (long)s.ToPointer();
         return r;
     }
     /// <summary>
     /// Same conditional release as exq, for the dl-holding type, through ezv.
     /// </summary>
     internal static unsafe void exw(std.dk* r) {
-        long s = *(long*)((byte*)r);
+        long s = *(long*)r;
         if (s != 0L) {
             ezv(s, 1u);
         }
@@ -152,7 +152,7 @@ internal partial class Module1
     internal static unsafe System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]> exz(cy* r) {
         // Reads the array completion source back from a cy block. It is valid only between eyb and
         // eya on that block.
-        System.IntPtr s = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr s = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
         return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]>)t.Target;
     }
@@ -162,27 +162,27 @@ internal partial class Module1
         // Same release as exu, but for a cy block whose handle targets the array-typed completion
         // source. Call it once per allocated handle, because a second Free on the same value
         // throws.
-        System.IntPtr s = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr s = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
         t.Free();
-        *(long*)((byte*)r) = 0L;
+        *(long*)r = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe cy* eyb(cy* s, cy* r) {
         // Copy counterpart of exv for cy blocks. Each copy gets its own GCHandle to the same array
         // completion source and needs its own eya.
-        System.IntPtr t = new System.IntPtr(*(long*)((byte*)r));
+        System.IntPtr t = new System.IntPtr(*(long*)r);
         System.IntPtr @as;
         System.Runtime.InteropServices.GCHandle by = (System.Runtime.InteropServices.GCHandle)t;
         @as = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(by.Target);
-        *(long*)((byte*)s) = (long)@as.ToPointer();
+        *(long*)s = (long)@as.ToPointer();
         return s;
     }
     internal static unsafe cy* eyb(cy* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]> t) {
         // Stores a new handle for the array completion source. It is balanced only by eya on this
         // same block.
         System.IntPtr s = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)((byte*)r) = (long)s.ToPointer();
+        *(long*)r = (long)s.ToPointer();
         return r;
     }
     /// <summary>
@@ -190,28 +190,28 @@ internal partial class Module1
     /// holder's own cleanup no longer touches it.
     /// </summary>
     internal static unsafe sbyte* eyc(msclr.interop.details.dm* r) {
-        long s = *(long*)((byte*)r);
-        *(long*)((byte*)r) = 0L;
+        long s = *(long*)r;
+        *(long*)r = 0L;
         return (sbyte*)s;
     }
     /// <summary>
     /// Reads the buffer pointer but keeps ownership in the holder.
     /// </summary>
     internal static unsafe sbyte* eyd(msclr.interop.details.dm* r) {
-        return (sbyte*)*(long*)((byte*)r);
+        return (sbyte*)*(long*)r;
     }
     /// <summary>
     /// Hands the stored pointer to ime without zeroing the slot. Call it only once per buffer.
     /// </summary>
     internal static unsafe void eye(msclr.interop.details.dm* r) {
-        ime((void*)*(long*)((byte*)r));
+        ime((void*)*(long*)r);
     }
     /// <summary>
     /// Allocates _size bytes through ilx and overwrites the slot without releasing any earlier
     /// buffer.
     /// </summary>
     internal static unsafe msclr.interop.details.dm* eyf(msclr.interop.details.dm* r, ulong _size) {
-        *(long*)((byte*)r) = (long)ilx(_size);
+        *(long*)r = (long)ilx(_size);
         return r;
     }
     internal static unsafe void eyg(std.dp* r) {
@@ -345,10 +345,10 @@ internal partial class Module1
         return (cloudfs.dl**)r;
     }
     internal static unsafe void* fas(std.dp* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe void* faw(std.dq* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe ccfs.IFileManager** fba(std.en* r) {
         return (ccfs.IFileManager**)r;
@@ -369,16 +369,16 @@ internal partial class Module1
         return (cloudfs.dl**)r;
     }
     internal static unsafe void* jnp(std.dp* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe void* jnq(std.dq* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe void* fbo(std.ep* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe void* fbp(std.es* r) {
-        return (void*)r;
+        return r;
     }
     /// <summary>
     /// Move step. It takes the pointer from _Right, zeroes _Right so its cleanup sees nothing to
@@ -534,13 +534,13 @@ internal partial class Module1
         return (FileManager**)r;
     }
     internal static unsafe void* jnu(std.ep* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe cloudfs.dj** jns(std.er* r) {
         return (cloudfs.dj**)r;
     }
     internal static unsafe void* jnv(std.es* r) {
-        return (void*)r;
+        return r;
     }
     internal static unsafe cloudfs.dl** jnt(std.eu* r) {
         return (cloudfs.dl**)r;
@@ -803,7 +803,7 @@ internal partial class Module1
     /// Dereferences the error_code pointer so ewq receives a copy. The pointer must be non-null.
     /// </summary>
     internal static unsafe void fjr(p.v.__l2.cz* r, std.error_code* s) {
-        ewq(r, *(std.error_code*)s);
+        ewq(r, *s);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool fhr(p.w.__l2.da* A_0, std.cq A_1) {
@@ -820,7 +820,7 @@ internal partial class Module1
     /// Passes a copy of the error to ewx, which faults the array task.
     /// </summary>
     internal static unsafe void fjv(p.w.__l2.db* r, std.error_code* s) {
-        ewx(r, *(std.error_code*)s);
+        ewx(r, *s);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool fhx(p.q.__l2.dc* A_0, std.cq A_1) {
@@ -840,7 +840,7 @@ internal partial class Module1
     /// Copies the error out before exe faults the task.
     /// </summary>
     internal static unsafe void fjz(p.q.__l2.de* r, std.error_code* s) {
-        exe(r, *(std.error_code*)s);
+        exe(r, *s);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool fif(p.u.__l2.df* A_0, std.cq A_1) {
@@ -857,7 +857,7 @@ internal partial class Module1
     /// Copies the error and forwards it to exl.
     /// </summary>
     internal static unsafe void fkd(p.u.__l2.dg* r, std.error_code* s) {
-        exl(r, *(std.error_code*)s);
+        exl(r, *s);
     }
     internal static unsafe p.u.__l2.dg* fkf(p.u.__l2.dg* _Arg) {
         return _Arg;
@@ -896,7 +896,7 @@ internal partial class Module1
     /// Invocation entry point. The error is copied from r before ewq is called.
     /// </summary>
     internal static unsafe void fky(p.v.__l2.cz* _Obj, std.error_code* r) {
-        ewq(_Obj, *(std.error_code*)r);
+        ewq(_Obj, *r);
     }
     internal static unsafe p.w.__l2.da* fkz(p.w.__l2.da* _Arg) {
         return _Arg;
@@ -911,7 +911,7 @@ internal partial class Module1
     /// Invokes the p.w error path. The error pointer must be valid for the copy.
     /// </summary>
     internal static unsafe void flc(p.w.__l2.db* _Obj, std.error_code* r) {
-        ewx(_Obj, *(std.error_code*)r);
+        ewx(_Obj, *r);
     }
     internal static unsafe p.q.__l2.dc* fld(p.q.__l2.dc* _Arg) {
         return _Arg;
@@ -923,7 +923,7 @@ internal partial class Module1
         return _Arg;
     }
     internal static unsafe void flg(p.q.__l2.de* _Obj, std.error_code* r) {
-        exe(_Obj, *(std.error_code*)r);
+        exe(_Obj, *r);
     }
     internal static unsafe p.u.__l2.df* flh(p.u.__l2.df* _Arg) {
         return _Arg;
@@ -935,6 +935,6 @@ internal partial class Module1
         return _Arg;
     }
     internal static unsafe void flk(p.u.__l2.dg* _Obj, std.error_code* r) {
-        exl(_Obj, *(std.error_code*)r);
+        exl(_Obj, *r);
     }
 }

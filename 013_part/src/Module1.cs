@@ -401,7 +401,7 @@ internal partial class Module1
 	{
 		// Forwards the std.cs record to the dq teardown by pointer cast, so cs must start with a
 		// dq-compatible layout.
-		ezk((std.dq*)(void*)r);
+		ezk((std.dq*)r);
 	}
 
 	internal unsafe static void ewo(p.v.__l2.cx* r, CloudStorageVersion* originalNameVersion, CloudStorageVersion* renamedVersion)
@@ -417,7 +417,7 @@ internal partial class Module1
 		// Completes the pending task with both versions at once, original-name version at index 0
 		// and renamed version at index 1; callers read the pair by position, so swapping the array
 		// order swaps their meaning.
-		exz((cy*)(void*)r).SetResult(result);
+		exz((cy*)r).SetResult(result);
 	}
 
 	internal unsafe static p.v.__l2.cx* ewp(p.v.__l2.cx* r, cy* s)
@@ -425,7 +425,7 @@ internal partial class Module1
 		// Copy-constructs the callback record r from s by treating both as cy; the record must be
 		// set up this way before it can complete a task, and r is returned so the call can be
 		// chained like a C++ constructor.
-		eyb((cy*)(void*)r, s);
+		eyb((cy*)r, s);
 		return r;
 	}
 
@@ -434,13 +434,13 @@ internal partial class Module1
 		// Error path: the native std::error_code is turned into a managed exception by
 		// CCFSCloudConflictResolver.adaptErrorCode, and the task faults with it instead of getting
 		// a result.
-		exz((cy*)(void*)r).SetException(CCFSCloudConflictResolver.adaptErrorCode(error));
+		exz((cy*)r).SetException(CCFSCloudConflictResolver.adaptErrorCode(error));
 	}
 
 	internal unsafe static p.v.__l2.cz* ewr(p.v.__l2.cz* r, cy* s)
 	{
 		// Same copy step as ewp for the error-callback record type, which shares the cy layout.
-		eyb((cy*)(void*)r, s);
+		eyb((cy*)r, s);
 		return r;
 	}
 
@@ -448,13 +448,13 @@ internal partial class Module1
 	{
 		// Tears down the cy part of the success-callback record; this must run once per
 		// constructed record, paired with ewp, or the handle it holds is leaked or released twice.
-		eya((cy*)(void*)r);
+		eya((cy*)r);
 	}
 
 	internal unsafe static void ewt(p.v.__l2.cz* r)
 	{
 		// Teardown for the error-callback record, paired with ewr.
-		eya((cy*)(void*)r);
+		eya((cy*)r);
 	}
 
 	internal unsafe static void ewv(p.w.__l2.da* r, CloudStorageVersion* originalNameVersion, CloudStorageVersion* renamedVersion)
@@ -467,9 +467,9 @@ internal partial class Module1
 			new CCFSCloudStorageVersion(originalNameVersion),
 			new CCFSCloudStorageVersion(renamedVersion)
 		};
-		// The p.w.__l2.da record is reinterpreted as cy through a void pointer, so the completion
+		// The p.w.__l2.da record is reinterpreted as cy, so the completion
 		// source must sit where cy expects it; changing the layout of either struct breaks this
 		// cast silently.
-		exz((cy*)(void*)r).SetResult(result);
+		exz((cy*)r).SetResult(result);
 	}
 }
