@@ -148,8 +148,7 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        return (global::std.mz*)_Ptr;
+        return (global::std.mz*)__slot1;
     }
     
     /// <summary>
@@ -992,16 +991,14 @@ internal partial class Module1
     /// Calls gxi with both extra arguments set to zero and returns its result.
     /// </summary>
     internal static unsafe global::std.mh* gwz(global::std.mj* r) {
-        global::std.mh* __slot1 = gxi(r, 0, 0);
-        return __slot1;
+        return gxi(r, 0, 0);
     }
     
     /// <summary>
     /// Calls gxj with both extra arguments set to zero and returns its result.
     /// </summary>
     internal static unsafe global::std.mv* gxa(global::std.mx* r) {
-        global::std.mv* __slot1 = gxj(r, 0, 0);
-        return __slot1;
+        return gxj(r, 0, 0);
     }
     
     internal static unsafe global::std.of* gxc(global::std.of* r) {
@@ -1054,8 +1051,7 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        return (global::std.mh*)_Ptr;
+        return (global::std.mh*)__slot1;
     }
     
     /// <summary>
@@ -1087,8 +1083,7 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        return (global::std.mv*)_Ptr;
+        return (global::std.mv*)__slot1;
     }
     
     /// <summary>
