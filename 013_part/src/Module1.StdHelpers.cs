@@ -424,100 +424,100 @@ internal partial class Module1
     /// Copy-assigns one callback object from another through fsg, viewed as hj, and returns the
     /// target for chaining. The sibling helpers that follow do the same for their own types.
     /// </summary>
-    internal static unsafe global::f.g.__l2.kb* jqq(global::f.g.__l2.kb* r, global::f.g.__l2.kb* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.kb* jqq(global::f.g.__l2.kb* r, global::f.g.__l2.kb* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.g.__l2.ka* jqr(global::f.g.__l2.ka* r, global::f.g.__l2.ka* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.ka* jqr(global::f.g.__l2.ka* r, global::f.g.__l2.ka* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.h.__l2.kd* jqs(global::f.h.__l2.kd* r, global::f.h.__l2.kd* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kd* jqs(global::f.h.__l2.kd* r, global::f.h.__l2.kd* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.h.__l2.kc* jqt(global::f.h.__l2.kc* r, global::f.h.__l2.kc* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kc* jqt(global::f.h.__l2.kc* r, global::f.h.__l2.kc* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.i.__l2.kf* jqu(global::f.i.__l2.kf* r, global::f.i.__l2.kf* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.kf* jqu(global::f.i.__l2.kf* r, global::f.i.__l2.kf* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.i.__l2.ke* jqv(global::f.i.__l2.ke* r, global::f.i.__l2.ke* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.ke* jqv(global::f.i.__l2.ke* r, global::f.i.__l2.ke* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.k.__l2.ki* jqw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.ki* jqw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.k.__l2.kh* jqx(global::f.k.__l2.kh* r, global::f.k.__l2.kh* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.kh* jqx(global::f.k.__l2.kh* r, global::f.k.__l2.kh* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
     /// <summary>
     /// Copy-assigns through ggs, viewed as km, and returns the target.
     /// </summary>
-    internal static unsafe global::f.n.__l2.kn* jqy(global::f.n.__l2.kn* r, global::f.n.__l2.kn* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kn* jqy(global::f.n.__l2.kn* r, global::f.n.__l2.kn* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.n.__l2.kk* jqz(global::f.n.__l2.kk* r, global::f.n.__l2.kk* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kk* jqz(global::f.n.__l2.kk* r, global::f.n.__l2.kk* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.m.__l2.kp* jra(global::f.m.__l2.kp* r, global::f.m.__l2.kp* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.kp* jra(global::f.m.__l2.kp* r, global::f.m.__l2.kp* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.m.__l2.ko* jrb(global::f.m.__l2.ko* r, global::f.m.__l2.ko* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.ko* jrb(global::f.m.__l2.ko* r, global::f.m.__l2.ko* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
     /// <summary>
     /// Copy-assigns through exv, viewed as dd, and returns the target.
     /// </summary>
-    internal static unsafe global::f.l.__l2.kr* jrc(global::f.l.__l2.kr* r, global::f.l.__l2.kr* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kr* jrc(global::f.l.__l2.kr* r, global::f.l.__l2.kr* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.l.__l2.kq* jrd(global::f.l.__l2.kq* r, global::f.l.__l2.kq* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kq* jrd(global::f.l.__l2.kq* r, global::f.l.__l2.kq* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.j.__l2.kt* jre(global::f.j.__l2.kt* r, global::f.j.__l2.kt* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.kt* jre(global::f.j.__l2.kt* r, global::f.j.__l2.kt* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.j.__l2.ks* jrf(global::f.j.__l2.ks* r, global::f.j.__l2.ks* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.ks* jrf(global::f.j.__l2.ks* r, global::f.j.__l2.ks* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
     /// <summary>
-    /// Runs gtc on r first, then releases the 160-byte block only when bit 0 of A_0 is set. With
+    /// Runs gtc on r first, then releases the 160-byte block only when bit 0 of __flags is set. With
     /// the bit clear, the object is cleaned up in place and its memory stays with the caller. The
     /// pointer is returned either way, so it must not be used after a freeing call.
     /// </summary>
-    internal static unsafe void* gtb(global::std.pl* r, uint A_0) {
+    internal static unsafe void* gtb(global::std.pl* r, uint __flags) {
         gtc(r);
-        if (((A_0 & 1u) != 0u)) {
+        if (((__flags & 1u) != 0u)) {
             delete(r, 160ul);
         }
         return r;
@@ -528,128 +528,128 @@ internal partial class Module1
     /// Assignment-operator form of jqq, with the same behaviour.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.g.__l2.kb* gda(global::f.g.__l2.kb* r, global::f.g.__l2.kb* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.kb* gda(global::f.g.__l2.kb* r, global::f.g.__l2.kb* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.g.__l2.ka* gcy(global::f.g.__l2.ka* r, global::f.g.__l2.ka* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.ka* gcy(global::f.g.__l2.ka* r, global::f.g.__l2.ka* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.h.__l2.kd* gdh(global::f.h.__l2.kd* r, global::f.h.__l2.kd* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kd* gdh(global::f.h.__l2.kd* r, global::f.h.__l2.kd* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.h.__l2.kc* gdf(global::f.h.__l2.kc* r, global::f.h.__l2.kc* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kc* gdf(global::f.h.__l2.kc* r, global::f.h.__l2.kc* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.i.__l2.kf* gdo(global::f.i.__l2.kf* r, global::f.i.__l2.kf* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.kf* gdo(global::f.i.__l2.kf* r, global::f.i.__l2.kf* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.i.__l2.ke* gdm(global::f.i.__l2.ke* r, global::f.i.__l2.ke* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.ke* gdm(global::f.i.__l2.ke* r, global::f.i.__l2.ke* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.k.__l2.ki* gdw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.ki* gdw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.k.__l2.kh* gdu(global::f.k.__l2.kh* r, global::f.k.__l2.kh* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.kh* gdu(global::f.k.__l2.kh* r, global::f.k.__l2.kh* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.n.__l2.kn* geg(global::f.n.__l2.kn* r, global::f.n.__l2.kn* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kn* geg(global::f.n.__l2.kn* r, global::f.n.__l2.kn* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.n.__l2.kk* gee(global::f.n.__l2.kk* r, global::f.n.__l2.kk* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kk* gee(global::f.n.__l2.kk* r, global::f.n.__l2.kk* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.m.__l2.kp* gen(global::f.m.__l2.kp* r, global::f.m.__l2.kp* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.kp* gen(global::f.m.__l2.kp* r, global::f.m.__l2.kp* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.m.__l2.ko* gel(global::f.m.__l2.ko* r, global::f.m.__l2.ko* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.ko* gel(global::f.m.__l2.ko* r, global::f.m.__l2.ko* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.l.__l2.kr* gev(global::f.l.__l2.kr* r, global::f.l.__l2.kr* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kr* gev(global::f.l.__l2.kr* r, global::f.l.__l2.kr* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.l.__l2.kq* ges(global::f.l.__l2.kq* r, global::f.l.__l2.kq* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kq* ges(global::f.l.__l2.kq* r, global::f.l.__l2.kq* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.j.__l2.kt* gfg(global::f.j.__l2.kt* r, global::f.j.__l2.kt* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.kt* gfg(global::f.j.__l2.kt* r, global::f.j.__l2.kt* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.j.__l2.ks* gfe(global::f.j.__l2.ks* r, global::f.j.__l2.ks* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.ks* gfe(global::f.j.__l2.ks* r, global::f.j.__l2.ks* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
@@ -959,7 +959,7 @@ internal partial class Module1
         return @_Arg;
     }
     
-    internal static unsafe void gwo(global::std.ok* A_0, global::std.ok* A_1, global::std.ol* A_2, global::std.at A_3) {
+    internal static unsafe void gwo(global::std.ok* @_First, global::std.ok* @_Last, global::std.ol* @_Al, global::std.at @__unnamed000) {
     }
     
     internal static unsafe global::std.om** gwp(global::std.om** @_Val) {
@@ -969,7 +969,7 @@ internal partial class Module1
     internal static unsafe void gwq(global::std.pa* @__unnamed000, global::std.om** @_Ptr) {
     }
     
-    internal static unsafe void gwr(global::std.op* A_0, global::std.op* A_1, global::std.oq* A_2, global::std.at A_3) {
+    internal static unsafe void gwr(global::std.op* @_First, global::std.op* @_Last, global::std.oq* @_Al, global::std.at @__unnamed000) {
     }
     
     internal static unsafe global::std.os** gws(global::std.os** @_Val) {

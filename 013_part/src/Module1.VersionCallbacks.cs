@@ -415,82 +415,82 @@ internal partial class Module1
     /// <summary>
     /// Copies the holder through eyb, so r gets its own new handle.
     /// </summary>
-    internal static unsafe p.v.__l2.cz* jnw(p.v.__l2.cz* r, p.v.__l2.cz* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.v.__l2.cz* jnw(p.v.__l2.cz* r, p.v.__l2.cz* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
-    internal static unsafe p.v.__l2.cx* jnx(p.v.__l2.cx* r, p.v.__l2.cx* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.v.__l2.cx* jnx(p.v.__l2.cx* r, p.v.__l2.cx* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
-    internal static unsafe p.w.__l2.db* jny(p.w.__l2.db* r, p.w.__l2.db* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.w.__l2.db* jny(p.w.__l2.db* r, p.w.__l2.db* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
-    internal static unsafe p.w.__l2.da* jnz(p.w.__l2.da* r, p.w.__l2.da* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.w.__l2.da* jnz(p.w.__l2.da* r, p.w.__l2.da* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
     /// <summary>
     /// Copies through exv, so r gets its own new handle.
     /// </summary>
-    internal static unsafe p.q.__l2.de* joa(p.q.__l2.de* r, p.q.__l2.de* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.q.__l2.de* joa(p.q.__l2.de* r, p.q.__l2.de* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
-    internal static unsafe p.q.__l2.dc* job(p.q.__l2.dc* r, p.q.__l2.dc* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.q.__l2.dc* job(p.q.__l2.dc* r, p.q.__l2.dc* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
-    internal static unsafe p.u.__l2.dg* joc(p.u.__l2.dg* r, p.u.__l2.dg* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.u.__l2.dg* joc(p.u.__l2.dg* r, p.u.__l2.dg* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
-    internal static unsafe p.u.__l2.df* jod(p.u.__l2.df* r, p.u.__l2.df* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.u.__l2.df* jod(p.u.__l2.df* r, p.u.__l2.df* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
     /// <summary>
     /// Same copy as jnw. The pair exists so both entry names reach eyb.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.v.__l2.cz* ewr(p.v.__l2.cz* r, p.v.__l2.cz* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.v.__l2.cz* ewr(p.v.__l2.cz* r, p.v.__l2.cz* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.v.__l2.cx* ewp(p.v.__l2.cx* r, p.v.__l2.cx* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.v.__l2.cx* ewp(p.v.__l2.cx* r, p.v.__l2.cx* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.w.__l2.db* ewy(p.w.__l2.db* r, p.w.__l2.db* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.w.__l2.db* ewy(p.w.__l2.db* r, p.w.__l2.db* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.w.__l2.da* eww(p.w.__l2.da* r, p.w.__l2.da* A_0) {
-        eyb((cy*)r, (cy*)A_0);
+    internal static unsafe p.w.__l2.da* eww(p.w.__l2.da* r, p.w.__l2.da* _Right) {
+        eyb((cy*)r, (cy*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.q.__l2.de* exf(p.q.__l2.de* r, p.q.__l2.de* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.q.__l2.de* exf(p.q.__l2.de* r, p.q.__l2.de* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.q.__l2.dc* exd(p.q.__l2.dc* r, p.q.__l2.dc* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.q.__l2.dc* exd(p.q.__l2.dc* r, p.q.__l2.dc* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.u.__l2.dg* exm(p.u.__l2.dg* r, p.u.__l2.dg* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.u.__l2.dg* exm(p.u.__l2.dg* r, p.u.__l2.dg* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe p.u.__l2.df* exk(p.u.__l2.df* r, p.u.__l2.df* A_0) {
-        exv((dd*)r, (dd*)A_0);
+    internal static unsafe p.u.__l2.df* exk(p.u.__l2.df* r, p.u.__l2.df* _Right) {
+        exv((dd*)r, (dd*)_Right);
         return r;
     }
     /// <summary>
