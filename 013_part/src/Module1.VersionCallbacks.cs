@@ -92,18 +92,18 @@ internal partial class Module1
     /// moved-from holder is skipped. The slot itself is left unchanged.
     /// </summary>
     internal static unsafe void exq(std.di* r) {
-        long s = *(long*)r;
-        if (s != 0L) {
-            ezu(s, 1u);
+        long pointer = *(long*)r;
+        if (pointer != 0L) {
+            ezu(pointer, 1u);
         }
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion> ext(dd* r) {
         // Turns the stored handle value back into the completion source. The slot must not have
         // been freed by exu, or the cast to GCHandle fails.
-        System.IntPtr s = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
-        return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion>)t.Target;
+        System.IntPtr value = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+        return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion>)handle.Target;
     }
     [System.Diagnostics.DebuggerStepThrough()]
     [System.Security.SecurityCritical()]
@@ -111,9 +111,9 @@ internal partial class Module1
         // Releases the GCHandle stored in the first 8 bytes of the block and then writes zero
         // there. The slot must hold a live handle: casting zero to GCHandle and calling Free
         // throws. Zeroing afterwards keeps the stale value from being read again as a handle.
-        System.IntPtr s = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
-        t.Free();
+        System.IntPtr value = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+        handle.Free();
         *(long*)r = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName()]
@@ -122,39 +122,39 @@ internal partial class Module1
         // same completion source, so the source and the copy each own one handle and each must be
         // freed through exu. Copying three times and freeing twice leaves one handle, and so the
         // task source, rooted.
-        System.IntPtr t = new System.IntPtr(*(long*)r);
-        System.IntPtr @as;
-        System.Runtime.InteropServices.GCHandle by = (System.Runtime.InteropServices.GCHandle)t;
+        System.IntPtr sourceValue = new System.IntPtr(*(long*)r);
+        System.IntPtr copyValue;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourceValue;
         // The new handle is written into s without looking at what s held before, so s is expected
         // to be uninitialized storage, not a live holder.
-        @as = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(by.Target);
-        *(long*)s = (long)@as.ToPointer();
+        copyValue = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        *(long*)s = (long)copyValue.ToPointer();
         return s;
     }
-    internal static unsafe dd* exv(dd* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion> t) {
+    internal static unsafe dd* exv(dd* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion> source) {
         // Roots the completion source in a normal GCHandle and keeps the raw handle value in the
         // first 8 bytes. The source stays alive until exu frees that handle, even if no managed
         // code references it.
-        System.IntPtr s = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)r = (long)s.ToPointer();
+        System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(source);
+        *(long*)r = (long)value.ToPointer();
         return r;
     }
     /// <summary>
     /// Same conditional release as exq, for the dl-holding type, through ezv.
     /// </summary>
     internal static unsafe void exw(std.dk* r) {
-        long s = *(long*)r;
-        if (s != 0L) {
-            ezv(s, 1u);
+        long pointer = *(long*)r;
+        if (pointer != 0L) {
+            ezv(pointer, 1u);
         }
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]> exz(cy* r) {
         // Reads the array completion source back from a cy block. It is valid only between eyb and
         // eya on that block.
-        System.IntPtr s = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
-        return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]>)t.Target;
+        System.IntPtr value = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+        return (System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]>)handle.Target;
     }
     [System.Security.SecurityCritical()]
     [System.Diagnostics.DebuggerStepThrough()]
@@ -162,27 +162,27 @@ internal partial class Module1
         // Same release as exu, but for a cy block whose handle targets the array-typed completion
         // source. Call it once per allocated handle, because a second Free on the same value
         // throws.
-        System.IntPtr s = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle t = (System.Runtime.InteropServices.GCHandle)s;
-        t.Free();
+        System.IntPtr value = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+        handle.Free();
         *(long*)r = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe cy* eyb(cy* s, cy* r) {
         // Copy counterpart of exv for cy blocks. Each copy gets its own GCHandle to the same array
         // completion source and needs its own eya.
-        System.IntPtr t = new System.IntPtr(*(long*)r);
-        System.IntPtr @as;
-        System.Runtime.InteropServices.GCHandle by = (System.Runtime.InteropServices.GCHandle)t;
-        @as = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(by.Target);
-        *(long*)s = (long)@as.ToPointer();
+        System.IntPtr sourceValue = new System.IntPtr(*(long*)r);
+        System.IntPtr copyValue;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourceValue;
+        copyValue = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        *(long*)s = (long)copyValue.ToPointer();
         return s;
     }
-    internal static unsafe cy* eyb(cy* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]> t) {
+    internal static unsafe cy* eyb(cy* r, System.Threading.Tasks.TaskCompletionSource<SyveTro.CCFSCloudStorageVersion[]> source) {
         // Stores a new handle for the array completion source. It is balanced only by eya on this
         // same block.
-        System.IntPtr s = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)r = (long)s.ToPointer();
+        System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(source);
+        *(long*)r = (long)value.ToPointer();
         return r;
     }
     /// <summary>
@@ -190,9 +190,9 @@ internal partial class Module1
     /// holder's own cleanup no longer touches it.
     /// </summary>
     internal static unsafe sbyte* eyc(msclr.interop.details.dm* r) {
-        long s = *(long*)r;
+        long buffer = *(long*)r;
         *(long*)r = 0L;
-        return (sbyte*)s;
+        return (sbyte*)buffer;
     }
     /// <summary>
     /// Reads the buffer pointer but keeps ownership in the holder.
