@@ -24,13 +24,13 @@ namespace Autodesk.AEC.Interop.Structural
         /// </summary>
         public int m_dwCookie;
         
-        public void Modified (AcadObject A_1)
+        public void Modified (AcadObject pObject)
         {
             // A notification with no subscriber is dropped without error; the null check guards
             // against invoking an unset delegate.
             if ((this.m_ModifiedDelegate != null))
             {
-                this.m_ModifiedDelegate(A_1);
+                this.m_ModifiedDelegate(pObject);
                 return;
             }
         }
