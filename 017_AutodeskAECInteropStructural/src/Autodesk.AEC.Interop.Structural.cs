@@ -151,12 +151,12 @@ namespace Autodesk.AEC.Interop.Structural
     
     [ComImport()]
     [Guid("E7BDE519-BF69-431B-9153-1FF0DEF8F613")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Item")]
     public interface IAecsConnectionNodes : IEnumerable
     {
         /// <summary>
-        /// TypeLibFunc 1024 hides the property from type-library browsers, yet it stays callable
+        /// TypeLibFunc FNonBrowsable hides the property from type-library browsers, yet it stays callable
         /// through its DispId.
         /// </summary>
         [DispId(330497)]
@@ -165,12 +165,12 @@ namespace Autodesk.AEC.Interop.Structural
             // The getter and setter carry the same DispId as the property so late-bound callers
             // reach the same slot either way.
             [DispId(330497)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [return: MarshalAs(UnmanagedType.IUnknown)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [DispId(330497)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [param: In()]
             [param: MarshalAs(UnmanagedType.IUnknown)]
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -190,7 +190,7 @@ namespace Autodesk.AEC.Interop.Structural
         /// as a VARIANT, so callers may hand in whatever the COM side accepts.
         /// </summary>
         [DispId(0)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         AecsConnectionNode Item([In()] [MarshalAs(UnmanagedType.Struct)] object Index);
@@ -200,7 +200,7 @@ namespace Autodesk.AEC.Interop.Structural
         /// IEnumVARIANT as an IEnumerator so foreach works over the collection.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         IEnumerator GetEnumerator();
@@ -208,7 +208,7 @@ namespace Autodesk.AEC.Interop.Structural
     
     [ComImport()]
     [Guid("E7BDE50F-BF69-431B-9153-1FF0DEF8F613")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Item")]
     public interface IAecsMemberComponentShapes : IEnumerable
     {
@@ -216,12 +216,12 @@ namespace Autodesk.AEC.Interop.Structural
         AecsMemberComponent Component
         {
             [DispId(329472)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [return: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [DispId(329472)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [param: In()]
             [param: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -237,13 +237,13 @@ namespace Autodesk.AEC.Interop.Structural
         }
         
         [DispId(0)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         AecsMemberComponentShape Item([In()] [MarshalAs(UnmanagedType.Struct)] object Index);
         
         [DispId(-4)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         IEnumerator GetEnumerator();
@@ -251,7 +251,7 @@ namespace Autodesk.AEC.Interop.Structural
     
     [ComImport()]
     [Guid("E7BDE50B-BF69-431B-9153-1FF0DEF8F613")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Item")]
     public interface IAecsMemberComponents : IEnumerable
     {
@@ -259,12 +259,12 @@ namespace Autodesk.AEC.Interop.Structural
         AecsMemberStyle Style
         {
             [DispId(328704)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [return: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [DispId(328704)]
-            [TypeLibFunc(((short)(1024)))]
+            [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
             [param: In()]
             [param: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -280,13 +280,13 @@ namespace Autodesk.AEC.Interop.Structural
         }
         
         [DispId(0)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         AecsMemberComponent Item([In()] [MarshalAs(UnmanagedType.Struct)] object Index);
         
         [DispId(-4)]
-        [TypeLibFunc(((short)(1024)))]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         IEnumerator GetEnumerator();
