@@ -11,58 +11,47 @@ internal partial class Module1
     /// types must share a layout. The casts that follow work the same way.
     /// </summary>
     internal static unsafe global::std.oz* gpg(global::std.nk* r) {
-        global::std.oz* ret_val = ((global::std.oz*)r);
-        return ret_val;
+        return (global::std.oz*)r;
     }
     
     internal static unsafe global::std.pa* gph(global::std.nk* r) {
-        global::std.pa* ret_val = ((global::std.pa*)r);
-        return ret_val;
+        return (global::std.pa*)r;
     }
     
     internal static unsafe global::std.oq* gpj(global::std.pb* r) {
-        global::std.oq* ret_val = ((global::std.oq*)r);
-        return ret_val;
+        return (global::std.oq*)r;
     }
     
     internal static unsafe global::std.op** jpo(global::std.oo* r) {
-        global::std.op** ret_val = ((global::std.op**)r);
-        return ret_val;
+        return (global::std.op**)r;
     }
     
     internal static unsafe global::std.pc* gpk(global::std.oo* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pd* gpm(global::std.nl* r) {
-        global::std.pd* ret_val = ((global::std.pd*)r);
-        return ret_val;
+        return (global::std.pd*)r;
     }
     
     internal static unsafe global::std.pe* gpn(global::std.nl* r) {
-        global::std.pe* ret_val = ((global::std.pe*)r);
-        return ret_val;
+        return (global::std.pe*)r;
     }
     
     internal static unsafe global::ccfs.ITaskQueue** gpp(global::std.ot* r) {
-        global::ccfs.ITaskQueue** ret_val = ((global::ccfs.ITaskQueue**)r);
-        return ret_val;
+        return (global::ccfs.ITaskQueue**)r;
     }
     
     internal static unsafe global::ccfs.ISensitivePropertiesStorage** gpq(global::std.ou* r) {
-        global::ccfs.ISensitivePropertiesStorage** ret_val = ((global::ccfs.ISensitivePropertiesStorage**)r);
-        return ret_val;
+        return (global::ccfs.ISensitivePropertiesStorage**)r;
     }
     
     internal static unsafe global::std.nd* gpv(global::std.od* r) {
-        global::std.nd* ret_val = ((global::std.nd*)r);
-        return ret_val;
+        return (global::std.nd*)r;
     }
     
     internal static unsafe global::std.nd* jqh(global::std.od* r) {
-        global::std.nd* ret_val = ((global::std.nd*)r);
-        return ret_val;
+        return (global::std.nd*)r;
     }
     
     /// <summary>
@@ -86,66 +75,54 @@ internal partial class Module1
     /// must hold a valid node, or the read faults.
     /// </summary>
     internal static unsafe global::std.mz** gpy(global::std.na* r) {
-        global::std.mz** ret_val = ((global::std.mz**)(((long*)r)[0] + 16L));
-        return ret_val;
+        return (global::std.mz**)(((long*)r)[0] + 16L);
     }
     
     /// <summary>
     /// Like gpy, but reads the pointer at byte offset 8 of that node.
     /// </summary>
     internal static unsafe global::std.mz** gpz(global::std.na* r) {
-        global::std.mz** ret_val = ((global::std.mz**)(((long*)r)[0] + 8L));
-        return ret_val;
+        return (global::std.mz**)(((long*)r)[0] + 8L);
     }
     
     internal static unsafe global::std.oy* gqc(global::std.ox* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.oy* jpy(global::std.oj* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.oz* gqd(global::std.pf* r) {
-        global::std.oz* ret_val = ((global::std.oz*)r);
-        return ret_val;
+        return (global::std.oz*)r;
     }
     
     internal static unsafe global::std.pa* gqe(global::std.pf* r) {
-        global::std.pa* ret_val = ((global::std.pa*)r);
-        return ret_val;
+        return (global::std.pa*)r;
     }
     
     internal static unsafe global::std.pc* gqf(global::std.pb* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pc* jqd(global::std.oo* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     internal static unsafe global::std.pd* gqg(global::std.pg* r) {
-        global::std.pd* ret_val = ((global::std.pd*)r);
-        return ret_val;
+        return (global::std.pd*)r;
     }
     
     internal static unsafe global::std.pe* gqh(global::std.pg* r) {
-        global::std.pe* ret_val = ((global::std.pe*)r);
-        return ret_val;
+        return (global::std.pe*)r;
     }
     
     internal static unsafe void* gqi(global::std.nw* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return r;
     }
     
     internal static unsafe void* gqj(global::std.nz* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return r;
     }
     
     /// <summary>
@@ -171,9 +148,7 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        global::std.mz* ret_val = ((global::std.mz*)_Ptr);
-        return ret_val;
+        return (global::std.mz*)__slot1;
     }
     
     /// <summary>
@@ -181,17 +156,15 @@ internal partial class Module1
     /// passed to fpl is rebuilt from it.
     /// </summary>
     internal static unsafe void gqo(global::std.of* r, global::std.mz* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 96ul));
+        fpl(_Ptr, (_Count * 96ul));
     }
     
     internal static unsafe global::std.oy* jqi(global::std.ox* r) {
-        global::std.oy* ret_val = ((global::std.oy*)r);
-        return ret_val;
+        return (global::std.oy*)r;
     }
     
     internal static unsafe global::std.pc* jql(global::std.pb* r) {
-        global::std.pc* ret_val = ((global::std.pc*)r);
-        return ret_val;
+        return (global::std.pc*)r;
     }
     
     /// <summary>
@@ -328,21 +301,21 @@ internal partial class Module1
     /// Frees one 752-byte element. This must pair with a single-element allocation of that size.
     /// </summary>
     internal static unsafe void gsd(global::std.mk* @_Al, global::std.mh* @_Ptr) {
-        fpl(((void*)@_Ptr), 752ul);
+        fpl(@_Ptr, 752ul);
     }
     
     /// <summary>
     /// Frees one 280-byte element.
     /// </summary>
     internal static unsafe void gse(global::std.my* @_Al, global::std.mv* @_Ptr) {
-        fpl(((void*)@_Ptr), 280ul);
+        fpl(@_Ptr, 280ul);
     }
     
     /// <summary>
     /// Frees one 96-byte element.
     /// </summary>
     internal static unsafe void gsf(global::std.of* @_Al, global::std.mz* @_Ptr) {
-        fpl(((void*)@_Ptr), 96ul);
+        fpl(@_Ptr, 96ul);
     }
     
     internal static unsafe global::std.na* gsh(global::std.na* @_Val) {
@@ -374,7 +347,7 @@ internal partial class Module1
     /// Frees one 176-byte element.
     /// </summary>
     internal static unsafe void gsl(global::std.pa* @_Al, global::std.om* @_Ptr) {
-        fpl(((void*)@_Ptr), 176ul);
+        fpl(@_Ptr, 176ul);
     }
     
     /// <summary>
@@ -387,7 +360,7 @@ internal partial class Module1
     /// Frees one 80-byte element.
     /// </summary>
     internal static unsafe void gsn(global::std.pe* @_Al, global::std.os* @_Ptr) {
-        fpl(((void*)@_Ptr), 80ul);
+        fpl(@_Ptr, 80ul);
     }
     
     internal static unsafe global::ccfs.CloudStorageVersion* gso(global::ccfs.CloudStorageVersion* @_Val) {
@@ -451,104 +424,103 @@ internal partial class Module1
     /// Copy-assigns one callback object from another through fsg, viewed as hj, and returns the
     /// target for chaining. The sibling helpers that follow do the same for their own types.
     /// </summary>
-    internal static unsafe global::f.g.__l2.kb* jqq(global::f.g.__l2.kb* r, global::f.g.__l2.kb* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.kb* jqq(global::f.g.__l2.kb* r, global::f.g.__l2.kb* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.g.__l2.ka* jqr(global::f.g.__l2.ka* r, global::f.g.__l2.ka* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.ka* jqr(global::f.g.__l2.ka* r, global::f.g.__l2.ka* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.h.__l2.kd* jqs(global::f.h.__l2.kd* r, global::f.h.__l2.kd* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kd* jqs(global::f.h.__l2.kd* r, global::f.h.__l2.kd* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.h.__l2.kc* jqt(global::f.h.__l2.kc* r, global::f.h.__l2.kc* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kc* jqt(global::f.h.__l2.kc* r, global::f.h.__l2.kc* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.i.__l2.kf* jqu(global::f.i.__l2.kf* r, global::f.i.__l2.kf* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.kf* jqu(global::f.i.__l2.kf* r, global::f.i.__l2.kf* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.i.__l2.ke* jqv(global::f.i.__l2.ke* r, global::f.i.__l2.ke* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.ke* jqv(global::f.i.__l2.ke* r, global::f.i.__l2.ke* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.k.__l2.ki* jqw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.ki* jqw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.k.__l2.kh* jqx(global::f.k.__l2.kh* r, global::f.k.__l2.kh* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.kh* jqx(global::f.k.__l2.kh* r, global::f.k.__l2.kh* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     
     /// <summary>
     /// Copy-assigns through ggs, viewed as km, and returns the target.
     /// </summary>
-    internal static unsafe global::f.n.__l2.kn* jqy(global::f.n.__l2.kn* r, global::f.n.__l2.kn* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kn* jqy(global::f.n.__l2.kn* r, global::f.n.__l2.kn* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.n.__l2.kk* jqz(global::f.n.__l2.kk* r, global::f.n.__l2.kk* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kk* jqz(global::f.n.__l2.kk* r, global::f.n.__l2.kk* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.m.__l2.kp* jra(global::f.m.__l2.kp* r, global::f.m.__l2.kp* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.kp* jra(global::f.m.__l2.kp* r, global::f.m.__l2.kp* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.m.__l2.ko* jrb(global::f.m.__l2.ko* r, global::f.m.__l2.ko* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.ko* jrb(global::f.m.__l2.ko* r, global::f.m.__l2.ko* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     
     /// <summary>
     /// Copy-assigns through exv, viewed as dd, and returns the target.
     /// </summary>
-    internal static unsafe global::f.l.__l2.kr* jrc(global::f.l.__l2.kr* r, global::f.l.__l2.kr* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kr* jrc(global::f.l.__l2.kr* r, global::f.l.__l2.kr* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.l.__l2.kq* jrd(global::f.l.__l2.kq* r, global::f.l.__l2.kq* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kq* jrd(global::f.l.__l2.kq* r, global::f.l.__l2.kq* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.j.__l2.kt* jre(global::f.j.__l2.kt* r, global::f.j.__l2.kt* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.kt* jre(global::f.j.__l2.kt* r, global::f.j.__l2.kt* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
-    internal static unsafe global::f.j.__l2.ks* jrf(global::f.j.__l2.ks* r, global::f.j.__l2.ks* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.ks* jrf(global::f.j.__l2.ks* r, global::f.j.__l2.ks* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     
     /// <summary>
-    /// Runs gtc on r first, then releases the 160-byte block only when bit 0 of A_0 is set. With
+    /// Runs gtc on r first, then releases the 160-byte block only when bit 0 of __flags is set. With
     /// the bit clear, the object is cleaned up in place and its memory stays with the caller. The
     /// pointer is returned either way, so it must not be used after a freeing call.
     /// </summary>
-    internal static unsafe void* gtb(global::std.pl* r, uint A_0) {
+    internal static unsafe void* gtb(global::std.pl* r, uint __flags) {
         gtc(r);
-        if (((A_0 & 1u) != 0u)) {
-            delete(((void*)r), 160ul);
+        if (((__flags & 1u) != 0u)) {
+            delete(r, 160ul);
         }
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return r;
     }
     
     #pragma warning disable 486
@@ -556,128 +528,128 @@ internal partial class Module1
     /// Assignment-operator form of jqq, with the same behaviour.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.g.__l2.kb* gda(global::f.g.__l2.kb* r, global::f.g.__l2.kb* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.kb* gda(global::f.g.__l2.kb* r, global::f.g.__l2.kb* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.g.__l2.ka* gcy(global::f.g.__l2.ka* r, global::f.g.__l2.ka* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.g.__l2.ka* gcy(global::f.g.__l2.ka* r, global::f.g.__l2.ka* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.h.__l2.kd* gdh(global::f.h.__l2.kd* r, global::f.h.__l2.kd* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kd* gdh(global::f.h.__l2.kd* r, global::f.h.__l2.kd* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.h.__l2.kc* gdf(global::f.h.__l2.kc* r, global::f.h.__l2.kc* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.h.__l2.kc* gdf(global::f.h.__l2.kc* r, global::f.h.__l2.kc* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.i.__l2.kf* gdo(global::f.i.__l2.kf* r, global::f.i.__l2.kf* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.kf* gdo(global::f.i.__l2.kf* r, global::f.i.__l2.kf* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.i.__l2.ke* gdm(global::f.i.__l2.ke* r, global::f.i.__l2.ke* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.i.__l2.ke* gdm(global::f.i.__l2.ke* r, global::f.i.__l2.ke* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.k.__l2.ki* gdw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.ki* gdw(global::f.k.__l2.ki* r, global::f.k.__l2.ki* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.k.__l2.kh* gdu(global::f.k.__l2.kh* r, global::f.k.__l2.kh* A_0) {
-        fsg(((global::hj*)r), ((global::hj*)A_0));
+    internal static unsafe global::f.k.__l2.kh* gdu(global::f.k.__l2.kh* r, global::f.k.__l2.kh* @_Right) {
+        fsg(((global::hj*)r), ((global::hj*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.n.__l2.kn* geg(global::f.n.__l2.kn* r, global::f.n.__l2.kn* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kn* geg(global::f.n.__l2.kn* r, global::f.n.__l2.kn* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.n.__l2.kk* gee(global::f.n.__l2.kk* r, global::f.n.__l2.kk* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.n.__l2.kk* gee(global::f.n.__l2.kk* r, global::f.n.__l2.kk* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.m.__l2.kp* gen(global::f.m.__l2.kp* r, global::f.m.__l2.kp* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.kp* gen(global::f.m.__l2.kp* r, global::f.m.__l2.kp* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.m.__l2.ko* gel(global::f.m.__l2.ko* r, global::f.m.__l2.ko* A_0) {
-        ggs(((global::km*)r), ((global::km*)A_0));
+    internal static unsafe global::f.m.__l2.ko* gel(global::f.m.__l2.ko* r, global::f.m.__l2.ko* @_Right) {
+        ggs(((global::km*)r), ((global::km*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.l.__l2.kr* gev(global::f.l.__l2.kr* r, global::f.l.__l2.kr* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kr* gev(global::f.l.__l2.kr* r, global::f.l.__l2.kr* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.l.__l2.kq* ges(global::f.l.__l2.kq* r, global::f.l.__l2.kq* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.l.__l2.kq* ges(global::f.l.__l2.kq* r, global::f.l.__l2.kq* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.j.__l2.kt* gfg(global::f.j.__l2.kt* r, global::f.j.__l2.kt* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.kt* gfg(global::f.j.__l2.kt* r, global::f.j.__l2.kt* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
     
     #pragma warning disable 486
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::f.j.__l2.ks* gfe(global::f.j.__l2.ks* r, global::f.j.__l2.ks* A_0) {
-        exv(((global::dd*)r), ((global::dd*)A_0));
+    internal static unsafe global::f.j.__l2.ks* gfe(global::f.j.__l2.ks* r, global::f.j.__l2.ks* @_Right) {
+        exv(((global::dd*)r), ((global::dd*)@_Right));
         return r;
     }
     #pragma warning restore 486
@@ -686,7 +658,7 @@ internal partial class Module1
     /// Frees _Count elements of 752 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtd(global::std.mk* @__unnamed000, global::std.mh* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 752ul));
+        fpl(@_Ptr, (_Count * 752ul));
     }
     
     /// <summary>
@@ -712,14 +684,14 @@ internal partial class Module1
     /// Frees _Count elements of 280 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtj(global::std.my* @__unnamed000, global::std.mv* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 280ul));
+        fpl(@_Ptr, (_Count * 280ul));
     }
     
     /// <summary>
     /// Frees _Count elements of 96 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtl(global::std.of* @__unnamed000, global::std.mz* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 96ul));
+        fpl(@_Ptr, (_Count * 96ul));
     }
     
     /// <summary>
@@ -735,54 +707,46 @@ internal partial class Module1
     /// Frees _Count elements of 176 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gtn(global::std.pa* @__unnamed000, global::std.om* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 176ul));
+        fpl(@_Ptr, (_Count * 176ul));
     }
     
     /// <summary>
     /// Frees _Count elements of 80 bytes each. The count must match the allocation.
     /// </summary>
     internal static unsafe void gto(global::std.pe* @__unnamed000, global::std.os* @_Ptr, ulong _Count) {
-        fpl(((void*)@_Ptr), (_Count * 80ul));
+        fpl(@_Ptr, (_Count * 80ul));
     }
     
     internal static unsafe global::cloudfs.ld** jpa(global::std.mo* r) {
-        global::cloudfs.ld** ret_val = ((global::cloudfs.ld**)r);
-        return ret_val;
+        return (global::cloudfs.ld**)r;
     }
     
     internal static unsafe global::cloudfs.lh** jpb(global::std.mt* r) {
-        global::cloudfs.lh** ret_val = ((global::cloudfs.lh**)r);
-        return ret_val;
+        return (global::cloudfs.lh**)r;
     }
     
     internal static unsafe global::cloudfs.cr** jpg(global::std.ng* r) {
-        global::cloudfs.cr** ret_val = ((global::cloudfs.cr**)r);
-        return ret_val;
+        return (global::cloudfs.cr**)r;
     }
     
     internal static unsafe void* jqo(global::std.nw* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return r;
     }
     
     internal static unsafe global::cloudfs.ld** jpr(global::std.ny* r) {
-        global::cloudfs.ld** ret_val = ((global::cloudfs.ld**)r);
-        return ret_val;
+        return (global::cloudfs.ld**)r;
     }
     
     internal static unsafe void* jqp(global::std.nz* r) {
-        void* ret_val = ((void*)r);
-        return ret_val;
+        return r;
     }
     
     internal static unsafe global::cloudfs.lh** jps(global::std.ob* r) {
-        global::cloudfs.lh** ret_val = ((global::cloudfs.lh**)r);
-        return ret_val;
+        return (global::cloudfs.lh**)r;
     }
     
     internal static unsafe global::cloudfs.cr** jpw(global::std.oh* r) {
-        global::cloudfs.cr** ret_val = ((global::cloudfs.cr**)r);
-        return ret_val;
+        return (global::cloudfs.cr**)r;
     }
     
     /// <summary>
@@ -995,7 +959,7 @@ internal partial class Module1
         return @_Arg;
     }
     
-    internal static unsafe void gwo(global::std.ok* A_0, global::std.ok* A_1, global::std.ol* A_2, global::std.at A_3) {
+    internal static unsafe void gwo(global::std.ok* @_First, global::std.ok* @_Last, global::std.ol* @_Al, global::std.at @__unnamed000) {
     }
     
     internal static unsafe global::std.om** gwp(global::std.om** @_Val) {
@@ -1005,7 +969,7 @@ internal partial class Module1
     internal static unsafe void gwq(global::std.pa* @__unnamed000, global::std.om** @_Ptr) {
     }
     
-    internal static unsafe void gwr(global::std.op* A_0, global::std.op* A_1, global::std.oq* A_2, global::std.at A_3) {
+    internal static unsafe void gwr(global::std.op* @_First, global::std.op* @_Last, global::std.oq* @_Al, global::std.at @__unnamed000) {
     }
     
     internal static unsafe global::std.os** gws(global::std.os** @_Val) {
@@ -1027,16 +991,14 @@ internal partial class Module1
     /// Calls gxi with both extra arguments set to zero and returns its result.
     /// </summary>
     internal static unsafe global::std.mh* gwz(global::std.mj* r) {
-        global::std.mh* __slot1 = gxi(r, 0, 0);
-        return __slot1;
+        return gxi(r, 0, 0);
     }
     
     /// <summary>
     /// Calls gxj with both extra arguments set to zero and returns its result.
     /// </summary>
     internal static unsafe global::std.mv* gxa(global::std.mx* r) {
-        global::std.mv* __slot1 = gxj(r, 0, 0);
-        return __slot1;
+        return gxj(r, 0, 0);
     }
     
     internal static unsafe global::std.of* gxc(global::std.of* r) {
@@ -1058,16 +1020,14 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gxf(global::std.nd* r, global::std.dv* @_Left, global::std.dv* @_Right) {
-        bool ret_val = (((int)(hoz(@_Left, @_Right))) < 0);
-        return ret_val;
+        return hoz(@_Left, @_Right) < 0;
     }
     
     internal static unsafe void gxh(global::std.po* r) {
     }
     
     internal static unsafe global::std.dv* gxk(global::std.lk* r, global::std.kj* @_Val) {
-        global::std.dv* ret_val = ((global::std.dv*)@_Val);
-        return ret_val;
+        return (global::std.dv*)@_Val;
     }
     
     /// <summary>
@@ -1091,9 +1051,7 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        global::std.mh* ret_val = ((global::std.mh*)_Ptr);
-        return ret_val;
+        return (global::std.mh*)__slot1;
     }
     
     /// <summary>
@@ -1101,7 +1059,7 @@ internal partial class Module1
     /// fpl.
     /// </summary>
     internal static unsafe void gxm(global::std.mk* r, global::std.mh* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 752ul));
+        fpl(_Ptr, (_Count * 752ul));
     }
     
     /// <summary>
@@ -1125,16 +1083,14 @@ internal partial class Module1
         else {
             __slot1 = null;
         }
-        void* _Ptr = __slot1;
-        global::std.mv* ret_val = ((global::std.mv*)_Ptr);
-        return ret_val;
+        return (global::std.mv*)__slot1;
     }
     
     /// <summary>
     /// The count must match the gxn call so the freed size equals the allocated size.
     /// </summary>
     internal static unsafe void gxo(global::std.my* r, global::std.mv* _Ptr, ulong _Count) {
-        fpl(((void*)_Ptr), (_Count * 280ul));
+        fpl(_Ptr, (_Count * 280ul));
     }
     
     internal static unsafe global::std.mh** gxp(global::std.mh** @_Arg) {
@@ -1285,8 +1241,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gzr(global::std.dv* @_Left, global::std.dv* @_Right) {
-        bool ret_val = (((int)(hoz(@_Left, @_Right))) < 0);
-        return ret_val;
+        return hoz(@_Left, @_Right) < 0;
     }
     
     /// <summary>
@@ -1304,8 +1259,7 @@ internal partial class Module1
     }
     
     internal static unsafe global::std.dv* gzu(global::std.kj* @_Val) {
-        global::std.dv* ret_val = ((global::std.dv*)@_Val);
-        return ret_val;
+        return (global::std.dv*)@_Val;
     }
 }
 
