@@ -160,10 +160,10 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
         x1 = xM + r*(float)(Math.Cos(stepAng));
         y1 = yM - r*(float)(Math.Sin(stepAng));
         // Clamps each point to 0..xMax and 0..yMax so no segment leaves the panel.
-        x1 = (float)Math.Max(x1, 0);
-        x1 = (float)Math.Min(x1, xMax);
-        y1 = (float)Math.Max(y1, 0);
-        y1 = (float)Math.Min(y1, yMax);
+        x1 = Math.Max(x1, 0);
+        x1 = Math.Min(x1, xMax);
+        y1 = Math.Max(y1, 0);
+        y1 = Math.Min(y1, yMax);
 
         // Make the arcs look a little bit nicer.
         Color arcColor;
@@ -320,10 +320,10 @@ namespace Autodesk.AutoCAD.AcMultiLineUi
             // A steep angle can pull endX past startX, and then the line is skipped.
             Color c = ColorForElem(style_, i);
             gfx.DrawLine(new System.Drawing.Pen(c),
-              (float)(startX[i]),
-              (float)(Y[i]),
-              (float)(endX[i]),
-              (float)(Y[i]));
+              startX[i],
+              Y[i],
+              endX[i],
+              Y[i]);
           }
         }
 
