@@ -16,11 +16,11 @@ namespace Autodesk.AEC.Interop.DACHBase {
         /// </summary>
         public int m_dwCookie;
         
-        public void Modified(Autodesk.AutoCAD.Interop.Common.AcadObject A_1) {
+        public void Modified(Autodesk.AutoCAD.Interop.Common.AcadObject pObject) {
             // Events can fire with no handler attached, so the null check avoids a
             // NullReferenceException.
             if ((this.m_ModifiedDelegate != null)) {
-                this.m_ModifiedDelegate(A_1);
+                this.m_ModifiedDelegate(pObject);
             }
         }
 
