@@ -34,12 +34,12 @@ namespace Autodesk.AEC.Interop.Schedule
             this.m_ModifiedDelegate = null;
         }
 
-        public void Modified(AcadObject A_1)
+        public void Modified(AcadObject pObject)
         {
             // A sink whose delegate is not yet set ignores the callback.
             if (this.m_ModifiedDelegate != null)
             {
-                this.m_ModifiedDelegate(A_1);
+                this.m_ModifiedDelegate(pObject);
             }
         }
     }
@@ -54,11 +54,11 @@ namespace Autodesk.AEC.Interop.Schedule
         private IConnectionPoint m_ConnectionPoint;
         private WeakReference m_wkConnectionPointContainer;
 
-        public IAcadObjectEvents_EventProvider(object A_1)
+        public IAcadObjectEvents_EventProvider(object connectionPointContainer)
         {
             // Init reads this target on the first subscription, so the container must still be
             // alive at that point.
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer) A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer) connectionPointContainer, false);
         }
 
         public event IAcadObjectEvents_ModifiedEventHandler Modified
@@ -67,7 +67,7 @@ namespace Autodesk.AEC.Interop.Schedule
             remove { this.RemoveModified(value); }
         }
 
-        private void AddModified(IAcadObjectEvents_ModifiedEventHandler A_1)
+        private void AddModified(IAcadObjectEvents_ModifiedEventHandler handler)
         {
             // add and remove lock the same object, so Init, Advise and Unadvise never interleave.
             Monitor.Enter(this);
@@ -87,7 +87,7 @@ namespace Autodesk.AEC.Interop.Schedule
                 this.m_ConnectionPoint.Advise(helper, out pdwCookie);
                 // The cookie is kept so that RemoveModified can Unadvise exactly this sink.
                 helper.m_dwCookie = pdwCookie;
-                helper.m_ModifiedDelegate = A_1;
+                helper.m_ModifiedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
             finally
@@ -115,7 +115,7 @@ namespace Autodesk.AEC.Interop.Schedule
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        private void RemoveModified(IAcadObjectEvents_ModifiedEventHandler A_1)
+        private void RemoveModified(IAcadObjectEvents_ModifiedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -130,7 +130,7 @@ namespace Autodesk.AEC.Interop.Schedule
                         IAcadObjectEvents_SinkHelper helper = (IAcadObjectEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Delegate Equals compares target and method, so a separately created
                         // delegate for the same handler still matches.
-                        if ((helper.m_ModifiedDelegate != null) && helper.m_ModifiedDelegate.Equals(A_1))
+                        if ((helper.m_ModifiedDelegate != null) && helper.m_ModifiedDelegate.Equals(handler))
                         {
                             // Only the first matching sink is removed before the loop breaks. A
                             // handler added twice needs two removals to stop both callbacks.
