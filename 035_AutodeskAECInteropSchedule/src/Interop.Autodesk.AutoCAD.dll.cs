@@ -109,7 +109,7 @@ namespace Autodesk.AEC.Interop.Schedule
             // requested.
             Guid riid = new Guid(new byte[] { 0x5d, 0x68, 0x71, 0xb6, 0x31, 0x0e, 0x4b, 0x48, 0x91, 230, 30, 0x57, 60, 0x49, 0xbd, 150 });
             ((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             // The list and the connection point are set together here and cleared together in
             // RemoveModified. Code that checks one relies on the other matching it.
             this.m_aEventSinkHelpers = new ArrayList();
