@@ -1,7 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using ErrorStatus = Autodesk.AutoCAD.Runtime.ErrorStatus;
-using acinterfere = Autodesk.AutoCAD.Runtime.Exception;
+using Exception = Autodesk.AutoCAD.Runtime.Exception;
 using Autodesk.AutoCAD.Internal;
 
 namespace Autodesk.AutoCAD.Interfere
@@ -29,12 +29,12 @@ namespace Autodesk.AutoCAD.Interfere
       if (Autodesk.AutoCAD.Internal.Utils.MeshConversionType.CANCEL == m_decision) {
         // Cancel is raised as a UserBreak exception on every call, so one cancel stops the whole
         // command rather than just this mesh.
-        throw new acinterfere(ErrorStatus.UserBreak);
+        throw new Exception(ErrorStatus.UserBreak);
       }
 
       if (Autodesk.AutoCAD.Internal.Utils.MeshConversionType.CURRPREF == m_decision) {
         // CURRPREF is not handled here, so the call raises NotApplicable and converts nothing.
-        throw new acinterfere(ErrorStatus.NotApplicable);
+        throw new Exception(ErrorStatus.NotApplicable);
       }
 
       SubDMesh mesh = trans.GetObject(meshId, OpenMode.ForWrite) as SubDMesh;
