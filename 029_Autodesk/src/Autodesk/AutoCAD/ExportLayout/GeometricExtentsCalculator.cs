@@ -110,12 +110,10 @@ namespace Autodesk.AutoCAD.ExportLayout
                 ext.Set(loc, loc);
                 Point3d lowerLeft = new Point3d(loc.X, loc.Y - height, loc.Z);
                 ext.AddPoint(lowerLeft);
-                // The names lowerRight and upperRight are swapped relative to their coordinates;
-                // the four points still cover the full rectangle.
-                Point3d lowerRight = new Point3d(loc.X + width, loc.Y, loc.Z);
-                ext.AddPoint(lowerRight);
-                Point3d upperRight = new Point3d(loc.X + width, loc.Y - height, loc.Z);
+                Point3d upperRight = new Point3d(loc.X + width, loc.Y, loc.Z);
                 ext.AddPoint(upperRight);
+                Point3d lowerRight = new Point3d(loc.X + width, loc.Y - height, loc.Z);
+                ext.AddPoint(lowerRight);
                 double rot = mtext.Rotation;
                 // Rotations within 1e-6 radians are treated as zero to skip a needless transform.
                 if (rot >= .000001 || rot <= -.000001)
