@@ -155,11 +155,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vb(AcDbDimAssoc* p0, aa* p1);
+	internal unsafe static extern Acad.ErrorStatus vb(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus va(AcDbDimAssoc* p0, aa* p1);
+	internal unsafe static extern Acad.ErrorStatus va(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

@@ -217,13 +217,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             // The id collection's native pointer is passed directly; ids must not be null or
             // disposed.
-            Interop.Check((int)Module1.vb(GetImpObj(), (aa*)ids.UnmanagedObject.ToPointer()));
+            Interop.Check((int)Module1.vb(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
             GC.KeepAlive(this);
         }
 
         public unsafe void UpdateAssociativity(ObjectIdCollection ids)
         {
-            Interop.Check((int)Module1.va(GetImpObj(), (aa*)ids.UnmanagedObject.ToPointer()));
+            Interop.Check((int)Module1.va(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
             GC.KeepAlive(this);
         }
 

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct aa
+internal struct AcDbObjectIdArray
 {
 	private long alignment;
 }
