@@ -4,8 +4,8 @@ using System.Security;
 /// <summary>
 /// Native functions of the module's native half (and the host's native exports it calls) that the
 /// managed wrappers call. Declared the way a mixed-mode module declares them; the native half is
-/// absent, so they cannot run here. vu and vt are called both with and without the flag argument,
-/// so each has both forms.
+/// absent, so they cannot run here. DimAssocAssocFlag and DimAssocSetAssocFlag are called both with
+/// and without the flag argument, so each has both forms.
 /// </summary>
 internal partial class Module1
 {
@@ -27,43 +27,43 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AcDbClassIterator* wd();
+	internal unsafe static extern AcDbClassIterator* NewClassIterator();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void we(AcDbClassIterator* p0);
+	internal unsafe static extern void DeleteClassIterator(AcDbClassIterator* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern short xd(AcDbDatabase* p0);
+	internal unsafe static extern short GetCDynDisplayMode(AcDbDatabase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus xc(AcDbDatabase* p0, short p1);
+	internal unsafe static extern Acad.ErrorStatus SetCDynDisplayMode(AcDbDatabase* p0, short p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool xb(AcDbDatabase* p0);
+	internal unsafe static extern bool GetGeoMarkerVisibility(AcDbDatabase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus xa(AcDbDatabase* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus SetGeoMarkerVisibility(AcDbDatabase* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern double wz(AcDbDatabase* p0);
+	internal unsafe static extern double GetMleaderscale(AcDbDatabase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus wy(AcDbDatabase* p0, double p1);
+	internal unsafe static extern Acad.ErrorStatus SetMleaderscale(AcDbDatabase* p0, double p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern short wx(AcDbDatabase* p0);
+	internal unsafe static extern short GetPreviewType(AcDbDatabase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus ww(AcDbDatabase* p0, short p1);
+	internal unsafe static extern Acad.ErrorStatus SetPreviewType(AcDbDatabase* p0, short p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -75,99 +75,99 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void pb(AcDbRegenBlockRefIdStack* p0);
+	internal unsafe static extern void PopRegenBlockRefIdStack(AcDbRegenBlockRefIdStack* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool vu(AcDbDimAssoc* p0, int p1);
+	internal unsafe static extern bool DimAssocAssocFlag(AcDbDimAssoc* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int vu(AcDbDimAssoc* p0);
+	internal unsafe static extern int DimAssocAssocFlag(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vt(AcDbDimAssoc* p0, int p1, bool p2);
+	internal unsafe static extern Acad.ErrorStatus DimAssocSetAssocFlag(AcDbDimAssoc* p0, int p1, bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vt(AcDbDimAssoc* p0, int p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocSetAssocFlag(AcDbDimAssoc* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AcDbDimAssoc.RotatedDimType vs(AcDbDimAssoc* p0);
+	internal unsafe static extern AcDbDimAssoc.RotatedDimType DimAssocRotatedDimType(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vr(AcDbDimAssoc* p0, AcDbDimAssoc.RotatedDimType p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocSetRotatedDimType(AcDbDimAssoc* p0, AcDbDimAssoc.RotatedDimType p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vq(AcDbDimAssoc* p0);
+	internal unsafe static extern Acad.ErrorStatus DimAssocAddToPointRefReactor(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vp(AcDbDimAssoc* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocAddToDimensionReactor(AcDbDimAssoc* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vo(AcDbDimAssoc* p0, int p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocRemovePointRef(AcDbDimAssoc* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vn(AcDbDimAssoc* p0, bool p1, bool p2);
+	internal unsafe static extern Acad.ErrorStatus DimAssocUpdateDimension(AcDbDimAssoc* p0, bool p1, bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vm(AcDbDimAssoc* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocRemoveAssociativity(AcDbDimAssoc* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool vl(AcDbDimAssoc* p0);
+	internal unsafe static extern bool DimAssocIsTransSpatial(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vk(AcDbDimAssoc* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocSetTransSpatial(AcDbDimAssoc* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vj(AcDbDimAssoc* p0);
+	internal unsafe static extern Acad.ErrorStatus DimAssocStartCmdWatcher(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vi(AcDbDimAssoc* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocStartOopsWatcher(AcDbDimAssoc* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vh(AcDbDimAssoc* p0);
+	internal unsafe static extern Acad.ErrorStatus DimAssocRemoveOopsWatcher(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vg(AcDbDimAssoc* p0);
+	internal unsafe static extern Acad.ErrorStatus DimAssocRestoreAssocFromOopsWatcher(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool vf(AcDbDimAssoc* p0);
+	internal unsafe static extern bool DimAssocHasOopsWatcher(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool vc(AcDbDimAssoc* p0);
+	internal unsafe static extern bool DimAssocIsAllGeomErased(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus vb(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocUpdateFillet(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus va(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocUpdateAssociativity(AcDbDimAssoc* p0, AcDbObjectIdArray* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus uz(AcDbDimAssoc* p0);
+	internal unsafe static extern Acad.ErrorStatus DimAssocUpdateXrefSubentPath(AcDbDimAssoc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern Acad.ErrorStatus uy(AcDbDimAssoc* p0, bool p1);
+	internal unsafe static extern Acad.ErrorStatus DimAssocUpdateDueToMirror(AcDbDimAssoc* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

@@ -34,7 +34,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <returns>true if the flag has been set, false otherwise</returns>
         public unsafe bool IsAssocFlagSet(DimensionAssociationFlags ptType)
         {
-            bool ret = Module1.vu(GetImpObj(), (int)ptType);
+            bool ret = Module1.DimAssocAssocFlag(GetImpObj(), (int)ptType);
             GC.KeepAlive(this);
             return ret;
         }
@@ -47,7 +47,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
          public unsafe void SetAssocFlag(DimensionAssociationFlags ptType, bool value)
          {
              // Interop.Check turns a failing native status into a managed exception.
-             Interop.Check((int)Module1.vt(GetImpObj(), (int)ptType, value));
+             Interop.Check((int)Module1.DimAssocSetAssocFlag(GetImpObj(), (int)ptType, value));
              GC.KeepAlive(this);
          }
 
@@ -59,13 +59,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get {
                 // This getter passes no flag argument and casts the native result straight to the
                 // flags enum.
-                DimensionAssociationFlags ret = (DimensionAssociationFlags)Module1.vu(GetImpObj());
+                DimensionAssociationFlags ret = (DimensionAssociationFlags)Module1.DimAssocAssocFlag(GetImpObj());
                 GC.KeepAlive(this);
                 return ret;
             }
             set {
                 // The setter's native result is not checked, so a failure here is silent.
-                Module1.vt(GetImpObj(), (int)value);
+                Module1.DimAssocSetAssocFlag(GetImpObj(), (int)value);
                 GC.KeepAlive(this);
             }
         }
@@ -79,14 +79,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public unsafe DimensionAssociationRotatedDimType RotatedDimType
         {
             get {
-                DimensionAssociationRotatedDimType ret = (DimensionAssociationRotatedDimType)Module1.vs(GetImpObj());
+                DimensionAssociationRotatedDimType ret = (DimensionAssociationRotatedDimType)Module1.DimAssocRotatedDimType(GetImpObj());
                 GC.KeepAlive(this);
                 return ret;
             }
             set {
                 // The managed enum is cast directly to the native enum, so both must keep the same
                 // numeric values.
-                Interop.Check((int)Module1.vr(GetImpObj(), (AcDbDimAssoc.RotatedDimType)value));
+                Interop.Check((int)Module1.DimAssocSetRotatedDimType(GetImpObj(), (AcDbDimAssoc.RotatedDimType)value));
                 GC.KeepAlive(this);
             }
         }
@@ -101,20 +101,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         //
         public unsafe void AddToPointRefReactor()
         {
-            Interop.Check((int)Module1.vq(GetImpObj()));
+            Interop.Check((int)Module1.DimAssocAddToPointRefReactor(GetImpObj()));
             GC.KeepAlive(this);
         }
 
         /// <param name="isAdd">True if the dimension should be added as a reactor, False to remove</param>
         public unsafe void AddToDimensionReactor(bool isAdd)
         {
-            Interop.Check((int)Module1.vp(GetImpObj(), isAdd));
+            Interop.Check((int)Module1.DimAssocAddToDimensionReactor(GetImpObj(), isAdd));
             GC.KeepAlive(this);
         }
 
         public unsafe void RemovePointRef(int ptType)
         {
-            Interop.Check((int)Module1.vo(GetImpObj(), ptType));
+            Interop.Check((int)Module1.DimAssocRemovePointRef(GetImpObj(), ptType));
             GC.KeepAlive(this);
         }
 
@@ -127,13 +127,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// </summary>
         public unsafe void UpdateDimension(bool update, bool skipReactors)
         {
-		Interop.Check((int)Module1.vn(GetImpObj(), update, skipReactors));
+		Interop.Check((int)Module1.DimAssocUpdateDimension(GetImpObj(), update, skipReactors));
 		GC.KeepAlive(this);
         }
 
         public unsafe void RemoveAssociativity(bool force)
         {
-		Interop.Check((int)Module1.vm(GetImpObj(), force));
+		Interop.Check((int)Module1.DimAssocRemoveAssociativity(GetImpObj(), force));
 		GC.KeepAlive(this);
         }
 
@@ -141,20 +141,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             get
             {
-                bool bRet = Module1.vl(GetImpObj());
+                bool bRet = Module1.DimAssocIsTransSpatial(GetImpObj());
                 GC.KeepAlive(this);
                 return bRet;
             }
             set
             {
-                Interop.Check((int)Module1.vk(GetImpObj(), value));
+                Interop.Check((int)Module1.DimAssocSetTransSpatial(GetImpObj(), value));
                 GC.KeepAlive(this);
             }
         }
 
         public unsafe void StartCmdWatcher()
         {
-            Interop.Check((int)Module1.vj(GetImpObj()));
+            Interop.Check((int)Module1.DimAssocStartCmdWatcher(GetImpObj()));
             GC.KeepAlive(this);
         }
 
@@ -165,7 +165,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <param name="bAddAll">If true, overides the defined reference points</param>
         public unsafe void StartOopsWatcher(bool bAddAll)
         {
-            Interop.Check((int)Module1.vi(GetImpObj(), bAddAll));
+            Interop.Check((int)Module1.DimAssocStartOopsWatcher(GetImpObj(), bAddAll));
             GC.KeepAlive(this);
         }
 
@@ -175,7 +175,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public unsafe void RemoveOopsWatcher()
         {
             // The native result is ignored, unlike most methods here.
-            Module1.vh(GetImpObj());
+            Module1.DimAssocRemoveOopsWatcher(GetImpObj());
             GC.KeepAlive(this);
         }
 
@@ -184,7 +184,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// </summary>
         public unsafe void RestoreAssocFromOopsWatcher()
         {
-            Interop.Check((int)Module1.vg(GetImpObj()));
+            Interop.Check((int)Module1.DimAssocRestoreAssocFromOopsWatcher(GetImpObj()));
             GC.KeepAlive(this);
         }
 
@@ -194,7 +194,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public unsafe bool HasOopsWatcher
         {
             get {
-                bool ret = Module1.vf(GetImpObj());
+                bool ret = Module1.DimAssocHasOopsWatcher(GetImpObj());
                 GC.KeepAlive(this);
                 return ret;
             }
@@ -207,7 +207,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public unsafe bool IsAllGeomErased
         {
             get {
-                bool ret = Module1.vc(GetImpObj());
+                bool ret = Module1.DimAssocIsAllGeomErased(GetImpObj());
                 GC.KeepAlive(this);
                 return ret;
             }
@@ -217,25 +217,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             // The id collection's native pointer is passed directly; ids must not be null or
             // disposed.
-            Interop.Check((int)Module1.vb(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
+            Interop.Check((int)Module1.DimAssocUpdateFillet(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
             GC.KeepAlive(this);
         }
 
         public unsafe void UpdateAssociativity(ObjectIdCollection ids)
         {
-            Interop.Check((int)Module1.va(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
+            Interop.Check((int)Module1.DimAssocUpdateAssociativity(GetImpObj(), (AcDbObjectIdArray*)ids.UnmanagedObject.ToPointer()));
             GC.KeepAlive(this);
         }
 
         public unsafe void UpdateXrefSubentPath()
         {
-            Interop.Check((int)Module1.uz(GetImpObj()));
+            Interop.Check((int)Module1.DimAssocUpdateXrefSubentPath(GetImpObj()));
             GC.KeepAlive(this);
         }
         public unsafe void UpdateDueToMirror(bool wasInMirror)
         {
             // The native result is ignored.
-            Module1.uy(GetImpObj(), wasInMirror);
+            Module1.DimAssocUpdateDueToMirror(GetImpObj(), wasInMirror);
             GC.KeepAlive(this);
         }
 

@@ -31,7 +31,7 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
         {
             if (iter != null)
             {
-                Module1.we(iter._unmgdClassIter);
+                Module1.DeleteClassIterator(iter._unmgdClassIter);
             }
         }
 
@@ -41,7 +41,7 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
         /// </summary>
         private unsafe ClassIterator()
         {
-            _unmgdClassIter = Module1.wd();
+            _unmgdClassIter = Module1.NewClassIterator();
             GC.KeepAlive(this);
         }
     }

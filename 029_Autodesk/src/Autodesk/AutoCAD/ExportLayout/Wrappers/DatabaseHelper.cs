@@ -27,14 +27,14 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
             {
                 // Native short widened to int; the setter narrows back, so values outside the
                 // short range are truncated.
-                short ret = Module1.xd(_acdbDatabase);
+                short ret = Module1.GetCDynDisplayMode(_acdbDatabase);
                 // KeepAlive keeps this helper alive, not the Database that owns the pointer.
                 GC.KeepAlive(this);
                 return ret;
             }
             set
             {
-                Interop.Check((int)Module1.xc(_acdbDatabase, (short)value));
+                Interop.Check((int)Module1.SetCDynDisplayMode(_acdbDatabase, (short)value));
                 GC.KeepAlive(this);
             }
         }
@@ -43,13 +43,13 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
         {
             get
             {
-                bool ret = Module1.xb(_acdbDatabase);
+                bool ret = Module1.GetGeoMarkerVisibility(_acdbDatabase);
                 GC.KeepAlive(this);
                 return ret;
             }
             set
             {
-                Interop.Check((int)Module1.xa(_acdbDatabase, value));
+                Interop.Check((int)Module1.SetGeoMarkerVisibility(_acdbDatabase, value));
                 GC.KeepAlive(this);
             }
         }
@@ -58,13 +58,13 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
         {
             get
             {
-                double ret = Module1.wz(_acdbDatabase);
+                double ret = Module1.GetMleaderscale(_acdbDatabase);
                 GC.KeepAlive(this);
                 return ret;
             }
             set
             {
-                Interop.Check((int)Module1.wy(_acdbDatabase, value));
+                Interop.Check((int)Module1.SetMleaderscale(_acdbDatabase, value));
                 GC.KeepAlive(this);
             }
         }
@@ -73,13 +73,13 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
         {
             get
             {
-                short ret = Module1.wx(_acdbDatabase);
+                short ret = Module1.GetPreviewType(_acdbDatabase);
                 GC.KeepAlive(this);
                 return ret;
             }
             set
             {
-                Interop.Check((int)Module1.ww(_acdbDatabase, (short)value));
+                Interop.Check((int)Module1.SetPreviewType(_acdbDatabase, (short)value));
                 GC.KeepAlive(this);
             }
         }

@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
     {
         public static unsafe void Pop()
         {
-            Module1.pb( Module1.regenBlockRefIdStack() );
+            Module1.PopRegenBlockRefIdStack( Module1.regenBlockRefIdStack() );
         }
     }
 }
