@@ -6,7 +6,7 @@ using System.Security;
 using System.Runtime.Versioning;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Process-wide stack of cleanup handlers run when the domain unloads or the process exits.
