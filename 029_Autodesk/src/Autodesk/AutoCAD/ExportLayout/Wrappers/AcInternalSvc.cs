@@ -39,7 +39,7 @@ namespace Autodesk.AutoCAD.ExportLayout.Wrappers
             BlockTableRecord sourceSpace = (BlockTableRecord)sourceSpaceId.GetObject(OpenMode.ForRead);
             DrawOrderTable sourceOrder = (DrawOrderTable)sourceSpace.DrawOrderTableId.GetObject(OpenMode.ForRead);
             ObjectIdCollection clones = new ObjectIdCollection();
-            foreach (ObjectId sourceId in sourceOrder.GetFullDrawOrder((byte)0))
+            foreach (ObjectId sourceId in sourceOrder.GetFullDrawOrder(0))
             {
                 if (!idMap.Contains(sourceId))
                 {
