@@ -101,15 +101,15 @@ internal partial class Module1
         // Pending broker work finishes first so the file is not closed or deleted while a broker
         // still uses it.
         RceBrokerUtils.RceBroker.WaitBrokersToComplete();
-        string text = new string(rvtFile);
+        string rvtFileName = new string(rvtFile);
         // The host is asked to close the file only when at least one host is running; the cached
         // copy is deleted either way.
         if (RceBrokerUtils.RceBroker.GetRceHostCounts() > 0)
         {
-            RceBrokerUtils.RceBroker.CloseRevitFile(text, true);
+            RceBrokerUtils.RceBroker.CloseRevitFile(rvtFileName, true);
         }
 
-        RceBrokerUtils.CachingFolder.Delete(text);
+        RceBrokerUtils.CachingFolder.Delete(rvtFileName);
     }
 
     internal unsafe static void WriteCounts(int importType, int initialCount, int deletedCount, int finalCount, double consumptionSeconds, double updateDays, double driveUpdateDays, char* message)
