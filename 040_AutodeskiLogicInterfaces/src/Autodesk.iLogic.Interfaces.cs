@@ -914,9 +914,9 @@ namespace Autodesk.iLogic.Interfaces
 				// Two values just either side of a float rounding boundary can differ by far less
 				// than one float step and still compare unequal, so this relation is not
 				// transitive and near-boundary pairs may split.
-				float num = Convert.ToSingle(ra);
-				float num2 = Convert.ToSingle(rb);
-				result = num == num2;
+				float singleA = Convert.ToSingle(ra);
+				float singleB = Convert.ToSingle(rb);
+				result = singleA == singleB;
 			}
 			return result;
 		}
@@ -943,19 +943,19 @@ namespace Autodesk.iLogic.Interfaces
 			}
 			else
 			{
-				double num = Math.Abs(ra - rb);
-				if (num == 0.0)
+				double difference = Math.Abs(ra - rb);
+				if (difference == 0.0)
 				{
 					result = true;
 				}
 				else
 				{
-					double num2 = Math.Abs(ra);
-					double num3 = Math.Abs(rb);
+					double absA = Math.Abs(ra);
+					double absB = Math.Abs(rb);
 					// Dividing by the larger magnitude keeps the relative error symmetric, so
 					// swapping the arguments gives the same answer.
-					num = ((!(num2 > num3)) ? (num / num3) : (num / num2));
-					result = num <= epsilonTight;
+					difference = ((!(absA > absB)) ? (difference / absB) : (difference / absA));
+					result = difference <= epsilonTight;
 				}
 			}
 			return result;
