@@ -101,18 +101,15 @@ namespace Autodesk.iLogic.Interfaces
 		{
 			if (obj is DoubleForEquals)
 			{
-				DoubleForEquals doubleForEquals = (DoubleForEquals)obj;
-				return DoubleUtil.DoublesAreEqual(rVal, doubleForEquals.rVal);
+				return DoubleUtil.DoublesAreEqual(rVal, ((DoubleForEquals)obj).rVal);
 			}
 			if (obj is double)
 			{
-				double tr = (double)obj;
-				return DoubleUtil.DoublesAreEqual(rVal, tr);
+				return DoubleUtil.DoublesAreEqual(rVal, (double)obj);
 			}
 			if (obj is int || obj is decimal || obj is float)
 			{
-				double rr = Conversions.ToDouble(obj);
-				return DoubleUtil.DoublesAreEqual(rVal, rr);
+				return DoubleUtil.DoublesAreEqual(rVal, Conversions.ToDouble(obj));
 			}
 			return false;
 		}
@@ -828,18 +825,15 @@ namespace Autodesk.iLogic.Interfaces
 			int result;
 			if (obj is DoubleForEquals)
 			{
-				DoubleForEquals doubleForEquals = (DoubleForEquals)obj;
-				result = CompareToDfe(doubleForEquals);
+				result = CompareToDfe((DoubleForEquals)obj);
 			}
 			else if (obj is double)
 			{
-				DoubleForEquals doubleForEquals2 = (double)obj;
-				result = CompareToDfe(doubleForEquals2);
+				result = CompareToDfe((double)obj);
 			}
 			else if (obj is int)
 			{
-				DoubleForEquals doubleForEquals3 = (int)obj;
-				result = CompareToDfe(doubleForEquals3);
+				result = CompareToDfe((int)obj);
 			}
 			else
 			{
