@@ -484,82 +484,82 @@ namespace Autodesk.iLogic.Interfaces
 
 		public static bool operator >(DoubleForEquals da, int db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > db;
 		}
 
 		public static bool operator <(DoubleForEquals da, int db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < db;
 		}
 
 		public static bool operator >=(DoubleForEquals da, int db)
 		{
-			return da.rVal > (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal > db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator <=(DoubleForEquals da, int db)
 		{
-			return da.rVal < (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal < db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator >(int da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da > db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da > db.rVal;
 		}
 
 		public static bool operator <(int da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da < db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da < db.rVal;
 		}
 
 		public static bool operator >=(int da, DoubleForEquals db)
 		{
-			return (double)da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator <=(int da, DoubleForEquals db)
 		{
-			return (double)da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator >(DoubleForEquals da, float db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > db;
 		}
 
 		public static bool operator <(DoubleForEquals da, float db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < db;
 		}
 
 		public static bool operator >=(DoubleForEquals da, float db)
 		{
-			return da.rVal > (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal > db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator <=(DoubleForEquals da, float db)
 		{
-			return da.rVal < (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal < db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator >(float da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da > db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da > db.rVal;
 		}
 
 		public static bool operator <(float da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da < db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da < db.rVal;
 		}
 
 		public static bool operator >=(float da, DoubleForEquals db)
 		{
-			return (double)da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator <=(float da, DoubleForEquals db)
 		{
-			return (double)da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator >(DoubleForEquals da, decimal db)
