@@ -21,16 +21,16 @@ namespace Autodesk.RasterDesign.Ribbon
 
 		public static readonly DependencyProperty UIVarValueIntProperty = DependencyProperty.Register("UIVarValueInt", typeof(int), typeof(RDButtonColor), new FrameworkPropertyMetadata(249, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsParentArrange | FrameworkPropertyMetadataOptions.Inherits, new PropertyChangedCallback(RDButtonColor.PropertyValueChanged)));
 
-		private static void PropertyValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs arsgs)
+		private static void PropertyValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
 		{
 			// Errors are swallowed, so a value that cannot be converted leaves the previous
 			// background.
 			try
 			{
-				if (arsgs.OldValue != arsgs.NewValue)
+				if (args.OldValue != args.NewValue)
 				{
-					RDButtonColor rDButtonColor = obj as RDButtonColor;
-					rDButtonColor.SetColor(rDButtonColor.UIVarValueInt);
+					RDButtonColor button = obj as RDButtonColor;
+					button.SetColor(button.UIVarValueInt);
 				}
 			}
 			catch (Exception)
@@ -86,13 +86,12 @@ namespace Autodesk.RasterDesign.Ribbon
 				ColorDialog colorDialog = new ColorDialog();
 				colorDialog.IncludeByBlockByLayer = false;
 				colorDialog.Color = Autodesk.AutoCAD.Colors.Color.FromEntityColor(color);
-				System.Windows.Media.Color color2 = default(System.Windows.Media.Color);
-				color2.A = colorDialog.Color.ColorValue.A;
-				color2.R = colorDialog.Color.ColorValue.R;
-				color2.G = colorDialog.Color.ColorValue.G;
-				color2.B = colorDialog.Color.ColorValue.B;
-				System.Windows.Media.Color color3 = color2;
-				SolidColorBrush background = new SolidColorBrush(color3);
+				System.Windows.Media.Color mediaColor = default(System.Windows.Media.Color);
+				mediaColor.A = colorDialog.Color.ColorValue.A;
+				mediaColor.R = colorDialog.Color.ColorValue.R;
+				mediaColor.G = colorDialog.Color.ColorValue.G;
+				mediaColor.B = colorDialog.Color.ColorValue.B;
+				SolidColorBrush background = new SolidColorBrush(mediaColor);
 				base.Background = background;
 			}
 			catch (Exception)
@@ -102,13 +101,13 @@ namespace Autodesk.RasterDesign.Ribbon
 
 		private int TrueColorTransfer(int trueColor)
 		{
-			byte b = (byte)(trueColor >> 24);
+			byte colorMethod = (byte)(trueColor >> 24);
 			// A top byte of 195 means the low byte is taken as a colour index. It is replaced by
 			// the looked-up RGB value with fixed high bits ORed in.
-			if (b == 195)
+			if (colorMethod == 195)
 			{
-				byte b2 = (byte)trueColor;
-				trueColor = EntityColor.LookUpRgb(b2);
+				byte colorIndex = (byte)trueColor;
+				trueColor = EntityColor.LookUpRgb(colorIndex);
 				trueColor |= -1040187392;
 			}
 			return trueColor;
