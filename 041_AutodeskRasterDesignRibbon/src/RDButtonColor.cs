@@ -104,7 +104,7 @@ namespace Autodesk.RasterDesign.Ribbon
 			byte colorMethod = (byte)(trueColor >> 24);
 			// A top byte of 195 means the low byte is taken as a colour index. It is replaced by
 			// the looked-up RGB value with fixed high bits ORed in.
-			if (colorMethod == 195)
+			if (colorMethod == (byte)ColorMethod.ByAci)
 			{
 				byte colorIndex = (byte)trueColor;
 				trueColor = EntityColor.LookUpRgb(colorIndex);
