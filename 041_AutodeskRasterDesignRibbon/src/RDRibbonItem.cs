@@ -64,12 +64,12 @@ namespace Autodesk.RasterDesign.Ribbon
 			base.CopyFrom(source);
 			// The source must be an RDRibbonItem, since its fields are read below without a null
 			// check.
-			RDRibbonItem rDRibbonItem = source as RDRibbonItem;
-			this.VarName = rDRibbonItem.VarName;
-			this.DependCheckedEnable = rDRibbonItem.DependCheckedEnable;
-			this.RDID = rDRibbonItem.RDID;
-			this.DependVarName = rDRibbonItem.DependVarName;
-			this.ToolTipResName = rDRibbonItem.ToolTipResName;
+			RDRibbonItem sourceItem = source as RDRibbonItem;
+			this.VarName = sourceItem.VarName;
+			this.DependCheckedEnable = sourceItem.DependCheckedEnable;
+			this.RDID = sourceItem.RDID;
+			this.DependVarName = sourceItem.DependVarName;
+			this.ToolTipResName = sourceItem.ToolTipResName;
 			// Values are read only after every name has been copied, because GetVarValueMethod
 			// uses VarName and DependVarName.
 			this.OnInit();
@@ -221,8 +221,8 @@ namespace Autodesk.RasterDesign.Ribbon
 			{
 				try
 				{
-					object value2 = AeciRibbonDataManager.getValue(this.DependVarName);
-					if (value2 != null)
+					object dependValue = AeciRibbonDataManager.getValue(this.DependVarName);
+					if (dependValue != null)
 					{
 						// When DependCheckedEnable is true, the item is enabled while the
 						// dependency is true; when it is false, the logic is inverted. A value
@@ -230,11 +230,11 @@ namespace Autodesk.RasterDesign.Ribbon
 						// IsEnabled stays as it was.
 						if (this.DependCheckedEnable)
 						{
-							this.IsEnabled = (bool)value2;
+							this.IsEnabled = (bool)dependValue;
 						}
 						else
 						{
-							this.IsEnabled = !(bool)value2;
+							this.IsEnabled = !(bool)dependValue;
 						}
 					}
 				}

@@ -36,10 +36,10 @@ namespace Autodesk.RasterDesign.Ribbon
 			if (this.VarName.CompareTo(varName) == 0)
 			{
 				// The add-in value must be a boxed int; any other type makes this cast throw.
-				int num = (int)value;
-				if (!num.Equals(this.VarValueInt))
+				int intValue = (int)value;
+				if (!intValue.Equals(this.VarValueInt))
 				{
-					this.VarValueInt = num;
+					this.VarValueInt = intValue;
 				}
 			}
 		}

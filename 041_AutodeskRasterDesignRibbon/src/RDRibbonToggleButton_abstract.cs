@@ -50,10 +50,10 @@ namespace Autodesk.RasterDesign.Ribbon
 			}
 			if (!string.IsNullOrEmpty(this.TextResName))
 			{
-				string resourceString2 = RibbonArx.GetResourceString(this.TextResName);
-				if (!string.IsNullOrEmpty(resourceString2))
+				string textResourceString = RibbonArx.GetResourceString(this.TextResName);
+				if (!string.IsNullOrEmpty(textResourceString))
 				{
-					this.Text = resourceString2;
+					this.Text = textResourceString;
 				}
 			}
 		}
@@ -63,13 +63,13 @@ namespace Autodesk.RasterDesign.Ribbon
 			base.CopyFrom(source);
 			// The source must be an RDRibbonToggleButton_abstract, since its fields are read below
 			// without a null check.
-			RDRibbonToggleButton_abstract rDRibbonToggleButton_abstract = source as RDRibbonToggleButton_abstract;
-			this.VarName = rDRibbonToggleButton_abstract.VarName;
-			this.DependCheckedEnable = rDRibbonToggleButton_abstract.DependCheckedEnable;
-			this.RDID = rDRibbonToggleButton_abstract.RDID;
-			this.DependVarName = rDRibbonToggleButton_abstract.DependVarName;
-			this.ToolTipResName = rDRibbonToggleButton_abstract.ToolTipResName;
-			this.TextResName = rDRibbonToggleButton_abstract.TextResName;
+			RDRibbonToggleButton_abstract sourceButton = source as RDRibbonToggleButton_abstract;
+			this.VarName = sourceButton.VarName;
+			this.DependCheckedEnable = sourceButton.DependCheckedEnable;
+			this.RDID = sourceButton.RDID;
+			this.DependVarName = sourceButton.DependVarName;
+			this.ToolTipResName = sourceButton.ToolTipResName;
+			this.TextResName = sourceButton.TextResName;
 			// Values are read only after every name has been copied, because GetVarValueMethod
 			// depends on them.
 			this.OnInit();
@@ -221,19 +221,19 @@ namespace Autodesk.RasterDesign.Ribbon
 			{
 				try
 				{
-					object value2 = AeciRibbonDataManager.getValue(this.DependVarName);
-					if (value2 != null)
+					object dependValue = AeciRibbonDataManager.getValue(this.DependVarName);
+					if (dependValue != null)
 					{
 						// True means the button is enabled while the dependency is true; false
 						// inverts this. A value that is not a bool is swallowed and IsEnabled
 						// stays as it was.
 						if (this.DependCheckedEnable)
 						{
-							this.IsEnabled = (bool)value2;
+							this.IsEnabled = (bool)dependValue;
 						}
 						else
 						{
-							this.IsEnabled = !(bool)value2;
+							this.IsEnabled = !(bool)dependValue;
 						}
 					}
 				}

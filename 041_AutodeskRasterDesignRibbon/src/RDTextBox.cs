@@ -92,14 +92,14 @@ namespace Autodesk.RasterDesign.Ribbon
 				{
 					if (!string.IsNullOrEmpty(this.UIVarName) && !string.IsNullOrEmpty(this.RDID))
 					{
-						RDTextBoxCont rDTextBoxCont = (RDTextBoxCont)RDContMgd.GetContByRDID(this.RDID);
+						RDTextBoxCont textBoxCont = (RDTextBoxCont)RDContMgd.GetContByRDID(this.RDID);
 						// Invalid text is reverted. Valid text is formatted first, so the box,
 						// m_Content and the container all hold the same string.
-						if (rDTextBoxCont.ValidateTextContent(base.Text))
+						if (textBoxCont.ValidateTextContent(base.Text))
 						{
-							base.Text = rDTextBoxCont.FormatTextContent(base.Text);
+							base.Text = textBoxCont.FormatTextContent(base.Text);
 							this.m_Content = base.Text;
-							rDTextBoxCont.VarValueString = base.Text;
+							textBoxCont.VarValueString = base.Text;
 						}
 						else
 						{
@@ -121,11 +121,11 @@ namespace Autodesk.RasterDesign.Ribbon
 			base.OnTextChanged(e);
 			if (!string.IsNullOrEmpty(this.UIVarName) && !string.IsNullOrEmpty(this.RDID))
 			{
-				RDTextBoxCont rDTextBoxCont = (RDTextBoxCont)RDContMgd.GetContByRDID(this.RDID);
+				RDTextBoxCont textBoxCont = (RDTextBoxCont)RDContMgd.GetContByRDID(this.RDID);
 				// When text matching the container's value is set into the box, it is recorded as
 				// committed, so a later cancel returns to it. Text the user types differs from
 				// that value and leaves m_Content alone.
-				if (rDTextBoxCont.VarValueString.Equals(base.Text))
+				if (textBoxCont.VarValueString.Equals(base.Text))
 				{
 					this.m_Content = base.Text;
 				}
