@@ -23,8 +23,7 @@ namespace Autodesk.Workflow.BuildingSite
         internal unsafe global::Workflow.BuildingSite.Building* GetImpObj()
         {
             // Reinterprets the stored handle as the native building type with no type check.
-            IntPtr ptr = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Building*)ptr.ToPointer();
+            return (global::Workflow.BuildingSite.Building*)base.UnmanagedObject.ToPointer();
         }
 
     }

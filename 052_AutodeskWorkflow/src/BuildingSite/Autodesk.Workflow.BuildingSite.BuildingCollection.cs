@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.BuildingSite
         /// </summary>
         internal unsafe global::Workflow.BuildingSite.BuildingCollection* GetImpObj()
         {
-            System.IntPtr ptr = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.BuildingCollection*)ptr.ToPointer();
+            return (global::Workflow.BuildingSite.BuildingCollection*)base.UnmanagedObject.ToPointer();
         }
     }
 

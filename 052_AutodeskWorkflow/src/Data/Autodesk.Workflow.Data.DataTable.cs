@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.Data
         internal unsafe global::Workflow.Data.DataTable * GetImpObj()
         {
             // Casts back to the native DataTable; valid only when built from that type.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Data.DataTable *) pointer1.ToPointer();
+            return (global::Workflow.Data.DataTable *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.Data
         internal unsafe global::Workflow.Data.Generic * GetImpObj()
         {
             // Casts back to the native generic type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Data.Generic *) pointer1.ToPointer();
+            return (global::Workflow.Data.Generic *) base.UnmanagedObject.ToPointer();
         }
     }
 }

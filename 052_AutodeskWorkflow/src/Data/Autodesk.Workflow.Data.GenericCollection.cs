@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.Data
         /// </summary>
         internal unsafe global::Workflow.Collections.DirectionVector * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Collections.DirectionVector *) pointer1.ToPointer();
+            return (global::Workflow.Collections.DirectionVector *) base.UnmanagedObject.ToPointer();
         }
     }
 

@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.Data
         /// </summary>
         internal unsafe global::Workflow.Data.PropertyCollection * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Data.PropertyCollection *) pointer1.ToPointer();
+            return (global::Workflow.Data.PropertyCollection *) base.UnmanagedObject.ToPointer();
         }
     }
 

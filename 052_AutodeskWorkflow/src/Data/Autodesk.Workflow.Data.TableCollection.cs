@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.Data
         /// </summary>
         internal unsafe global::Workflow.Data.TableCollection * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Data.TableCollection *) pointer1.ToPointer();
+            return (global::Workflow.Data.TableCollection *) base.UnmanagedObject.ToPointer();
         }
     }
 

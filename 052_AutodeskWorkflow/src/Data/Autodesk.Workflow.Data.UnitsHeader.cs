@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.Data
         internal unsafe global::Workflow.Data.UnitsHeader* GetImpObj()
         {
             // Reinterprets the stored handle as the native units header with no type check.
-            IntPtr ptr = base.UnmanagedObject;
-            return (global::Workflow.Data.UnitsHeader*)ptr.ToPointer();
+            return (global::Workflow.Data.UnitsHeader*)base.UnmanagedObject.ToPointer();
         }
 
     }

@@ -22,8 +22,7 @@ namespace Autodesk.Workflow.Graphics
         internal unsafe global::Workflow.Graphics.GraphicsId* GetImpObj()
         {
             // Reinterprets the stored handle as the native graphics id with no type check.
-            IntPtr ptr = base.UnmanagedObject;
-            return (global::Workflow.Graphics.GraphicsId*)ptr.ToPointer();
+            return (global::Workflow.Graphics.GraphicsId*)base.UnmanagedObject.ToPointer();
         }
     }
     // End of class GraphicsId

@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.Graphics
 		/// </summary>
 		internal unsafe global::Workflow.Graphics.GraphicsIdCollection * GetImpObj()
 		{
-			IntPtr pointer1 = base.UnmanagedObject;
-			return (global::Workflow.Graphics.GraphicsIdCollection *) pointer1.ToPointer();
+			return (global::Workflow.Graphics.GraphicsIdCollection *) base.UnmanagedObject.ToPointer();
 		}
 	}
 

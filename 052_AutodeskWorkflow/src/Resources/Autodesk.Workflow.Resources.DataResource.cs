@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.Resources
         internal unsafe global::Workflow.Resources.DataResource * GetImpObj()
         {
             // Casts back to the derived native type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Resources.DataResource *) pointer1.ToPointer();
+            return (global::Workflow.Resources.DataResource *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.Resources
 		/// </summary>
 		internal unsafe global::Workflow.Resources.DataResourceCollection * GetImpObj()
 		{
-			IntPtr pointer1 = base.UnmanagedObject;
-			return (global::Workflow.Resources.DataResourceCollection *) pointer1.ToPointer();
+			return (global::Workflow.Resources.DataResourceCollection *) base.UnmanagedObject.ToPointer();
 		}
 	}
 

@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.Resources
 		internal unsafe global::Workflow.Resources.GraphicsResource * GetImpObj()
 		{
 			// Casts back to the derived native type; valid only when built from that type.
-			IntPtr pointer1 = base.UnmanagedObject;
-			return (global::Workflow.Resources.GraphicsResource *) pointer1.ToPointer();
+			return (global::Workflow.Resources.GraphicsResource *) base.UnmanagedObject.ToPointer();
 		}
 	}
 }

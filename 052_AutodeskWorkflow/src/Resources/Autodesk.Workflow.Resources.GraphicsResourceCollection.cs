@@ -30,8 +30,7 @@ namespace Autodesk.Workflow.Resources
 
 		internal unsafe global::Workflow.Resources.GraphicsResourceCollection * GetImpObj()
 		{
-			IntPtr pointer1 = base.UnmanagedObject;
-			return (global::Workflow.Resources.GraphicsResourceCollection *) pointer1.ToPointer();
+			return (global::Workflow.Resources.GraphicsResourceCollection *) base.UnmanagedObject.ToPointer();
 		}
 	}
 }

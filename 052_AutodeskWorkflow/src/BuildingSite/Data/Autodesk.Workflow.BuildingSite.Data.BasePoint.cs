@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.BasePoint * GetImpObj()
         {
             // Casts back to the derived native type; valid only when built from that type.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.BasePoint *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.BasePoint *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         {
             // Casts the stored base pointer back to the derived native type, which holds only
             // while the wrapper was built from that type.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.BuildingData *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.BuildingData *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.Door * GetImpObj()
         {
             // Casts back to the native door type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.Door *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.Door *) base.UnmanagedObject.ToPointer();
         }
     }
 }

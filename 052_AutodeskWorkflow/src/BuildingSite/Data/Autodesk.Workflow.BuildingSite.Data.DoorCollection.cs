@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         /// </summary>
         internal unsafe global::Workflow.Collections.Coordinate3 * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Collections.Coordinate3 *) pointer1.ToPointer();
+            return (global::Workflow.Collections.Coordinate3 *) base.UnmanagedObject.ToPointer();
         }
     }
 

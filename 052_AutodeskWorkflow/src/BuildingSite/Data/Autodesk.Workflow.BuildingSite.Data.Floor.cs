@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.Floor * GetImpObj()
         {
             // Casts back to the native floor type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.Floor *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.Floor *) base.UnmanagedObject.ToPointer();
         }
     }
 }

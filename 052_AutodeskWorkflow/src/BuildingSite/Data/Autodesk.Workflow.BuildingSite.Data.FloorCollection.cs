@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         /// </summary>
         internal unsafe global::Workflow.Collections.Coordinate4 * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Collections.Coordinate4 *) pointer1.ToPointer();
+            return (global::Workflow.Collections.Coordinate4 *) base.UnmanagedObject.ToPointer();
         }
     }
 

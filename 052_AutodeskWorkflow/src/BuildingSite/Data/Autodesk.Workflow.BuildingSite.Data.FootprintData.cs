@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.FootprintData * GetImpObj()
         {
             // Casts back to the derived native type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.FootprintData *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.FootprintData *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -18,8 +18,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.Roof * GetImpObj()
         {
             // Casts back to the native roof type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.Roof *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.Roof *) base.UnmanagedObject.ToPointer();
         }
     }
 }

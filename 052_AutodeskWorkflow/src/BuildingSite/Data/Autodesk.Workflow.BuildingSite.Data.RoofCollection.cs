@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         /// </summary>
         internal unsafe global::Workflow.Collections.ExtentBox * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Collections.ExtentBox *) pointer1.ToPointer();
+            return (global::Workflow.Collections.ExtentBox *) base.UnmanagedObject.ToPointer();
         }
     }
 

@@ -19,8 +19,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         internal unsafe global::Workflow.BuildingSite.Data.RoofDrain * GetImpObj()
         {
             // Casts back to the native roof drain type; valid only when built from it.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Data.RoofDrain *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Data.RoofDrain *) base.UnmanagedObject.ToPointer();
         }
     }
 }

@@ -33,8 +33,7 @@ namespace Autodesk.Workflow.BuildingSite.Data
         /// </summary>
         internal unsafe global::Workflow.Collections.AnchorPoint * GetImpObj()
         {
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.Collections.AnchorPoint *) pointer1.ToPointer();
+            return (global::Workflow.Collections.AnchorPoint *) base.UnmanagedObject.ToPointer();
         }
     }
 

@@ -21,8 +21,7 @@ namespace Autodesk.Workflow.BuildingSite.Representations
         {
             // Casts back to the derived native type; valid only when the wrapper was constructed
             // from that type.
-            IntPtr pointer1 = base.UnmanagedObject;
-            return (global::Workflow.BuildingSite.Representations.ShellRepresentation *) pointer1.ToPointer();
+            return (global::Workflow.BuildingSite.Representations.ShellRepresentation *) base.UnmanagedObject.ToPointer();
         }
     }
 }
