@@ -89,12 +89,10 @@ namespace Autodesk.Workflow.Data
         {
             get
             {
-                int dim = Dimension;
                 return Array[Offset];
             }
             set
             {
-                int dim = Dimension;
                 Array[Offset] = value;
             }
         }
