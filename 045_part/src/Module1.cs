@@ -274,9 +274,9 @@ internal partial class Module1
     {
         // Iterators compare by node address only; the owning container is not checked, so
         // iterators from different lists must not be compared.
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.u* InitReactorListIterator(std.u* c)
@@ -355,17 +355,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool WindowMapIteratorNotEqual(std.bo* c, std.bo* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool WindowMapIteratorEqual(std.bo* c, std.bo* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.bk* InitWindowMapIterator(std.bk* c)
@@ -1180,17 +1180,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualListIteratorNotEqual(std.da* c, std.da* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualListIteratorEqual(std.da* c, std.da* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.db* InitVisualListIterator(std.db* c)
@@ -1203,9 +1203,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IntListIteratorNotEqual(std.dd* c, std.dd* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.cz* VisualListBegin(std.de* c, std.cz* e)
@@ -1221,9 +1221,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualVectorIteratorNotEqual(std.df* c, std.df* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.df* InitVisualVectorIterator(std.df* c)
@@ -1261,9 +1261,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IntListIteratorEqual(std.dd* c, std.dd* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.dl* InitIntListIterator(std.dl* c, std.dj* _Pnode, std.dk* _Plist)
@@ -1430,17 +1430,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UIntMapIteratorNotEqual(std.eb* c, std.eb* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UIntMapIteratorEqual(std.eb* c, std.eb* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.dz* UIntMapFind(std.ed* c, std.dz* e, uint* _Keyval)
@@ -2194,9 +2194,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ResourceMapIteratorNotEqual(std.fz* c, std.fz* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.fx* ResourceMapBegin(std.ga* c, std.fx* e)
