@@ -314,17 +314,17 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 2ul;
+        ulong byteCount = _Count * 2ul;
         void* @_Ptr;
         // Requests of 4096 bytes or more take the separate large-block allocator. A size of zero
         // returns null without allocating anything.
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -407,15 +407,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 48ul;
+        ulong byteCount = _Count * 48ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1317,15 +1317,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1342,15 +1342,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1376,15 +1376,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 8ul;
+        ulong byteCount = _Count * 8ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1401,15 +1401,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1482,15 +1482,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 56ul;
+        ulong byteCount = _Count * 56ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -2042,15 +2042,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 104ul;
+        ulong byteCount = _Count * 104ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
