@@ -553,14 +553,12 @@ internal partial class Module1
     internal static unsafe void RootFree(cd* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         // Frees the GC handle and zeroes the slot, so the object can be collected. The slot must
         // not be read again until RootInit gives it a new handle.
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     internal static unsafe AdApplicationFrameHostImp* GetHostImp(AdApplicationFrameHost* pHost) => *(AdApplicationFrameHostImp**)pHost;
@@ -784,12 +782,10 @@ internal partial class Module1
     internal static unsafe void RootFree(ce* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
@@ -797,8 +793,7 @@ internal partial class Module1
     {
         // Allocates a normal handle with a null target, so later RootSet calls only swap the
         // target and never allocate.
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -834,19 +829,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cf* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cf* RootInit(cf* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -882,19 +874,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cg* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cg* RootInit(cg* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -930,19 +919,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ch* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ch* RootInit(ch* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -978,19 +964,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ci* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ci* RootInit(ci* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1026,19 +1009,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cj* RootInit(cj* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1769,19 +1749,16 @@ internal partial class Module1
     internal static unsafe void RootFree(et* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe et* RootInit(et* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1827,19 +1804,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ev* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ev* RootInit(ev* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1872,12 +1846,10 @@ internal partial class Module1
     internal static unsafe void RootFree(fc* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1912,19 +1884,16 @@ internal partial class Module1
     internal static unsafe void RootFree(fe* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe fe* RootInit(fe* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1960,19 +1929,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ff* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ff* RootInit(ff* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1999,12 +1965,10 @@ internal partial class Module1
     internal static unsafe void RootFree(fh* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -2027,8 +1991,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe fh* RootInit(fh* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2612,8 +2575,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe eu* RootInit(eu* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2666,12 +2628,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2706,12 +2666,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gk* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2746,12 +2704,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gl* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     /// <summary>
@@ -2858,12 +2814,10 @@ internal partial class Module1
     internal static unsafe void RootFree(hc* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2888,12 +2842,10 @@ internal partial class Module1
     internal static unsafe void RootFree(hd* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2918,12 +2870,10 @@ internal partial class Module1
     internal static unsafe void RootFree(he* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2948,19 +2898,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hb* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hb* RootInit(hb* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2986,12 +2933,10 @@ internal partial class Module1
     internal static unsafe void RootFree(ha* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -3030,12 +2975,10 @@ internal partial class Module1
     internal static unsafe void RootFree(hf* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3070,19 +3013,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hg* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hg* RootInit(hg* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -3118,12 +3058,10 @@ internal partial class Module1
     internal static unsafe void RootFree(hh* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3158,19 +3096,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hi* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hi* RootInit(hi* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -3206,19 +3141,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
         mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hj* RootInit(hj* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
