@@ -556,8 +556,8 @@ internal partial class Module1
         h = new System.IntPtr(*(System.Int64*)c);
         // Frees the GC handle and zeroes the slot, so the object can be collected. The slot must
         // not be read again until RootInit gives it a new handle.
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -755,8 +755,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherOperation)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherOperation)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -764,8 +764,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherOperation)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherOperation)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -773,8 +773,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -783,8 +783,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -802,8 +802,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (InfoCenterEventHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (InfoCenterEventHandler)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -811,8 +811,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (InfoCenterEventHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (InfoCenterEventHandler)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -820,8 +820,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -830,8 +830,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -847,8 +847,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -856,8 +856,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -865,8 +865,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -875,8 +875,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -892,8 +892,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -901,8 +901,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -910,8 +910,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -920,8 +920,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -937,8 +937,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -946,8 +946,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -955,8 +955,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -965,8 +965,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -982,8 +982,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -991,8 +991,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1000,8 +1000,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1010,8 +1010,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1722,8 +1722,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (AdImpTaskDialogVerificationHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (AdImpTaskDialogVerificationHandler)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1731,8 +1731,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (AdImpTaskDialogVerificationHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (AdImpTaskDialogVerificationHandler)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1740,8 +1740,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1750,8 +1750,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1767,8 +1767,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.HideableDialogSettingsDictionary)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.HideableDialogSettingsDictionary)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1776,8 +1776,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1786,8 +1786,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ActiveTaskDialog)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ActiveTaskDialog)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1795,8 +1795,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1805,8 +1805,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1822,8 +1822,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ActiveTaskDialog)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ActiveTaskDialog)handle.Target;
     }
 
     internal static unsafe AdToolTipContentProvider* CopyToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* A_0) => c;
@@ -1838,8 +1838,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1847,8 +1847,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1857,8 +1857,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (TimerMgr)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (TimerMgr)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1866,8 +1866,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (TimerMgr)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (TimerMgr)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1875,8 +1875,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1885,8 +1885,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1902,8 +1902,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.ToolTip)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.ToolTip)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1911,8 +1911,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.ToolTip)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.ToolTip)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1920,8 +1920,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1930,8 +1930,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1947,8 +1947,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Enum)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Enum)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1956,8 +1956,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1966,8 +1966,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -1975,15 +1975,15 @@ internal partial class Module1
     internal static unsafe fh* RootCopy(fh* c, fh* r)
     {
         System.IntPtr h;
-        System.IntPtr mh1;
-        System.Int64 mh;
+        System.IntPtr copyPointer;
+        System.Int64 copyValue;
         h = new System.IntPtr(*(System.Int64*)r);
-        System.Runtime.InteropServices.GCHandle mh2 = (System.Runtime.InteropServices.GCHandle)h;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)h;
         // The copy gets a new handle to the same target, so source and copy must each be freed on
         // their own.
-        mh1 = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(mh2.Target);
-        mh = (System.Int64)mh1;
-        *(System.Int64*)c = mh;
+        copyPointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        copyValue = (System.Int64)copyPointer;
+        *(System.Int64*)c = copyValue;
         return c;
     }
 
@@ -2601,8 +2601,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.StackPanel)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.StackPanel)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2610,8 +2610,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.StackPanel)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.StackPanel)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2619,8 +2619,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2629,8 +2629,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2639,8 +2639,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.TextBlock)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.TextBlock)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2648,8 +2648,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.TextBlock)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.TextBlock)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2657,8 +2657,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2667,8 +2667,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2677,8 +2677,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ContentSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ContentSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2686,8 +2686,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ContentSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ContentSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2695,8 +2695,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2705,8 +2705,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2797,8 +2797,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonCommandItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonCommandItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2806,8 +2806,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonCommandItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonCommandItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2815,8 +2815,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2825,8 +2825,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonMenuItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonMenuItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2834,8 +2834,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonMenuItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonMenuItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2843,8 +2843,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2853,8 +2853,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonSeparator)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonSeparator)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2862,8 +2862,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonSeparator)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonSeparator)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2871,8 +2871,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2881,8 +2881,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2890,8 +2890,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2899,8 +2899,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2916,8 +2916,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItemCollection)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItemCollection)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2925,8 +2925,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItemCollection)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItemCollection)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2934,8 +2934,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2943,13 +2943,13 @@ internal partial class Module1
     internal static unsafe ha* RootCopy(ha* c, ha* r)
     {
         System.IntPtr h;
-        System.IntPtr mh1;
-        System.Int64 mh;
+        System.IntPtr copyPointer;
+        System.Int64 copyValue;
         h = new System.IntPtr(*(System.Int64*)r);
-        System.Runtime.InteropServices.GCHandle mh2 = (System.Runtime.InteropServices.GCHandle)h;
-        mh1 = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(mh2.Target);
-        mh = (System.Int64)mh1;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)h;
+        copyPointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        copyValue = (System.Int64)copyPointer;
+        *(System.Int64*)c = copyValue;
         return c;
     }
 
@@ -2958,8 +2958,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.InfoToolbar)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.InfoToolbar)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2967,8 +2967,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.InfoToolbar)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.InfoToolbar)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2976,8 +2976,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -2986,8 +2986,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherTimer)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherTimer)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2995,8 +2995,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherTimer)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherTimer)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3004,8 +3004,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3014,8 +3014,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -3031,8 +3031,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.ValueType)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.ValueType)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3040,8 +3040,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.ValueType)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.ValueType)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3049,8 +3049,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3059,8 +3059,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -3069,8 +3069,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Watcher)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Watcher)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3078,8 +3078,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Watcher)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Watcher)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3087,8 +3087,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3097,8 +3097,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
@@ -3114,8 +3114,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3123,8 +3123,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3132,8 +3132,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3142,8 +3142,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
         *(System.Int64*)c = 0L;
     }
 
