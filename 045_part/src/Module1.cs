@@ -263,8 +263,8 @@ internal partial class Module1
 
     internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c) => c;
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* A_0) => c;
-    internal static unsafe AdApplicationFrameReactor* AssignFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* A_0) => c;
+    internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* other) => c;
+    internal static unsafe AdApplicationFrameReactor* AssignFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* other) => c;
     /// <summary>
     /// The node's value is read at byte offset 16, after the node's two link pointers.
     /// </summary>
@@ -1826,8 +1826,8 @@ internal partial class Module1
         return (Autodesk.Windows.ActiveTaskDialog)handle.Target;
     }
 
-    internal static unsafe AdToolTipContentProvider* CopyToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* A_0) => c;
-    internal static unsafe AdToolTipContentProvider* AssignToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* A_0) => c;
+    internal static unsafe AdToolTipContentProvider* CopyToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* other) => c;
+    internal static unsafe AdToolTipContentProvider* AssignToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* other) => c;
     internal static unsafe void ReleaseContainer(std.fb* c) => blk((std.fj*)c, (std.fk*)c);
     internal static int GetStoredToolTipsFlag() => aag;
     internal static void StoreToolTipsFlag(int bToolTipsFlag) => aag = bToolTipsFlag;
