@@ -101,18 +101,15 @@ namespace Autodesk.iLogic.Interfaces
 		{
 			if (obj is DoubleForEquals)
 			{
-				DoubleForEquals doubleForEquals = (DoubleForEquals)obj;
-				return DoubleUtil.DoublesAreEqual(rVal, doubleForEquals.rVal);
+				return DoubleUtil.DoublesAreEqual(rVal, ((DoubleForEquals)obj).rVal);
 			}
 			if (obj is double)
 			{
-				double tr = (double)obj;
-				return DoubleUtil.DoublesAreEqual(rVal, tr);
+				return DoubleUtil.DoublesAreEqual(rVal, (double)obj);
 			}
 			if (obj is int || obj is decimal || obj is float)
 			{
-				double rr = Conversions.ToDouble(obj);
-				return DoubleUtil.DoublesAreEqual(rVal, rr);
+				return DoubleUtil.DoublesAreEqual(rVal, Conversions.ToDouble(obj));
 			}
 			return false;
 		}
@@ -487,82 +484,82 @@ namespace Autodesk.iLogic.Interfaces
 
 		public static bool operator >(DoubleForEquals da, int db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > db;
 		}
 
 		public static bool operator <(DoubleForEquals da, int db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < db;
 		}
 
 		public static bool operator >=(DoubleForEquals da, int db)
 		{
-			return da.rVal > (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal > db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator <=(DoubleForEquals da, int db)
 		{
-			return da.rVal < (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal < db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator >(int da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da > db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da > db.rVal;
 		}
 
 		public static bool operator <(int da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da < db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da < db.rVal;
 		}
 
 		public static bool operator >=(int da, DoubleForEquals db)
 		{
-			return (double)da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator <=(int da, DoubleForEquals db)
 		{
-			return (double)da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator >(DoubleForEquals da, float db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal > db;
 		}
 
 		public static bool operator <(DoubleForEquals da, float db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < (double)db;
+			return !DoubleUtil.DoublesAreEqual(da.rVal, db) && da.rVal < db;
 		}
 
 		public static bool operator >=(DoubleForEquals da, float db)
 		{
-			return da.rVal > (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal > db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator <=(DoubleForEquals da, float db)
 		{
-			return da.rVal < (double)db || DoubleUtil.DoublesAreEqual(da.rVal, db);
+			return da.rVal < db || DoubleUtil.DoublesAreEqual(da.rVal, db);
 		}
 
 		public static bool operator >(float da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da > db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da > db.rVal;
 		}
 
 		public static bool operator <(float da, DoubleForEquals db)
 		{
-			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && (double)da < db.rVal;
+			return !DoubleUtil.DoublesAreEqual(da, db.rVal) && da < db.rVal;
 		}
 
 		public static bool operator >=(float da, DoubleForEquals db)
 		{
-			return (double)da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da > db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator <=(float da, DoubleForEquals db)
 		{
-			return (double)da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
+			return da < db.rVal || DoubleUtil.DoublesAreEqual(da, db.rVal);
 		}
 
 		public static bool operator >(DoubleForEquals da, decimal db)
@@ -828,18 +825,15 @@ namespace Autodesk.iLogic.Interfaces
 			int result;
 			if (obj is DoubleForEquals)
 			{
-				DoubleForEquals doubleForEquals = (DoubleForEquals)obj;
-				result = CompareToDfe(doubleForEquals);
+				result = CompareToDfe((DoubleForEquals)obj);
 			}
 			else if (obj is double)
 			{
-				DoubleForEquals doubleForEquals2 = (double)obj;
-				result = CompareToDfe(doubleForEquals2);
+				result = CompareToDfe((double)obj);
 			}
 			else if (obj is int)
 			{
-				DoubleForEquals doubleForEquals3 = (int)obj;
-				result = CompareToDfe(doubleForEquals3);
+				result = CompareToDfe((int)obj);
 			}
 			else
 			{
@@ -914,9 +908,9 @@ namespace Autodesk.iLogic.Interfaces
 				// Two values just either side of a float rounding boundary can differ by far less
 				// than one float step and still compare unequal, so this relation is not
 				// transitive and near-boundary pairs may split.
-				float num = Convert.ToSingle(ra);
-				float num2 = Convert.ToSingle(rb);
-				result = num == num2;
+				float singleA = Convert.ToSingle(ra);
+				float singleB = Convert.ToSingle(rb);
+				result = singleA == singleB;
 			}
 			return result;
 		}
@@ -943,19 +937,19 @@ namespace Autodesk.iLogic.Interfaces
 			}
 			else
 			{
-				double num = Math.Abs(ra - rb);
-				if (num == 0.0)
+				double difference = Math.Abs(ra - rb);
+				if (difference == 0.0)
 				{
 					result = true;
 				}
 				else
 				{
-					double num2 = Math.Abs(ra);
-					double num3 = Math.Abs(rb);
+					double absA = Math.Abs(ra);
+					double absB = Math.Abs(rb);
 					// Dividing by the larger magnitude keeps the relative error symmetric, so
 					// swapping the arguments gives the same answer.
-					num = ((!(num2 > num3)) ? (num / num3) : (num / num2));
-					result = num <= epsilonTight;
+					difference = ((!(absA > absB)) ? (difference / absB) : (difference / absA));
+					result = difference <= epsilonTight;
 				}
 			}
 			return result;

@@ -263,8 +263,8 @@ internal partial class Module1
 
     internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c) => c;
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* A_0) => c;
-    internal static unsafe AdApplicationFrameReactor* AssignFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* A_0) => c;
+    internal static unsafe AdApplicationFrameReactor* ConstructFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* other) => c;
+    internal static unsafe AdApplicationFrameReactor* AssignFrameReactor(AdApplicationFrameReactor* c, AdApplicationFrameReactor* other) => c;
     /// <summary>
     /// The node's value is read at byte offset 16, after the node's two link pointers.
     /// </summary>
@@ -274,9 +274,9 @@ internal partial class Module1
     {
         // Iterators compare by node address only; the owning container is not checked, so
         // iterators from different lists must not be compared.
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.u* InitReactorListIterator(std.u* c)
@@ -314,17 +314,17 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 2ul;
+        ulong byteCount = _Count * 2ul;
         void* @_Ptr;
         // Requests of 4096 bytes or more take the separate large-block allocator. A size of zero
         // returns null without allocating anything.
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -355,17 +355,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool WindowMapIteratorNotEqual(std.bo* c, std.bo* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool WindowMapIteratorEqual(std.bo* c, std.bo* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.bk* InitWindowMapIterator(std.bk* c)
@@ -407,15 +407,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 48ul;
+        ulong byteCount = _Count * 48ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -553,14 +553,12 @@ internal partial class Module1
     internal static unsafe void RootFree(cd* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
         // Frees the GC handle and zeroes the slot, so the object can be collected. The slot must
         // not be read again until RootInit gives it a new handle.
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     internal static unsafe AdApplicationFrameHostImp* GetHostImp(AdApplicationFrameHost* pHost) => *(AdApplicationFrameHostImp**)pHost;
@@ -757,8 +755,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherOperation)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherOperation)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -766,8 +764,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherOperation)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherOperation)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -775,8 +773,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -784,12 +782,10 @@ internal partial class Module1
     internal static unsafe void RootFree(ce* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
@@ -797,8 +793,7 @@ internal partial class Module1
     {
         // Allocates a normal handle with a null target, so later RootSet calls only swap the
         // target and never allocate.
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -807,8 +802,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (InfoCenterEventHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (InfoCenterEventHandler)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -816,8 +811,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (InfoCenterEventHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (InfoCenterEventHandler)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -825,8 +820,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -834,19 +829,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cf* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cf* RootInit(cf* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -855,8 +847,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -864,8 +856,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarTraySource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -873,8 +865,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -882,19 +874,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cg* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cg* RootInit(cg* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -903,8 +892,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -912,8 +901,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ToolBars.QuickAccessToolBarSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -921,8 +910,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -930,19 +919,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ch* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ch* RootInit(ch* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -951,8 +937,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -960,8 +946,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarHwndSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -969,8 +955,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -978,19 +964,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ci* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ci* RootInit(ci* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -999,8 +982,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1008,8 +991,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ToolBars.ToolBarTrayControl)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1017,8 +1000,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1026,19 +1009,16 @@ internal partial class Module1
     internal static unsafe void RootFree(cj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe cj* RootInit(cj* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1180,17 +1160,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualListIteratorNotEqual(std.da* c, std.da* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualListIteratorEqual(std.da* c, std.da* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.db* InitVisualListIterator(std.db* c)
@@ -1203,9 +1183,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IntListIteratorNotEqual(std.dd* c, std.dd* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.cz* VisualListBegin(std.de* c, std.cz* e)
@@ -1221,9 +1201,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool VisualVectorIteratorNotEqual(std.df* c, std.df* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.df* InitVisualVectorIterator(std.df* c)
@@ -1261,9 +1241,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IntListIteratorEqual(std.dd* c, std.dd* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.dl* InitIntListIterator(std.dl* c, std.dj* _Pnode, std.dk* _Plist)
@@ -1317,15 +1297,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1342,15 +1322,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1376,15 +1356,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 8ul;
+        ulong byteCount = _Count * 8ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1401,15 +1381,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 24ul;
+        ulong byteCount = _Count * 24ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1430,17 +1410,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UIntMapIteratorNotEqual(std.eb* c, std.eb* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UIntMapIteratorEqual(std.eb* c, std.eb* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return mh == mhy ? true : false;
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return leftNode == rightNode ? true : false;
     }
 
     internal static unsafe std.dz* UIntMapFind(std.ed* c, std.dz* e, uint* _Keyval)
@@ -1482,15 +1462,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 56ul;
+        ulong byteCount = _Count * 56ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -1742,8 +1722,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (AdImpTaskDialogVerificationHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (AdImpTaskDialogVerificationHandler)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1751,8 +1731,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (AdImpTaskDialogVerificationHandler)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (AdImpTaskDialogVerificationHandler)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1760,8 +1740,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1769,19 +1749,16 @@ internal partial class Module1
     internal static unsafe void RootFree(et* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe et* RootInit(et* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1790,8 +1767,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.HideableDialogSettingsDictionary)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.HideableDialogSettingsDictionary)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1799,8 +1776,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1809,8 +1786,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ActiveTaskDialog)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ActiveTaskDialog)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1818,8 +1795,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1827,19 +1804,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ev* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ev* RootInit(ev* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1848,12 +1822,12 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.ActiveTaskDialog)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.ActiveTaskDialog)handle.Target;
     }
 
-    internal static unsafe AdToolTipContentProvider* CopyToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* A_0) => c;
-    internal static unsafe AdToolTipContentProvider* AssignToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* A_0) => c;
+    internal static unsafe AdToolTipContentProvider* CopyToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* other) => c;
+    internal static unsafe AdToolTipContentProvider* AssignToolTipContentProvider(AdToolTipContentProvider* c, AdToolTipContentProvider* other) => c;
     internal static unsafe void ReleaseContainer(std.fb* c) => blk((std.fj*)c, (std.fk*)c);
     internal static int GetStoredToolTipsFlag() => aag;
     internal static void StoreToolTipsFlag(int bToolTipsFlag) => aag = bToolTipsFlag;
@@ -1864,20 +1838,18 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(fc* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1885,8 +1857,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (TimerMgr)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (TimerMgr)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1894,8 +1866,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (TimerMgr)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (TimerMgr)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1903,8 +1875,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1912,19 +1884,16 @@ internal partial class Module1
     internal static unsafe void RootFree(fe* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe fe* RootInit(fe* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1933,8 +1902,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.ToolTip)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.ToolTip)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1942,8 +1911,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.Windows.ToolTip)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.Windows.ToolTip)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1951,8 +1920,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1960,19 +1929,16 @@ internal partial class Module1
     internal static unsafe void RootFree(ff* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ff* RootInit(ff* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -1981,8 +1947,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Enum)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Enum)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -1990,8 +1956,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -1999,27 +1965,25 @@ internal partial class Module1
     internal static unsafe void RootFree(fh* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe fh* RootCopy(fh* c, fh* r)
     {
         System.IntPtr h;
-        System.IntPtr mh1;
-        System.Int64 mh;
+        System.IntPtr copyPointer;
+        System.Int64 copyValue;
         h = new System.IntPtr(*(System.Int64*)r);
-        System.Runtime.InteropServices.GCHandle mh2 = (System.Runtime.InteropServices.GCHandle)h;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)h;
         // The copy gets a new handle to the same target, so source and copy must each be freed on
         // their own.
-        mh1 = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(mh2.Target);
-        mh = (System.Int64)mh1;
-        *(System.Int64*)c = mh;
+        copyPointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        copyValue = (System.Int64)copyPointer;
+        *(System.Int64*)c = copyValue;
         return c;
     }
 
@@ -2027,8 +1991,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe fh* RootInit(fh* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2042,15 +2005,15 @@ internal partial class Module1
             ark();
         }
 
-        ulong mh = _Count * 104ul;
+        ulong byteCount = _Count * 104ul;
         void* @_Ptr;
-        if (mh >= 4096ul)
+        if (byteCount >= 4096ul)
         {
-            @_Ptr = arc(mh);
+            @_Ptr = arc(byteCount);
         }
-        else if (mh != 0ul)
+        else if (byteCount != 0ul)
         {
-            @_Ptr = @new(mh);
+            @_Ptr = @new(byteCount);
         }
         else
         {
@@ -2194,9 +2157,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ResourceMapIteratorNotEqual(std.fz* c, std.fz* _Right)
     {
-        System.UInt64 mh = *(System.UInt64*)c;
-        System.UInt64 mhy = *(System.UInt64*)_Right;
-        return !(mh == mhy ? true : false);
+        System.UInt64 leftNode = *(System.UInt64*)c;
+        System.UInt64 rightNode = *(System.UInt64*)_Right;
+        return !(leftNode == rightNode ? true : false);
     }
 
     internal static unsafe std.fx* ResourceMapBegin(std.ga* c, std.fx* e)
@@ -2612,8 +2575,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe eu* RootInit(eu* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2639,8 +2601,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.StackPanel)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.StackPanel)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2648,8 +2610,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.StackPanel)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.StackPanel)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2657,8 +2619,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2666,12 +2628,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2679,8 +2639,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.TextBlock)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.TextBlock)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2688,8 +2648,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Controls.TextBlock)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Controls.TextBlock)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2697,8 +2657,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2706,12 +2666,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gk* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2719,8 +2677,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ContentSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ContentSource)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2728,8 +2686,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Private.Windows.ContentSource)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Private.Windows.ContentSource)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -2737,8 +2695,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -2746,12 +2704,10 @@ internal partial class Module1
     internal static unsafe void RootFree(gl* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     /// <summary>
@@ -2841,8 +2797,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonCommandItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonCommandItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2850,20 +2806,18 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonCommandItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonCommandItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(hc* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2871,8 +2825,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonMenuItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonMenuItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2880,20 +2834,18 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonMenuItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonMenuItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(hd* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2901,8 +2853,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonSeparator)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonSeparator)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2910,20 +2862,18 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonSeparator)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonSeparator)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(he* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2931,8 +2881,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItem)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2940,27 +2890,24 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItem)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItem)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(hb* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hb* RootInit(hb* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -2969,8 +2916,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItemCollection)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItemCollection)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2978,33 +2925,31 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Windows.RibbonItemCollection)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Windows.RibbonItemCollection)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(ha* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ha* RootCopy(ha* c, ha* r)
     {
         System.IntPtr h;
-        System.IntPtr mh1;
-        System.Int64 mh;
+        System.IntPtr copyPointer;
+        System.Int64 copyValue;
         h = new System.IntPtr(*(System.Int64*)r);
-        System.Runtime.InteropServices.GCHandle mh2 = (System.Runtime.InteropServices.GCHandle)h;
-        mh1 = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(mh2.Target);
-        mh = (System.Int64)mh1;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)h;
+        copyPointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        copyValue = (System.Int64)copyPointer;
+        *(System.Int64*)c = copyValue;
         return c;
     }
 
@@ -3013,8 +2958,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.InfoToolbar)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.InfoToolbar)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3022,20 +2967,18 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.InfoToolbar)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.InfoToolbar)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RootFree(hf* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3043,8 +2986,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherTimer)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherTimer)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3052,8 +2995,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.Windows.Threading.DispatcherTimer)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.Windows.Threading.DispatcherTimer)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3061,8 +3004,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3070,19 +3013,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hg* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hg* RootInit(hg* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -3091,8 +3031,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.ValueType)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.ValueType)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3100,8 +3040,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (System.ValueType)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (System.ValueType)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3109,8 +3049,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3118,12 +3058,10 @@ internal partial class Module1
     internal static unsafe void RootFree(hh* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3131,8 +3069,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Watcher)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Watcher)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3140,8 +3078,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Watcher)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Watcher)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3149,8 +3087,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3158,19 +3096,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hi* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hi* RootInit(hi* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
@@ -3179,8 +3114,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -3188,8 +3123,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)mh.Target;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        return (Autodesk.Internal.InfoCenter.WebServicesLoginButton)handle.Target;
     }
 
     [System.Security.SecurityCritical, System.Diagnostics.DebuggerStepThrough]
@@ -3197,8 +3132,8 @@ internal partial class Module1
     {
         System.IntPtr h;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mh = (System.Runtime.InteropServices.GCHandle)h;
-        mh.Target = t;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Target = t;
         return c;
     }
 
@@ -3206,19 +3141,16 @@ internal partial class Module1
     internal static unsafe void RootFree(hj* c)
     {
         System.IntPtr h;
-        System.Int64 mh;
         h = new System.IntPtr(*(System.Int64*)c);
-        System.Runtime.InteropServices.GCHandle mi = (System.Runtime.InteropServices.GCHandle)h;
-        mi.Free();
-        mh = 0L;
-        *(System.Int64*)c = mh;
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)h;
+        handle.Free();
+        *(System.Int64*)c = 0L;
     }
 
     [System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
     internal static unsafe hj* RootInit(hj* c)
     {
-        System.Int64 mh = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(System.Int64*)c = mh;
+        *(System.Int64*)c = (System.Int64)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         return c;
     }
 
