@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Carries two failures: InnerException is the primary load error and NestedException the one

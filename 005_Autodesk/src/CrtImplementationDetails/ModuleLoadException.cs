@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Raised when the native module fails to load; Nested is the message prefix used when a second

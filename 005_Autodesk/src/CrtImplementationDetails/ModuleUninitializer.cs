@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Process-wide stack of clean-up handlers; being a stack, handlers run newest first, the reverse
