@@ -9,245 +9,245 @@ internal partial class Module1
 {
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int oo(AecUiPrEntitySet* p0, AcRxClass* p1, bool p2);
+	internal unsafe static extern int AddAllowedClass(AecUiPrEntitySet* p0, AcRxClass* p1, bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int om(AecUiPrEntitySet* p0, AecClassificationArray* p1, bool p2, bool p3);
+	internal unsafe static extern int AddAllowedClassifications(AecUiPrEntitySet* p0, AecClassificationArray* p1, bool p2, bool p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int ok(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern int SetFilterLockedLayers(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool ol(AecUiPrEntitySet* p0);
+	internal unsafe static extern bool GetFilterLockedLayers(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int oi(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern int SetDisallowPickfirstSet(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool oj(AecUiPrEntitySet* p0);
+	internal unsafe static extern bool GetDisallowPickfirstSet(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int og(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern int SetRejectNonCurrentSpace(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool oh(AecUiPrEntitySet* p0);
+	internal unsafe static extern bool GetRejectNonCurrentSpace(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int oe(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern int SetRejectPaperSpaceViewport(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool of(AecUiPrEntitySet* p0);
+	internal unsafe static extern bool GetRejectPaperSpaceViewport(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int oc(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern int SetFilterEntitiesNotInWorkSet(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool od(AecUiPrEntitySet* p0);
+	internal unsafe static extern bool GetFilterEntitiesNotInWorkSet(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AcDbObjectIdArray* ob(AecUiPrEntitySet* p0);
+	internal unsafe static extern AcDbObjectIdArray* GetSet(AecUiPrEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void gm(AcDbObjectIdArray* p0, AcDbObjectIdArray* p1);
+	internal unsafe static extern void AssignIdArray(AcDbObjectIdArray* p0, AcDbObjectIdArray* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void oa(AecUiPrEntitySet* p0, bool p1);
+	internal unsafe static extern void SetSkipFullReset(AecUiPrEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void ot(AecUiPrEntitySetSingle* p0, bool p1);
+	internal unsafe static extern void SetAllowNone(AecUiPrEntitySetSingle* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int oy(AecUiPrInt* p0);
+	internal unsafe static extern int GetValue(AecUiPrInt* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern char* pc(AecUiPrKeyWord* p0);
+	internal unsafe static extern char* GetValue(AecUiPrKeyWord* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void pb(AecUiPrKeyWord* p0, bool p1);
+	internal unsafe static extern void SetAllowNone(AecUiPrKeyWord* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AcDbObjectIdArray* pp(AecUiPrNestedEntity* p0);
+	internal unsafe static extern AcDbObjectIdArray* GetBlockReferencePath(AecUiPrNestedEntity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void po(AecUiPrNestedEntity* p0, bool p1);
+	internal unsafe static extern void SetAllowTransspatial(AecUiPrNestedEntity* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool pn(AecUiPrNestedEntity* p0);
+	internal unsafe static extern bool WasTransspatiallySelected(AecUiPrNestedEntity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int pk(AecUiPrNestedEntity* p0, bool p1);
+	internal unsafe static extern int SetFilterEntitiesNotInWorkSet(AecUiPrNestedEntity* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool pl(AecUiPrNestedEntity* p0);
+	internal unsafe static extern bool GetFilterEntitiesNotInWorkSet(AecUiPrNestedEntity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AecUiPrNestedEntity.EntityLocation pj(AecUiPrNestedEntity* p0);
+	internal unsafe static extern AecUiPrNestedEntity.EntityLocation GetEntityLocation(AecUiPrNestedEntity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern long pi(AecUiPrNestedEntity* p0);
+	internal unsafe static extern long GetGsMarker(AecUiPrNestedEntity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void pf(AecUiPrNestedEntity* p0, bool p1);
+	internal unsafe static extern void SetPromptForSpecificWhenNested(AecUiPrNestedEntity* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qt(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern void SetAllowTransspatial(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qs(AecUiPrNestedEntitySet* p0, int p1);
+	internal unsafe static extern bool WasTransspatiallySelected(AecUiPrNestedEntitySet* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AecIdAndBlockRefPathContainer* qq(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern AecIdAndBlockRefPathContainer* GetIdAndBlockRefPathContainer(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int qo(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern int GetLastSelectionSetStatus(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern AecUiPrNestedEntitySet.EntityLocation qn(AecUiPrNestedEntitySet* p0, int p1);
+	internal unsafe static extern AecUiPrNestedEntitySet.EntityLocation GetEntityLocation(AecUiPrNestedEntitySet* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int qk(AecUiPrNestedEntitySet* p0, AcRxClass* p1, bool p2);
+	internal unsafe static extern int AddAllowedClass(AecUiPrNestedEntitySet* p0, AcRxClass* p1, bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int qi(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetFilterLockedLayers(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qj(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetFilterLockedLayers(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int qg(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetDisallowPickfirstSet(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qh(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetDisallowPickfirstSet(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int qe(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetFilterEntitiesNotInWorkSet(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qf(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetFilterEntitiesNotInWorkSet(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qd(AecUiPrNestedEntitySet* p0, AecEntityCollectorFilter* p1);
+	internal unsafe static extern void AppendFilter(AecUiPrNestedEntitySet* p0, AecEntityCollectorFilter* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qb(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern void SetAutoSelectTopMostBlock(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qc(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetAutoSelectTopMostBlock(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool qa(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetUseCrossingWindow(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int py(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetUseCurrentViewport(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void px(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern void SetSkipFullReset(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int pv(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetRejectNoneCurrentSpace(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool pw(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetRejectNoneCurrentSpace(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int pt(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern int SetRejectPaperSpaceViewport(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool pu(AecUiPrNestedEntitySet* p0);
+	internal unsafe static extern bool GetRejectPaperSpaceViewport(AecUiPrNestedEntitySet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void ps(AecUiPrNestedEntitySet* p0, bool p1);
+	internal unsafe static extern void SetUserHighLightFlag(AecUiPrNestedEntitySet* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qy(AecUiPrPoint* p0, bool p1);
+	internal unsafe static extern void SetUseBasePoint(AecUiPrPoint* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qx(AecUiPrPoint* p0, bool p1);
+	internal unsafe static extern void SetUseDashedLine(AecUiPrPoint* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qw(AecUiPrPoint* p0, bool p1);
+	internal unsafe static extern void SetNoLimitsCheck(AecUiPrPoint* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern void qv(AecUiPrPoint* p0, bool p1);
+	internal unsafe static extern void SetAllowNone(AecUiPrPoint* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern char* rd(AecUiPrString* p0);
+	internal unsafe static extern char* GetValue(AecUiPrString* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int rr(AecUiPrSubentity* p0, bool p1);
+	internal unsafe static extern int SetAllowNone(AecUiPrSubentity* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int rq(AecUiPrSubentity* p0, bool p1);
+	internal unsafe static extern int SetAllowMultipleSelect(AecUiPrSubentity* p0, bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int ro(AecUiPrSubentity* p0, int p1);
+	internal unsafe static extern int SetFilterType(AecUiPrSubentity* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern bool rm(AecUiPrSubentity* p0);
+	internal unsafe static extern bool GetValidSubEntityData(AecUiPrSubentity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern int rl(AecUiPrSubentity* p0);
+	internal unsafe static extern int GetPickCount(AecUiPrSubentity* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern long rk(AecUiPrSubentity* p0, int p1);
+	internal unsafe static extern long GetGsMarkerAt(AecUiPrSubentity* p0, int p1);
 }

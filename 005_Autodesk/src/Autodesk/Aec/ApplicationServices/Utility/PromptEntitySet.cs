@@ -61,7 +61,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// A null RXClass is passed through as a null native pointer rather than rejected here;
 			// a failing native status is raised by Interop.Check.
-			Interop.Check(Module1.oo(GetImpObj(), ((type == null) ?  ((AcRxClass*)0)  :  (AcRxClass*)(type).UnmanagedObject.ToPointer()), doIsATest));
+			Interop.Check(Module1.AddAllowedClass(GetImpObj(), ((type == null) ?  ((AcRxClass*)0)  :  (AcRxClass*)(type).UnmanagedObject.ToPointer()), doIsATest));
 			// Keeps this wrapper reachable until the native call returns, so the garbage collector
 			// cannot finalize it and free the native object mid-call.
 			GC.KeepAlive(this);
@@ -79,7 +79,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// A null collection becomes a null native array pointer; both scan flags are forwarded
 			// unchanged.
-			Interop.Check(Module1.om(GetImpObj(), ((classifications == null) ?  ((AecClassificationArray *)0)  :  (AecClassificationArray *)(classifications).UnmanagedObject.ToPointer()), bScanXref, bScanBlkRef));
+			Interop.Check(Module1.AddAllowedClassifications(GetImpObj(), ((classifications == null) ?  ((AecClassificationArray *)0)  :  (AecClassificationArray *)(classifications).UnmanagedObject.ToPointer()), bScanXref, bScanBlkRef));
 			GC.KeepAlive(this);
 		}
 
@@ -92,7 +92,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void AddAllowedClassifications(Autodesk.Aec.DatabaseServices.ClassificationCollection classifications)
 		{
 			// Same as the overload above with both scan flags forced to true.
-			Interop.Check(Module1.om(GetImpObj(), ((classifications == null) ?  ((AecClassificationArray *)0)  :  (AecClassificationArray *)(classifications).UnmanagedObject.ToPointer()), true, true));
+			Interop.Check(Module1.AddAllowedClassifications(GetImpObj(), ((classifications == null) ?  ((AecClassificationArray *)0)  :  (AecClassificationArray *)(classifications).UnmanagedObject.ToPointer()), true, true));
 			GC.KeepAlive(this);
 		}
 		
@@ -105,14 +105,14 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.ok(GetImpObj(), value));
+				Interop.Check(Module1.SetFilterLockedLayers(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
 				// The native result is normalized into a strict managed true or false.
-				bool ret_val = Module1.ol(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetFilterLockedLayers(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -127,13 +127,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.oi(GetImpObj(), value));
+				Interop.Check(Module1.SetDisallowPickfirstSet(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.oj(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetDisallowPickfirstSet(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -148,13 +148,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.og(GetImpObj(), value));
+				Interop.Check(Module1.SetRejectNonCurrentSpace(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.oh(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetRejectNonCurrentSpace(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -169,13 +169,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.oe(GetImpObj(), value));
+				Interop.Check(Module1.SetRejectPaperSpaceViewport(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.of(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetRejectPaperSpaceViewport(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -190,13 +190,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.oc(GetImpObj(), value));
+				Interop.Check(Module1.SetFilterEntitiesNotInWorkSet(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.od(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetFilterEntitiesNotInWorkSet(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -213,14 +213,14 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 				var managedIds = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();
 				// Reads the native id array owned by the prompt; the result is copied into a fresh
 				// collection so the caller never holds the prompt's own storage.
-				AcDbObjectIdArray* unmanagedIds = Module1.ob(GetImpObj());
+				AcDbObjectIdArray* unmanagedIds = Module1.GetSet(GetImpObj());
 				AcDbObjectIdArray* targetIds = (AcDbObjectIdArray*)managedIds.UnmanagedObject.ToPointer();
 
 				// Copying an array onto itself is skipped; the two pointers only match if they
 				// refer to the same native array.
 				if (targetIds != unmanagedIds)
 				{
-					Module1.gm(targetIds, unmanagedIds);
+					Module1.AssignIdArray(targetIds, unmanagedIds);
 				}
 		
 				// Placed after the copy so the prompt and its native id array stay alive until
@@ -237,7 +237,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// Unlike the filter setters, this native call returns no status, so nothing is
 			// checked.
-			Module1.oa(GetImpObj(), skipFullReset);
+			Module1.SetSkipFullReset(GetImpObj(), skipFullReset);
 			GC.KeepAlive(this);
 		}
 	}

@@ -53,7 +53,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool allowIt)
 		{
 			// No status is returned or checked for this setter.
-			Module1.ot(GetImpObj(), allowIt);
+			Module1.SetAllowNone(GetImpObj(), allowIt);
 			GC.KeepAlive(this);
 		}
 	}

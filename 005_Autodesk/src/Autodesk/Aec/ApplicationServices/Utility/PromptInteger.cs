@@ -56,7 +56,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// Read through to the native prompt on every access, so the result reflects the
 				// latest reply.
-				int ret_val = Module1.oy(GetImpObj());
+				int ret_val = Module1.GetValue(GetImpObj());
 				GC.KeepAlive(this);
 				return ret_val;
 			}

@@ -57,7 +57,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// Copies the native character buffer into a managed string, so the result stays
 				// valid after the prompt goes away.
-				string ret_val = new string(Module1.pc(GetImpObj()));
+				string ret_val = new string(Module1.GetValue(GetImpObj()));
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -69,7 +69,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool allowIt)
 		{
 			// No status is returned; the flag is forwarded unchanged.
-			Module1.pb(GetImpObj(), allowIt);
+			Module1.SetAllowNone(GetImpObj(), allowIt);
 			GC.KeepAlive(this);
 		}
 	}

@@ -59,14 +59,14 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// Fetched before the target collection is built; the ids are then copied so the
 				// caller gets its own collection.
-				AcDbObjectIdArray* unmanagedIds = Module1.pp(GetImpObj());
+				AcDbObjectIdArray* unmanagedIds = Module1.GetBlockReferencePath(GetImpObj());
 				var managedIds = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();
 				AcDbObjectIdArray* targetIds = (AcDbObjectIdArray*)managedIds.UnmanagedObject.ToPointer();
 
 				// Skips a self-copy when both pointers refer to the same native array.
 				if (targetIds != unmanagedIds)
 				{
-					Module1.gm(targetIds, unmanagedIds);
+					Module1.AssignIdArray(targetIds, unmanagedIds);
 				}
 		
 				// Keeps the prompt alive until the native path has been copied.
@@ -82,7 +82,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// Unchecked: whatever the native call reports is discarded here, so callers cannot
 			// learn whether transspatial picking is supported.
-			Module1.po(GetImpObj(), value);
+			Module1.SetAllowTransspatial(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 		
@@ -95,7 +95,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.pn(GetImpObj()) ? true : false;
+				bool ret_val = Module1.WasTransspatiallySelected(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -111,13 +111,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.pk(GetImpObj(), value));
+				Interop.Check(Module1.SetFilterEntitiesNotInWorkSet(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.pl(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetFilterEntitiesNotInWorkSet(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -133,7 +133,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// Native enum cast to the managed EntityLocation; the two must share numeric
 				// values.
-				AecUiPrNestedEntity.EntityLocation ret_val = Module1.pj(GetImpObj());
+				AecUiPrNestedEntity.EntityLocation ret_val = Module1.GetEntityLocation(GetImpObj());
 				GC.KeepAlive(this);
 				return (EntityLocation)ret_val;
 			}
@@ -149,7 +149,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// The native marker is carried in an IntPtr to keep pointer width on each
 				// platform.
-				IntPtr ret_val = (IntPtr)Module1.pi(GetImpObj());
+				IntPtr ret_val = (IntPtr)Module1.GetGsMarker(GetImpObj());
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -161,7 +161,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetPromptForSpecificWhenNested([MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// The setting is forwarded without a status check.
-			Module1.pf(GetImpObj(), value);
+			Module1.SetPromptForSpecificWhenNested(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 	}

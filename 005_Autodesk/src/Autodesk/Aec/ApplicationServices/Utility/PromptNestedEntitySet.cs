@@ -53,7 +53,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		/// </summary>
 		public unsafe void SetAllowTransspatial([MarshalAs(UnmanagedType.U1)] bool value)
 		{
-			Module1.qt(GetImpObj(), value);
+			Module1.SetAllowTransspatial(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 		
@@ -66,7 +66,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// The index goes to native code unchecked here; it must lie within the count of the
 			// last selection.
-			bool ret_val = Module1.qs(GetImpObj(), index) ? true : false;
+			bool ret_val = Module1.WasTransspatiallySelected(GetImpObj(), index) ? true : false;
 			GC.KeepAlive(this);
 			return ret_val;
 		}
@@ -82,7 +82,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				IntPtr ret_val;
 				// The container belongs to the prompt and is not copied.
-				AecIdAndBlockRefPathContainer* ptr = Module1.qq(GetImpObj());
+				AecIdAndBlockRefPathContainer* ptr = Module1.GetIdAndBlockRefPathContainer(GetImpObj());
 		
 				ret_val = new IntPtr((void *)ptr);
 				// Wrapped with autoDelete false, since the prompt owns the container; it must not
@@ -103,7 +103,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// The native status is cast straight into the managed enum; the numeric values
 				// must match.
-				SelectionSetStatus ret_val = (SelectionSetStatus)Module1.qo(GetImpObj());
+				SelectionSetStatus ret_val = (SelectionSetStatus)Module1.GetLastSelectionSetStatus(GetImpObj());
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -118,7 +118,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// Same indexing rule as WasTransspatiallySelected; the native enum is cast to the
 			// managed one.
-			AecUiPrNestedEntitySet.EntityLocation ret_val = Module1.qn(GetImpObj(), index);
+			AecUiPrNestedEntitySet.EntityLocation ret_val = Module1.GetEntityLocation(GetImpObj(), index);
 			GC.KeepAlive(this);
 			return (EntityLocation)ret_val;
 		}
@@ -134,7 +134,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// A null class becomes a null native pointer; failures are raised through
 			// Interop.Check.
-			Interop.Check(Module1.qk(GetImpObj(), ((classType == null) ?  ((AcRxClass*)0)  :  (AcRxClass*)(classType).UnmanagedObject.ToPointer()), doIsATest));
+			Interop.Check(Module1.AddAllowedClass(GetImpObj(), ((classType == null) ?  ((AcRxClass*)0)  :  (AcRxClass*)(classType).UnmanagedObject.ToPointer()), doIsATest));
 			GC.KeepAlive(this);
 		}
 		
@@ -147,13 +147,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.qi(GetImpObj(), value));
+				Interop.Check(Module1.SetFilterLockedLayers(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.qj(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetFilterLockedLayers(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -168,13 +168,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.qg(GetImpObj(), value));
+				Interop.Check(Module1.SetDisallowPickfirstSet(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.qh(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetDisallowPickfirstSet(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -189,13 +189,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.qe(GetImpObj(), value));
+				Interop.Check(Module1.SetFilterEntitiesNotInWorkSet(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.qf(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetFilterEntitiesNotInWorkSet(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -211,7 +211,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// Only a pointer is handed over, so the filter wrapper must stay alive and undisposed
 			// for as long as the prompt is used.
-			Module1.qd(GetImpObj(), ((filter == null) ?  ((AecEntityCollectorFilter*)0)  :  (AecEntityCollectorFilter*)(filter).UnmanagedObject.ToPointer()));
+			Module1.AppendFilter(GetImpObj(), ((filter == null) ?  ((AecEntityCollectorFilter*)0)  :  (AecEntityCollectorFilter*)(filter).UnmanagedObject.ToPointer()));
 			GC.KeepAlive(this);
 		}
 		
@@ -225,13 +225,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			set
 			{
 				// This setter ignores any native status, unlike the checked filter setters.
-				Module1.qb(GetImpObj(), value);
+				Module1.SetAutoSelectTopMostBlock(GetImpObj(), value);
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.qc(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetAutoSelectTopMostBlock(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -247,7 +247,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			get
 			{
 				// Read-only; reports the selection style actually used.
-				bool ret_val = Module1.qa(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetUseCrossingWindow(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -259,7 +259,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetUseCurrentViewport([MarshalAs(UnmanagedType.U1)] bool use)
 		{
 			// A failing native status throws through Interop.Check.
-			Interop.Check(Module1.py(GetImpObj(), use));
+			Interop.Check(Module1.SetUseCurrentViewport(GetImpObj(), use));
 			GC.KeepAlive(this);
 		}
 		
@@ -269,7 +269,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetSkipFullReset([MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// Forwarded without a status check.
-			Module1.px(GetImpObj(), value);
+			Module1.SetSkipFullReset(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 		
@@ -284,13 +284,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			{
 				// Spelled RejectNoneCurrentSpace here, unlike RejectNonCurrentSpace on
 				// PromptEntitySet; callers must use this exact name.
-				Interop.Check(Module1.pv(GetImpObj(), value));
+				Interop.Check(Module1.SetRejectNoneCurrentSpace(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.pw(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetRejectNoneCurrentSpace(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -305,13 +305,13 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Interop.Check(Module1.pt(GetImpObj(), value));
+				Interop.Check(Module1.SetRejectPaperSpaceViewport(GetImpObj(), value));
 				GC.KeepAlive(this);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool ret_val = Module1.pu(GetImpObj()) ? true : false;
+				bool ret_val = Module1.GetRejectPaperSpaceViewport(GetImpObj()) ? true : false;
 				GC.KeepAlive(this);
 				return ret_val;
 			}
@@ -324,7 +324,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetUserHighLightFlag([MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// No status is returned; the flag is passed through unchanged.
-			Module1.ps(GetImpObj(), value);
+			Module1.SetUserHighLightFlag(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 	}

@@ -54,7 +54,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		{
 			// Defaults to true; a base point is applied only when the options also carry a valid
 			// one.
-			Module1.qy(GetImpObj(), value);
+			Module1.SetUseBasePoint(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 		
@@ -64,7 +64,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetUseDashedLine([MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// Has visible effect only when a base point is in use.
-			Module1.qx(GetImpObj(), value);
+			Module1.SetUseDashedLine(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 		
@@ -74,7 +74,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetNoLimitsCheck([MarshalAs(UnmanagedType.U1)] bool noCheck)
 		{
 			// How the flag is applied may differ in derived native prompts.
-			Module1.qw(GetImpObj(), noCheck);
+			Module1.SetNoLimitsCheck(GetImpObj(), noCheck);
 			GC.KeepAlive(this);
 		}
 		
@@ -85,7 +85,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 		public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// Every point setter here ignores any native status.
-			Module1.qv(GetImpObj(), value);
+			Module1.SetAllowNone(GetImpObj(), value);
 			GC.KeepAlive(this);
 		}
 	}

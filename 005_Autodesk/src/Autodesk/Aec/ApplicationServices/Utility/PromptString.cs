@@ -55,7 +55,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
 			get
 			{
 				// Copies the native buffer, so the returned string outlives the prompt.
-				string ret_val = new string(Module1.rd(GetImpObj()));
+				string ret_val = new string(Module1.GetValue(GetImpObj()));
 				GC.KeepAlive(this);
 				return ret_val;
 			}

@@ -34,7 +34,7 @@ public class PromptSubentity : PromptEntitySet
 
 	public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		Interop.Check((int)Module1.rr(GetImpObj(), value));
+		Interop.Check((int)Module1.SetAllowNone(GetImpObj(), value));
 		// Keeps this wrapper reachable until the native call returns, so a finalizer cannot free
 		// the native object mid-call.
 		GC.KeepAlive((object)this);
@@ -42,13 +42,13 @@ public class PromptSubentity : PromptEntitySet
 
 	public unsafe void SetAllowMultipleSelect([MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		Interop.Check((int)Module1.rq(GetImpObj(), value));
+		Interop.Check((int)Module1.SetAllowMultipleSelect(GetImpObj(), value));
 		GC.KeepAlive((object)this);
 	}
 
 	public unsafe void SetFilterType(int type)
 	{
-		Interop.Check((int)Module1.ro(GetImpObj(), type));
+		Interop.Check((int)Module1.SetFilterType(GetImpObj(), type));
 		GC.KeepAlive((object)this);
 	}
 
@@ -58,7 +58,7 @@ public class PromptSubentity : PromptEntitySet
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.rm(GetImpObj());
+			bool result = Module1.GetValidSubEntityData(GetImpObj());
 			GC.KeepAlive((object)this);
 			return result;
 		}
@@ -69,7 +69,7 @@ public class PromptSubentity : PromptEntitySet
 	{
 		get
 		{
-			int num = Module1.rl(GetImpObj());
+			int num = Module1.GetPickCount(GetImpObj());
 			GC.KeepAlive((object)this);
 			return num;
 		}
@@ -81,7 +81,7 @@ public class PromptSubentity : PromptEntitySet
 	/// </summary>
 	public unsafe IntPtr GsMarkerAt(int index)
 	{
-		IntPtr result = (IntPtr)Module1.rk(GetImpObj(), index);
+		IntPtr result = (IntPtr)Module1.GetGsMarkerAt(GetImpObj(), index);
 		GC.KeepAlive((object)this);
 		return result;
 	}
