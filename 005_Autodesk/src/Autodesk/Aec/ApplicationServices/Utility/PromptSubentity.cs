@@ -34,22 +34,22 @@ public class PromptSubentity : PromptEntitySet
 
 	public unsafe void SetAllowNone([MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		Interop.Check((int)Module1.SetAllowNone(GetImpObj(), value));
+		Interop.Check(Module1.SetAllowNone(GetImpObj(), value));
 		// Keeps this wrapper reachable until the native call returns, so a finalizer cannot free
 		// the native object mid-call.
-		GC.KeepAlive((object)this);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe void SetAllowMultipleSelect([MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		Interop.Check((int)Module1.SetAllowMultipleSelect(GetImpObj(), value));
-		GC.KeepAlive((object)this);
+		Interop.Check(Module1.SetAllowMultipleSelect(GetImpObj(), value));
+		GC.KeepAlive(this);
 	}
 
 	public unsafe void SetFilterType(int type)
 	{
-		Interop.Check((int)Module1.SetFilterType(GetImpObj(), type));
-		GC.KeepAlive((object)this);
+		Interop.Check(Module1.SetFilterType(GetImpObj(), type));
+		GC.KeepAlive(this);
 	}
 
 	[Category("Miscellaneous")]
@@ -59,7 +59,7 @@ public class PromptSubentity : PromptEntitySet
 		get
 		{
 			bool result = Module1.GetValidSubEntityData(GetImpObj());
-			GC.KeepAlive((object)this);
+			GC.KeepAlive(this);
 			return result;
 		}
 	}
@@ -69,9 +69,9 @@ public class PromptSubentity : PromptEntitySet
 	{
 		get
 		{
-			int num = Module1.GetPickCount(GetImpObj());
-			GC.KeepAlive((object)this);
-			return num;
+			int pickCount = Module1.GetPickCount(GetImpObj());
+			GC.KeepAlive(this);
+			return pickCount;
 		}
 	}
 
@@ -82,7 +82,7 @@ public class PromptSubentity : PromptEntitySet
 	public unsafe IntPtr GsMarkerAt(int index)
 	{
 		IntPtr result = (IntPtr)Module1.GetGsMarkerAt(GetImpObj(), index);
-		GC.KeepAlive((object)this);
+		GC.KeepAlive(this);
 		return result;
 	}
 }
