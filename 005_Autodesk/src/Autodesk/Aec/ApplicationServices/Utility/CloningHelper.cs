@@ -100,8 +100,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool value__ = value;
-        ModuleMethods.setUseTransactions (this.GetImpObj(), value__);
+        ModuleMethods.setUseTransactions (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }
@@ -117,8 +116,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool value__ = value;
-        ModuleMethods.setOverwriteDependentAutoCADObjects (this.GetImpObj(), value__);
+        ModuleMethods.setOverwriteDependentAutoCADObjects (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }
@@ -134,8 +132,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool value__ = value;
-        ModuleMethods.setIncludeDefaultDisplaySystem (this.GetImpObj(), value__);
+        ModuleMethods.setIncludeDefaultDisplaySystem (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }
@@ -153,8 +150,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        Autodesk.Aec.ApplicationServices.Utility.DictionaryRecordMergeBehavior behavior_ = value;
-        ModuleMethods.setMergeType (this.GetImpObj(), ((global::Aec.DictRecordMergeBehavior)(behavior_)));
+        ModuleMethods.setMergeType (this.GetImpObj(), ((global::Aec.DictRecordMergeBehavior)(value)));
         GC.KeepAlive (this);
       }
     }
@@ -170,7 +166,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       {
         ModuleMethods.destroy (thisCPtr);
         // The size passed with the delete must match the native helper's allocation.
-        ModuleMethods.delete(((void*)(thisCPtr)), ((ulong)(8)));
+        ModuleMethods.delete(thisCPtr, 8);
       }
       GC.KeepAlive (this);
     }

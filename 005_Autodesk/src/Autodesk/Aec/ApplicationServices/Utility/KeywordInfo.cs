@@ -44,7 +44,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       {
         // Copies the native string into a new managed string, so the result stays valid after the
         // native entry changes or is freed.
-        string ret_ = new string (ModuleMethods.getString ((ATL.CString*)ModuleMethods.getLocalKeyword (this.GetImpObj())));
+        string ret_ = new string (ModuleMethods.getString (ModuleMethods.getLocalKeyword (this.GetImpObj())));
         // Holds the wrapper alive across the native call; without it the object could be collected
         // mid-call once GetImpObj returns.
         GC.KeepAlive (this);
@@ -57,7 +57,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
     {
       get
       {
-        string ret_ = new string (ModuleMethods.getString ((ATL.CString*)ModuleMethods.getGlobalKeyword (this.GetImpObj())));
+        string ret_ = new string (ModuleMethods.getString (ModuleMethods.getGlobalKeyword (this.GetImpObj())));
         GC.KeepAlive (this);
         return ret_;
       }
@@ -68,7 +68,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
     {
       get
       {
-        string ret_ = new string (ModuleMethods.getString ((ATL.CString*)ModuleMethods.getOptionString (this.GetImpObj())));
+        string ret_ = new string (ModuleMethods.getString (ModuleMethods.getOptionString (this.GetImpObj())));
         GC.KeepAlive (this);
         return ret_;
       }
@@ -89,8 +89,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool __val = value;
-        ModuleMethods.setIsVisible (this.GetImpObj(), __val);
+        ModuleMethods.setIsVisible (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }
@@ -106,8 +105,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool __val = value;
-        ModuleMethods.setIsEnabled (this.GetImpObj(), __val);
+        ModuleMethods.setIsEnabled (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }
@@ -123,8 +121,7 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool __val = value;
-        ModuleMethods.setIsDefault (this.GetImpObj(), __val);
+        ModuleMethods.setIsDefault (this.GetImpObj(), value);
         GC.KeepAlive (this);
       }
     }

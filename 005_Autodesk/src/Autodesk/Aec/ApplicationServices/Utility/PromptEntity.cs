@@ -60,10 +60,9 @@ namespace Autodesk.Aec.ApplicationServices.Utility
       }
       set
       {
-        bool value__ = value;
         // Only this setter checks the native status, so a rejected value throws here instead of
         // being dropped quietly.
-        Autodesk.AutoCAD.Runtime.Interop.Check(ModuleMethods.setFilterLockedLayers (this.GetImpObj(), value__));
+        Autodesk.AutoCAD.Runtime.Interop.Check(ModuleMethods.setFilterLockedLayers (this.GetImpObj(), value));
         GC.KeepAlive (this);
       }
     }
