@@ -49,31 +49,29 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 	/// </summary>
 	public override string ToString()
 	{
-		string text;
+		string innerString;
 		if (base.InnerException != null)
 		{
-			text = base.InnerException.ToString();
+			innerString = base.InnerException.ToString();
 		}
 		else
 		{
-			text = string.Empty;
+			innerString = string.Empty;
 		}
-		string text2 = text;
-		string text3;
+		string nestedString;
 		if (NestedException != null)
 		{
-			text3 = NestedException.ToString();
+			nestedString = NestedException.ToString();
 		}
 		else
 		{
-			text3 = string.Empty;
+			nestedString = string.Empty;
 		}
 		object[] args = new object[4];
-		Type type = GetType();
-		args[0] = type;
+		args[0] = GetType();
 		args[1] = base.Message ?? string.Empty;
-		args[2] = text2 ?? string.Empty;
-		args[3] = text3 ?? string.Empty;
+		args[2] = innerString ?? string.Empty;
+		args[3] = nestedString ?? string.Empty;
 		return string.Format(formatString, args);
 	}
 
@@ -84,7 +82,6 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 	public override void GetObjectData(SerializationInfo info, StreamingContext context)
 	{
 		base.GetObjectData(info, context);
-		object value = NestedException;
-		info.AddValue("NestedException", value, typeof(Exception));
+		info.AddValue("NestedException", NestedException, typeof(Exception));
 	}
 }

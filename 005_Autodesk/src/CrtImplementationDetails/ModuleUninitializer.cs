@@ -37,10 +37,10 @@ internal class ModuleUninitializer : Stack
 	[SecuritySafeCritical]
 	internal void AddHandler(EventHandler handler)
 	{
-		bool flag = false;
+		bool lockTaken = false;
 		try
 		{
-			Monitor.Enter(@lock, ref flag);
+			Monitor.Enter(@lock, ref lockTaken);
 			// Prepares the handler ahead of time so it can run during shutdown without needing JIT
 			// work then.
 			RuntimeHelpers.PrepareDelegate(handler);
@@ -48,7 +48,7 @@ internal class ModuleUninitializer : Stack
 		}
 		finally
 		{
-			if (flag)
+			if (lockTaken)
 			{
 				Monitor.Exit(@lock);
 			}
