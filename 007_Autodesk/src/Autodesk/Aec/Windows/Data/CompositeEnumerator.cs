@@ -35,9 +35,7 @@ namespace Autodesk.Aec.Windows.Data
                 // again by each consumer; the cache ignores duplicates.
                 if (this.AssertEnumeratingStarted())
                 {
-                    ICompositeEnumeratorHost mtmp = this.mHost;
-                    IEnumerable thisTemp = this.mActiveSubEnum.HostEnumerable;
-                    mtmp.EnumerateItem(currItem, thisTemp);
+                    this.mHost.EnumerateItem(currItem, this.mActiveSubEnum.HostEnumerable);
                 }
 
                 GC.KeepAlive(this);
@@ -115,14 +113,10 @@ namespace Autodesk.Aec.Windows.Data
             while (bMoveNext)
             {
                 this.AssertEnumeratingStarted();
+                if (this.mHost.ValidateItem(this.mActiveSubEnum.Current))
                 {
-                    ICompositeEnumeratorHost mtmp = this.mHost;
-                    object subCurr = this.mActiveSubEnum.Current;
-                    if (mtmp.ValidateItem(subCurr))
-                    {
-                        GC.KeepAlive(this);
-                        return true;
-                    }
+                    GC.KeepAlive(this);
+                    return true;
                 }
                 bMoveNext = this.mActiveSubEnum.MoveNext();
             }
