@@ -35,10 +35,10 @@ namespace Autodesk.Aec.Windows.Data
         public virtual event NotifyCollectionChangedEventHandler CollectionChanged;
 
         [System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_CollectionChanged(Object value0, NotifyCollectionChangedEventArgs value1)
+        protected virtual void raise_CollectionChanged(Object sender, NotifyCollectionChangedEventArgs e)
         {
             NotifyCollectionChangedEventHandler handler = CollectionChanged;
-            if (null != handler) handler(value0, value1);
+            if (null != handler) handler(sender, e);
         }
 
         public int Count

@@ -56,10 +56,10 @@ namespace Autodesk.Aec.Windows.Data
         /// object.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(Object sender, PropertyChangedEventArgs e)
         {
             PropertyChangedEventHandler handler = PropertyChanged;
-            if (null != handler) handler(value0, value1);
+            if (null != handler) handler(sender, e);
         }
         #endregion
 
