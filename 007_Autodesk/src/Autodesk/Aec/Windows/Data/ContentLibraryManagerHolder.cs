@@ -56,10 +56,10 @@ namespace Autodesk.Aec.Windows.Data
         /// </summary>
         ~ContentLibraryManagerHolder()
         {
-            CloseAcGiEntityImpl();
+            Unsubscribe();
         }
 
-        private void CloseAcGiEntityImpl()
+        private void Unsubscribe()
         {
             IContentLibraryManager mgr = this.m_refMgr;
             if (mgr != null)
@@ -101,7 +101,7 @@ namespace Autodesk.Aec.Windows.Data
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            this.CloseAcGiEntityImpl();
+            this.Unsubscribe();
         }
         public void Dispose()
         {
