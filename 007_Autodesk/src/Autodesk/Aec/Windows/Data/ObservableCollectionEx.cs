@@ -121,9 +121,9 @@ namespace Autodesk.Aec.Windows.Data
                 return;
             }
 
-            int index2 = this.mSrcCollection[index].GetHashCode();
+            int itemHashCode = this.mSrcCollection[index].GetHashCode();
             // Does nothing if the item's hash is not indexed.
-            if (this.mIndexDict.Remove(index2))
+            if (this.mIndexDict.Remove(itemHashCode))
             {
                 //dictionary
                 int last = this.Count - 1;
