@@ -77,13 +77,11 @@ namespace Autodesk.Aec.Windows.Data
 
         public virtual IEnumerator GetCompositeEnumerator()
         {
-            IEnumerable<IEnumerable> tempColl = this.mCompositingEnums;
-
-            var tempCollRet = (null == tempColl) ? null : tempColl.GetEnumerator();
+            var enumerator = (null == this.mCompositingEnums) ? null : this.mCompositingEnums.GetEnumerator();
 
             GC.KeepAlive(this);
 
-            return tempCollRet;
+            return enumerator;
         }
 
         /// <summary>

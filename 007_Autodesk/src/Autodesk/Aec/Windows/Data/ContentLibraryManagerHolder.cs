@@ -209,11 +209,9 @@ namespace Autodesk.Aec.Windows.Data
                 throw;
             }
 
-            AecStyleHelper* theHelper = UnmanagedInterop.GetIAecStyleHelper();
-            AecMgdStyleImportPalette* pTempPalette = m_pStylesBrowserPalette;
             // Registers the new wrapper with the native style helper, or registers null when
             // allocation failed.
-            UnmanagedInterop.RegisterStyleImportPalette(theHelper, (IAecStyleImportPalette*)pTempPalette);
+            UnmanagedInterop.RegisterStyleImportPalette(UnmanagedInterop.GetIAecStyleHelper(), (IAecStyleImportPalette*)m_pStylesBrowserPalette);
         }
 
         public static unsafe void UnRegister(IContentLibraryManager manager)
