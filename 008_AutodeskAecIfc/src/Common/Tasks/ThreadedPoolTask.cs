@@ -42,7 +42,7 @@ namespace Autodesk.Aec.Ifc.Common.Tasks
         
 
         #region Non-public methods
-        /// case WAM-212: prevents Autocad crashing with unhandled exceptions
+        /// prevents Autocad crashing with unhandled exceptions
         /// in the worker thread
         private void InternalExecute(Object stateInfo)
         {
