@@ -196,7 +196,7 @@ public class FileLogger : IAppLogger, IAppFileLogger
             // afterwards are zero.
             m_LogMessageList.Add(objMessage);
 
-            if(m_LogMessageList.Count > 0)
+            if(m_LogMessageList.Count > c_MAX_STACK_COUNT)
             {
                 DumpMessageStack();
             }
