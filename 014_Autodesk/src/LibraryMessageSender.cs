@@ -148,7 +148,7 @@ namespace Autodesk
             {
                 LibraryPath.sLibraryPath = CommonUtil.GetParentDirectory(inLibraryPath);
             }
-            return 0;
+            return PRIRORIO_SDK_ERR_SUCCESS;
         }
 
         private static String GetSDKCommonLibPath(String libName = null)
