@@ -123,8 +123,8 @@ namespace Autodesk.iLogic.Runtime
             customHeight = unitsOfMeasure.ConvertUnits(customHeight, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
             customWidth = unitsOfMeasure.ConvertUnits(customWidth, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
             // Skips the resize when both sides already match within 0.00001 database units.
-            double num = 0.00001;
-            if (Math.Abs(customHeight - this.m_sheet.Height) <= num && Math.Abs(customWidth - this.m_sheet.Width) <= num)
+            double tolerance = 0.00001;
+            if (Math.Abs(customHeight - this.m_sheet.Height) <= tolerance && Math.Abs(customWidth - this.m_sheet.Width) <= tolerance)
                 return;
             // Border items are captured against the old edges before the size changes, so they can
             // be moved afterward.
@@ -204,11 +204,11 @@ namespace Autodesk.iLogic.Runtime
         {
             get
             {
-                string empty = string.Empty;
+                string sizeName = string.Empty;
                 // Any size not in the table reads as "Custom".
-                if (!CadDrawingSheet.SizeNameTable.TryGetValue(this.m_sheet.Size, out empty))
-                    empty = "Custom";
-                return empty;
+                if (!CadDrawingSheet.SizeNameTable.TryGetValue(this.m_sheet.Size, out sizeName))
+                    sizeName = "Custom";
+                return sizeName;
             }
         }
 
@@ -309,13 +309,13 @@ namespace Autodesk.iLogic.Runtime
         {
             double height = this.m_sheet.Height;
             double width = this.m_sheet.Width;
-            double num1 = 0.01;
-            double num2;
+            double fraction = 0.01;
+            double longerSide;
             if (height > width)
-                num2 = height;
+                longerSide = height;
             else
-                num2 = width;
-            return num1 * num2;
+                longerSide = width;
+            return fraction * longerSide;
         }
 
         private TitleBlockAndBorder SheetTitleBlockAndBorder

@@ -92,10 +92,10 @@ namespace Autodesk.iLogic.Runtime
     {
         internal readonly int UniqueId;
         internal readonly TextBox TextBox;
-        internal PromptedEntryTextBox(int index_a, TextBox box_a)
+        internal PromptedEntryTextBox(int uniqueId, TextBox textBox)
         {
-            UniqueId = index_a;
-            TextBox = box_a;
+            UniqueId = uniqueId;
+            TextBox = textBox;
         }
 
         internal static int CompareByUniqueId(PromptedEntryTextBox box_a, PromptedEntryTextBox box_b)

@@ -81,7 +81,7 @@ namespace Autodesk.iLogic.Runtime
                         "RoundToFraction", fractionFactor));
             }
 
-            double num = rVal;
+            double rounded = rVal;
             // Rounding to 7 digits first keeps tiny float noise from pushing Ceiling or Floor
             // across a step.
             double val = Math.Round(rVal, 7);
@@ -89,17 +89,17 @@ namespace Autodesk.iLogic.Runtime
                 case RoundingMethod.Round:
                     // Math.Round rounds a midpoint to the even value. For example, with d = 0.125,
                     // 2.3 becomes 18.4 steps, which rounds to 18 and gives "2 1/4".
-                    num = Math.Round(val / d) * d;
+                    rounded = Math.Round(val / d) * d;
                     break;
                 case RoundingMethod.RoundUp:
-                    num = Math.Ceiling(val / d) * d;
+                    rounded = Math.Ceiling(val / d) * d;
                     break;
                 case RoundingMethod.RoundDown:
-                    num = Math.Floor(val / d) * d;
+                    rounded = Math.Floor(val / d) * d;
                     break;
             }
 
-            return FormatAsFraction(num, 3);
+            return FormatAsFraction(rounded, 3);
         }
 
         private static string FormatWithSign(bool isNegative, string number) {

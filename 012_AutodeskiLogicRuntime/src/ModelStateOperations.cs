@@ -127,7 +127,7 @@ namespace Autodesk.iLogic.Runtime {
             ComponentOccurrence occ, string name,
             InventorServer server, string callerName) {
 
-            Exception exOfFirstAttempt = null;
+            Exception lastException = null;
             try {
                 occ.ActiveModelState = name;
                 return;
@@ -135,15 +135,15 @@ namespace Autodesk.iLogic.Runtime {
                 string localizedName =
                     new ModelStateNameUtils(server).GetLocalizedName(name);
                 if (localizedName == name) {
-                    // exOfFirstAttempt holds the most recent failure. After a retry, this is the
+                    // lastException holds the most recent failure. After a retry, this is the
                     // retry's exception.
-                    exOfFirstAttempt = ex;
+                    lastException = ex;
                 } else {
                     try {
                         occ.ActiveModelState = localizedName;
                         return;
-                    } catch(Exception ex2) {
-                        exOfFirstAttempt = ex2;
+                    } catch(Exception retryException) {
+                        lastException = retryException;
                     }
                 }
             }
@@ -180,7 +180,7 @@ namespace Autodesk.iLogic.Runtime {
                         string.Format(CultureInfo.CurrentCulture,
                             Runtime.Resources.ExceptionMsgs.CannotSetModelStateInComponentGeneralFailure,
                             callerName, name, occ.Name),
-						exOfFirstAttempt);
+						lastException);
                 }
             }
 
