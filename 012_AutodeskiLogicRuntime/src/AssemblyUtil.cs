@@ -17,7 +17,7 @@ namespace Autodesk.iLogic.Runtime
     public static ComponentOccurrence FindOccurrence(AssemblyDocument assemDoc, string name)
     {
       if (assemDoc == null)
-        return (ComponentOccurrence) null;
+        return null;
       AssemblyComponentDefinition componentDefinition = assemDoc.ComponentDefinition;
       foreach (ComponentOccurrence occurrence in componentDefinition.Occurrences)
       {
@@ -30,7 +30,7 @@ namespace Autodesk.iLogic.Runtime
         if (componentOccurrenceB != null)
           return componentOccurrenceB;
       }
-      return (ComponentOccurrence) null;
+      return null;
     }
 
     /// <summary>
@@ -40,13 +40,13 @@ namespace Autodesk.iLogic.Runtime
     {
       if (string.Equals(compOcc.Name, compoName, StringComparison.OrdinalIgnoreCase))
         return compOcc;
-      ComponentOccurrence componentOccurrence = (ComponentOccurrence) null;
+      ComponentOccurrence componentOccurrence = null;
       try
       {
         // Suppressed is checked only after the name test, so a suppressed occurrence can still
         // match by name.
         if (compOcc.Suppressed)
-          return (ComponentOccurrence) null;
+          return null;
         if (compOcc.SubOccurrences != null)
         {
           // Assumes an assembly definition when SubOccurrences exists; a failed cast or COM error
@@ -62,7 +62,7 @@ namespace Autodesk.iLogic.Runtime
       catch
       {
       }
-      return (ComponentOccurrence) null;
+      return null;
     }
 
     /// <summary>
@@ -74,14 +74,14 @@ namespace Autodesk.iLogic.Runtime
       try
       {
         if (componentDefinition is AssemblyComponentDefinition)
-          return (componentDefinition as AssemblyComponentDefinition).UserCoordinateSystems[(object) ucsName];
+          return (componentDefinition as AssemblyComponentDefinition).UserCoordinateSystems[ucsName];
         if (componentDefinition is PartComponentDefinition)
-          return (componentDefinition as PartComponentDefinition).UserCoordinateSystems[(object) ucsName];
+          return (componentDefinition as PartComponentDefinition).UserCoordinateSystems[ucsName];
       }
       catch
       {
       }
-      return (UserCoordinateSystem) null;
+      return null;
     }
 
     /// <summary>

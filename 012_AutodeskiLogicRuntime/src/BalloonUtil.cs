@@ -14,7 +14,7 @@ namespace Autodesk.iLogic.Runtime
     {
       // Curves without model geometry, such as sketched ones, have no component.
       if (curve.ModelGeometry == null)
-        return (ComponentOccurrence) null;
+        return null;
       return CadObjectUtil.GetPropertyValue(curve.ModelGeometry, "ContainingOccurrence") as ComponentOccurrence;
     }
 
@@ -25,7 +25,7 @@ namespace Autodesk.iLogic.Runtime
     public static List<ComponentDefinition> GetComponentDefinitions(Balloon balloon)
     {
       if (!balloon.Attached)
-        return (List<ComponentDefinition>) null;
+        return null;
       List<ComponentDefinition> componentDefinitionList = new List<ComponentDefinition>();
       try
       {
@@ -42,7 +42,7 @@ namespace Autodesk.iLogic.Runtime
       }
       catch
       {
-        return (List<ComponentDefinition>) null;
+        return null;
       }
       return componentDefinitionList;
     }

@@ -153,7 +153,7 @@ namespace Autodesk.iLogic.Runtime
       get
       {
         if (this.m_geometry == null)
-          this.m_geometry = (IGeometry) new Geometry(this.m_doc, this.m_server);
+          this.m_geometry = new Geometry(this.m_doc, this.m_server);
         return this.m_geometry;
       }
     }
@@ -168,7 +168,7 @@ namespace Autodesk.iLogic.Runtime
     {
       // Saving is refused while a rule runs from a parameter change, detected from the call stack.
       if (StackTraceUtil.RunningUnderParameterChange())
-        throw new ArgumentException(string.Format((IFormatProvider) CultureInfo.CurrentCulture, ExceptionMsgs.CannotSaveTriggeredByParameterChange, "ThisDoc.Save"));
+        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.CannotSaveTriggeredByParameterChange, "ThisDoc.Save"));
       this.m_doc.Save();
     }
 
@@ -195,7 +195,7 @@ namespace Autodesk.iLogic.Runtime
       {
         // Every failure, including a missing file, becomes an ArgumentException that keeps the
         // inner message and exception.
-        throw new ArgumentException(string.Format((IFormatProvider) CultureInfo.CurrentCulture, ExceptionMsgs.ThisDocLaunchError, "ThisDoc.Launch", fileName) + Environment.NewLine + ex.Message, ex);
+        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.ThisDocLaunchError, "ThisDoc.Launch", fileName) + Environment.NewLine + ex.Message, ex);
       }
     }
 
@@ -213,7 +213,7 @@ namespace Autodesk.iLogic.Runtime
             return drawingView.ReferencedDocumentDescriptor.ReferencedDocument as Inventor.Document;
         }
       }
-      return (Inventor.Document) null;
+      return null;
     }
 
     public NamedEntities NamedEntities

@@ -60,14 +60,14 @@ namespace Autodesk.iLogic.Runtime
       this.DocumentCheck();
       try
       {
-        Sheet sheet = this.m_doc.Sheets[(object) sheetName];
+        Sheet sheet = this.m_doc.Sheets[sheetName];
         return this.LookUpSheet(sheet);
       }
       catch (ArgumentException)
       {
         // Only an ArgumentException from the Sheets indexer is turned into a sheet-not-found
         // message; other errors pass through.
-        throw new ArgumentException(string.Format((IFormatProvider) CultureInfo.CurrentCulture, ExceptionMsgs.DrawingSheetNotFound, "ThisDrawing.Sheet", sheetName));
+        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DrawingSheetNotFound, "ThisDrawing.Sheet", sheetName));
       }
     }
 
@@ -136,7 +136,7 @@ namespace Autodesk.iLogic.Runtime
     {
       // Throws for every member once construction saw a non-drawing document.
       if (!string.IsNullOrEmpty(this.m_failedInitDoc))
-        throw new ArgumentException(string.Format((IFormatProvider) CultureInfo.CurrentCulture, ExceptionMsgs.DocumentIsNotADrawing, (object) "ThisDrawing", (object) this.m_failedInitDoc));
+        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DocumentIsNotADrawing, "ThisDrawing", this.m_failedInitDoc));
     }
   }
 }

@@ -120,8 +120,8 @@ namespace Autodesk.iLogic.Runtime
             UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
             // Inputs are in the document's length units and are converted to database units before
             // comparing with the sheet.
-            customHeight = unitsOfMeasure.ConvertUnits(customHeight, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
-            customWidth = unitsOfMeasure.ConvertUnits(customWidth, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
+            customHeight = unitsOfMeasure.ConvertUnits(customHeight, unitsOfMeasure.LengthUnits, UnitsTypeEnum.kDatabaseLengthUnits);
+            customWidth = unitsOfMeasure.ConvertUnits(customWidth, unitsOfMeasure.LengthUnits, UnitsTypeEnum.kDatabaseLengthUnits);
             // Skips the resize when both sides already match within 0.00001 database units.
             double tolerance = 0.00001;
             if (Math.Abs(customHeight - this.m_sheet.Height) <= tolerance && Math.Abs(customWidth - this.m_sheet.Width) <= tolerance)
@@ -162,7 +162,7 @@ namespace Autodesk.iLogic.Runtime
                 }
             }
             // An empty, null or unknown name throws.
-            throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.CurrentCulture, (string)ExceptionMsgs.SheetSizeNotValid, (object)"Sheet.ChangeSize", (object)size));
+            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.SheetSizeNotValid, "Sheet.ChangeSize", size));
         }
 
         public string Name
@@ -179,7 +179,7 @@ namespace Autodesk.iLogic.Runtime
             {
                 UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
                 // Reported in the document's length units, not database units.
-                return unitsOfMeasure.ConvertUnits(this.m_sheet.Height, (object)UnitsTypeEnum.kDatabaseLengthUnits, (object)unitsOfMeasure.LengthUnits);
+                return unitsOfMeasure.ConvertUnits(this.m_sheet.Height, UnitsTypeEnum.kDatabaseLengthUnits, unitsOfMeasure.LengthUnits);
             }
         }
 
@@ -188,7 +188,7 @@ namespace Autodesk.iLogic.Runtime
             get
             {
                 UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
-                return unitsOfMeasure.ConvertUnits(this.m_sheet.Width, (object)UnitsTypeEnum.kDatabaseLengthUnits, (object)unitsOfMeasure.LengthUnits);
+                return unitsOfMeasure.ConvertUnits(this.m_sheet.Width, UnitsTypeEnum.kDatabaseLengthUnits, unitsOfMeasure.LengthUnits);
             }
         }
 
@@ -218,9 +218,9 @@ namespace Autodesk.iLogic.Runtime
             {
                 // View names compare case-sensitively, unlike component and sheet-size names.
                 if (string.Equals(drawingView.Name, viewName, StringComparison.Ordinal))
-                    return (ICadDrawingView)this.LookUpView(drawingView);
+                    return this.LookUpView(drawingView);
             }
-            throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.CurrentCulture, (string)ExceptionMsgs.DrawingViewNotFound, (object)"Sheet.View", (object)viewName));
+            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DrawingViewNotFound, "Sheet.View", viewName));
         }
 
         public string TitleBlock

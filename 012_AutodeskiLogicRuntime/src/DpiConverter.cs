@@ -20,8 +20,8 @@ namespace Autodesk.iLogic.Runtime
       // Reads the DPI of the control's actual display; the Graphics object is disposed at once.
       using (Graphics graphics = c.CreateGraphics())
       {
-        this.dpiX = (double) graphics.DpiX;
-        this.dpiY = (double) graphics.DpiY;
+        this.dpiX = graphics.DpiX;
+        this.dpiY = graphics.DpiY;
       }
       this.dipToPixelsX = this.dpiX / 96.0;
       this.dipToPixelsY = this.dpiY / 96.0;
@@ -52,7 +52,7 @@ namespace Autodesk.iLogic.Runtime
     public static int DipToPixels(int dip, double dotsPerInch)
     {
       // Truncates toward zero, so 5 DIP at 120 DPI gives 6 and not 6.25.
-      return (int) ((double) dip * (dotsPerInch / 96.0));
+      return (int) (dip * (dotsPerInch / 96.0));
     }
 
     public static int DipToPixels(int dip, float dotsPerInch)
@@ -74,22 +74,22 @@ namespace Autodesk.iLogic.Runtime
     {
       // Divides by the factor and truncates; a zero factor gives infinity, which the int cast does
       // not make usable.
-      return new Size((int) ((double) size.Width / this.dipToPixelsX), (int) ((double) size.Height / this.dipToPixelsY));
+      return new Size((int) (size.Width / this.dipToPixelsX), (int) (size.Height / this.dipToPixelsY));
     }
 
     public Point PointToDip(Point point)
     {
-      return new Point((int) ((double) point.X / this.dipToPixelsX), (int) ((double) point.Y / this.dipToPixelsY));
+      return new Point((int) (point.X / this.dipToPixelsX), (int) (point.Y / this.dipToPixelsY));
     }
 
     public Size SizeFromDip(Size size)
     {
-      return new Size((int) ((double) size.Width * this.dipToPixelsX), (int) ((double) size.Height * this.dipToPixelsY));
+      return new Size((int) (size.Width * this.dipToPixelsX), (int) (size.Height * this.dipToPixelsY));
     }
 
     public Point PointFromDip(Point point)
     {
-      return new Point((int) ((double) point.X * this.dipToPixelsX), (int) ((double) point.Y * this.dipToPixelsY));
+      return new Point((int) (point.X * this.dipToPixelsX), (int) (point.Y * this.dipToPixelsY));
     }
 
     public double[] DipToPixelsConversionFactors

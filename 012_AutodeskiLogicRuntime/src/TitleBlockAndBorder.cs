@@ -96,8 +96,8 @@ namespace Autodesk.iLogic.Runtime
                 // delete the existing title block
                 m_sheet.TitleBlock.Delete();
             }
-            m_sheet.AddTitleBlock((object)titleBlockDef, (object)location,
-                (object)promptedEntries);
+            m_sheet.AddTitleBlock(titleBlockDef, location,
+                promptedEntries);
 
             // IsReferenced is tested after the new title block is added, so a definition still
             // placed on other sheets survives.
@@ -214,7 +214,7 @@ namespace Autodesk.iLogic.Runtime
             }
             else
             {
-                m_sheet.AddBorder((object)borderDef, (object)promptedEntries);
+                m_sheet.AddBorder(borderDef, promptedEntries);
             }
 
             // The default definition is never deleted here, even when nothing references it.

@@ -25,9 +25,9 @@ namespace Autodesk.iLogic.Runtime.InventorEntities
             return;
          Inventor.WorkPlanes wpPlanes;
          if (doc.DocumentType == Inventor.DocumentTypeEnum.kPartDocumentObject)
-            wpPlanes = ((Inventor.PartDocument)(doc as Inventor.PartDocument)).ComponentDefinition.WorkPlanes;
+            wpPlanes = (doc as Inventor.PartDocument).ComponentDefinition.WorkPlanes;
          else if (doc.DocumentType == Inventor.DocumentTypeEnum.kAssemblyDocumentObject)
-            wpPlanes = ((Inventor.AssemblyDocument)(doc as Inventor.AssemblyDocument)).ComponentDefinition.WorkPlanes;
+            wpPlanes = (doc as Inventor.AssemblyDocument).ComponentDefinition.WorkPlanes;
          else
             return;
          // The document's planes are taken in reverse order (3, 2, 1) so that slot 0 is XY, 1 is

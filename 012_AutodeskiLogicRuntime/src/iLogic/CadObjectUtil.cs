@@ -37,11 +37,11 @@ namespace iLogic
       try
       {
         // Only GetProperty is passed; the kGetInstanceProperty constant is not used here.
-        return obj.GetType().InvokeMember(propertyName, BindingFlags.GetProperty, (Binder) null, obj, (object[]) null, CultureInfo.CurrentCulture);
+        return obj.GetType().InvokeMember(propertyName, BindingFlags.GetProperty, null, obj, null, CultureInfo.CurrentCulture);
       }
       catch
       {
-        return (object) null;
+        return null;
       }
     }
   }
