@@ -236,12 +236,12 @@ namespace Autodesk.iLogic.Runtime
     {
       get
       {
-        return ModelStateOperations.GetActiveModelStateName(this.m_doc, "ThisDoc.ActiveModelState");
+        return ModelStateOperations.GetActiveModelStateName(this.m_doc, ModelStateCaller);
       }
       set
       {
         // The server is passed only when m_server is an InventorServer; otherwise null is passed.
-        ModelStateOperations.SetActiveModelStateName(this.m_doc, value, this.m_server as Inventor.InventorServer, "ThisDoc.ActiveModelState");
+        ModelStateOperations.SetActiveModelStateName(this.m_doc, value, this.m_server as Inventor.InventorServer, ModelStateCaller);
       }
     }
 

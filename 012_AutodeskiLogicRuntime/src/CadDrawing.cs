@@ -136,7 +136,7 @@ namespace Autodesk.iLogic.Runtime
     {
       // Throws for every member once construction saw a non-drawing document.
       if (!string.IsNullOrEmpty(this.m_failedInitDoc))
-        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DocumentIsNotADrawing, "ThisDrawing", this.m_failedInitDoc));
+        throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DocumentIsNotADrawing, CallingObjectName, this.m_failedInitDoc));
     }
   }
 }

@@ -23,8 +23,8 @@ namespace Autodesk.iLogic.Runtime
         this.dpiX = graphics.DpiX;
         this.dpiY = graphics.DpiY;
       }
-      this.dipToPixelsX = this.dpiX / 96.0;
-      this.dipToPixelsY = this.dpiY / 96.0;
+      this.dipToPixelsX = this.dpiX / StandardDpi;
+      this.dipToPixelsY = this.dpiY / StandardDpi;
     }
 
     /// <summary>
@@ -34,8 +34,8 @@ namespace Autodesk.iLogic.Runtime
     {
       this.dipToPixelsX = conversionFactors[0];
       this.dipToPixelsY = conversionFactors[1];
-      this.dpiX = this.dipToPixelsX * 96.0;
-      this.dpiY = this.dipToPixelsY * 96.0;
+      this.dpiX = this.dipToPixelsX * StandardDpi;
+      this.dpiY = this.dipToPixelsY * StandardDpi;
     }
 
     /// <summary>
@@ -45,14 +45,14 @@ namespace Autodesk.iLogic.Runtime
     {
       this.dipToPixelsX = 1.0;
       this.dipToPixelsY = 1.0;
-      this.dpiX = 96.0;
-      this.dpiY = 96.0;
+      this.dpiX = StandardDpi;
+      this.dpiY = StandardDpi;
     }
 
     public static int DipToPixels(int dip, double dotsPerInch)
     {
       // Truncates toward zero, so 5 DIP at 120 DPI gives 6 and not 6.25.
-      return (int) (dip * (dotsPerInch / 96.0));
+      return (int) (dip * (dotsPerInch / StandardDpi));
     }
 
     public static int DipToPixels(int dip, float dotsPerInch)
