@@ -56,20 +56,20 @@ namespace CollaborationInterop
         {
             try
             {
-                object collabeSysVar = Autodesk.AutoCAD.ApplicationServices.Core.Application.TryGetSystemVariable("CloudCollabSyncLockOption");
-                if (collabeSysVar != null)
+                object syncLockOptionVar = Autodesk.AutoCAD.ApplicationServices.Core.Application.TryGetSystemVariable("CloudCollabSyncLockOption");
+                if (syncLockOptionVar != null)
                 {
                     // The system variable value maps directly onto the enum order: 0 is Enable, 1
                     // is DisableQueueSyncAndLock, 2 is DisableAll.
-                    syncLockOption = (SyncLockOption)(short)collabeSysVar;
+                    syncLockOption = (SyncLockOption)(short)syncLockOptionVar;
                 }
 
-                object collabeSysVar2 = Autodesk.AutoCAD.ApplicationServices.Core.Application.TryGetSystemVariable("CloudCollabModifiedOption");
-                if (collabeSysVar2 != null)
+                object modifiedOptionVar = Autodesk.AutoCAD.ApplicationServices.Core.Application.TryGetSystemVariable("CloudCollabModifiedOption");
+                if (modifiedOptionVar != null)
                 {
                     // Any non-zero value turns respecting the modified status on; only 0 turns it
                     // off.
-                    unlockRespectModified = (short)collabeSysVar2 != 0;
+                    unlockRespectModified = (short)modifiedOptionVar != 0;
                 }
             }
             catch (System.Exception)

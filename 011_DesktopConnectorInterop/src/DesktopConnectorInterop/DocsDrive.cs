@@ -86,7 +86,7 @@ namespace DesktopConnectorInterop
 
             // If filePath is an empty folder and does not contain folder metadata, Drive.GetProperty will not work properly
             // In this case use filePath's direct parent to retrieve ProjectId
-            string str_empty = "unknown";
+            string unknownId = "unknown";
             try
             {
                 string path = string.Empty;
@@ -120,7 +120,7 @@ namespace DesktopConnectorInterop
                 // do nothing
             }
 
-            return str_empty;
+            return unknownId;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace DesktopConnectorInterop
             };
 
             // Items not on the server give "unknown".
-            string str_empty = "unknown";
+            string unknownId = "unknown";
             try
             {
                 if (fileItem.IsOnServer)
@@ -180,7 +180,7 @@ namespace DesktopConnectorInterop
                 // do nothing
             }
 
-            return str_empty;
+            return unknownId;
         }
 
         /// <summary>
