@@ -276,8 +276,8 @@ namespace DesktopConnectorInterop
                     PropertyValue projIdPropValue = dcWrapper.GetProperties(
                             new[] {fi.Id}, new[] {"ForgeProjectId"}).FirstOrDefault();
 
-                    accountId = ((object) hubIdPropValue.Value).ToString();
-                    projectId = ((object) projIdPropValue.Value).ToString();
+                    accountId = hubIdPropValue.Value.ToString();
+                    projectId = projIdPropValue.Value.ToString();
 
                     // The hub property's relative path is expected to begin with account and
                     // project segments; for "Acct\Proj\a.dwg" they are "Acct" and "Proj". Fewer
