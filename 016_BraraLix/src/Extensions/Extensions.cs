@@ -8,10 +8,9 @@ namespace BraraLix.Extensions
     {
         public static async Task<T> TimeoutAfter<T>(this Task<T> task, int t_ms)
         {
-            var retTask = task;
             // The delay only decides which task wins. The original task keeps running after a
             // timeout and its eventual result is discarded.
-            if (retTask == await Task.WhenAny(task, Task.Delay(t_ms)))
+            if (task == await Task.WhenAny(task, Task.Delay(t_ms)))
             {
                 // Awaiting the finished task rethrows its own exception or cancellation.
                 return await task;
@@ -21,8 +20,7 @@ namespace BraraLix.Extensions
 
         public static async Task TimeoutAfter(this Task task, int t_ms)
         {
-            var retTask = task;
-            if (retTask == await Task.WhenAny(task, Task.Delay(t_ms)))
+            if (task == await Task.WhenAny(task, Task.Delay(t_ms)))
             {
                 await task;
                 return;
