@@ -120,11 +120,11 @@ namespace Autodesk.iLogic.Runtime
             UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
             // Inputs are in the document's length units and are converted to database units before
             // comparing with the sheet.
-            customHeight = unitsOfMeasure.ConvertUnits(customHeight, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
-            customWidth = unitsOfMeasure.ConvertUnits(customWidth, (object)unitsOfMeasure.LengthUnits, (object)UnitsTypeEnum.kDatabaseLengthUnits);
+            customHeight = unitsOfMeasure.ConvertUnits(customHeight, unitsOfMeasure.LengthUnits, UnitsTypeEnum.kDatabaseLengthUnits);
+            customWidth = unitsOfMeasure.ConvertUnits(customWidth, unitsOfMeasure.LengthUnits, UnitsTypeEnum.kDatabaseLengthUnits);
             // Skips the resize when both sides already match within 0.00001 database units.
-            double num = 0.00001;
-            if (Math.Abs(customHeight - this.m_sheet.Height) <= num && Math.Abs(customWidth - this.m_sheet.Width) <= num)
+            double tolerance = 0.00001;
+            if (Math.Abs(customHeight - this.m_sheet.Height) <= tolerance && Math.Abs(customWidth - this.m_sheet.Width) <= tolerance)
                 return;
             // Border items are captured against the old edges before the size changes, so they can
             // be moved afterward.
@@ -162,7 +162,7 @@ namespace Autodesk.iLogic.Runtime
                 }
             }
             // An empty, null or unknown name throws.
-            throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.CurrentCulture, (string)ExceptionMsgs.SheetSizeNotValid, (object)"Sheet.ChangeSize", (object)size));
+            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.SheetSizeNotValid, "Sheet.ChangeSize", size));
         }
 
         public string Name
@@ -179,7 +179,7 @@ namespace Autodesk.iLogic.Runtime
             {
                 UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
                 // Reported in the document's length units, not database units.
-                return unitsOfMeasure.ConvertUnits(this.m_sheet.Height, (object)UnitsTypeEnum.kDatabaseLengthUnits, (object)unitsOfMeasure.LengthUnits);
+                return unitsOfMeasure.ConvertUnits(this.m_sheet.Height, UnitsTypeEnum.kDatabaseLengthUnits, unitsOfMeasure.LengthUnits);
             }
         }
 
@@ -188,7 +188,7 @@ namespace Autodesk.iLogic.Runtime
             get
             {
                 UnitsOfMeasure unitsOfMeasure = this.m_doc.UnitsOfMeasure;
-                return unitsOfMeasure.ConvertUnits(this.m_sheet.Width, (object)UnitsTypeEnum.kDatabaseLengthUnits, (object)unitsOfMeasure.LengthUnits);
+                return unitsOfMeasure.ConvertUnits(this.m_sheet.Width, UnitsTypeEnum.kDatabaseLengthUnits, unitsOfMeasure.LengthUnits);
             }
         }
 
@@ -204,11 +204,11 @@ namespace Autodesk.iLogic.Runtime
         {
             get
             {
-                string empty = string.Empty;
+                string sizeName = string.Empty;
                 // Any size not in the table reads as "Custom".
-                if (!CadDrawingSheet.SizeNameTable.TryGetValue(this.m_sheet.Size, out empty))
-                    empty = "Custom";
-                return empty;
+                if (!CadDrawingSheet.SizeNameTable.TryGetValue(this.m_sheet.Size, out sizeName))
+                    sizeName = "Custom";
+                return sizeName;
             }
         }
 
@@ -218,9 +218,9 @@ namespace Autodesk.iLogic.Runtime
             {
                 // View names compare case-sensitively, unlike component and sheet-size names.
                 if (string.Equals(drawingView.Name, viewName, StringComparison.Ordinal))
-                    return (ICadDrawingView)this.LookUpView(drawingView);
+                    return this.LookUpView(drawingView);
             }
-            throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.CurrentCulture, (string)ExceptionMsgs.DrawingViewNotFound, (object)"Sheet.View", (object)viewName));
+            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.DrawingViewNotFound, "Sheet.View", viewName));
         }
 
         public string TitleBlock
@@ -309,13 +309,13 @@ namespace Autodesk.iLogic.Runtime
         {
             double height = this.m_sheet.Height;
             double width = this.m_sheet.Width;
-            double num1 = 0.01;
-            double num2;
+            double fraction = 0.01;
+            double longerSide;
             if (height > width)
-                num2 = height;
+                longerSide = height;
             else
-                num2 = width;
-            return num1 * num2;
+                longerSide = width;
+            return fraction * longerSide;
         }
 
         private TitleBlockAndBorder SheetTitleBlockAndBorder
