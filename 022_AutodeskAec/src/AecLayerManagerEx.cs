@@ -463,10 +463,7 @@ namespace Autodesk.Aec
                 {
                     string sname;
 
-                    int location = 0;
-                    location = i;
-
-                    IntPtr psname = getLayerStandardName(location);
+                    IntPtr psname = getLayerStandardName(i);
                     // A null name pointer stops the build, and the transaction is aborted. Entries
                     // already added stay in the submenu.
                     if (psname == IntPtr.Zero)
@@ -664,8 +661,7 @@ namespace Autodesk.Aec
 
         private Database getCurrentDb()
         {
-            Database pDb = (Database)getLayerManagerControl().LayerViewManager.CurrentDatabase;
-            return pDb;
+            return getLayerManagerControl().LayerViewManager.CurrentDatabase;
         }
 
         /// <summary>
