@@ -474,13 +474,13 @@ namespace Autodesk.Aec
 
                     sname = Marshal.PtrToStringBSTR(psname);
 
-                    AutoCAD.LayerManager.MenuItem tai = new AutoCAD.LayerManager.MenuItem();
+                    AutoCAD.LayerManager.MenuItem standardItem = new AutoCAD.LayerManager.MenuItem();
 
                     // Both conditions must hold, so a layer with no standard never checks an
                     // entry, even one whose name is empty.
                     if (sname.Equals(layerStandard) & isStandard == true)
                     {
-                        tai.Checked = true;
+                        standardItem.Checked = true;
                     }
 
                     // The native check takes its own BSTR, freed right after the call.
@@ -492,16 +492,16 @@ namespace Autodesk.Aec
 
                     if (standardOrRealWorld != 1)
                     {
-                        tai.Enabled = false;
+                        standardItem.Enabled = false;
                     }
                     else
                     {
-                        tai.Enabled = true;
+                        standardItem.Enabled = true;
                     }
 
-                    tai.Text = sname;
-                    tai.Click += new EventHandler(createLayerStandardList_Click);
-                    ((AutoCAD.LayerManager.MenuItem)sender).DropDownItems.Add(tai);
+                    standardItem.Text = sname;
+                    standardItem.Click += new EventHandler(createLayerStandardList_Click);
+                    ((AutoCAD.LayerManager.MenuItem)sender).DropDownItems.Add(standardItem);
 
                     Marshal.FreeBSTR(psname);
                 }
