@@ -292,9 +292,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
                 string sourceFilePath = mDoc.Database.Filename;
                 // Everything after the last backslash; with no backslash the whole path is
                 // returned.
-                string dwgFileName = sourceFilePath.Substring(sourceFilePath.LastIndexOf("\\") + 1);
-
-                return dwgFileName;
+                return sourceFilePath.Substring(sourceFilePath.LastIndexOf("\\") + 1);
             }
         }
 
@@ -304,8 +302,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             {
                 // Points into the extracted package, where eTransmit is expected to place the
                 // drawing under its own name.
-                String dwgFilePath = msTempPath + msUnzipFolder + "\\" + DwgFileName;
-                return dwgFilePath;
+                return msTempPath + msUnzipFolder + "\\" + DwgFileName;
             }
         }
 
@@ -313,8 +310,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         {
             get
             {
-                String spdFilePath = msTempPath + msSpdFilename;
-                return spdFilePath;
+                return msTempPath + msSpdFilename;
             }
         }
 

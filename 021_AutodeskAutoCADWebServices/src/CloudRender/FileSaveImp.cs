@@ -44,11 +44,6 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         ///
         public bool SaveFile()
         {
-            // These two locals are never read here; IsDwgNotSaved reads DBMOD and the file name
-            // again itself.
-            short iDatabaseModified = (short) Application.GetSystemVariable("DBMOD");
-            string originalDwg = mDoc.Database.Filename;
-            
             if (IsDwgNotSaved())
             {
                 if (MessageBox.Show(LocalResources.PromptSaveFile, LocalResources.SaveDrawing_Title,
@@ -91,7 +86,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             string originalDwg = mDoc.Database.Filename;
             // A template file counts as unsaved even with DBMOD at 0, so QSAVE is forced to write
             // a drawing file.
-            return (((Convert.ToInt16(iDatabaseModified) != 0) || (originalDwg).EndsWith(".dwt")));
+            return (((iDatabaseModified != 0) || (originalDwg).EndsWith(".dwt")));
         }
 
         // handle the case of the user cancelled the command line 

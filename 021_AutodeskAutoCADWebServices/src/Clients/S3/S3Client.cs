@@ -58,8 +58,7 @@ namespace Autodesk.AutoCAD.WebServices.Clients.S3
                 {
                     var result = reader.ReadToEnd();
                     var objSerializer = new JavaScriptSerializer();
-                    var obj = objSerializer.Deserialize<S3StorageResponse>(result);
-                    return obj;
+                    return objSerializer.Deserialize<S3StorageResponse>(result);
                 }
             }
         }
