@@ -108,8 +108,8 @@ namespace Autodesk.AutoCAD.WebServices.Clients
                 // The product root can end in a ':' suffix. Cutting at the last colon keeps only
                 // the registry path, so Root\Product:suffix becomes Root\Product. A colon at
                 // position 0 is left in place.
-                int iFocus = hiveKeyName.LastIndexOf(':');
-                if (iFocus > 0) hiveKeyName = hiveKeyName.Substring(0, iFocus);
+                int colonIndex = hiveKeyName.LastIndexOf(':');
+                if (colonIndex > 0) hiveKeyName = hiveKeyName.Substring(0, colonIndex);
 
                 if (hiveKeyName == null)
                     return url;

@@ -29,7 +29,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         private string msTempPath;
         private string msUnzipFolder = @"\unzipFiles";
         private string msZipFileName = @"\drawing_transmit.zip";
-        private short msOrgnFileDia;
+        private short mOriginalFileDia;
         private string msSpdFilename = @"\output.spd";
         private string msTranlationExeLoc = @"Dwg2Spd.exe";
         private Action<bool> mCallbackTranslationDone;
@@ -90,7 +90,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
             // Turn off the filedia variable. This will prevent an error message if the user invokes the cloud render option when another eTransmit dialog is open    
 
-            msOrgnFileDia = (short)Application.GetSystemVariable("FILEDIA");
+            mOriginalFileDia = (short)Application.GetSystemVariable("FILEDIA");
             // With FILEDIA at 0 the command takes its arguments from the command line instead of
             // opening a dialog; cleanup restores the saved value.
             Application.SetSystemVariable("FILEDIA", 0);
@@ -161,7 +161,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         private void PackageCreationCleanup()
         {
             mbEtransmitCommandStarted = false;
-            Application.SetSystemVariable("FILEDIA", msOrgnFileDia);
+            Application.SetSystemVariable("FILEDIA", mOriginalFileDia);
             mDoc.CommandEnded -= DrawingPackageCreated;
             mDoc.CommandCancelled -= DrawingPackageCreationCanceled;
             mDoc.CommandFailed -= DrawingPackageCreationFailed;
