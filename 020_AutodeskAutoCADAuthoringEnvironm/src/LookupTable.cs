@@ -917,10 +917,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         mnNextDataRowWeight = 1;
         for (int i = 0; i < Rows.Count; i++)
         {
-          DataRow rows1 = (DataRow)rows[i];
+          DataRow sortedRow = (DataRow)rows[i];
           DataRow dr = Rows[i];
           foreach (DataColumn dc in Columns)
-            dr[dc.ColumnName] = rows1[dc.ColumnName];
+            dr[dc.ColumnName] = sortedRow[dc.ColumnName];
 
           // Weights restart at 1 and go only to Data and New rows, so a table with three data rows
           // ends up weighted 1, 2, 3. The special rows keep their fixed RowWeight constants.
