@@ -1836,14 +1836,14 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             if (dataType == DwgDataType.DwgReal)
             {
                 string unitType = Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("LUNITS").ToString();
-                int value2 = int.Parse(unitType);
+                int linearUnits = int.Parse(unitType);
 
                 BlockUserParameter userParam = parameter.ParameterObject as BlockUserParameter;
                 if (userParam != null)
                 {
                     // With LUNITS 3 or 4, linear scale and stretch user parameters are shown in
                     // decimal format.
-                    if (value2 == 3 || value2 == 4)
+                    if (linearUnits == (int)DistanceUnitFormat.Engineering || linearUnits == (int)DistanceUnitFormat.Architectural)
                     {
                         if (userParam.UserParamType == UserParameterType.LinearScale ||
                             userParam.UserParamType == UserParameterType.LinearStretchBetweenTwoPoints ||
