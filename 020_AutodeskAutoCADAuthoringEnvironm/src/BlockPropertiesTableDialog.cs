@@ -1043,15 +1043,15 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
             mMainGrid.ClearSelection();
             mCustomGrid.ClearSelection();
 
-            Autodesk.Windows.TaskDialog td2 = null;
+            Autodesk.Windows.TaskDialog auditDialog = null;
             BlockPropertiesTable.AuditError error = errors[0];
             switch (error.Type)
             {
                 case BlockPropertiesTable.AuditErrorType.Unevaluatable:
                     mMainGrid.CurrentCell = mMainGrid[GetColumnIndexFromDisplayIndex(error.ColumnIndex), error.RowIndex];
                     mMainGrid.CurrentCell.Selected = true;
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditCellNotMatchConstant, null);
-                    td2.Show((Form)this);
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditCellNotMatchConstant, null);
+                    auditDialog.Show((Form)this);
                     break;
 
                 case BlockPropertiesTable.AuditErrorType.Duplicate:
@@ -1059,10 +1059,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                     {
                         mMainGrid.Rows[rowIndex].Selected = true;
                     }
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditDunplicateRow, null);
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditDunplicateRow, null);
                     // All duplicate rows are selected. Deselecting the first one before deleting
                     // keeps that occurrence and removes the rest, and it is then reselected.
-                    if (td2.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditDunplicateRow_DeleteRowButon)
+                    if (auditDialog.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditDunplicateRow_DeleteRowButon)
                     {
                         mMainGrid.Rows[error.RowIndices[0]].Selected = false;
                         deleteRowToolStripMenuItem_Click(null, null);
@@ -1072,20 +1072,20 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                     break;
 
                 case BlockPropertiesTable.AuditErrorType.MissingReference:
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditReferenceNotFound, null);
-                    td2.Show((Form)this);
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditReferenceNotFound, null);
+                    auditDialog.Show((Form)this);
                     break;
 
                 case BlockPropertiesTable.AuditErrorType.InvalidCellType:
                     mMainGrid.CurrentCell = mMainGrid[GetColumnIndexFromDisplayIndex(error.ColumnIndex), error.RowIndex];
                     mMainGrid.CurrentCell.Selected = true;
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditEmptyCell, null);
-                    td2.Show((Form)this);
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditEmptyCell, null);
+                    auditDialog.Show((Form)this);
                     break;
 
                 case BlockPropertiesTable.AuditErrorType.NotAllowed:
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditDefinitionNotMatch, null);
-                    if (td2.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditDefinitionNotMatch_AddRowButon)
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditDefinitionNotMatch, null);
+                    if (auditDialog.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditDefinitionNotMatch_AddRowButon)
                     {
                         // A null source makes the insert append a row before the placeholder. Its
                         // editable cells are then filled with each column's default value.
@@ -1112,8 +1112,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                     mMainGrid.CurrentCell.Selected = true;
                     if (mTable.Columns[error.ColumnIndex].Editable)
                     {
-                        td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSet, null);
-                        if (td2.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSet_UpdateValueButon)
+                        auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSet, null);
+                        if (auditDialog.Show((Form)this) == AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSet_UpdateValueButon)
                         {
                             ResultBuffer buf = mTable.Rows[error.RowIndex][error.ColumnIndex];
                             using (IParameter param = mTable.Columns[error.ColumnIndex].Parameter)
@@ -1130,16 +1130,16 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
                     }
                     else
                     {
-                        td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSetAndReadOnly, null);
-                        td2.Show((Form)this);
+                        auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditNotInValueSetAndReadOnly, null);
+                        auditDialog.Show((Form)this);
                     }
                     break;
 
                 case BlockPropertiesTable.AuditErrorType.EvaluationFailed:
                     mMainGrid.CurrentCell = mMainGrid[GetColumnIndexFromDisplayIndex(error.ColumnIndex), error.RowIndex];
                     mMainGrid.CurrentCell.Selected = true;
-                    td2 = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditCellEvalError, null);
-                    td2.Show((Form)this);
+                    auditDialog = Autodesk.Windows.TaskDialog.CreateFromFile(AcadTaskDialogs.Source(), AcadTaskDialogs.AcAuthEnvironBTableAuditCellEvalError, null);
+                    auditDialog.Show((Form)this);
                     break;
             }
         }
