@@ -59,34 +59,34 @@ namespace Autodesk.Aec.UI.Ribbon.Data
             AcWin.RibbonTab currentTab = sender as AcWin.RibbonTab;
             if (currentTab != null)
             {
-                AcWin.RibbonSplitButton splitBtn = currentTab.FindItem(WallSweepSplitBtnId) as AcWin.RibbonSplitButton;
-                if (splitBtn != null)
+                AcWin.RibbonSplitButton sweepSplitBtn = currentTab.FindItem(WallSweepSplitBtnId) as AcWin.RibbonSplitButton;
+                if (sweepSplitBtn != null)
                 {
-                    splitBtn.DropDownOpened += WallSweepSplitBtn_DropDownOpened;
+                    sweepSplitBtn.DropDownOpened += WallSweepSplitBtn_DropDownOpened;
                 }
 
-                AcWin.RibbonSplitButton splitBtn1 = currentTab.FindItem(WallPlanModifierSplitBtnId) as AcWin.RibbonSplitButton;
-                if (splitBtn1 != null)
+                AcWin.RibbonSplitButton planModifierSplitBtn = currentTab.FindItem(WallPlanModifierSplitBtnId) as AcWin.RibbonSplitButton;
+                if (planModifierSplitBtn != null)
                 {
-                    splitBtn1.DropDownOpened += WallPlanModifierSplitBtn_DropDownOpened;
+                    planModifierSplitBtn.DropDownOpened += WallPlanModifierSplitBtn_DropDownOpened;
                 }
 
-                AcWin.RibbonSplitButton splitBtn2 = currentTab.FindItem(WallBodyModifierSplitBtnId) as AcWin.RibbonSplitButton;
-                if (splitBtn2 != null)
+                AcWin.RibbonSplitButton bodyModifierSplitBtn = currentTab.FindItem(WallBodyModifierSplitBtnId) as AcWin.RibbonSplitButton;
+                if (bodyModifierSplitBtn != null)
                 {
-                    splitBtn2.DropDownOpened += WallBodyModifierSplitBtn_DropDownOpened;
+                    bodyModifierSplitBtn.DropDownOpened += WallBodyModifierSplitBtn_DropDownOpened;
                 }
 
-                AcWin.RibbonSplitButton splitBtn3 = currentTab.FindItem(WallInterferenceConditionSplitBtnId) as AcWin.RibbonSplitButton;
-                if (splitBtn3 != null)
+                AcWin.RibbonSplitButton interferenceConditionSplitBtn = currentTab.FindItem(WallInterferenceConditionSplitBtnId) as AcWin.RibbonSplitButton;
+                if (interferenceConditionSplitBtn != null)
                 {
-                    splitBtn3.DropDownOpened += WallInterferenceConditionSplitBtn_DropDownOpened;
+                    interferenceConditionSplitBtn.DropDownOpened += WallInterferenceConditionSplitBtn_DropDownOpened;
                 }
 
-                AcWin.RibbonSplitButton splitBtn4 = currentTab.FindItem(WallCleanUpEIPSplitBtnId) as AcWin.RibbonSplitButton;
-                if (splitBtn4 != null)
+                AcWin.RibbonSplitButton cleanUpEIPSplitBtn = currentTab.FindItem(WallCleanUpEIPSplitBtnId) as AcWin.RibbonSplitButton;
+                if (cleanUpEIPSplitBtn != null)
                 {
-                    splitBtn4.DropDownOpened += WallCleanUpEIPSplitBtn_DropDownOpened;
+                    cleanUpEIPSplitBtn.DropDownOpened += WallCleanUpEIPSplitBtn_DropDownOpened;
                 }
             }
         }
