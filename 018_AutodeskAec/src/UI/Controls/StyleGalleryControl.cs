@@ -92,7 +92,7 @@ namespace Autodesk.Aec.UI.Controls
                  new PropertyMetadata(null));
         public object CurrentStyle
         {
-            get { return (object)GetValue(CurrentStyleProperty); }
+            get { return GetValue(CurrentStyleProperty); }
             set { SetValue(CurrentStyleProperty, value); }
         }
 

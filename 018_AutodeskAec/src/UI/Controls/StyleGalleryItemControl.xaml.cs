@@ -58,7 +58,7 @@ namespace Autodesk.Aec.UI.Controls
         public static readonly DependencyProperty IsListItemProperty =
              DependencyProperty.Register("IsListItem",
                  typeof(bool), typeof(StyleGalleryItemControl),
-                 new PropertyMetadata((bool)false));
+                 new PropertyMetadata(false));
 
         public bool IsListItem
         {
