@@ -72,8 +72,7 @@ namespace Autodesk.Aec.UI.Ribbon
 
             if (value == null) 
             {
-                string varies = StringResourceManager.GetString("strVaries");
-                return varies;
+                return StringResourceManager.GetString("strVaries");
             }
 
             return value;
