@@ -201,8 +201,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
       SaveRows(table, colDescCol, null);
 
       Array lastDup;
-      bool bDups = BlockLookupAction.DuplicateCellsInLookupColumn(table.ToArray(typeof(object)), colDescCol, 0, out lastDup);
-      return bDups;
+      return BlockLookupAction.DuplicateCellsInLookupColumn(table.ToArray(typeof(object)), colDescCol, 0, out lastDup);
     }
 
     private bool HasRanges()
@@ -218,8 +217,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
       SaveRows(table, colDescCol, null);
 
       Array lastRange;
-      bool bRanges = BlockLookupAction.NonSingletonRangeInInputColumns(table.ToArray(typeof(object)), colDescCol, out lastRange);
-      return bRanges;
+      return BlockLookupAction.NonSingletonRangeInInputColumns(table.ToArray(typeof(object)), colDescCol, out lastRange);
     }
 
     private bool HasNullsInLookupColumn(string sColName)
