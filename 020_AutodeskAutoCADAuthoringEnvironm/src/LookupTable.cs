@@ -201,8 +201,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
       SaveRows(table, colDescCol, null);
 
       Array lastDup;
-      bool bDups = BlockLookupAction.DuplicateCellsInLookupColumn(table.ToArray(typeof(object)), colDescCol, 0, out lastDup);
-      return bDups;
+      return BlockLookupAction.DuplicateCellsInLookupColumn(table.ToArray(typeof(object)), colDescCol, 0, out lastDup);
     }
 
     private bool HasRanges()
@@ -218,8 +217,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
       SaveRows(table, colDescCol, null);
 
       Array lastRange;
-      bool bRanges = BlockLookupAction.NonSingletonRangeInInputColumns(table.ToArray(typeof(object)), colDescCol, out lastRange);
-      return bRanges;
+      return BlockLookupAction.NonSingletonRangeInInputColumns(table.ToArray(typeof(object)), colDescCol, out lastRange);
     }
 
     private bool HasNullsInLookupColumn(string sColName)
@@ -917,10 +915,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         mnNextDataRowWeight = 1;
         for (int i = 0; i < Rows.Count; i++)
         {
-          DataRow rows1 = (DataRow)rows[i];
+          DataRow sortedRow = (DataRow)rows[i];
           DataRow dr = Rows[i];
           foreach (DataColumn dc in Columns)
-            dr[dc.ColumnName] = rows1[dc.ColumnName];
+            dr[dc.ColumnName] = sortedRow[dc.ColumnName];
 
           // Weights restart at 1 and go only to Data and New rows, so a table with three data rows
           // ends up weighted 1, 2, 3. The special rows keep their fixed RowWeight constants.

@@ -29,7 +29,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         private string msTempPath;
         private string msUnzipFolder = @"\unzipFiles";
         private string msZipFileName = @"\drawing_transmit.zip";
-        private short msOrgnFileDia;
+        private short mOriginalFileDia;
         private string msSpdFilename = @"\output.spd";
         private string msTranlationExeLoc = @"Dwg2Spd.exe";
         private Action<bool> mCallbackTranslationDone;
@@ -90,7 +90,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
             // Turn off the filedia variable. This will prevent an error message if the user invokes the cloud render option when another eTransmit dialog is open    
 
-            msOrgnFileDia = (short)Application.GetSystemVariable("FILEDIA");
+            mOriginalFileDia = (short)Application.GetSystemVariable("FILEDIA");
             // With FILEDIA at 0 the command takes its arguments from the command line instead of
             // opening a dialog; cleanup restores the saved value.
             Application.SetSystemVariable("FILEDIA", 0);
@@ -161,7 +161,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         private void PackageCreationCleanup()
         {
             mbEtransmitCommandStarted = false;
-            Application.SetSystemVariable("FILEDIA", msOrgnFileDia);
+            Application.SetSystemVariable("FILEDIA", mOriginalFileDia);
             mDoc.CommandEnded -= DrawingPackageCreated;
             mDoc.CommandCancelled -= DrawingPackageCreationCanceled;
             mDoc.CommandFailed -= DrawingPackageCreationFailed;
@@ -292,9 +292,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
                 string sourceFilePath = mDoc.Database.Filename;
                 // Everything after the last backslash; with no backslash the whole path is
                 // returned.
-                string dwgFileName = sourceFilePath.Substring(sourceFilePath.LastIndexOf("\\") + 1);
-
-                return dwgFileName;
+                return sourceFilePath.Substring(sourceFilePath.LastIndexOf("\\") + 1);
             }
         }
 
@@ -304,8 +302,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             {
                 // Points into the extracted package, where eTransmit is expected to place the
                 // drawing under its own name.
-                String dwgFilePath = msTempPath + msUnzipFolder + "\\" + DwgFileName;
-                return dwgFilePath;
+                return msTempPath + msUnzipFolder + "\\" + DwgFileName;
             }
         }
 
@@ -313,8 +310,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         {
             get
             {
-                String spdFilePath = msTempPath + msSpdFilename;
-                return spdFilePath;
+                return msTempPath + msSpdFilename;
             }
         }
 
