@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.Internal.Forms;
 namespace Autodesk.AutoCAD.AcDxPublishUi
 {
 	/// <summary>
-	/// Fix for #28311.  By-Block template specific options.
+	/// By-Block template specific options.
 	/// </summary>
 	public class PublishBlockTemplateOptionsDialog : System.Windows.Forms.Form
 	{

@@ -1249,7 +1249,6 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
         //handle mouse hit test for edit
         private IntPtr HandleMousePick(System.IntPtr lparam)
         {
-            // evi 3156 
             if (m_columns.Count <= 1)
                 return lparam;
 
