@@ -61,7 +61,7 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
 			//
 			// Set up initial values
 			//
-			ExtractFlags flags = (ExtractFlags)(ExtractFlags.kIncludeNestedBlocks | 
+			ExtractFlags flags = (ExtractFlags.kIncludeNestedBlocks | 
 															ExtractFlags.kIncludeBlocksInXRefs);
 
 			// Both options start checked; the settings' current flags are shown only when bInit is
@@ -84,14 +84,14 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
 			item.Text = LocalResources.GetString("IncludeNestedBlocks");
 			// The mask tests this one bit alone. Flags holding only kIncludeBlocksInXRefs leave
 			// this box unchecked.
-			item.Checked = ((int)flags & (int)ExtractFlags.kIncludeNestedBlocks) == (int)ExtractFlags.kIncludeNestedBlocks;
+			item.Checked = (flags & ExtractFlags.kIncludeNestedBlocks) == ExtractFlags.kIncludeNestedBlocks;
 			BlkSettingsListView.Items.Add(item);
 			//
 			// Include blocks nested in externally referenced drawings
 			//
 			System.Windows.Forms.ListViewItem item2 = new System.Windows.Forms.ListViewItem();
 			item2.Text = LocalResources.GetString("IncludeBlocksInXRefs");
-			item2.Checked = ((int)flags & (int)ExtractFlags.kIncludeBlocksInXRefs) == (int)ExtractFlags.kIncludeBlocksInXRefs;
+			item2.Checked = (flags & ExtractFlags.kIncludeBlocksInXRefs) == ExtractFlags.kIncludeBlocksInXRefs;
 			BlkSettingsListView.Items.Add(item2);
 		}
 
