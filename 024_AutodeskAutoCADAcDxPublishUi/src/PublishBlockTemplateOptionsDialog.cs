@@ -78,21 +78,21 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
 			//
 			// Include nested blocks
 			//
-			System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
+			System.Windows.Forms.ListViewItem nestedBlocksItem = new System.Windows.Forms.ListViewItem();
 			// The text doubles as the item's key. The OK handler finds each option by comparing
 			// against this same resource string, so the two must stay identical.
-			item.Text = LocalResources.GetString("IncludeNestedBlocks");
+			nestedBlocksItem.Text = LocalResources.GetString("IncludeNestedBlocks");
 			// The mask tests this one bit alone. Flags holding only kIncludeBlocksInXRefs leave
 			// this box unchecked.
-			item.Checked = (flags & ExtractFlags.kIncludeNestedBlocks) == ExtractFlags.kIncludeNestedBlocks;
-			BlkSettingsListView.Items.Add(item);
+			nestedBlocksItem.Checked = (flags & ExtractFlags.kIncludeNestedBlocks) == ExtractFlags.kIncludeNestedBlocks;
+			BlkSettingsListView.Items.Add(nestedBlocksItem);
 			//
 			// Include blocks nested in externally referenced drawings
 			//
-			System.Windows.Forms.ListViewItem item2 = new System.Windows.Forms.ListViewItem();
-			item2.Text = LocalResources.GetString("IncludeBlocksInXRefs");
-			item2.Checked = (flags & ExtractFlags.kIncludeBlocksInXRefs) == ExtractFlags.kIncludeBlocksInXRefs;
-			BlkSettingsListView.Items.Add(item2);
+			System.Windows.Forms.ListViewItem xrefBlocksItem = new System.Windows.Forms.ListViewItem();
+			xrefBlocksItem.Text = LocalResources.GetString("IncludeBlocksInXRefs");
+			xrefBlocksItem.Checked = (flags & ExtractFlags.kIncludeBlocksInXRefs) == ExtractFlags.kIncludeBlocksInXRefs;
+			BlkSettingsListView.Items.Add(xrefBlocksItem);
 		}
 
 		/// <summary>
