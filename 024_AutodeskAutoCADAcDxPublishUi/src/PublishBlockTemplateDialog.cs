@@ -1302,18 +1302,18 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                 {
                     if ((typeDescriptor.Type == typeof(Autodesk.AutoCAD.DatabaseServices.BlockReference)) && typeDescriptor.IsInUse)
                     {
-                        bool IsBlkReferece = true;
+                        bool IsPlainBlk = true;
                         foreach (Autodesk.AutoCAD.DataExtraction.IDxPropertyDescriptor propDesc in typeDescriptor.Properties)
                         {
                             if (propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.DynamicBlockPropertyDescriptor ||
                                 propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.BlockAttributePropertyDescriptor)
                             {
-                                IsBlkReferece = false;
+                                IsPlainBlk = false;
                                 break;
                             }
                         }
 
-                        if (!(ExcludeBlksInUse && IsBlkReferece))
+                        if (!(ExcludeBlksInUse && IsPlainBlk))
                         {
                             ListViewItem oItem = new ListViewItem(typeDescriptor.DisplayName);
                             if (bScanning && bDxSettingsSaved)
@@ -1397,18 +1397,18 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                 {
                     if (typeDescriptor.Type == typeof(Autodesk.AutoCAD.DatabaseServices.BlockReference))
                     {
-                        bool IsBlkReferece = true;
+                        bool IsPlainBlk = true;
                         foreach (Autodesk.AutoCAD.DataExtraction.IDxPropertyDescriptor propDesc in typeDescriptor.Properties)
                         {
                             if (propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.BlockAttributePropertyDescriptor ||
                                 propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.DynamicBlockPropertyDescriptor)
                             {
-                                IsBlkReferece = false;
+                                IsPlainBlk = false;
                                 break;
                             }
                         }
 
-                        if ((ExcludeBlksInUse && IsBlkReferece))
+                        if ((ExcludeBlksInUse && IsPlainBlk))
                         {
                             continue;
                         }
