@@ -93,7 +93,7 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
         /// Added to ExtractFlags when saving a new template whose options were never set, as the
         /// options dialog's OK adds them, so ScanExtractFlags stays.
         /// </summary>
-        private const ExtractFlags DefaultExtractFlags = (ExtractFlags)5;
+        private const ExtractFlags DefaultExtractFlags = ExtractFlags.kIncludeNestedBlocks | ExtractFlags.kIncludeBlocksInXRefs;
 
         const string HIDC_CURRENT_TMPL_LABEL = "HIDC_CURRENT_TMPL_LABEL";
         const string HIDC_BLK_SRC_GROUP = "HIDC_BLK_SRC_GROUP";
