@@ -383,7 +383,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 if (path.Length > 0)
                 {
                     // minimize the chance of workspace loads thinking app bundle webhelp path is valid, causing a modal msg to appear.
-                    // See DIVC119480, path is saved to registry as CIW-searchpath-0, not as a typical valid path. If product update
+                    // The path is saved to registry as CIW-searchpath-0, not as a typical valid path. If product update
                     // changes the prefix from that to something else, this test wont work.
                     if (!profileMigrator.IsAppBundleSupportPath(path))
                     {

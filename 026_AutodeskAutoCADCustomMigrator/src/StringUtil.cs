@@ -21,7 +21,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
             }
 
             // Locale 1033 gives the same case rules whatever the user's culture.
-            CompareInfo cmpInfo = CompareInfo.GetCompareInfo(1033); // Fixed en-US comparison rather than CurrentCulture - Fix for Locale issue
+            CompareInfo cmpInfo = CompareInfo.GetCompareInfo(1033); // Fixed en-US comparison rather than CurrentCulture
             return (cmpInfo.Compare(s, s.Length - p.Length, p, 0, CompareOptions.IgnoreCase) == 0);
         }
     }
