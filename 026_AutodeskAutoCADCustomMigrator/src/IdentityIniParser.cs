@@ -80,7 +80,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 throw new IdentityIniParser.INIException(IdentityIniParser.IniProblemType.InvalidFileFormat);
             }
                         
-            return registryRootKey.ToString();
+            return registryRootKey;
         }
         #endregion
 

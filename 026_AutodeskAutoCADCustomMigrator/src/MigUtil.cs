@@ -578,8 +578,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 return null;
 
             // Returns the default value of the subtree, or en-US if it is not set.
-            string language = (string)uilanguageRegKey.GetValue(regKeyUILanguage, defaultInstalledLanguage);
-            return language;
+            return (string)uilanguageRegKey.GetValue(regKeyUILanguage, defaultInstalledLanguage);
         }
     }
 }

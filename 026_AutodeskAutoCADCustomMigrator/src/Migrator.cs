@@ -721,8 +721,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
             // that matches the source.
             bool m_bConverted = MatchFileEncoding(encodingSrc, ref encodingDest, destPgpFile);
 
-            StringCollection strColNewCommands = CompareAndAppendNewValues(lowPriorityList, highPriorityList, destPgpFile, encodingDest);
-            return strColNewCommands;
+            return CompareAndAppendNewValues(lowPriorityList, highPriorityList, destPgpFile, encodingDest);
         }
 
         private StringCollection CompareAndAppendNewValues(NameValueCollection oldList, NameValueCollection newList, string newFileName, Encoding encoding)

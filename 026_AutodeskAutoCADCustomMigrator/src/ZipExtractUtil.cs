@@ -113,8 +113,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 {
                     // The extracted file keeps its relative subpath under ExtractDir. Files with
                     // the same relative path overwrite one another.
-                    string destFile = ExtractDir + @"\" + unextractedPath;
-                    return destFile;
+                    return ExtractDir + @"\" + unextractedPath;
                 }
             }
             catch (Exception)
