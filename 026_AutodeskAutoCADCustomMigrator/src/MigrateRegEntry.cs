@@ -355,10 +355,10 @@ namespace Autodesk.AutoCAD.CustomMigrator
 
             // The rule's default may contain %variables%. It is expanded with the product's
             // environment so it can be compared and stored as a real path.
-            string sDet = GetDefaultFromFile(profileMigrator);
-            if ((!string.IsNullOrEmpty(sDet)) && (sDet.Contains("%")))
+            string sDefaultPath = GetDefaultFromFile(profileMigrator);
+            if ((!string.IsNullOrEmpty(sDefaultPath)) && (sDefaultPath.Contains("%")))
             {
-                sDet = this._prodInfo.EnvVars.Expand(sDet);
+                sDefaultPath = this._prodInfo.EnvVars.Expand(sDefaultPath);
             }
 
             bool bPathValueIsMulti = ProfileMigrator.IsMultiPath(this);
@@ -449,7 +449,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                             {
                                 isPathInvalid = true;
                                 logMsg = ProfileMigrator.LocalResources.GetString("LOG_REGISTRY_INVALID_PATH_CHGD");
-                                logMsg = String.Format(logMsg, path, sDet);
+                                logMsg = String.Format(logMsg, path, sDefaultPath);
                             }
                             else if (isNetworkPath)
                             {
@@ -459,14 +459,14 @@ namespace Autodesk.AutoCAD.CustomMigrator
                                 {
                                     isPathInvalid = true;
                                     logMsg = ProfileMigrator.LocalResources.GetString("LOG_REGISTRY_NETWORK_PATH_CHGD");
-                                    logMsg = String.Format(logMsg, path, sDet);
+                                    logMsg = String.Format(logMsg, path, sDefaultPath);
                                 }
                             }
                             else if (drive == null || drive.DriveType != DriveType.Fixed)
                             {
                                 isPathInvalid = true;
                                 logMsg = ProfileMigrator.LocalResources.GetString("LOG_REGISTRY_REMOVABLE_PATH_CHGD");
-                                logMsg = String.Format(logMsg, path, sDet);
+                                logMsg = String.Format(logMsg, path, sDefaultPath);
                             }
                             else if (!Directory.Exists(path))
                             {
@@ -480,23 +480,23 @@ namespace Autodesk.AutoCAD.CustomMigrator
                                 {
                                     isPathInvalid = true;
                                     logMsg = ProfileMigrator.LocalResources.GetString("LOG_REGISTRY_FAILED_CREATING_PATH_CHGD");
-                                    logMsg = String.Format(logMsg, path, sDet);
+                                    logMsg = String.Format(logMsg, path, sDefaultPath);
                                 }
                             }
 
-                            // Every invalid path is replaced by the single default location sDet.
+                            // Every invalid path is replaced by the single default location sDefaultPath.
                             // The default is added at most once, and not at all if an equal path
-                            // (ignoring case) is already in the list. If sDet is empty, the bad
+                            // (ignoring case) is already in the list. If sDefaultPath is empty, the bad
                             // path is simply dropped.
                             if (isPathInvalid)
                             {
-                                if (!string.IsNullOrEmpty(sDet))
+                                if (!string.IsNullOrEmpty(sDefaultPath))
                                 {
                                     if (!bAddedDefault)
                                     {
                                         foreach (string addedPath in newPath)
                                         {
-                                            if (string.Compare(addedPath, sDet, true) == 0)
+                                            if (string.Compare(addedPath, sDefaultPath, true) == 0)
                                             {
                                                 bAddedDefault = true;
                                                 break;
@@ -504,7 +504,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                                         }
                                         if (!bAddedDefault)
                                         {
-                                            newPath.Add(sDet);
+                                            newPath.Add(sDefaultPath);
                                             bAddedDefault = true;
                                         }
                                     }

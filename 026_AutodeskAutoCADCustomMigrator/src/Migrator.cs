@@ -442,8 +442,8 @@ namespace Autodesk.AutoCAD.CustomMigrator
                 // if icon path is either null or empty, use the default icons folder
                 if (String.IsNullOrEmpty(result) && !String.IsNullOrEmpty(productRegRoot))
                 {
-                    string regRoot1 = MigUtil.GetRoamableRootFolder(productRegRoot);
-                    result = Path.Combine(regRoot1, @"support\icons");
+                    string roamableRoot = MigUtil.GetRoamableRootFolder(productRegRoot);
+                    result = Path.Combine(roamableRoot, @"support\icons");
                 }    
             }
             catch (System.Exception)
@@ -719,7 +719,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
 
             // The destination encoding may be changed here so the appended lines use an encoding
             // that matches the source.
-            bool m_bConverted = MatchFileEncoding(encodingSrc, ref encodingDest, destPgpFile);
+            bool bConverted = MatchFileEncoding(encodingSrc, ref encodingDest, destPgpFile);
 
             return CompareAndAppendNewValues(lowPriorityList, highPriorityList, destPgpFile, encodingDest);
         }

@@ -141,9 +141,9 @@ namespace Autodesk.AutoCAD.CustomMigrator
                             {
                                 // Only migrate the files if the current profile reg entry
                                 // equals names defined in the source profile .arg file.
-                                StringCollection sc2 = srcRegEntry.GetFiles(Caller, Caller.ProfileName);
+                                StringCollection srcFiles = srcRegEntry.GetFiles(Caller, Caller.ProfileName);
 
-                                if( sc2.Count > 0 )
+                                if( srcFiles.Count > 0 )
                                 {
                                     RegValuePair sourceValue = null;
 
@@ -152,7 +152,7 @@ namespace Autodesk.AutoCAD.CustomMigrator
                                         MachineRegEntry mre = srcRegEntry as MachineRegEntry;
                                         sourceValue = mre.Values.FindWithName(strValue);
                                     }
-                                    destRegEntry.CopyFiles(Caller, sourceValue, sc2);
+                                    destRegEntry.CopyFiles(Caller, sourceValue, srcFiles);
                                 }
                             }
                             else
