@@ -1,5 +1,4 @@
 using System;
-using Autodesk.AutoCAD.ADMigrator;
 
 namespace Autodesk.AutoCAD.ADMigrator
 {
