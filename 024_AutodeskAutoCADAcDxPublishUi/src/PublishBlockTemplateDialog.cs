@@ -93,7 +93,7 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
         /// Added to ExtractFlags when saving a new template whose options were never set, as the
         /// options dialog's OK adds them, so ScanExtractFlags stays.
         /// </summary>
-        private const ExtractFlags DefaultExtractFlags = (ExtractFlags)5;
+        private const ExtractFlags DefaultExtractFlags = ExtractFlags.kIncludeNestedBlocks | ExtractFlags.kIncludeBlocksInXRefs;
 
         const string HIDC_CURRENT_TMPL_LABEL = "HIDC_CURRENT_TMPL_LABEL";
         const string HIDC_BLK_SRC_GROUP = "HIDC_BLK_SRC_GROUP";
@@ -1302,18 +1302,18 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                 {
                     if ((typeDescriptor.Type == typeof(Autodesk.AutoCAD.DatabaseServices.BlockReference)) && typeDescriptor.IsInUse)
                     {
-                        bool IsBlkReferece = true;
+                        bool IsPlainBlk = true;
                         foreach (Autodesk.AutoCAD.DataExtraction.IDxPropertyDescriptor propDesc in typeDescriptor.Properties)
                         {
                             if (propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.DynamicBlockPropertyDescriptor ||
                                 propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.BlockAttributePropertyDescriptor)
                             {
-                                IsBlkReferece = false;
+                                IsPlainBlk = false;
                                 break;
                             }
                         }
 
-                        if (!(ExcludeBlksInUse && IsBlkReferece))
+                        if (!(ExcludeBlksInUse && IsPlainBlk))
                         {
                             ListViewItem oItem = new ListViewItem(typeDescriptor.DisplayName);
                             if (bScanning && bDxSettingsSaved)
@@ -1397,18 +1397,18 @@ namespace Autodesk.AutoCAD.AcDxPublishUi
                 {
                     if (typeDescriptor.Type == typeof(Autodesk.AutoCAD.DatabaseServices.BlockReference))
                     {
-                        bool IsBlkReferece = true;
+                        bool IsPlainBlk = true;
                         foreach (Autodesk.AutoCAD.DataExtraction.IDxPropertyDescriptor propDesc in typeDescriptor.Properties)
                         {
                             if (propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.BlockAttributePropertyDescriptor ||
                                 propDesc.PropertyDescriptor is Autodesk.AutoCAD.DataExtraction.DynamicBlockPropertyDescriptor)
                             {
-                                IsBlkReferece = false;
+                                IsPlainBlk = false;
                                 break;
                             }
                         }
 
-                        if ((ExcludeBlksInUse && IsBlkReferece))
+                        if ((ExcludeBlksInUse && IsPlainBlk))
                         {
                             continue;
                         }
