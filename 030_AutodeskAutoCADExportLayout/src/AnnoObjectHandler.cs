@@ -272,7 +272,7 @@ namespace Autodesk.AutoCAD.ExportLayout
                 if (ex.ErrorStatus == ErrorStatus.ObjectErased ||
                     ex.ErrorStatus == ErrorStatus.DegenerateGeometry)
                 {
-                    DBObject obj = (DBObject)ent;
+                    DBObject obj = ent;
                     if (obj != null)
                     {
                         string name = obj.GetType().ToString();

@@ -76,12 +76,12 @@ namespace Autodesk.AutoCAD.ExportLayout
       {
         throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput, "Incorrect ingredient type");
       }
-      _ing = (Object)nam;
+      _ing = nam;
       _dataType = typ;
     }
     internal ObjectIngredient(PlotStyleIndependentDescriptor psid)
     {
-      _ing = (Object)psid;
+      _ing = psid;
       _dataType = IngType.PlotStyle;
     }
     /// <summary>
@@ -94,7 +94,7 @@ namespace Autodesk.AutoCAD.ExportLayout
       {
         throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput, "Incorrect ingredient type");
       }
-      _ing = (Object)value;
+      _ing = value;
       _dataType = typ;
     }
 
