@@ -276,13 +276,13 @@ namespace Autodesk.AutoCAD.ExportLayout
                     if (obj != null)
                     {
                         string name = obj.GetType().ToString();
-                        BlockReference ref1 = obj as BlockReference;
-                        if (ref1 != null)
+                        BlockReference blockRef = obj as BlockReference;
+                        if (blockRef != null)
                         {
-                            name = DatabaseUtilities.GetName(ref1);
+                            name = DatabaseUtilities.GetName(blockRef);
                             if (name == null)
                             {
-                                name = ref1.Name;
+                                name = blockRef.Name;
                             }
                             name = obj.GetType().ToString() + " " + name;
                         }

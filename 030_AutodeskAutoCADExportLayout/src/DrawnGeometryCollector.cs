@@ -203,16 +203,16 @@ namespace Autodesk.AutoCAD.ExportLayout
                 // if the regapp for ac exportlayout doesn't exist, create it in the target drawing db.
                 // don't worry about removing at a later time, perhaps we use this as a stamp for this
                 // plug-in's data
-                RegAppTable t1 = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForRead) as RegAppTable;
+                RegAppTable regApps = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForRead) as RegAppTable;
                 // Xdata needs its application name registered in the target before it is attached.
                 // The table is reopened for write only when the name is missing.
-                if (!t1.Has("ACEXPORTLAYOUT"))
+                if (!regApps.Has("ACEXPORTLAYOUT"))
                 {
-                  RegAppTableRecord r1 = new RegAppTableRecord();
-                  r1.Name = "ACEXPORTLAYOUT";
-                  RegAppTable t2 = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForWrite) as RegAppTable;
-                  t2.Add(r1);
-                  t.AddNewlyCreatedDBObject(r1, true);
+                  RegAppTableRecord exportLayoutApp = new RegAppTableRecord();
+                  exportLayoutApp.Name = "ACEXPORTLAYOUT";
+                  RegAppTable regAppsForWrite = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForWrite) as RegAppTable;
+                  regAppsForWrite.Add(exportLayoutApp);
+                  t.AddNewlyCreatedDBObject(exportLayoutApp, true);
                 }
 
                 // construct and set xdata on this entity
@@ -242,13 +242,13 @@ namespace Autodesk.AutoCAD.ExportLayout
                     {
                       TypedValue tv = xbEtor.Current;
                       // each application named in the source xdata must also be registered in the target
-                      if (tv.TypeCode == (int)DxfCode.ExtendedDataRegAppName && !t1.Has((string)tv.Value))
+                      if (tv.TypeCode == (int)DxfCode.ExtendedDataRegAppName && !regApps.Has((string)tv.Value))
                       {
-                        RegAppTableRecord r2 = new RegAppTableRecord();
-                        r2.Name = (string)tv.Value;
-                        RegAppTable t3 = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForWrite) as RegAppTable;
-                        t3.Add(r2);
-                        t.AddNewlyCreatedDBObject(r2, true);
+                        RegAppTableRecord sourceApp = new RegAppTableRecord();
+                        sourceApp.Name = (string)tv.Value;
+                        RegAppTable regAppsForWrite = t.GetObject(_targetDb.RegAppTableId, OpenMode.ForWrite) as RegAppTable;
+                        regAppsForWrite.Add(sourceApp);
+                        t.AddNewlyCreatedDBObject(sourceApp, true);
                       }
                       xb.Add(tv);
                     }
@@ -261,18 +261,18 @@ namespace Autodesk.AutoCAD.ExportLayout
               // current text style.
               if (e is DBText)
               {
-                DBText dbt1 = e as DBText;
-                if (dbt1 != null)
+                DBText dbText = e as DBText;
+                if (dbText != null)
                 {
-                  dbt1.TextStyleId = currTextStyleId;
+                  dbText.TextStyleId = currTextStyleId;
                 }
               }
               else if (e is MText)
               {
-                MText mt1 = e as MText;
-                if (mt1 != null)
+                MText mText = e as MText;
+                if (mText != null)
                 {
-                  mt1.TextStyleId = currTextStyleId;
+                  mText.TextStyleId = currTextStyleId;
                 }
               }
 
