@@ -439,12 +439,12 @@ namespace ConDataGrid
                 {
                     return;
                 }
-                bool flag = false;
+                bool drawModifiedGlyph = false;
                 if (e.RowIndex == -1)
                 {
                     if (this.GridHeaderModified)
                     {
-                        flag = true;
+                        drawModifiedGlyph = true;
                     }
                 }
                 else
@@ -465,10 +465,10 @@ namespace ConDataGrid
                     if (currentRowIndex != e.RowIndex && newRowRowIndex != e.RowIndex &&
                         this.IsRowModified(e.RowIndex))
                     {
-                        flag = true;
+                        drawModifiedGlyph = true;
                     }
                 }
-                if (flag)
+                if (drawModifiedGlyph)
                 {
                     Graphics g = e.Graphics;
                     e.PaintBackground(e.CellBounds, true);
