@@ -141,8 +141,6 @@ namespace Autodesk.AutoCAD.ScaleList
     {
       InitializeComponent();
 
-      System.Resources.ResourceManager RM = new System.Resources.ResourceManager(typeof(ScaleListStrings));
-
       statusLabels[0] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperSingle");
       statusLabels[1] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperPlural");
       statusLabels[2] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperLabel");
@@ -505,8 +503,8 @@ namespace Autodesk.AutoCAD.ScaleList
                   // A same-named scale in the other default list counts as referenced only when
                   // its ratio differs by more than the 1e-6 fuzz. With an identical ratio the name
                   // may be shared.
-                  if (!fuzzyZero((double)mScales[i].mScaleNumList[j] - num) ||
-                          !fuzzyZero((double)mScales[i].mScaleDenomList[j] - denom))
+                  if (!fuzzyZero(mScales[i].mScaleNumList[j] - num) ||
+                          !fuzzyZero(mScales[i].mScaleDenomList[j] - denom))
                   {
                     return true;
                   }
@@ -566,8 +564,8 @@ namespace Autodesk.AutoCAD.ScaleList
             {
               if (String.Compare(mScales[i].mScaleStrList[j], scaleName, true) == 0)
               {
-                if (!fuzzyZero((double)mScales[i].mScaleNumList[j] - num) ||
-                      !fuzzyZero((double)mScales[i].mScaleDenomList[j] - denom))
+                if (!fuzzyZero(mScales[i].mScaleNumList[j] - num) ||
+                      !fuzzyZero(mScales[i].mScaleDenomList[j] - denom))
                 {
                   ret = true;
                   break;
