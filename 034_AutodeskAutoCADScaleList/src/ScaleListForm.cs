@@ -1170,7 +1170,7 @@ namespace Autodesk.AutoCAD.ScaleList
 
     private static void Read()
     {
-      int[] arr = new int[1];
+      int[] count = new int[1];
 
       mScaleStrList.Clear();
       mScaleNumList.Clear();
@@ -1186,13 +1186,13 @@ namespace Autodesk.AutoCAD.ScaleList
           // stored defaults and the reset defaults.
           mScales[i].unitScaleName = ScaleListHelpers.getDefaultScaleList(false, i,
                                 mScales[i].mScaleStrList, mScales[i].mScaleNumList,
-                                mScales[i].mScaleDenomList, arr);
+                                mScales[i].mScaleDenomList, count);
 
           mScales[i].mOldScaleStrList.Clear();
-          for (int j = 0; j < arr[0]; j++)
+          for (int j = 0; j < count[0]; j++)
             mScales[i].mOldScaleStrList.Add(mScales[i].mScaleStrList[j]);
 
-          mScales[i].scaleCount = arr[0];
+          mScales[i].scaleCount = count[0];
           LoadCurrentScales();
           InitReferencedScalesList();
         }
@@ -1201,8 +1201,8 @@ namespace Autodesk.AutoCAD.ScaleList
       }
 
       ScaleListHelpers.loadScaleList(scaleReferencedIds, scaleReferencedCount,
-                      mScaleStrList, mScaleNumList, mScaleDenomList, arr);
-      scaleCount = arr[0];
+                      mScaleStrList, mScaleNumList, mScaleDenomList, count);
+      scaleCount = count[0];
 
       ScaleListHelpers.loadScaleUnitStrings(statusLabels);
     }
@@ -1230,15 +1230,15 @@ namespace Autodesk.AutoCAD.ScaleList
             numList.Add(mScales[i].mScaleNumList[j]);
             denomList.Add(mScales[i].mScaleDenomList[j]);
 
-            int ret;
+            int presetCode;
             // Preset code per default scale: (list index + 1) * 2, plus 1 for the unit scale.
             // Example: list 0 gives 2 or 3, list 1 gives 4 or 5.
-            ret = ((i + 1) << 1);
+            presetCode = ((i + 1) << 1);
             defaultUnitScaleName = mScales[i].unitScaleName;
             if (String.Compare(mScales[i].mScaleStrList[j], defaultUnitScaleName, true) == 0)
-              ret++;
+              presetCode++;
 
-            preSetList.Add(ret);
+            preSetList.Add(presetCode);
 
             jCount++;
           }
@@ -1260,7 +1260,7 @@ namespace Autodesk.AutoCAD.ScaleList
 
     private static void Reset(int measurement)
     {
-      int[] arr = new int[1];
+      int[] count = new int[1];
 
       mScaleStrList.Clear();
       mScaleNumList.Clear();
@@ -1271,16 +1271,16 @@ namespace Autodesk.AutoCAD.ScaleList
         // In default-scale mode the measurement argument is ignored and only the currently shown
         // list (mMeasurement) is reset.
         unitScaleName = ScaleListHelpers.getDefaultScaleList(true, mMeasurement, mScaleStrList,
-                          mScaleNumList, mScaleDenomList, arr);
+                          mScaleNumList, mScaleDenomList, count);
 
-        scaleCount = arr[0];
+        scaleCount = count[0];
         return;
       }
 
 
       ScaleListHelpers.resetScaleList(measurement, mScaleStrList, mScaleNumList,
-                      mScaleDenomList, arr);
-      scaleCount = arr[0];
+                      mScaleDenomList, count);
+      scaleCount = count[0];
 
       // Originals are inserted at the front while entries kept from before stay behind them.
       // restoreData clears and rebuilds this list afterwards.
