@@ -15,7 +15,7 @@ public class AttributeEditor : System.Windows.Forms.Form
     private bool _isFromXRef;
     private System.Windows.Forms.Button buttonCancel;
     private System.Windows.Forms.Button buttonOK;
-    private string _uint;
+    private string _unit;
     private System.Windows.Forms.ComboBox _cb;
     private const string PIPE_SIZE = "Pipe Size";
     private const string PIPE_UNIT = "Pipe Units";
@@ -34,7 +34,7 @@ public class AttributeEditor : System.Windows.Forms.Form
     private System.Windows.Forms.TableLayoutPanel LayerOut;
     private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.Panel panel2;
-    private int _pipeUintRowIndex =-1;
+    private int _pipeUnitRowIndex =-1;
     private int _pipeSizeRowIndex = -1;
 
 
@@ -225,13 +225,13 @@ public class AttributeEditor : System.Windows.Forms.Form
     {
         // Anything other than the imperial string, including no unit property at all, loads sizes
         // in millimetres.
-        Autodesk.AutoCAD.DatabaseServices.Unit u = _uint == LocalResources.IDS_ABC_IMPERIAL ? Autodesk.AutoCAD.DatabaseServices.Unit.Feet : Autodesk.AutoCAD.DatabaseServices.Unit.Millimeters;
+        Autodesk.AutoCAD.DatabaseServices.Unit u = _unit == LocalResources.IDS_ABC_IMPERIAL ? Autodesk.AutoCAD.DatabaseServices.Unit.Feet : Autodesk.AutoCAD.DatabaseServices.Unit.Millimeters;
         switch (key)
         {
             case PIPE_SIZE:
                 return ConnectorUtils.LoadNominalSizes(u);    
             case PIPE_UNIT:
-                return ConnectorUtils.LoadUints();
+                return ConnectorUtils.LoadUnits();
             case END_TYPE:
                 return ConnectorUtils.LoadEndTypes();
             default:
@@ -266,7 +266,7 @@ public class AttributeEditor : System.Windows.Forms.Form
         // it.
         if (properties.ContainsKey(PIPE_UNIT))
         {
-            this._uint = properties[PIPE_UNIT];
+            this._unit = properties[PIPE_UNIT];
         }
 
         System.Collections.Specialized.StringCollection hp = ConnectorUtils.GetHiddenProperties();
@@ -302,7 +302,7 @@ public class AttributeEditor : System.Windows.Forms.Form
                     //Record pipe Unit & Size row index
                     if (kvp.Key == PIPE_UNIT)
                     {
-                        _pipeUintRowIndex = rt;
+                        _pipeUnitRowIndex = rt;
                     }
                     else if (kvp.Key == PIPE_SIZE)
                     {
@@ -435,7 +435,7 @@ public class AttributeEditor : System.Windows.Forms.Form
         _cb = e.Control as System.Windows.Forms.ComboBox;
         // Only the units row gets the handler, because the grid reuses one combo box editing
         // control for every combo cell.
-        if (_cb != null && this._pipeUintRowIndex == this._myDataGridView.CurrentCell.RowIndex)
+        if (_cb != null && this._pipeUnitRowIndex == this._myDataGridView.CurrentCell.RowIndex)
         {
             // Removing before adding keeps exactly one subscription when the same editing control
             // is shown again.
@@ -463,7 +463,7 @@ public class AttributeEditor : System.Windows.Forms.Form
         ComboBox comboBox = sender as ComboBox;
         // The unit is taken from the selected item's value member, so GetBindingSource picks
         // inches only when it equals the imperial string.
-        _uint = (comboBox.SelectedItem as BindingObject).ValueMember.ToString();
+        _unit = (comboBox.SelectedItem as BindingObject).ValueMember.ToString();
 
         IList<BindingObject> lst = GetBindingSource(PIPE_SIZE);
         // Requires a Pipe Size row; the index stays -1 when the block has no such property.

@@ -288,14 +288,14 @@ namespace Autodesk.Interop.ConnectionPoint
         {
             List<BindingObject> lstSizes = new List<BindingObject>();
 
-            string path1 = AppDomain.CurrentDomain.BaseDirectory;
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             // The file is looked up in a folder named after the current UI culture under the
             // application base directory, for example BaseDirectory\en-US\<FileName>.xml; a
             // missing file makes Load throw.
-            string path2 = System.IO.Path.Combine(path1, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
+            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
             
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
-            xDoc.Load(path2);
+            xDoc.Load(pickListPath);
             
             // SubFix is static and reset on every call; GetNDFormatValue reads it, so display
             // names built after a later call with another unit get that unit's suffix.
@@ -335,23 +335,23 @@ namespace Autodesk.Interop.ConnectionPoint
             return lstSizes;
         }
 
-        public static List<BindingObject> LoadUints()
+        public static List<BindingObject> LoadUnits()
         {
-            List<BindingObject> lstUints = new List<BindingObject>();
-            lstUints.Add(new BindingObject() { DisplayMember = LocalResources.IDS_ABC_IMPERIAL, ValueMember = LocalResources.IDS_ABC_IMPERIAL });
-            lstUints.Add(new BindingObject() { DisplayMember = LocalResources.IDS_ABC_METRIC, ValueMember = LocalResources.IDS_ABC_METRIC });
-            return lstUints;
+            List<BindingObject> lstUnits = new List<BindingObject>();
+            lstUnits.Add(new BindingObject() { DisplayMember = LocalResources.IDS_ABC_IMPERIAL, ValueMember = LocalResources.IDS_ABC_IMPERIAL });
+            lstUnits.Add(new BindingObject() { DisplayMember = LocalResources.IDS_ABC_METRIC, ValueMember = LocalResources.IDS_ABC_METRIC });
+            return lstUnits;
         }
 
         public static List<BindingObject> LoadEndTypes()
         {
             List<BindingObject> lstEndTypes = new List<BindingObject>();
 
-            string path1 = AppDomain.CurrentDomain.BaseDirectory;
-            string path2 = System.IO.Path.Combine(path1, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
 
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
-            xDoc.Load(path2);
+            xDoc.Load(pickListPath);
             
             {
                 string xPath = "//ConnectionPoint/PickListValues/EndTypes/EndType";
