@@ -292,7 +292,7 @@ namespace Autodesk.Interop.ConnectionPoint
             // The file is looked up in a folder named after the current UI culture under the
             // application base directory, for example BaseDirectory\en-US\<FileName>.xml; a
             // missing file makes Load throw.
-            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
+            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, string.Format("{0}.xml", ConnectionPointManager.FileName));
             
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
             xDoc.Load(pickListPath);
@@ -348,7 +348,7 @@ namespace Autodesk.Interop.ConnectionPoint
             List<BindingObject> lstEndTypes = new List<BindingObject>();
 
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToString(), string.Format("{0}.xml", ConnectionPointManager.FileName));
+            string pickListPath = System.IO.Path.Combine(baseDirectory, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, string.Format("{0}.xml", ConnectionPointManager.FileName));
 
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
             xDoc.Load(pickListPath);
