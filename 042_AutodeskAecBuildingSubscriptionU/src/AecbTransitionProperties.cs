@@ -60,9 +60,9 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
         /// local Y (perp), OffsetLength the local X (along the duct) and OffsetHeight the local Z
         /// (normal).
         /// </summary>
-        double m_offsetX = 0;
-        double m_offsetZ = 0;
-        double m_offsetY = 0;
+        double m_offsetWidth = 0;
+        double m_offsetHeight = 0;
+        double m_offsetLength = 0;
 
         ObjectId m_startId;
 
@@ -265,7 +265,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
         {
             get
             {
-                return m_offsetX;
+                return m_offsetWidth;
             }
         }
 
@@ -273,7 +273,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
         {
             get
             {
-                return m_offsetY;
+                return m_offsetLength;
             }
         }
 
@@ -281,7 +281,7 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
         {
             get
             {
-                return m_offsetZ;
+                return m_offsetHeight;
             }
         }
 
@@ -783,9 +783,9 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
             Point3d pt = m_endPoint;
             pt = pt.TransformBy(matrixAlign);
 
-            m_offsetX = pt.Y;
-            m_offsetZ = pt.Z;
-            m_offsetY = pt.X;
+            m_offsetWidth = pt.Y;
+            m_offsetHeight = pt.Z;
+            m_offsetLength = pt.X;
 
         }
 
