@@ -480,36 +480,36 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
                         partLookup.GetShape((uint)ShapePosition.kEnd) == m_startShape &&
                         partLookup.GetShape((uint)ShapePosition.kStart) == m_endShape)
                     {
-                        ObjectId temp1;
-                        BuiltInShape temp2;
-                        ConnectionType temp3;
-                        Point3d temp4;
-                        int tempMember;
-                        Member temp5;
+                        ObjectId tempId;
+                        BuiltInShape tempShape;
+                        ConnectionType tempConnectionType;
+                        Point3d tempPoint;
+                        int tempNode;
+                        Member tempMember;
 
-                        temp1 = m_startId;
+                        tempId = m_startId;
                         m_startId = m_endId;
-                        m_endId = temp1;
+                        m_endId = tempId;
 
-                        temp2 = m_startShape;
+                        tempShape = m_startShape;
                         m_startShape = m_endShape;
-                        m_endShape = temp2;
+                        m_endShape = tempShape;
 
-                        temp3 = m_startConnectionType;
+                        tempConnectionType = m_startConnectionType;
                         m_startConnectionType = m_endConnectionType;
-                        m_endConnectionType = temp3;
+                        m_endConnectionType = tempConnectionType;
 
-                        temp4 = m_startPoint;
+                        tempPoint = m_startPoint;
                         m_startPoint = m_endPoint;
-                        m_endPoint = temp4;
+                        m_endPoint = tempPoint;
 
-                        tempMember = m_startNodeMember;
+                        tempNode = m_startNodeMember;
                         m_startNodeMember = m_endNodeMember;
-                        m_endNodeMember = tempMember;
+                        m_endNodeMember = tempNode;
 
-                        temp5 = member1;
+                        tempMember = member1;
                         member1 = member2;
-                        member2 = temp5;
+                        member2 = tempMember;
                     }
                 }
             }
