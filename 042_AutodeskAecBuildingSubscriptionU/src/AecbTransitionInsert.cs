@@ -154,9 +154,9 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
                             UnitType defDistUnitType = new UnitType(BuiltInUnit.Millimeter, 1);
                             UnitVariable defDistUnitVar = new UnitVariable(dMinTapLength, defDistUnitType, 1);
 
-                            UnitType rqd10k = new UnitType(unit, 1);
-                            UnitVariable distUnitVar = UnitVariable.Convert(defDistUnitVar, rqd10k);
-                            dMinTapLength = distUnitVar.Value;
+                            UnitType targetUnitType = new UnitType(unit, 1);
+                            UnitVariable targetUnitVar = UnitVariable.Convert(defDistUnitVar, targetUnitType);
+                            dMinTapLength = targetUnitVar.Value;
                         }
                         else
                         {
@@ -164,9 +164,9 @@ namespace Autodesk.Aec.Building.SubscriptionUtilities.AecbDuctTransitionUtility
                             UnitType defDistUnitType = new UnitType(BuiltInUnit.Inch, 1);
                             UnitVariable defDistUnitVar = new UnitVariable(dMinTapLength, defDistUnitType, 1);
 
-                            UnitType rqd10kdUnitType = new UnitType(unit, 1);
-                            UnitVariable rqd10kdUnitVar = UnitVariable.Convert(defDistUnitVar, rqd10kdUnitType);
-                            dMinTapLength = rqd10kdUnitVar.Value;
+                            UnitType targetUnitType = new UnitType(unit, 1);
+                            UnitVariable targetUnitVar = UnitVariable.Convert(defDistUnitVar, targetUnitType);
+                            dMinTapLength = targetUnitVar.Value;
                         }
                     }
                 }
