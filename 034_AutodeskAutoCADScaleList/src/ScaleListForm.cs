@@ -141,8 +141,6 @@ namespace Autodesk.AutoCAD.ScaleList
     {
       InitializeComponent();
 
-      System.Resources.ResourceManager RM = new System.Resources.ResourceManager(typeof(ScaleListStrings));
-
       statusLabels[0] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperSingle");
       statusLabels[1] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperPlural");
       statusLabels[2] = ResourceUtil.GetString(typeof(ScaleListStrings), "$this.statusPaperLabel");
@@ -505,8 +503,8 @@ namespace Autodesk.AutoCAD.ScaleList
                   // A same-named scale in the other default list counts as referenced only when
                   // its ratio differs by more than the 1e-6 fuzz. With an identical ratio the name
                   // may be shared.
-                  if (!fuzzyZero((double)mScales[i].mScaleNumList[j] - num) ||
-                          !fuzzyZero((double)mScales[i].mScaleDenomList[j] - denom))
+                  if (!fuzzyZero(mScales[i].mScaleNumList[j] - num) ||
+                          !fuzzyZero(mScales[i].mScaleDenomList[j] - denom))
                   {
                     return true;
                   }
@@ -566,8 +564,8 @@ namespace Autodesk.AutoCAD.ScaleList
             {
               if (String.Compare(mScales[i].mScaleStrList[j], scaleName, true) == 0)
               {
-                if (!fuzzyZero((double)mScales[i].mScaleNumList[j] - num) ||
-                      !fuzzyZero((double)mScales[i].mScaleDenomList[j] - denom))
+                if (!fuzzyZero(mScales[i].mScaleNumList[j] - num) ||
+                      !fuzzyZero(mScales[i].mScaleDenomList[j] - denom))
                 {
                   ret = true;
                   break;
@@ -1172,7 +1170,7 @@ namespace Autodesk.AutoCAD.ScaleList
 
     private static void Read()
     {
-      int[] arr = new int[1];
+      int[] count = new int[1];
 
       mScaleStrList.Clear();
       mScaleNumList.Clear();
@@ -1188,13 +1186,13 @@ namespace Autodesk.AutoCAD.ScaleList
           // stored defaults and the reset defaults.
           mScales[i].unitScaleName = ScaleListHelpers.getDefaultScaleList(false, i,
                                 mScales[i].mScaleStrList, mScales[i].mScaleNumList,
-                                mScales[i].mScaleDenomList, arr);
+                                mScales[i].mScaleDenomList, count);
 
           mScales[i].mOldScaleStrList.Clear();
-          for (int j = 0; j < arr[0]; j++)
+          for (int j = 0; j < count[0]; j++)
             mScales[i].mOldScaleStrList.Add(mScales[i].mScaleStrList[j]);
 
-          mScales[i].scaleCount = arr[0];
+          mScales[i].scaleCount = count[0];
           LoadCurrentScales();
           InitReferencedScalesList();
         }
@@ -1203,8 +1201,8 @@ namespace Autodesk.AutoCAD.ScaleList
       }
 
       ScaleListHelpers.loadScaleList(scaleReferencedIds, scaleReferencedCount,
-                      mScaleStrList, mScaleNumList, mScaleDenomList, arr);
-      scaleCount = arr[0];
+                      mScaleStrList, mScaleNumList, mScaleDenomList, count);
+      scaleCount = count[0];
 
       ScaleListHelpers.loadScaleUnitStrings(statusLabels);
     }
@@ -1232,15 +1230,15 @@ namespace Autodesk.AutoCAD.ScaleList
             numList.Add(mScales[i].mScaleNumList[j]);
             denomList.Add(mScales[i].mScaleDenomList[j]);
 
-            int ret;
+            int presetCode;
             // Preset code per default scale: (list index + 1) * 2, plus 1 for the unit scale.
             // Example: list 0 gives 2 or 3, list 1 gives 4 or 5.
-            ret = ((i + 1) << 1);
+            presetCode = ((i + 1) << 1);
             defaultUnitScaleName = mScales[i].unitScaleName;
             if (String.Compare(mScales[i].mScaleStrList[j], defaultUnitScaleName, true) == 0)
-              ret++;
+              presetCode++;
 
-            preSetList.Add(ret);
+            preSetList.Add(presetCode);
 
             jCount++;
           }
@@ -1262,7 +1260,7 @@ namespace Autodesk.AutoCAD.ScaleList
 
     private static void Reset(int measurement)
     {
-      int[] arr = new int[1];
+      int[] count = new int[1];
 
       mScaleStrList.Clear();
       mScaleNumList.Clear();
@@ -1273,16 +1271,16 @@ namespace Autodesk.AutoCAD.ScaleList
         // In default-scale mode the measurement argument is ignored and only the currently shown
         // list (mMeasurement) is reset.
         unitScaleName = ScaleListHelpers.getDefaultScaleList(true, mMeasurement, mScaleStrList,
-                          mScaleNumList, mScaleDenomList, arr);
+                          mScaleNumList, mScaleDenomList, count);
 
-        scaleCount = arr[0];
+        scaleCount = count[0];
         return;
       }
 
 
       ScaleListHelpers.resetScaleList(measurement, mScaleStrList, mScaleNumList,
-                      mScaleDenomList, arr);
-      scaleCount = arr[0];
+                      mScaleDenomList, count);
+      scaleCount = count[0];
 
       // Originals are inserted at the front while entries kept from before stay behind them.
       // restoreData clears and rebuilds this list afterwards.
