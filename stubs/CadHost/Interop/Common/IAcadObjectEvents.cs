@@ -7,6 +7,6 @@ namespace Autodesk.AutoCAD.Interop.Common
     [Guid("B671685D-0E31-484B-91E6-1E573C49BD96")]
     public interface IAcadObjectEvents
     {
-        void Modified(AcadObject A_1);
+        void Modified(AcadObject pObject);
     }
 }
