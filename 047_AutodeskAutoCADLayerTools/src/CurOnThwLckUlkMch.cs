@@ -497,7 +497,7 @@ namespace Autodesk.AutoCAD.LayerTools
                                 {
                                     // Only the first name chosen in the dialog is used; an empty
                                     // collection ends the command without changes.
-                                    psMessage = ( String )coll[0];
+                                    psMessage = coll[0];
                                 }
                                 else
                                 {

@@ -902,9 +902,9 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             // For Entity nesting (2) or None, the picked (possibly nested) entity is used
             // directly.
-            if (((PromptResult) ss).Status == PromptStatus.OK)
+            if (ss.Status == PromptStatus.OK)
             {
-                m_ObjId = ((PromptEntityResult) ss).ObjectId;
+                m_ObjId = ss.ObjectId;
                 // With Block nesting (1), the first container of the nested pick replaces the
                 // picked entity, so the block reference's own layer is acted on. Xref and overlay
                 // blocks are excluded, so their nested entity layer is used instead.
@@ -941,14 +941,14 @@ namespace Autodesk.AutoCAD.LayerTools
                 return PromptStatus.OK;
             }
 
-            if (((PromptResult) ss).Status == PromptStatus.Keyword)
+            if (ss.Status == PromptStatus.Keyword)
             {
-                if (((PromptResult) ss).StringResult.CompareTo("Settings") == 0)
+                if (ss.StringResult.CompareTo("Settings") == 0)
                 {
                     if (offSubPromptSetting() == PromptStatus.Cancel)
                         return PromptStatus.Cancel;
                 }
-                else if (((PromptResult) ss).StringResult.CompareTo("Options") == 0)
+                else if (ss.StringResult.CompareTo("Options") == 0)
                 {
                     if (m_command == LayerCommand.LAYVPI)
                     {
@@ -961,7 +961,7 @@ namespace Autodesk.AutoCAD.LayerTools
                             return PromptStatus.Cancel;
                     }
                 }
-                else if (((PromptResult) ss).StringResult.CompareTo("Undo") == 0)
+                else if (ss.StringResult.CompareTo("Undo") == 0)
                 {
                     if (m_command == LayerCommand.LAYVPI)
                         vpiSubPromptUndo();
@@ -969,11 +969,11 @@ namespace Autodesk.AutoCAD.LayerTools
                         offSubPromptUndo();
                 }
             }
-            else if (((PromptResult) ss).Status == PromptStatus.Error)
+            else if (ss.Status == PromptStatus.Error)
             {
                 // A null StringResult means no object was hit; an Error carrying text gets no
                 // message here.
-                if (((PromptResult) ss).StringResult == null)
+                if (ss.StringResult == null)
                     m_ed.WriteMessage("\n" + LocalResources.GetString("IDS_LAYERTOOLS_NOTHING_SELECTED"));
                 m_sset = null;
             }
@@ -985,7 +985,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 m_arrLayerOffList.Clear();
             }
 
-            return ((PromptResult) ss).Status;
+            return ss.Status;
         }
 
         /// <summary>

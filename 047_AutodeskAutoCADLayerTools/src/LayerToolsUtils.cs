@@ -408,7 +408,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 var ed = Application.DocumentManager.MdiActiveDocument.Editor;
 
 
-                PromptStringOptions pso = new PromptStringOptions(LocalResources.GetString("IDS_UTILS_ENTERLAYERNAME") as string);
+                PromptStringOptions pso = new PromptStringOptions(LocalResources.GetString("IDS_UTILS_ENTERLAYERNAME"));
                 pso.AllowSpaces = true;
                 PromptResult pr = ed.GetString(pso);
 
@@ -454,7 +454,7 @@ namespace Autodesk.AutoCAD.LayerTools
                     // it.
                     if (layerNames.Count == 0)
                     {
-                        ed.WriteMessage((LocalResources.GetString("IDS_COPYTOLAYER_NONAMESFOUND") as string) + "\n");
+                        ed.WriteMessage(LocalResources.GetString("IDS_COPYTOLAYER_NONAMESFOUND") + "\n");
                     }
                 }
                 Autodesk.AutoCAD.Internal.CoreUtils.TextScr();
