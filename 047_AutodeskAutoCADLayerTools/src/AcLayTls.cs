@@ -90,7 +90,7 @@ namespace Autodesk.AutoCAD.LayerTools
                         // handles. A later LAYUNISO then cannot reuse them. This only takes effect
                         // if the transaction commits.
                         rootDict.XData = new ResultBuffer(
-                                         new TypedValue(1001, "AcLayerTools")
+                                         new TypedValue((int)DxfCode.ExtendedDataRegAppName, "AcLayerTools")
                                                           );
                         Layout switchToLayout = myT.GetObject(viewBlockId, OpenMode.ForRead) as Layout;
                         // While the block editor is open the layout cannot be switched. The

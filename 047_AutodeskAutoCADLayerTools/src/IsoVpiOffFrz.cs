@@ -483,9 +483,9 @@ namespace Autodesk.AutoCAD.LayerTools
                 // Group code 1001 names the registered application, and the two 1000 strings are
                 // the layout handle and the viewport handle or "0". The application must be
                 // registered (above) before its xdata can be set.
-                dict.XData = new ResultBuffer(new TypedValue(1001, RegAppName),
-                    new TypedValue(1000, dbObj.Handle.ToString()),
-                    new TypedValue(1000, strV));
+                dict.XData = new ResultBuffer(new TypedValue((int)DxfCode.ExtendedDataRegAppName, RegAppName),
+                    new TypedValue((int)DxfCode.ExtendedDataAsciiString, dbObj.Handle.ToString()),
+                    new TypedValue((int)DxfCode.ExtendedDataAsciiString, strV));
                 myT.Commit();
             }
         }
