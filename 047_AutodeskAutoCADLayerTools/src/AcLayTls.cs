@@ -166,7 +166,7 @@ namespace Autodesk.AutoCAD.LayerTools
             // LayerCommand value selects the behaviour.
             CurOnThwLckUlkMch layMch = new CurOnThwLckUlkMch(LayerCommand.LAYON);
             //select entity
-            bool selectRes = layMch.ON_THWEntity();
+            layMch.ON_THWEntity();
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             IsoVpiOffFrz offLayer = new IsoVpiOffFrz(LayerCommand.LAYOFF);
             //select entity
-            bool selectRes = offLayer.OFF_FRZSelecEntity(true);
+            offLayer.OFF_FRZSelecEntity(true);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             CurOnThwLckUlkMch layMch = new CurOnThwLckUlkMch(LayerCommand.LAYCUR);
             //select entity
-            bool selectRes = layMch.CURSelecEntity();
+            layMch.CURSelecEntity();
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Autodesk.AutoCAD.LayerTools
 
             IsoVpiOffFrz offLayer = new IsoVpiOffFrz(LayerCommand.LAYFRZ);
             //select entity
-            bool selectRes = offLayer.OFF_FRZSelecEntity(true);
+            offLayer.OFF_FRZSelecEntity(true);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             CurOnThwLckUlkMch layMch = new CurOnThwLckUlkMch(LayerCommand.LAYTHW);
             //select entity
-            bool selectRes = layMch.ON_THWEntity();
+            layMch.ON_THWEntity();
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace Autodesk.AutoCAD.LayerTools
         public static void LAYLCK()
         {
             CurOnThwLckUlkMch lyLcku = new CurOnThwLckUlkMch(LayerCommand.LAYLCK);
-            bool selectRes = lyLcku.LCK_ULKEntity();
+            lyLcku.LCK_ULKEntity();
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             CurOnThwLckUlkMch lyLcku = new CurOnThwLckUlkMch(LayerCommand.LAYULK);
             //select entity
-            bool selectRes = lyLcku.LCK_ULKEntity();
+            lyLcku.LCK_ULKEntity();
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             CurOnThwLckUlkMch dashLaymch = new CurOnThwLckUlkMch(LayerCommand.LAYMCH);
             //select entity
-            bool selectRes = dashLaymch.MCH_SelectEntity(false);
+            dashLaymch.MCH_SelectEntity(false);
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Autodesk.AutoCAD.LayerTools
 
             LayerDeleteMergeCommand lydel = new LayerDeleteMergeCommand(LayerCommand.LAYDEL);
             //select entity
-            bool selectRes = lydel.DoCommand(false);
+            lydel.DoCommand(false);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 return;
 
             LayerDeleteMergeCommand lymrg = new LayerDeleteMergeCommand(LayerCommand.LAYMRG);
-            bool selectRes = lymrg.DoCommand(false);
+            lymrg.DoCommand(false);
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace Autodesk.AutoCAD.LayerTools
         {
             // As with CHSPACE, constructing CopyToLayerCmd runs the command. true is the only
             // argument passed here.
-            CopyToLayerCmd copylayer = new CopyToLayerCmd(true);
+            new CopyToLayerCmd(true);
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace Autodesk.AutoCAD.LayerTools
                 return;
             }
             // The constructor alone runs the command, so the instance is not used afterwards.
-            ChSpaceCmd data = new ChSpaceCmd();            
+            new ChSpaceCmd();            
         }
 
         /// <summary>
