@@ -20,8 +20,7 @@ namespace RceBrokerUtils
       // removed.
       var bytes = Encoding.Unicode.GetBytes(str);
       var hash = Md5.ComputeHash(bytes);
-      var result = BitConverter.ToString(hash).Replace("-", string.Empty);
-      return result;
+      return BitConverter.ToString(hash).Replace("-", string.Empty);
     }
   }
 }
