@@ -171,9 +171,9 @@ namespace RceBrokerUtils
           var Base = typeof(CommunicationException);
           CommMessages.Add(Base.Name);
 
-          var ext = typeof(CommunicationException).Assembly;
+          var assembly = typeof(CommunicationException).Assembly;
 
-          foreach (var t in ext.GetExportedTypes())
+          foreach (var t in assembly.GetExportedTypes())
           {
             // Constraints
             //
@@ -189,16 +189,16 @@ namespace RceBrokerUtils
 
         private static string NiceStringForCOFE()
         {
-          var e = new StringBuilder();
-          e.Append(Resources.COFE_HEADER);
+          var message = new StringBuilder();
+          message.Append(Resources.COFE_HEADER);
           // Each bullet line is prefixed with "\n\r", and the text ends with the same pair.
-          e.Append("\n\r" + "• " + Resources.COFE_LINE1);
-          e.Append("\n\r" + "• " + Resources.COFE_LINE2);
-          e.Append("\n\r" + "• " + Resources.COFE_LINE3);
+          message.Append("\n\r" + "• " + Resources.COFE_LINE1);
+          message.Append("\n\r" + "• " + Resources.COFE_LINE2);
+          message.Append("\n\r" + "• " + Resources.COFE_LINE3);
 
-          e.Append("\n\r");
+          message.Append("\n\r");
 
-          return e.ToString();
+          return message.ToString();
         }
         
         }
