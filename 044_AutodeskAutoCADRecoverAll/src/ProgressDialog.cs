@@ -19,21 +19,21 @@ namespace Autodesk.AutoCAD.RecoverAll
         }
 
         /// <summary>
-        /// i is the 1-based position and j the total. For example, i=3 and j=10 fills the bar to
-        /// 30%. ProgressBar rejects a Value outside 0..j.
+        /// current is the 1-based position and total the count. For example, current=3 and total=10
+        /// fills the bar to 30%. ProgressBar rejects a Value outside 0..total.
         /// </summary>
-        public void UpdateProgress(int i, int j, string str)
+        public void UpdateProgress(int current, int total, string filePath)
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ProgressDialog));
             string sprogressbarMsg = LocalResources.ProgressFormatText;
-            drawingProgress.Text = string.Format(sprogressbarMsg, i, j);
+            drawingProgress.Text = string.Format(sprogressbarMsg, current, total);
             // LastIndexOf returns -1 when there is no backslash, so the whole string is shown.
             // "C:\a\b.dwg" shows as "b.dwg".
-            fileName.Text = str.Substring(str.LastIndexOf("\\") + 1);  // Show only the file name, not the path (since we show only the name of the xref)
+            fileName.Text = filePath.Substring(filePath.LastIndexOf("\\") + 1);  // Show only the file name, not the path (since we show only the name of the xref)
 
             progressBar.Minimum = 0;
-            progressBar.Maximum = j;
-            progressBar.Value = i;
+            progressBar.Maximum = total;
+            progressBar.Value = current;
             this.Show();
             this.Refresh();
             this.BringToFront();

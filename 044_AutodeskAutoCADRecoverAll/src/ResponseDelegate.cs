@@ -5,5 +5,5 @@ namespace Autodesk.AutoCAD.RecoverAll
     /// <summary>
     /// Callback signature taking two integers and a string, returning nothing.
     /// </summary>
-    public delegate void ResponseDelegate(int i, int j, string str);
+    public delegate void ResponseDelegate(int current, int total, string filePath);
 }
