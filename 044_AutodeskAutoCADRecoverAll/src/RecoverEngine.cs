@@ -242,15 +242,15 @@ namespace Autodesk.AutoCAD.RecoverAll
             for (int i = 0; i < tree.NumNodes; i++)
             {
                 XrefGraphNode node = tree.GetXrefNode(i);
-                ObjectId obj = node.BlockTableRecordId;
-                if (!obj.IsNull)
+                ObjectId recordId = node.BlockTableRecordId;
+                if (!recordId.IsNull)
                 {
                     Autodesk.AutoCAD.DatabaseServices.TransactionManager tm = doc.Database.TransactionManager;
                     using (Transaction trans = tm.StartTransaction())
                     {
                         try
                         {
-                            BlockTableRecord record = (BlockTableRecord)trans.GetObject(obj, OpenMode.ForRead, false);
+                            BlockTableRecord record = (BlockTableRecord)trans.GetObject(recordId, OpenMode.ForRead, false);
                             if (record != null && record.PathName != null && record.PathName.Length > 0)
                             {
                                 string status = null;
