@@ -137,7 +137,7 @@ namespace Autodesk.AutoCAD.RecoverAll
                         reportLog.RecoverInformation = gRecoverEngine;
                         // The report is shown even when the host could not be opened and no
                         // references were searched.
-                        DialogResult nResult = acApp.ShowModalDialog(reportLog);
+                        acApp.ShowModalDialog(reportLog);
                     }
                 }
             }

@@ -24,7 +24,6 @@ namespace Autodesk.AutoCAD.RecoverAll
         /// </summary>
         public void UpdateProgress(int current, int total, string filePath)
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(ProgressDialog));
             string sprogressbarMsg = LocalResources.ProgressFormatText;
             drawingProgress.Text = string.Format(sprogressbarMsg, current, total);
             // LastIndexOf returns -1 when there is no backslash, so the whole string is shown.
