@@ -61,9 +61,8 @@ namespace Autodesk.Aec.Ifc.Interop
 			}
 
 			string fwName = style.AlternateName;
-			FwCableCarrierFittingType fwType = new FwCableCarrierFittingType(fwName, predefinedType);
 
-			return fwType;
+			return new FwCableCarrierFittingType(fwName, predefinedType);
 		}
 	}
 }

@@ -69,8 +69,7 @@ namespace Autodesk.Aec.Ifc.Interop
             }
             // The alternate name is passed through as is, even when empty.
             string alternatename = style.AlternateName;
-            FwDuctFittingType objFwStyle = new FwDuctFittingType(alternatename, val);
-            return objFwStyle;
+            return new FwDuctFittingType(alternatename, val);
         }
         #endregion
     }

@@ -61,8 +61,7 @@ namespace Autodesk.Aec.Ifc.Interop
             }
             // Unlike custom fittings, no fallback to the style name is applied.
             string alternatename = style.AlternateName;
-            FwPipeFittingType objFwStyle = new FwPipeFittingType(alternatename, val);
-            return objFwStyle;
+            return new FwPipeFittingType(alternatename, val);
         }
         #endregion
     }

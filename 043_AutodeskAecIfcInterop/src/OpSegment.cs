@@ -58,8 +58,7 @@ namespace Autodesk.Aec.Ifc.Interop
 
 			Curve curve = mepObj.BaseCurve;
 
-			IList<FwGeometry> geometryItemList = new List<FwGeometry>();
-			geometryItemList = CreateMappedGeometry(mepObj.StartPoint, mepObj.EndPoint, 0, 1);
+			IList<FwGeometry> geometryItemList = CreateMappedGeometry(mepObj.StartPoint, mepObj.EndPoint, 0, 1);
 			if (0 == geometryItemList.Count)
 			{
 				return null;
