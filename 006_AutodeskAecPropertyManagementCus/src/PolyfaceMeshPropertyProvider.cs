@@ -1,86 +1,41 @@
 using System;
-
-using Autodesk.AutoCAD;
-using Autodesk.AutoCAD.Interop;
-using Autodesk.AutoCAD.Interop.Common;
 using Autodesk.AutoCAD.DatabaseServices;
-
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.Aec.PropertyManagement;
 
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 {
-
     /// <summary>
-    /// A custom descriptor implementation that defines the vertices collection 
-    /// for a Polyface Mesh object.
+    /// Provider for polyface meshes, the kind its paired factory registers it for.
     /// </summary>
-    /// <remarks>
-    /// <para>Encapsulates the standard descriptor implementation required for defining
-    /// properites for a PolyfaceMesh object.</para>
-    /// 
-    /// <para>Typically no modifications of this class is required when used for
-    /// defining the property descriptors for a specific database object type.</para>
-    /// </remarks>
-    public abstract class PolyfaceMeshDescriptor : SimplePropertyDescriptor, IPropertyValueProvider
+    public class PolyfaceMeshPropertyProvider : _GSimplePropertyProvider<PolyfaceMeshProperties, PolyFaceMesh>
     {
         /// <summary>
-        /// Encapsulated specific property value retrieval PolyfaceMesh 
+        /// Used by the factory for each object it handles; every argument goes straight to the base
+        /// provider.
         /// </summary>
-        protected abstract Object getValue(PolyFaceMesh acadPolyfaceMesh);
-        /// <summary>
-        /// Default constructor
-        /// </summary>
-        public PolyfaceMeshDescriptor()
+        public PolyfaceMeshPropertyProvider(object obj1, object obj2, IPropertyProvider parentProvider)
+            : base(obj1, obj2, parentProvider)
         {
-            ValueProvider = this;
+            // Constructor of our specific implementation is passed to _GPropertyProviderFactory
+            // created objects
         }
-        #region IPropertyValueProvider support
-        /// <summary>
-        /// Returns the value for the encapsulated property for the AecObject.
-        /// </summary>
-        /// <param name="obj">An Aec PolyfaceMesh Object (e.g. 
-        /// PolyfaceMesh).</param>
-        /// <returns>Returns the value for a given object.</returns>
-        public virtual Object getPropertyValue(Object obj)
-        {
-            // Non-PolyFaceMesh objects give null, so getValue is only called with a PolyFaceMesh.
-            if (!ClassValidator.isDerivedFrom(obj, supportedClassType())) return null;
-            PolyFaceMesh acadPolyfaceMesh = obj as PolyFaceMesh;
-            return getValue(acadPolyfaceMesh);
-        }
-        /// <summary>
-        /// Returns the supported type for the IPropertyValueProvider interface.
-        /// Typically the actual type of the encapsulated AutoCAD PolyfaceMesh class forthis property.
-        /// </summary>
-        /// <returns></returns>
-        public Type supportedClassType()
-        {
-            return typeof(PolyFaceMesh);
-        }
-        #endregion
-    }
 
-    public class PolyfaceMeshProperties : _GSimpleObjectProperties<PolyFaceMesh>
-    {
-        public PolyfaceMeshProperties() { }
-        public PolyfaceMeshProperties(Object obj) : base(obj) { }
-        public PolyfaceMeshProperties(Object obj, IObjectProperties parent) : base(obj, parent) { }
+        /// <summary>
+        /// Parameterless form kept only to satisfy the compiler, as the comment inside says.
+        /// </summary>
+        public PolyfaceMeshPropertyProvider()
+        {
+            // Dummy constructor since compiler was complaining of no
+            // existing default constructor.  Not used.
+        }
 
         protected override string getLocalString()
         {
-            LocalizableString locString = new LocalizableString(LocalizableString.CommonResourceDll.STANDARDS, (int)Constants.IDS_OPM_POLYFACEMESH_NAME);
-            return locString.LocalText;
+            // The resource id is written as a bare 304 here instead of a named constant.
+            LocalizableString ls = new LocalizableString(LocalizableString.CommonResourceDll.AecPropDataMgd, (UInt32)304);
+            return ls.LocalText;
         }
 
-        protected override void addPropertyDescriptors()
-        {
-            // Vertices are enumerated as PolyFaceMeshVertex sub-entities of the mesh.
-            m_properties.Add(new _GEnumVerticesPropertyDescriptor<PolyFaceMesh, PolyFaceMeshVertex>("Vertices", new LocalizableString(StringResourceManager.Vertices)));
-        }
-
-        internal enum Constants : int
-        {
-            IDS_OPM_POLYFACEMESH_NAME = 304,   // PolyfaceMesh
-        }
     }
 }
