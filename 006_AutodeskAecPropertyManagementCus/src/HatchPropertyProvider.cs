@@ -107,7 +107,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         {
             // The provider's name is looked up by resource id in the shared standards resource, so
             // it stays localized even with nothing selected.
-            LocalizableString localizedname = new LocalizableString(LocalizableString.CommonResourceDll.STANDARDS, 295);
+            LocalizableString localizedname = new LocalizableString(LocalizableString.CommonResourceDll.STANDARDS, (int)HatchProperties.Constants.IDS_OPM_HATCH_NAME);
             return localizedname.LocalText;
         }
         #endregion

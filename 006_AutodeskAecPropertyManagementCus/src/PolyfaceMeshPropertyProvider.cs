@@ -32,8 +32,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
         protected override string getLocalString()
         {
-            // The resource id is written as a bare 304 here instead of a named constant.
-            LocalizableString ls = new LocalizableString(LocalizableString.CommonResourceDll.AecPropDataMgd, (UInt32)304);
+            LocalizableString ls = new LocalizableString(LocalizableString.CommonResourceDll.AecPropDataMgd, (UInt32)PolyfaceMeshProperties.Constants.IDS_OPM_POLYFACEMESH_NAME);
             return ls.LocalText;
         }
 

@@ -31,7 +31,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         protected override string getLocalString()
         {
             LocalizableString ls = new LocalizableString(
-                LocalizableString.CommonResourceDll.AutoCAD, 341u);
+                LocalizableString.CommonResourceDll.AutoCAD, (uint)TableProperties.Constants.IDS_OPM_TABLE);
             return ls.LocalText;
         }
     }

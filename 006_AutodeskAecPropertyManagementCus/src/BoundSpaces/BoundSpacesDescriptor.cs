@@ -18,7 +18,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 			Name = "BoundSpaces";
 			// The display name comes from the resource string numbered in Constants, and the
 			// description reuses it.
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecXBaseResourceDll, 21790u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecXBaseResourceDll, (uint)Constants.IDS_AECXBASE_OPM_BOUND_SPACES);
 			DisplayName = localizableString.LocalText;
 			Description = DisplayName;
 			ValueProvider = this;

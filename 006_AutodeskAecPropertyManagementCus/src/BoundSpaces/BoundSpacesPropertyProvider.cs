@@ -54,7 +54,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 
 		protected override string getLocalString()
 		{
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.BaseResourceDll, 13745u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.BaseResourceDll, (uint)BoundSpacesObjectProperties.Constants.AECB_STR_ENTITY);
 			return localizableString.LocalText;
 		}
 

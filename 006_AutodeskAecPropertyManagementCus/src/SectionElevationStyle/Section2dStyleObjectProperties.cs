@@ -41,7 +41,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SectionElevati
 
 		internal static string getLocalizedName()
 		{
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecBaseResourceDll, 13618u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecBaseResourceDll, (uint)Constants.AECB_STR_DISPLAYNAME_AECDB2DSECTION_STYLE);
 			return localizableString.LocalText;
 		}
 	}

@@ -14,7 +14,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 		public EdgesDescriptor()
 		{
 			Name = "Edges";
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecXArchBaseResourceDll, 20639u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecXArchBaseResourceDll, (uint)Constants.IDS_AECXARCHBASE_OPM_EDGES);
 			DisplayName = localizableString.LocalText;
 			Description = DisplayName;
 			ValueProvider = this;

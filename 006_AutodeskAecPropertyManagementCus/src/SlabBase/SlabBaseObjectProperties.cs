@@ -34,11 +34,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 			LocalizableString localizableString = null;
 			if (obj is Autodesk.Aec.Arch.DatabaseServices.RoofSlab)
 			{
-				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14754u);
+				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBROOFSLAB_ROOF_SLAB);
 			}
 			else if (obj is Autodesk.Aec.Arch.DatabaseServices.Slab)
 			{
-				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14758u);
+				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBSLAB_SLAB);
 			}
 			return localizableString?.LocalText;
 		}
@@ -58,7 +58,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 		protected override string getLocalString()
 		{
 			// The generic slab-base name, used when no specific name is set.
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14759u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBSLAB_SLAB_BASE);
 			return localizableString.LocalText;
 		}
 

@@ -31,7 +31,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 
 		protected override string getLocalString()
 		{
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14759u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)SlabBaseObjectProperties.Constants.AECAA_STR_DISPLAYNAME_AECDBSLAB_SLAB_BASE);
 			return localizableString.LocalText;
 		}
 	}
