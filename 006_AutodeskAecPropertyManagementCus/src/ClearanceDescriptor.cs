@@ -38,7 +38,7 @@ public abstract class ClearanceDescriptor : SimplePropertyDescriptor,
 	EditorType = Enum.GetName(
 	    typeof(Autodesk.Aec.UserInterfaceEditorType),
 	    Autodesk.Aec.UserInterfaceEditorType.UIEDITOR_DECORATED_SPIN_BOX);
-	ValueProvider = (IPropertyValueProvider)this;
+	ValueProvider = this;
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    DisplayName = StringResourceManager.GetString("Stair.ExtendLandingsToPreventRisersAndTreadsSittingUnderLandings");
 	    Description = DisplayName;
 
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

@@ -11,7 +11,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
     {
 	public FaceDescriptor()
 	{  
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	protected abstract object getValue(Face acad3DFace);

@@ -16,7 +16,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    Description = DisplayName;
 
 	    CompareType = CompareType.POSITION;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

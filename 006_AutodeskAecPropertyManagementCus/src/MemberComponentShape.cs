@@ -201,7 +201,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                 //GetProfile may throw exception:eBadEntityType if Shape 
                 //is created on newer version of ACA and opened on older version
                 prof = nodeShape.GetProfile(Structural.DatabaseServices.DetailLevel.LowDetail);
-                lowShape = prof as object;
+                lowShape = prof;
             }
             catch (Autodesk.AutoCAD.Runtime.Exception ex)
             {
@@ -223,7 +223,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                             Autodesk.AutoCAD.Geometry.Curve2d newCurve = curve2d.Clone() as Autodesk.AutoCAD.Geometry.Curve2d;
                             curve2dCollection.Add(newCurve);
                         }
-                        lowShape = curve2dCollection as object;
+                        lowShape = curve2dCollection;
                     }
                 }
             }

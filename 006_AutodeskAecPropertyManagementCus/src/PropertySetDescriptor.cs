@@ -71,7 +71,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 					}
 					break;
 			}
-			ValueProvider = (IPropertyValueProvider)this;
+			ValueProvider = this;
 
 			// Pre-fills one empty info per set so add() can assign by index; a slot never filled
 			// keeps Id -1 and reads as null.

@@ -20,7 +20,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    EditorType = Enum.GetName(
 		typeof(Autodesk.Aec.UserInterfaceEditorType),
 		Autodesk.Aec.UserInterfaceEditorType.UIEDITOR_DECORATED_SPIN_BOX);
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

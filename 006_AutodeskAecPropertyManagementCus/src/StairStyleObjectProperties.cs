@@ -15,7 +15,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    Name = "DisplayRiser";
 	    DisplayName = StringResourceManager.GetString("Stair.DisplayRiser");
 	    Description = DisplayName;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -42,7 +42,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    Name = "DisplayTread";
 	    DisplayName = StringResourceManager.GetString("Stair.DisplayTread");
 	    Description = DisplayName;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

@@ -333,7 +333,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             CompareType = PropertyManagement.CompareType.Object;
             UnitType = Autodesk.Aec.BuiltinType.Angle;
             EditorType = System.Enum.GetName(typeof(Autodesk.Aec.UserInterfaceEditorType),
-                (Autodesk.Aec.UserInterfaceEditorType)Autodesk.Aec.UserInterfaceEditorType.AngleEdit);
+                Autodesk.Aec.UserInterfaceEditorType.AngleEdit);
             ValueProvider = this;
         }
 

@@ -20,7 +20,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    DisplayName = StringResourceManager.GetString("Wall.Modifier.MeasureToCenter");
 	    Description = DisplayName;
 
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -46,7 +46,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    DisplayName = StringResourceManager.GetString("Wall.Modifier.EndElevationOffset");
 	    Description = DisplayName;
 
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -72,7 +72,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    DisplayName = StringResourceManager.GetString("Wall.Modifier.StartElevationOffset");
 	    Description = DisplayName;
 
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

@@ -37,7 +37,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    (uint)Constants.IDS_AECXARCHBASE_OPM_BODY_MODIFIERS);
 	    DisplayName = ls.LocalText;
 	    Description = ls.LocalText;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -96,7 +96,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 			(uint)Constants.IDS_AECXARCHBASE_OPM_SWEEP);
 	    DisplayName = ls.LocalText;
 	    Description = ls.LocalText;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -152,7 +152,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 			(uint)Constants.IDS_AECXARCHBASE_OPM_CLEANUP);
 	    DisplayName = localStr.LocalText;
 	    Description = DisplayName;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)

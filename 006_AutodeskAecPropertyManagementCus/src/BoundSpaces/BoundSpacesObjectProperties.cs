@@ -63,7 +63,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new BoundSpacesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new BoundSpacesDescriptor());
 		}
 	}
 }

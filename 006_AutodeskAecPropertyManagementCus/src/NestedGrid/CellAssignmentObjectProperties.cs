@@ -33,8 +33,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new CellAssignmentTypeDescriptor() as IPropertyDescriptor);
-			m_properties.Add(new IndexSpecifierExplicitIndicesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new CellAssignmentTypeDescriptor());
+			m_properties.Add(new IndexSpecifierExplicitIndicesDescriptor());
 		}
 	}
 }

@@ -48,8 +48,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 		protected override void addPropertyDescriptors()
 		{
 			// Both path descriptors share the one cached class descriptor.
-			m_properties.Add(new OverridePrimaryPathDescriptor(CommonClassDescriptor) as IPropertyDescriptor);
-			m_properties.Add(new OverrideSecondaryPathDescriptor(CommonClassDescriptor) as IPropertyDescriptor);
+			m_properties.Add(new OverridePrimaryPathDescriptor(CommonClassDescriptor));
+			m_properties.Add(new OverrideSecondaryPathDescriptor(CommonClassDescriptor));
 		}
 	}
 }

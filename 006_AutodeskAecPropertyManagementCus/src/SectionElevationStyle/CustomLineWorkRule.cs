@@ -104,7 +104,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SectionElevati
 					string format = Autodesk.Aec.PropertyManagement.CustomPropertyProviders.StringResourceManager.GetString("Section2dStyle.StandardComponent.SubdivisionFormat");
 					// Ids 4 to 13 map to subdivision numbers 1 to 10; for example, id 7 gives 7 -
 					// 3 = 4.
-					m_component = string.Format(format, (int)componentId - 3);
+					m_component = string.Format(format, componentId - 3);
 				}
 				else if ((StandardComponent)componentId > StandardComponent.Subdivision10)
 				{

@@ -35,8 +35,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SectionElevati
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new LineWorkRulesDescriptor() as IPropertyDescriptor);
-			m_properties.Add(new UseObjectDisplayPropertiesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new LineWorkRulesDescriptor());
+			m_properties.Add(new UseObjectDisplayPropertiesDescriptor());
 		}
 
 		internal static string getLocalizedName()

@@ -64,7 +64,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new EdgesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new EdgesDescriptor());
 		}
 	}
 }
