@@ -75,9 +75,6 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         /// </summary>
         object getNonAnnotativeScale(BlockReference blockRef)
         {
-            // db is never read in this method.
-            Database db = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase;
-
             Scale3d AcadScale = blockRef.ScaleFactors;
             double sx = AcadScale[0];
             double sy = AcadScale[1];

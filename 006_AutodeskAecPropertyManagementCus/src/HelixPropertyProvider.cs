@@ -76,8 +76,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             if (helix == null) return null;
             // The axis point is the helix base point on its axis, and it is returned as the
             // Position value.
-            Point3d axisPoint = helix.GetAxisPoint();
-            return axisPoint;
+            return helix.GetAxisPoint();
         }
     }
 

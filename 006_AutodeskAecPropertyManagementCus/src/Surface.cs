@@ -137,8 +137,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 // Built from the geometric extents, so a surface whose extents cannot be computed
                 // makes this throw instead of returning null.
-                BoundBox3d bb = new BoundBox3d(localSurface.GeometricExtents.MinPoint, localSurface.GeometricExtents.MaxPoint);
-                return bb;
+                return new BoundBox3d(localSurface.GeometricExtents.MinPoint, localSurface.GeometricExtents.MaxPoint);
             }
 
             return null;

@@ -347,8 +347,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 AutoCADDatabase.Table table = obj as AutoCADDatabase.Table;
                 Vector3d dir = table.Direction;
-                double rotation = dir.AngleOnPlane(new Plane());
-                return rotation;
+                return dir.AngleOnPlane(new Plane());
             }
 
             return null;

@@ -30,8 +30,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.Leader
         /// </summary>
         public override object getPropertyValue(object obj)
         {
-            ArrowheadType value = (ArrowheadType)base.getPropertyValue(obj);
-            return value;
+            return (ArrowheadType)base.getPropertyValue(obj);
         }
 
         enum Constants : int

@@ -32,8 +32,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.Leader
         /// </summary>
         public override object getPropertyValue(object obj)
         {
-            LeaderType value = (LeaderType)base.getPropertyValue(obj);
-            return value;
+            return (LeaderType)base.getPropertyValue(obj);
         }
 
         enum Constants : int
