@@ -105,8 +105,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             if (false == ClassValidator.isDerivedFrom(obj, this.supportedClassType()))
                 return null;
 
-            Polyline polyline2d = obj as Polyline;
-            int numOfVertices = polyline2d.NumberOfVertices;
+            Polyline polyline = obj as Polyline;
+            int numOfVertices = polyline.NumberOfVertices;
             // A polyline with no vertices gives null, not an empty collection.
             if (numOfVertices <= 0)
             {
@@ -119,10 +119,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             // polyline with 3 vertices gives 3 entries.
             for (int n = 0; n < numOfVertices; ++n)
             {
-                vertexList.Add(new PolylineVertex(polyline2d.GetPoint2dAt(n),
-                    polyline2d.GetStartWidthAt(n),
-                    polyline2d.GetEndWidthAt(n),
-                    polyline2d.GetSegmentType(n)));
+                vertexList.Add(new PolylineVertex(polyline.GetPoint2dAt(n),
+                    polyline.GetStartWidthAt(n),
+                    polyline.GetEndWidthAt(n),
+                    polyline.GetSegmentType(n)));
             }
             return vertexList;
         }

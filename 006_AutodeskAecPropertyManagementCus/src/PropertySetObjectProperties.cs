@@ -52,8 +52,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
 				if( parentObj is AutocadObjectProperties )
 				{
-					AutocadObjectProperties aecOP = parentObj as AutocadObjectProperties;
-					m_entityId = aecOP.TargetObjectId;
+					AutocadObjectProperties acadObjProps = parentObj as AutocadObjectProperties;
+					m_entityId = acadObjProps.TargetObjectId;
 				}
 			}
 		}

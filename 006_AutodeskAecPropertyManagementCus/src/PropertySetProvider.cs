@@ -172,7 +172,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
       {
         // Equal descriptors are gathered first and removed after the loop, since removing from
         // propDescs while enumerating it would throw.
-        ArrayList diffProps = new ArrayList(propDescs.Count);
+        ArrayList equalProps = new ArrayList(propDescs.Count);
 
         foreach (PropertySetDescriptor propDesc in propDescs)
         {
@@ -184,11 +184,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
           {
             m_propSetObjProps1.removeProperty(propDesc);
             m_propSetObjProps2.removeProperty(propDesc);
-            diffProps.Add(propDesc);
+            equalProps.Add(propDesc);
           }
         }
 
-        foreach (PropertySetDescriptor propDesc in diffProps)
+        foreach (PropertySetDescriptor propDesc in equalProps)
         {
           propDescs.Remove(propDesc);
         }

@@ -259,13 +259,12 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
       AutoCAD.DatabaseServices.ObjectId objId = AutoCAD.DatabaseServices.ObjectId.Null;
 
       bool isVisible = true;
-      bool createNew = false;
+      bool found = false;
 
       System.Collections.IEnumerator enumerator = propSetIds.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        // createNew actually means an existing descriptor was found.
-        createNew = false;
+        found = false;
 
         objId = (AutoCAD.DatabaseServices.ObjectId)enumerator.Current;
         extractPropertySetInformation(objId, ref strName, ref strDesc, ref isVisible);
@@ -275,12 +274,12 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
           if (descriptor.Name == strName)
           {
             descriptor.add((int)index, objId, objProps.TargetObject, isVisible);
-            createNew = true;           
+            found = true;           
             break;
           }
         }
 
-        if(!createNew)
+        if(!found)
         {
           PropertySetsDescriptor newDescriptor = new PropertySetsDescriptor(strName, strDesc, ObjectCount);
           newDescriptor.add((int)index, objId, objProps.TargetObject, isVisible);
