@@ -42,7 +42,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
          {
             // the result we will return - by default a 'none'
             LocalizableString local = new LocalizableString(LocalizableString.CommonResourceDll.AecBase, (uint)Constants.AECB_STR_NONE);
-            string tmp = local.LocalText;
+            string attachedTo = local.LocalText;
             
             MassElement element = obj as MassElement;
             
@@ -58,13 +58,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             catch(Autodesk.AutoCAD.Runtime.Exception)
             {
                // A failing parent lookup is shown as "none" rather than propagated.
-               return tmp;
+               return attachedTo;
             }
 
             // If it is the model space, we should return a 'none' - which is the default
             if (objId.IsNull)
             {
-               return tmp;
+               return attachedTo;
             }
             else
             {
@@ -78,7 +78,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                   DBObject dbObj = PropertyUtilities.getObject(objId, tm);
 
                   // Handle shown in parentheses, for example "(2A7)".
-                  tmp = "(" + dbObj.Handle.ToString() + ")";
+                  attachedTo = "(" + dbObj.Handle.ToString() + ")";
 
                   PropertyUtilities.commit(trans);
                }
@@ -93,7 +93,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                }
             }
             
-            return tmp;
+            return attachedTo;
          }
          
          // Null for anything that is not a MassElement.

@@ -36,7 +36,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             // the result we will return - by default a 'none'
             LocalizableString local = new LocalizableString(LocalizableString.CommonResourceDll.AecBase,
                                                             (uint)Constants.AECB_STR_NONE);
-            string tmp = local.LocalText;
+            string attachedTo = local.LocalText;
             
             MassGroup massGroup = obj as MassGroup;
             
@@ -51,7 +51,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             // If it is the model space, we should return a 'none' - which is the default
             if (massGroupId.IsNull)
             {
-               return tmp;
+               return attachedTo;
             }
             else
             {
@@ -65,7 +65,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                   DBObject dbObj = PropertyUtilities.getObject(massGroupId, tm);
 
                   // Handle shown in parentheses, for example "(2A7)".
-                  tmp = "(" + dbObj.Handle.ToString() + ")";
+                  attachedTo = "(" + dbObj.Handle.ToString() + ")";
 
                   PropertyUtilities.commit(trans);
                }
@@ -80,7 +80,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                }
             }
             
-            return tmp;
+            return attachedTo;
          }
          
          // Null for anything that is not a MassGroup.

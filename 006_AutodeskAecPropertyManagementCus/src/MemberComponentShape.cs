@@ -54,7 +54,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                 m_nodeShapeName = Autodesk.Aec.PropertyManagement.PropertyUtilities.getStyleName(m_nodeShapeId);
                 // Can return null if the id does not open as a MemberNodeShape; GetLowShape would
                 // then throw on the null before its try block.
-                MemberNodeShape nodeShape = getMemeberNodeShape(m_nodeShapeId);
+                MemberNodeShape nodeShape = getMemberNodeShape(m_nodeShapeId);
                 m_lowProfile = GetLowShape(nodeShape);
                 m_mediumProfile = GetProfile(nodeShape, DetailLevel.MediumDetail);
                 m_highProfile = GetProfile(nodeShape, DetailLevel.HighDetail);
@@ -155,7 +155,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             if (!m_nodeShapeId.IsNull)
             {
                 m_nodeShapeName = Autodesk.Aec.PropertyManagement.PropertyUtilities.getStyleName(m_nodeShapeId);
-                MemberNodeShape nodeShape = getMemeberNodeShape(m_nodeShapeId);
+                MemberNodeShape nodeShape = getMemberNodeShape(m_nodeShapeId);
                 m_lowProfile = GetLowShape(nodeShape);
                 m_mediumProfile = GetProfile(nodeShape, DetailLevel.MediumDetail);
                 m_highProfile = GetProfile(nodeShape, DetailLevel.HighDetail);
@@ -210,10 +210,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                     // The returned profile is of a type we are not aware of.
                     // We will try to work with the curves of the profile.
                     Autodesk.AutoCAD.Geometry.Curve2dCollection curve2dCollection = new Autodesk.AutoCAD.Geometry.Curve2dCollection();
-                    int c = nodeShape.GetCurveCount(Structural.DatabaseServices.DetailLevel.LowDetail);
-                    if (c != 0)
+                    int curveCount = nodeShape.GetCurveCount(Structural.DatabaseServices.DetailLevel.LowDetail);
+                    if (curveCount != 0)
                     {
-                        for (int i = 0; i < c; i++)
+                        for (int i = 0; i < curveCount; i++)
                         {
                             Autodesk.AutoCAD.Geometry.Curve2d curve2d  =
                                 nodeShape.GetCurveAt(Structural.DatabaseServices.DetailLevel.LowDetail, 
@@ -238,7 +238,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         /// The object is read inside a short transaction that is committed or aborted and then
         /// always disposed; the returned shape is used after that transaction has ended.
         /// </summary>
-        private MemberNodeShape getMemeberNodeShape(ObjectId objId)
+        private MemberNodeShape getMemberNodeShape(ObjectId objId)
         {
             MemberNodeShape nodeShape = null;
             if (!objId.IsNull)

@@ -81,8 +81,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                   // collection rather than null.
                   if (!extDictID.IsNull && !extDictID.IsErased)
                   {
-                     DBObject dbT = tm.GetObject(extDictID, OpenMode.ForRead, false, false);
-                     DBDictionary dbDict = (dbT as DBDictionary);
+                     DBObject extDictObj = tm.GetObject(extDictID, OpenMode.ForRead, false, false);
+                     DBDictionary dbDict = (extDictObj as DBDictionary);
 
                      if (null != dbDict)
                      {

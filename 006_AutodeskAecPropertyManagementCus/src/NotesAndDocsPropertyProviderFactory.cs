@@ -65,8 +65,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
          }
          else if (PropertyUtilities.isAecObjectId(obj))
          {
-            Autodesk.Aec.DatabaseServices.ObjectId objId2 = obj as Autodesk.Aec.DatabaseServices.ObjectId;
-            objId = objId2.Id;
+            Autodesk.Aec.DatabaseServices.ObjectId aecObjId = obj as Autodesk.Aec.DatabaseServices.ObjectId;
+            objId = aecObjId.Id;
          }
          else
          {

@@ -48,19 +48,19 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
     {
       int idx = -1;
       
-      object obj2 = obj;
+      object target = obj;
       if (PropertyUtilities.getObjectId(obj) == ObjectId.Null)
       {
-        obj2 = null;
+        target = null;
       }
-      idx = m_objects.IndexOf(obj2);
+      idx = m_objects.IndexOf(target);
 
       if (idx < 0)
       {
         try
         {
           // Convert.ToInt32 of null gives 0, so a null object with no null slot maps to slot 0.
-          idx = System.Convert.ToInt32(obj2);
+          idx = System.Convert.ToInt32(target);
         }
         catch (InvalidCastException)
         {

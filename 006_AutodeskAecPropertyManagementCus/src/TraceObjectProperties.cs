@@ -37,11 +37,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         /// </summary>
         protected override void addPropertyDescriptors()
         {
-            _GGetVerticesPropertyDescriptorShort<Trace> dia =
+            _GGetVerticesPropertyDescriptorShort<Trace> verticesDescriptor =
                 new _GGetVerticesPropertyDescriptorShort<Trace>(
                     "Vertices", new LocalizableString(StringResourceManager.Vertices));
-            dia.MethodGet = "GetPointAt";
-            m_properties.Add(dia);
+            verticesDescriptor.MethodGet = "GetPointAt";
+            m_properties.Add(verticesDescriptor);
         }
     }
 }

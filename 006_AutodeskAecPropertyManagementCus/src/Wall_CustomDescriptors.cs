@@ -56,19 +56,19 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    if (WallCustomGeometryBodyCount <= 0) return null;
 
 	    WallBodyModifierCollection boList = new WallBodyModifierCollection();
-	    System.Collections.IEnumerator l_pEnumeratorFatico = customColl.GetEnumerator();
+	    System.Collections.IEnumerator enumerator = customColl.GetEnumerator();
 
-	    while (l_pEnumeratorFatico.MoveNext() == true)
+	    while (enumerator.MoveNext() == true)
 	    {
-		if (l_pEnumeratorFatico.Current is WallCustomGeometryBody)
+		if (enumerator.Current is WallCustomGeometryBody)
 		{
-		    boList.Add(l_pEnumeratorFatico.Current);
+		    boList.Add(enumerator.Current);
 		}
 	    }
 
 	    // The enumerator and the collection are disposed only after every matching item has been
 	    // copied to the result list.
-	    PropertyUtilities.disposeOfObject(l_pEnumeratorFatico);
+	    PropertyUtilities.disposeOfObject(enumerator);
 	    PropertyUtilities.disposeOfObject(customColl);
 
 	    return boList;
@@ -114,17 +114,17 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    if (cnt <= 0) return null;
 
 	    WallSweepCollection sweeps = new WallSweepCollection();
-	    System.Collections.IEnumerator l_pEnumeratorFatico = customColl.GetEnumerator();
+	    System.Collections.IEnumerator enumerator = customColl.GetEnumerator();
 
-	    while (l_pEnumeratorFatico.MoveNext() == true)
+	    while (enumerator.MoveNext() == true)
 	    {
-		if (l_pEnumeratorFatico.Current is WallCustomGeometrySweep)
+		if (enumerator.Current is WallCustomGeometrySweep)
 		{
-		    sweeps.Add(l_pEnumeratorFatico.Current);
+		    sweeps.Add(enumerator.Current);
 		}
 	    }
 
-	    PropertyUtilities.disposeOfObject(l_pEnumeratorFatico);
+	    PropertyUtilities.disposeOfObject(enumerator);
 	    PropertyUtilities.disposeOfObject(customColl);
 
 	    return sweeps;

@@ -84,9 +84,9 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 			{
 				return null;
 			}
-			Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary source = default(Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary);
-			Autodesk.Aec.DatabaseServices.Utility.GetAutomaticallyBoundSpaces(dbObj, blockRefPath, ref source);
-			return source;
+			Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary boundary = default(Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary);
+			Autodesk.Aec.DatabaseServices.Utility.GetAutomaticallyBoundSpaces(dbObj, blockRefPath, ref boundary);
+			return boundary;
 		}
 
 		protected object getBoundSpacesFromObjectId(Autodesk.Aec.DatabaseServices.ObjectId objId)
@@ -97,18 +97,18 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 			}
 			// Starts at -1 so that a null id or a failed read returns this value rather than a
 			// real boundary setting.
-			Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary source = (Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary)(-1);
+			Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary boundary = (Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary)(-1);
 			if (!objId.Id.IsNull)
 			{
 				Autodesk.AutoCAD.DatabaseServices.TransactionManager idTransactionManager = PropertyUtilities.getTransactionManager(objId.Id);
 				Autodesk.AutoCAD.DatabaseServices.Transaction transaction = PropertyUtilities.startTransaction(idTransactionManager);
-				Autodesk.AutoCAD.DatabaseServices.DBObject dBObject = null;
+				Autodesk.AutoCAD.DatabaseServices.DBObject dbObject = null;
 				try
 				{
-					dBObject = PropertyUtilities.getObject(objId.Id, idTransactionManager);
+					dbObject = PropertyUtilities.getObject(objId.Id, idTransactionManager);
 					// Any exception aborts the transaction and leaves the -1 result. The object
 					// and the transaction are released in every case.
-					source = (Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary)getBoundSpaces(dBObject, objId.BlockRefPath);
+					boundary = (Autodesk.Aec.DatabaseServices.AutomaticSpaceBoundary)getBoundSpaces(dbObject, objId.BlockRefPath);
 					PropertyUtilities.commit(transaction);
 				}
 				catch
@@ -117,11 +117,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 				}
 				finally
 				{
-					PropertyUtilities.disposeOfObject(dBObject);
+					PropertyUtilities.disposeOfObject(dbObject);
 					PropertyUtilities.dispose(transaction);
 				}
 			}
-			return source;
+			return boundary;
 		}
 	}
 }

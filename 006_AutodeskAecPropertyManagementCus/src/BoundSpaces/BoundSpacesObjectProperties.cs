@@ -47,10 +47,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 		{
 			if (base.Parent == null)
 			{
-				string text = getDisplayName(obj);
-				if (text != null)
+				string displayName = getDisplayName(obj);
+				if (displayName != null)
 				{
-					DisplayName = text;
+					DisplayName = displayName;
 				}
 			}
 		}

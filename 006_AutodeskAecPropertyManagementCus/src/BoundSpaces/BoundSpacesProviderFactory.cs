@@ -31,10 +31,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 		{
 			get
 			{
-				ArrayList arrayList = new ArrayList();
-				arrayList.Add(typeof(ObjectId));
-				arrayList.Add(typeof(Autodesk.Aec.DatabaseServices.ObjectId));
-				return arrayList;
+				ArrayList types = new ArrayList();
+				types.Add(typeof(ObjectId));
+				types.Add(typeof(Autodesk.Aec.DatabaseServices.ObjectId));
+				return types;
 			}
 		}
 

@@ -40,13 +40,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.Leader
                         // The object is opened for read with the transaction manager directly; the
                         // two false arguments exclude erased objects and do not force an open on a
                         // locked layer.
-                        object obj2 = mgr.GetObject(id,
+                        object dictObj = mgr.GetObject(id,
                             OpenMode.ForRead,
                             false,
                             false);
 
                         Autodesk.AutoCAD.DatabaseServices.DBDictionary dbDic =
-                            obj2 as Autodesk.AutoCAD.DatabaseServices.DBDictionary;
+                            dictObj as Autodesk.AutoCAD.DatabaseServices.DBDictionary;
 
 			if(null != dbDic)
 			{

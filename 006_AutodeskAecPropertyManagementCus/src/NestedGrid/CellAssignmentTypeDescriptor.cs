@@ -9,9 +9,9 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 		{
 			if (obj is Autodesk.Aec.DatabaseServices.NestedGridCellAssignment)
 			{
-				Autodesk.Aec.DatabaseServices.NestedGridCellAssignment source = obj as Autodesk.Aec.DatabaseServices.NestedGridCellAssignment;
+				Autodesk.Aec.DatabaseServices.NestedGridCellAssignment assignment = obj as Autodesk.Aec.DatabaseServices.NestedGridCellAssignment;
 				// The base receives the specifier, not the assignment itself.
-				return base.getPropertyValue(source.CellSpecifier);
+				return base.getPropertyValue(assignment.CellSpecifier);
 			}
 			return null;
 		}

@@ -19,8 +19,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SectionElevati
 			{
 				return null;
 			}
-			Autodesk.Aec.DatabaseServices.Section2dStyle source = obj as Autodesk.Aec.DatabaseServices.Section2dStyle;
-			return source.UseObjectDisplayProperty;
+			Autodesk.Aec.DatabaseServices.Section2dStyle style = obj as Autodesk.Aec.DatabaseServices.Section2dStyle;
+			return style.UseObjectDisplayProperty;
 		}
 	}
 }
