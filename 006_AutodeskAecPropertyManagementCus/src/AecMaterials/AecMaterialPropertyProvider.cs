@@ -271,8 +271,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AecMaterials
         {
             if (obj2 is DBObject)
             {
-                DBObject id = obj2 as DBObject;
-                return sameObject(obj1, id.ObjectId);
+                DBObject dbObj2 = obj2 as DBObject;
+                return sameObject(obj1, dbObj2.ObjectId);
             }
             else if (obj2 is ObjectId)
             {
@@ -290,8 +290,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AecMaterials
         {
             if (obj1 is DBObject)
             {
-                DBObject id1 = obj1 as DBObject;
-                return (id1.ObjectId == objId2);
+                DBObject dbObj1 = obj1 as DBObject;
+                return (dbObj1.ObjectId == objId2);
             }
             else if (obj1 is ObjectId)
             {
