@@ -333,7 +333,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             CompareType = PropertyManagement.CompareType.Object;
             UnitType = Autodesk.Aec.BuiltinType.Angle;
             EditorType = System.Enum.GetName(typeof(Autodesk.Aec.UserInterfaceEditorType),
-                (Autodesk.Aec.UserInterfaceEditorType)Autodesk.Aec.UserInterfaceEditorType.AngleEdit);
+                Autodesk.Aec.UserInterfaceEditorType.AngleEdit);
             ValueProvider = this;
         }
 
@@ -347,8 +347,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             {
                 AutoCADDatabase.Table table = obj as AutoCADDatabase.Table;
                 Vector3d dir = table.Direction;
-                double rotation = dir.AngleOnPlane(new Plane());
-                return rotation;
+                return dir.AngleOnPlane(new Plane());
             }
 
             return null;

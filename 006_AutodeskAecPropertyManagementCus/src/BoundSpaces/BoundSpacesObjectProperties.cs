@@ -47,23 +47,23 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 		{
 			if (base.Parent == null)
 			{
-				string text = getDisplayName(obj);
-				if (text != null)
+				string displayName = getDisplayName(obj);
+				if (displayName != null)
 				{
-					DisplayName = text;
+					DisplayName = displayName;
 				}
 			}
 		}
 
 		protected override string getLocalString()
 		{
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.BaseResourceDll, 13745u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.BaseResourceDll, (uint)Constants.AECB_STR_ENTITY);
 			return localizableString.LocalText;
 		}
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new BoundSpacesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new BoundSpacesDescriptor());
 		}
 	}
 }

@@ -35,13 +35,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SectionElevati
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new LineWorkRulesDescriptor() as IPropertyDescriptor);
-			m_properties.Add(new UseObjectDisplayPropertiesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new LineWorkRulesDescriptor());
+			m_properties.Add(new UseObjectDisplayPropertiesDescriptor());
 		}
 
 		internal static string getLocalizedName()
 		{
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecBaseResourceDll, 13618u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecBaseResourceDll, (uint)Constants.AECB_STR_DISPLAYNAME_AECDB2DSECTION_STYLE);
 			return localizableString.LocalText;
 		}
 	}

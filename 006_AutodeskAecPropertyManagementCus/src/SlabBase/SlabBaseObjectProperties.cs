@@ -34,11 +34,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 			LocalizableString localizableString = null;
 			if (obj is Autodesk.Aec.Arch.DatabaseServices.RoofSlab)
 			{
-				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14754u);
+				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBROOFSLAB_ROOF_SLAB);
 			}
 			else if (obj is Autodesk.Aec.Arch.DatabaseServices.Slab)
 			{
-				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14758u);
+				localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBSLAB_SLAB);
 			}
 			return localizableString?.LocalText;
 		}
@@ -47,10 +47,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 		{
 			if (base.Parent == null)
 			{
-				string text = getDisplayName(obj);
-				if (text != null)
+				string displayName = getDisplayName(obj);
+				if (displayName != null)
 				{
-					DisplayName = text;
+					DisplayName = displayName;
 				}
 			}
 		}
@@ -58,13 +58,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.SlabBase
 		protected override string getLocalString()
 		{
 			// The generic slab-base name, used when no specific name is set.
-			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, 14759u);
+			LocalizableString localizableString = new LocalizableString(LocalizableString.CommonResourceDll.AecArchBaseResourceDll, (uint)Constants.AECAA_STR_DISPLAYNAME_AECDBSLAB_SLAB_BASE);
 			return localizableString.LocalText;
 		}
 
 		protected override void addPropertyDescriptors()
 		{
-			m_properties.Add(new EdgesDescriptor() as IPropertyDescriptor);
+			m_properties.Add(new EdgesDescriptor());
 		}
 	}
 }

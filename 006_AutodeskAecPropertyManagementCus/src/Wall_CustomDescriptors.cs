@@ -37,7 +37,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    (uint)Constants.IDS_AECXARCHBASE_OPM_BODY_MODIFIERS);
 	    DisplayName = ls.LocalText;
 	    Description = ls.LocalText;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -56,19 +56,19 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    if (WallCustomGeometryBodyCount <= 0) return null;
 
 	    WallBodyModifierCollection boList = new WallBodyModifierCollection();
-	    System.Collections.IEnumerator l_pEnumeratorFatico = customColl.GetEnumerator();
+	    System.Collections.IEnumerator enumerator = customColl.GetEnumerator();
 
-	    while (l_pEnumeratorFatico.MoveNext() == true)
+	    while (enumerator.MoveNext() == true)
 	    {
-		if (l_pEnumeratorFatico.Current is WallCustomGeometryBody)
+		if (enumerator.Current is WallCustomGeometryBody)
 		{
-		    boList.Add(l_pEnumeratorFatico.Current);
+		    boList.Add(enumerator.Current);
 		}
 	    }
 
 	    // The enumerator and the collection are disposed only after every matching item has been
 	    // copied to the result list.
-	    PropertyUtilities.disposeOfObject(l_pEnumeratorFatico);
+	    PropertyUtilities.disposeOfObject(enumerator);
 	    PropertyUtilities.disposeOfObject(customColl);
 
 	    return boList;
@@ -96,7 +96,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 			(uint)Constants.IDS_AECXARCHBASE_OPM_SWEEP);
 	    DisplayName = ls.LocalText;
 	    Description = ls.LocalText;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
@@ -114,17 +114,17 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 	    if (cnt <= 0) return null;
 
 	    WallSweepCollection sweeps = new WallSweepCollection();
-	    System.Collections.IEnumerator l_pEnumeratorFatico = customColl.GetEnumerator();
+	    System.Collections.IEnumerator enumerator = customColl.GetEnumerator();
 
-	    while (l_pEnumeratorFatico.MoveNext() == true)
+	    while (enumerator.MoveNext() == true)
 	    {
-		if (l_pEnumeratorFatico.Current is WallCustomGeometrySweep)
+		if (enumerator.Current is WallCustomGeometrySweep)
 		{
-		    sweeps.Add(l_pEnumeratorFatico.Current);
+		    sweeps.Add(enumerator.Current);
 		}
 	    }
 
-	    PropertyUtilities.disposeOfObject(l_pEnumeratorFatico);
+	    PropertyUtilities.disposeOfObject(enumerator);
 	    PropertyUtilities.disposeOfObject(customColl);
 
 	    return sweeps;
@@ -152,7 +152,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
 			(uint)Constants.IDS_AECXARCHBASE_OPM_CLEANUP);
 	    DisplayName = localStr.LocalText;
 	    Description = DisplayName;
-	    ValueProvider = (IPropertyValueProvider)this;
+	    ValueProvider = this;
 	}
 
 	public virtual object getPropertyValue(object obj)
