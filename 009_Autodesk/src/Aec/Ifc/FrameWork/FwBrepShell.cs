@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Aec.Ifc.Common;
 
-using System;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace Autodesk.Aec.Ifc.FrameWork

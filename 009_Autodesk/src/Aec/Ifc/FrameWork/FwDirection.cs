@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using System;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using Autodesk.Aec.Ifc.Common;
 using System.Runtime.InteropServices;
 
-using System;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>

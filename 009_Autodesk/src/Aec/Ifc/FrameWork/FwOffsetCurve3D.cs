@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.Aec.Ifc.Common;
 
-
-using System;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Autodesk.Aec.Ifc.Common;
 
-using System;
-using System.Collections.Generic;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>

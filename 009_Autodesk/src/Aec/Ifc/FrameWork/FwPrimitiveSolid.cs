@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.Aec.Ifc.Common;
 
-using System;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
 	public abstract class FwSolid : FwGeometry
