@@ -212,7 +212,7 @@ namespace Tests.P009
             Assert.True(value.GetValue(ref b));
             Assert.True(b);
             var ints = new ValueType[1];
-            Assert.True(value.irs(ref ints));
+            Assert.True(value.GetIntegerValues(ref ints));
             Assert.Equal(5, ints[0]);
         }
     }

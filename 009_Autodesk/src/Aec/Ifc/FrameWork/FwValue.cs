@@ -128,7 +128,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// val. Each element is converted to int; a boxed long outside the int range throws
 		/// OverflowException.
 		/// </summary>
-		public bool irs(ref System.ValueType[] val)
+		public bool GetIntegerValues(ref System.ValueType[] val)
 		{
 			if(m_type == FwValue.enumType.kInteger)
 			{
