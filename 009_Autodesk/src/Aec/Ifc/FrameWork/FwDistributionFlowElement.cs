@@ -41,7 +41,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>
 		/// Runs Destroy at most once; repeated Dispose calls skip it through m_alreadyDisposed.
 		/// </summary>
-		private void inz()
+		private void DisposeManaged()
 		{
 			if(!m_alreadyDisposed)
 			{
@@ -88,7 +88,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// child throws.
 				try
 				{
-					inz();
+					DisposeManaged();
 				}
 				finally
 				{

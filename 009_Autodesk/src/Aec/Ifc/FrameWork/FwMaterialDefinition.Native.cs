@@ -24,7 +24,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 	
 		/// <summary>Finalizer path: nothing managed is touched.</summary>
-		private void ijl()
+		private void OnFinalize()
 		{
 		}
 	}

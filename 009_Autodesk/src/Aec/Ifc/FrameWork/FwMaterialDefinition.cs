@@ -128,7 +128,7 @@ public abstract partial class FwMaterialDefinition: IDisposable
     }
     else
     {
-      ijl();
+      OnFinalize();
     }
   }
   public void Dispose()

@@ -145,8 +145,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 DisposeMembers();
                 return;
             }
-            // With a false argument, only iok runs. The managed list is not touched.
-            iok();
+            // With a false argument, only OnFinalize runs. The managed list is not touched.
+            OnFinalize();
         }
 /// <summary>
 /// Dispose

@@ -41,7 +41,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 	
 		/// <summary>Finalizer path: nothing managed is touched.</summary>
-		private void ijn()
+		private void OnFinalize()
 		{
 		}
 	}

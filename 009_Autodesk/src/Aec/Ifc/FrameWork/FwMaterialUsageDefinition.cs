@@ -119,7 +119,7 @@ public abstract partial class FwMaterialUsageDefinition: IDisposable
     }
     else
     {
-      ijn();
+      OnFinalize();
     }
   }
   public void Dispose()

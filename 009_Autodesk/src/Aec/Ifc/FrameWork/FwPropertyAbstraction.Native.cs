@@ -19,7 +19,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>Finalizer path: nothing managed is touched.</summary>
-		private void imw()
+		private void OnFinalize()
 		{
 		}
 	}

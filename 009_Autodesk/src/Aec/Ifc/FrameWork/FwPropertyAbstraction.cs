@@ -155,7 +155,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				return;
 			}
 			
-			imw();
+			OnFinalize();
 		}
 
 		public void Dispose()

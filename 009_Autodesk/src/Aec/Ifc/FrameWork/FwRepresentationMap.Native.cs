@@ -39,7 +39,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>Finalizer path: nothing managed is touched.</summary>
-		private void iio()
+		private void OnFinalize()
 		{
 		}
 	}

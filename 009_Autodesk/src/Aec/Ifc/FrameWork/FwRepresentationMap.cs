@@ -166,7 +166,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.DisposeManaged();
 				return;
 			}
-			this.iio();
+			this.OnFinalize();
 		}
 		/// <summary>
 		/// Finalization is suppressed only after full cleanup, so a throw during disposal leaves
