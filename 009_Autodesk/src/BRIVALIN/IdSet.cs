@@ -16,12 +16,12 @@ namespace BRIVALIN
             // Copying into a null target is a no-op.
             if (target != null)
             {
-                Module1.hgo(target, source);
+                Module1.CopyIdSet(target, source);
             }
         }
         public unsafe static void __dtor(IdSet* target)
         {
-            Module1.hih(target);
+            Module1.DestroyIdSet(target);
         }
     }
 }

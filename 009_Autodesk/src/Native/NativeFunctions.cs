@@ -6,23 +6,23 @@ using System.Runtime.InteropServices;
 internal static unsafe class Module1
 {
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "gmh", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
-    internal static extern void gmh(void* _this, OdDAIObjectId* hId);
+    internal static extern void AttachObject(void* _this, OdDAIObjectId* hId);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "gmg", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool gmg(void* _this);
+    internal static extern bool HasObject(void* _this);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "gmi", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
-    internal static extern void gmi(void* _this);
+    internal static extern void DestroyObject(void* _this);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "delete", ExactSpelling = true)]
     internal static extern void delete(void* pObject, ulong size);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "hgo", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
-    internal static extern void hgo(void* target, void* source);
+    internal static extern void CopyIdSet(void* target, void* source);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "hih", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
-    internal static extern void hih(void* target);
+    internal static extern void DestroyIdSet(void* target);
 
     [DllImport("AecIfcFrameworkCpp.dll", EntryPoint = "GetOdIfcLineNumber", CallingConvention = CallingConvention.ThisCall, ExactSpelling = true)]
     internal static extern ulong GetOdIfcLineNumber(void* _this);

@@ -17,7 +17,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		protected unsafe FwCoordinateOperation(OdDAIObjectId* hOdId)
 		{
 			Initialize();
-			Module1.gmh(m_pOdImp, hOdId);
+			Module1.AttachObject(m_pOdImp, hOdId);
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe internal bool HasOdIfcHandle()
         {
-            bool result = Module1.gmg(m_pOdImp);
+            bool result = Module1.HasObject(m_pOdImp);
             GC.KeepAlive(this);
             return result;
         }
@@ -83,14 +83,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public abstract void Retrieve();
 
         /// <summary>
-        /// The handle is passed to gmi before delete, and the argument 16 is passed through to
+        /// The handle is passed to DestroyObject before delete, and the argument 16 is passed through to
         /// delete as it stands. Subclasses that override this must keep the null check.
         /// </summary>
         virtual unsafe protected void DeleteUnmanaged()
         {
             if (m_pOdImp != null)
             {
-                Module1.gmi(m_pOdImp);
+                Module1.DestroyObject(m_pOdImp);
                 Module1.delete(m_pOdImp, 16ul);
             }
             GC.KeepAlive(this);

@@ -19,7 +19,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			m_alreadyDisposed = false;
 			m_bIsRetrieved = false;
 			Initialize();
-			Module1.gmh(m_pOdImp, hOdId);
+			Module1.AttachObject(m_pOdImp, hOdId);
 			m_stepId = Module1.GetOdIfcLineNumber(m_pOdImp);
 		}
 	}

@@ -94,7 +94,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool HasOdHandle()
         {
-            bool result = Module1.gmg(m_pOdGeometryImp);
+            bool result = Module1.HasObject(m_pOdGeometryImp);
             GC.KeepAlive(this);
             return result;
         }

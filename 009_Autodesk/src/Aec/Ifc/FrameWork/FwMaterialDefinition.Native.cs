@@ -9,7 +9,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			m_alreadyDisposed = false;
 			Initialize();
-			Module1.gmh(m_pOdImp, hOdId);
+			Module1.AttachObject(m_pOdImp, hOdId);
 		}
 
 		/// <summary>

@@ -91,7 +91,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
 		internal unsafe bool HasOdIfcHandle()
 		{
-			bool result_ = Module1.gmg(m_pOdImp);
+			bool result_ = Module1.HasObject(m_pOdImp);
 			// This keeps the object reachable until the native call returns. Otherwise a finalizer
 			// could free m_pOdImp while it is still in use.
 			System.GC.KeepAlive(this);
@@ -110,7 +110,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             // managed list is cleared.
             if ( m_pOdImp != null )
             {
-                Module1.gmi(m_pOdImp);
+                Module1.DestroyObject(m_pOdImp);
                 Module1.delete(m_pOdImp, 16UL);
             }
             GC.KeepAlive(this);

@@ -17,7 +17,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			m_alreadyDisposed = false;
 			m_bIsRetrieved = false;
 			Initialize();
-			Module1.gmh(m_pOdUsageImp, hOdId);
+			Module1.AttachObject(m_pOdUsageImp, hOdId);
 		}
 
 		/// <summary>
@@ -25,7 +25,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		internal unsafe void SetIfcHandle(OdDAIObjectId hId)
 		{
-			Module1.gmh(m_pOdUsageImp, &hId);
+			Module1.AttachObject(m_pOdUsageImp, &hId);
 			GC.KeepAlive(this);
 		}
 

@@ -70,7 +70,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public unsafe bool HasOdHandle()
         {
-            bool hasOdHandle = Module1.gmg(m_pOdImp);
+            bool hasOdHandle = Module1.HasObject(m_pOdImp);
             GC.KeepAlive(this);
             return hasOdHandle;
 
@@ -80,7 +80,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             if (m_pOdImp != null)
             {
-                Module1.gmi(m_pOdImp);
+                Module1.DestroyObject(m_pOdImp);
                 Module1.@delete(m_pOdImp, 16UL);
             }
             GC.KeepAlive(this);

@@ -28,7 +28,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>Reads the representation map from its native entity.</summary>
 		public virtual unsafe void Retrieve()
 		{
-			if (!Module1.gmg(m_odpRepresentationMapImp))
+			if (!Module1.HasObject(m_odpRepresentationMapImp))
 				throw new FwObjectException(2002, new object[] { GetType().Name });
 		}
 

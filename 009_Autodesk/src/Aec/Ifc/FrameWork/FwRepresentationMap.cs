@@ -46,7 +46,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			this.Initialize();
 			// The step id is read only after the handle is attached, since it is looked up through
 			// that handle.
-			Module1.gmh(this.m_odpRepresentationMapImp, hRepmap);
+			Module1.AttachObject(this.m_odpRepresentationMapImp, hRepmap);
 			GC.KeepAlive(this);
 			this.m_stepId = this.GetOdIfcLineNumber();
 		}
@@ -70,7 +70,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public unsafe void SetHandle(OdDAIObjectId* hRoot)
 		{
-			Module1.gmh(this.m_odpRepresentationMapImp, hRoot);
+			Module1.AttachObject(this.m_odpRepresentationMapImp, hRoot);
 			GC.KeepAlive(this);
 		}
 		public FwCoordinate MappingOrigin
@@ -102,7 +102,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool HasOdHandle()
 		{
-			bool result = Module1.gmg(this.m_odpRepresentationMapImp);
+			bool result = Module1.HasObject(this.m_odpRepresentationMapImp);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -141,7 +141,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			if (this.m_odpRepresentationMapImp != null)
 			{
-				Module1.gmi(this.m_odpRepresentationMapImp);
+				Module1.DestroyObject(this.m_odpRepresentationMapImp);
 				Module1.delete((void*)this.m_odpRepresentationMapImp, 16uL);
 			}
 			GC.KeepAlive(this);
