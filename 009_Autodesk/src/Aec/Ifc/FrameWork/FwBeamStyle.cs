@@ -184,9 +184,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// The local cleanup runs first and the base is disposed in finally, so the native object
 		/// is released even if cleanup throws.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -221,9 +221,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// Managed cleanup runs before the base releases its own state, and the finally makes the
 		/// base dispose even if a curve throws.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

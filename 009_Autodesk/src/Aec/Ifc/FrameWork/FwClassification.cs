@@ -206,9 +206,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
             // nothing to do here
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Dispose_implementation();
             }
@@ -224,7 +224,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         public void Dispose()
         {
-            Dispose(A_0: true);
+            Dispose(disposing: true);
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }

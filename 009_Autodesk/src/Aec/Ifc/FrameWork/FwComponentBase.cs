@@ -67,9 +67,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>
 		/// With no finalizer path here, nothing is released unless Dispose is called.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}

@@ -97,9 +97,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
         #endregion
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 dispose();
             }

@@ -89,9 +89,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// This class holds nothing to release, so only the flag is set before the base is
 		/// disposed.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

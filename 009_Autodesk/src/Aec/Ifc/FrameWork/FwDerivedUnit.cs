@@ -145,9 +145,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// Managed members are released only on an explicit Dispose; the finalizer path touches
 		/// native state alone.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}

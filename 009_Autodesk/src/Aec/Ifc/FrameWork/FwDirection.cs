@@ -209,11 +209,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
             }
         }
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Nothing of this class is released, since the ratio vector may be shared with copies;
 			// only the base class releases its handle.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -80,9 +80,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			System.GC.KeepAlive(this);
 		}
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				// The finally guarantees the base releases its native handle even if disposing a
 				// child throws.

@@ -120,9 +120,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// There is no finalizer path. Managed quantities are released only through an explicit
         /// Dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 _dispose();
             }

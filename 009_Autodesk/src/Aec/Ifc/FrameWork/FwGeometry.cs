@@ -597,13 +597,13 @@ public abstract partial class FwGeometry : IDisposable
     }
 
     /// <summary>Virtual Dispose to free the memory resources of the Class.</summary>
-    /// <param name="A_0">True if we will cleanup managed resources.</param>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    /// <param name="disposing">True if we will cleanup managed resources.</param>
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // On the explicit path, both the managed styles and the native object are released. On the
         // finalizer path, managed objects may already be finalized, so only AfterReleaseUnmanaged
         // runs and the styles are left untouched.
-        if (A_0)
+        if (disposing)
         {
             DisposeInternal();
         }

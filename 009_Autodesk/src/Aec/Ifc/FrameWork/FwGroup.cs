@@ -98,10 +98,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// Members are disposed only on explicit dispose. The base dispose always runs, even if a
         /// member throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -57,7 +57,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// Empty because the class owns nothing disposable; an override in a subclass is the only
         /// place cleanup can be added.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
         }
         public void Dispose()

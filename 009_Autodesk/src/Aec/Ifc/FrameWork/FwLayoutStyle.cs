@@ -78,9 +78,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>
 		/// Calling Dispose releases nothing owned by the lists or the assignment.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}

@@ -226,13 +226,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
 /// <summary>
 /// Sub of Dispose().
 /// </summary>
-/// <param name="A_0">Dispose if true, destroy if false.</param>
-		protected override void Dispose([System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+/// <param name="disposing">Dispose if true, destroy if false.</param>
+		protected override void Dispose([System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
 			// On a true argument, the owned members are released before the base is disposed. The
 			// finally block still disposes the base if member disposal throws. On false, only the
 			// base is called and owned members are left alone.
-			if ( A_0 )
+			if ( disposing )
 			{
 				try
 				{

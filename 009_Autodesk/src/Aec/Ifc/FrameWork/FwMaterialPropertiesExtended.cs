@@ -76,10 +76,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
 /// <summary>
 /// Sub of Dispose().
 /// </summary>
-/// <param name="A_0">Dispose if true, destroy if false.</param>
-		protected override void Dispose([System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+/// <param name="disposing">Dispose if true, destroy if false.</param>
+		protected override void Dispose([System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
-			if ( A_0 )
+			if ( disposing )
 			{
 				try
 				{

@@ -139,9 +139,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// calls the base even if that release throws. With false, called from the finalizer, only
         /// the base runs, because owned objects may already have been finalized.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

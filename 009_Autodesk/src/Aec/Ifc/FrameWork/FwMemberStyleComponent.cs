@@ -197,9 +197,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>
 		/// Disposes the profiles and maps before the base releases the material.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

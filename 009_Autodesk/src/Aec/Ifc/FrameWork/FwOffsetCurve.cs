@@ -98,12 +98,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 
 		/// <summary>
-		/// A_0 is true for an explicit Dispose and false from finalization; managed members such as
+		/// disposing is true for an explicit Dispose and false from finalization; managed members such as
 		/// the base curve are released only on the explicit path.
 		/// </summary>
-		protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				try
 				{

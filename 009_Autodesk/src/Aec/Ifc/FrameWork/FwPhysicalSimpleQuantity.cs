@@ -288,9 +288,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
         #endregion
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -102,9 +102,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// On explicit disposal the local cleanup runs first, and the finally makes sure the base
         /// is released even if that cleanup throws. The finalizer path goes to the base only.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -119,9 +119,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// On the finalizer path owned maps are left alone and only the base cleanup runs.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

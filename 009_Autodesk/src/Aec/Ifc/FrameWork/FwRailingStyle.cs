@@ -102,9 +102,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// true: own components, then base in finally. false: base only.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

@@ -159,9 +159,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.m_mappingOrigin = null;
 			}
 		}
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.DisposeManaged();
 				return;

@@ -245,10 +245,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// Derived cleanup runs inside try, so the base is disposed even if a map throws. The
         /// finalizer path skips the maps, which are managed objects.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

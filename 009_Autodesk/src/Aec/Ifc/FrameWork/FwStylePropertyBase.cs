@@ -111,9 +111,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// Only an explicit Dispose deletes the native object; the finalizer path runs just the
 		/// unmanaged finalization.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}

@@ -985,9 +985,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// Unit fields are released only on an explicit dispose, never from a finalizer path.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseUnits();
             }

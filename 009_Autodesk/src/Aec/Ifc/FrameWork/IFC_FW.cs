@@ -351,11 +351,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <returns>
 		/// void - Nothing is returned
 		/// </returns>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Only a true argument releases the vertices. The base is released in both paths, and
 			// in the finally block even if a vertex Dispose throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
