@@ -49,11 +49,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 // Initialize has to run first; otherwise its kUndefined defaults would overwrite
                 // the caller's types set below.
                 Initialize();
-                enumDoorPanelPositionType tmpEnum;
-                enumDoorPanelOperationType tmpOperationType = operationType;
-                m_operationType = tmpOperationType;
-                tmpEnum = positionType;
-                m_positionType = tmpEnum;
+                m_operationType = operationType;
+                m_positionType = positionType;
                 succeeded = true;
             }
             finally

@@ -46,17 +46,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 // Initialize resets every field, so it has to run before the arguments are stored.
                 // Run later, it would replace the frame and panels with null and an empty list.
                 Initialize();
-                IList <FwDoorPanel> tmpDoorPanels;
-                FwFrameDoor tmpfwFrame;
-                enumDoorConstructionType tmpEnum;
-                enumDoorOperationType tmpOperationType = operationType;
-                m_operationType = tmpOperationType;
-                tmpEnum = constructionType;
-                m_constructionType = tmpEnum;
-                tmpfwFrame = frame;
-                m_frame = tmpfwFrame;
-                tmpDoorPanels = panels;
-                m_panels = tmpDoorPanels;
+                m_operationType = operationType;
+                m_constructionType = constructionType;
+                m_frame = frame;
+                m_panels = panels;
                 m_adjustToWallWidth = false;
                 m_bParameterTakesPrecedence = false;
                 m_bSizeable = false;

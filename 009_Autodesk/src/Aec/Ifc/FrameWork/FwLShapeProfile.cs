@@ -125,9 +125,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 double m = Math.Tan(z);
                 double n = Math.Tan(Math.PI / 2 - z);
                 double middle = m_width * m;
-                double tmpsjzc = m_thickness;
-                newX = (tmpsjzc + middle - (m_depth + tmpsjzc * n)) / (m - n);
-                newY = middle - newX * m + tmpsjzc;
+                newX = (m_thickness + middle - (m_depth + m_thickness * n)) / (m - n);
+                newY = middle - newX * m + m_thickness;
             }
             // Each case moves from the previous point, so the case order is also the order of the
             // outline.
