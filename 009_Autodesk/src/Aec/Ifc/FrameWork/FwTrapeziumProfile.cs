@@ -73,9 +73,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			try
 			{
 				Initialize();
-				m_bottomXDim = ((bottomWidth < (double)0) ? (0.0) : bottomWidth);
-				m_topXDim = ((topWidth < (double)0) ? (0.0) : topWidth);
-				m_yDim = ((height < (double)0) ? (0.0) : height);
+				m_bottomXDim = ((bottomWidth < 0) ? (0.0) : bottomWidth);
+				m_topXDim = ((topWidth < 0) ? (0.0) : topWidth);
+				m_yDim = ((height < 0) ? (0.0) : height);
 				// The offset is not clamped, because a negative value shifts the top edge to the
 				// left.
 				m_topXOffset = topXOffset;

@@ -38,7 +38,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			set
 			{
 				// A negative radius is stored as 0, so the outline corner is left sharp.
-				m_filletRadius = ((value < (double)0) ? (0.0) : value);
+				m_filletRadius = ((value < 0) ? (0.0) : value);
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				m_edgeRadius = ((value < (double)0) ? (0.0) : value);
+				m_edgeRadius = ((value < 0) ? (0.0) : value);
 			}
 		}
 
@@ -110,12 +110,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				Initialize();
 				// Negative dimensions are clamped to 0, so the outline is degenerate but never
 				// inverted.
-				m_depth = ((depth < (double)0) ? (0.0) : depth);
-				m_flangeWidth = ((flangeWidth < (double)0) ? (0.0) : flangeWidth);
-				m_webThickness = ((webThickness < (double)0) ? (0.0) : webThickness);
-				m_flangeThickness = ((flangeThickness < (double)0) ? (0.0) : flangeThickness);
-				m_filletRadius = ((filletRadius < (double)0) ? (0.0) : filletRadius);
-				m_edgeRadius = ((edgeRadius < (double)0) ? (0.0) : edgeRadius);
+				m_depth = ((depth < 0) ? (0.0) : depth);
+				m_flangeWidth = ((flangeWidth < 0) ? (0.0) : flangeWidth);
+				m_webThickness = ((webThickness < 0) ? (0.0) : webThickness);
+				m_flangeThickness = ((flangeThickness < 0) ? (0.0) : flangeThickness);
+				m_filletRadius = ((filletRadius < 0) ? (0.0) : filletRadius);
+				m_edgeRadius = ((edgeRadius < 0) ? (0.0) : edgeRadius);
 				flag = true;
 			}
 			finally
