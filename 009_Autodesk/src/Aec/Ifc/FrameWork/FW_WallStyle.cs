@@ -102,7 +102,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				args[0] = "FwWallComponent";
 				// The original FwException is logged first because the new exception does not wrap
 				// it.
-				throw new FwObjectException(2002, args);
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, args);
 			}
 			finally
 			{
@@ -112,7 +112,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				{
 					aobj = new object[1];
 					aobj[0] = "FwWallComponent";
-					Common.AppLogger.LogWarning(Utils.GetMessageFromCode(2005, aobj));
+					Common.AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, aobj));
 				}
 			}
 			GC.KeepAlive(this);

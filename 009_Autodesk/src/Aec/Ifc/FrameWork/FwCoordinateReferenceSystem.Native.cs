@@ -6,7 +6,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public override void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwCoordinateReferenceSystem) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwCoordinateReferenceSystem) });
 		}
 
 		/// <summary>Reads the coordinate reference system from its native entity (once).</summary>

@@ -33,7 +33,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwCurveStyle) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwCurveStyle) });
 		}
 	}
 }

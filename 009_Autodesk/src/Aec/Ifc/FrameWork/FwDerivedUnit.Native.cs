@@ -37,14 +37,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwDerivedUnit) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwDerivedUnit) });
 		}
 
 		/// <summary>Reads the derived unit from its native entity.</summary>
 		public void Retrieve()
 		{
 			if (!HasOdIfcHandle())
-				throw new FwObjectException(2002, new object[] { nameof(FwDerivedUnit) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwDerivedUnit) });
 		}
 
 		public unsafe void GetOdIfcHandle(OdDAIObjectId* handle)

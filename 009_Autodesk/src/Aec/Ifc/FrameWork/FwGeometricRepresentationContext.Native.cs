@@ -6,7 +6,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public override void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwGeometricRepresentationContext) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwGeometricRepresentationContext) });
 		}
 
 		/// <summary>Reads the context from its native entity (once).</summary>

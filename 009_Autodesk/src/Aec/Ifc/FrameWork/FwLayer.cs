@@ -29,7 +29,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public void Retrieve()
 		{
 			if (!HasOdIfcHandle())
-				throw new FwObjectException(2002, new object[] { nameof(FwLayer) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwLayer) });
 		}
 
 		public unsafe void Dispose()

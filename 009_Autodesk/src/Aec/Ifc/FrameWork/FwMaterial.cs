@@ -41,7 +41,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public void Retrieve()
 		{
 			if (!HasOdIfcHandle())
-				throw new FwObjectException(2002, new object[] { nameof(FwMaterial) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwMaterial) });
 			m_bIsRetrieved = true;
 		}
 
@@ -49,7 +49,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public override void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwMaterial) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwMaterial) });
 		}
 
 		protected override unsafe void Dispose(bool disposing)

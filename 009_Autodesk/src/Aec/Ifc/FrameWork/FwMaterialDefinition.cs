@@ -63,7 +63,7 @@ public abstract partial class FwMaterialDefinition: IDisposable
       {
         AppLogger.LogException(exception);
         errorArgs = new object[] { "FwMaterialDefinition" };
-        throw new FwObjectException(2002, errorArgs);
+        throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, errorArgs);
       }
       finally
       {
@@ -72,7 +72,7 @@ public abstract partial class FwMaterialDefinition: IDisposable
         if (warningCount != AppLogger.GetMessageStackWarningCount())
         {
           warningArgs = new object[] { "FwMaterialDefinition" };
-          AppLogger.LogWarning(Utils.GetMessageFromCode(2005, warningArgs));
+          AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, warningArgs));
         }
       }
       GC.KeepAlive(this);

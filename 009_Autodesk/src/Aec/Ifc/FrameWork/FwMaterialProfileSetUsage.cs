@@ -56,14 +56,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				{
 					AppLogger.LogException(exception);
 					errorArgs = new object[] { "FwMaterialProfileSetUsage" };
-					throw new FwObjectException(2002, errorArgs);
+					throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, errorArgs);
 				}
 				finally
 				{
 					if (warningCount != AppLogger.GetMessageStackWarningCount())
 					{
 						warningArgs = new object[] { "FwMaterialProfileSetUsage" };
-						AppLogger.LogWarning(Utils.GetMessageFromCode(2005, warningArgs));
+						AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, warningArgs));
 					}
 				}
 				GC.KeepAlive(this);

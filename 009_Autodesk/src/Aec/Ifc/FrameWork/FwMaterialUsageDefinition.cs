@@ -55,7 +55,7 @@ public abstract partial class FwMaterialUsageDefinition: IDisposable
       {
         AppLogger.LogException(exception);
         errorArgs = new object[] { "FwMaterialUsageDefinition" };
-        throw new FwObjectException(2002, errorArgs);
+        throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, errorArgs);
       }
       finally
       {
@@ -64,7 +64,7 @@ public abstract partial class FwMaterialUsageDefinition: IDisposable
         if (warningCount != AppLogger.GetMessageStackWarningCount())
         {
           warningArgs = new object[] { "FwMaterialUsageDefinition" };
-          AppLogger.LogWarning(Utils.GetMessageFromCode(2005, warningArgs));
+          AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, warningArgs));
         }
       }
       GC.KeepAlive(this);

@@ -30,7 +30,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public void CreateMepConnectivity(ulong fromElement, ulong fromPort, ulong toElement, ulong toPort)
         {
             if (!FwFileManager.IsOpened())
-                throw new FwObjectException(2002, new object[] { "FwMepConnectivityHelper" });
+                throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { "FwMepConnectivityHelper" });
             m_connections.Add(new[] { fromElement, fromPort, toElement, toPort });
         }
 

@@ -40,13 +40,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwMonetaryUnit) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwMonetaryUnit) });
 		}
 
 		public void Retrieve()
 		{
 			if (!HasOdIfcHandle())
-				throw new FwObjectException(2002, new object[] { nameof(FwMonetaryUnit) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwMonetaryUnit) });
 		}
 
 		public void Dispose()

@@ -59,14 +59,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public virtual void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		/// <summary>Reads the unit from its native entity.</summary>
 		public virtual void Retrieve()
 		{
 			if (!HasOdIfcHandle())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		public void Dispose()

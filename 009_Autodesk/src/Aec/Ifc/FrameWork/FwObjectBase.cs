@@ -94,7 +94,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public virtual void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 			m_isGenerated = true;
 		}
 
@@ -102,7 +102,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public virtual void Retrieve()
 		{
 			if (!HasOdHandle())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 			m_isRetrieved = true;
 		}
 
@@ -115,7 +115,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		protected void GenerateDecomposition(FwObjectBase parent, FwObjectBase child)
 		{
 			if (parent == null || child == null)
-				throw new FwObjectException(2002, new object[] { "GenerateDecomposition" });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { "GenerateDecomposition" });
 			if (!parent.m_aggregationChildren.Contains(child))
 				parent.m_aggregationChildren.Add(child);
 		}
@@ -124,7 +124,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		protected unsafe void GenerateOdPropertySet(OdDAIObjectId* hOdOwner, FwPropertySet propertySet)
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		protected virtual void OnInitialize()

@@ -113,7 +113,7 @@ public class FwPresentationStyle : IDisposable
             AppLogger.LogException(e);
             object[] functionName = new object[1];
             functionName[0] = "FwMaterial";
-            throw new FwObjectException(2002, functionName);
+            throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, functionName);
         }
         finally
         {
@@ -121,7 +121,7 @@ public class FwPresentationStyle : IDisposable
             {
                 object[] functionName2 = new object[1];
                 functionName2[0] = "FwMaterial";
-                AppLogger.LogWarning(Utils.GetMessageFromCode(2005, functionName2));
+                AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, functionName2));
             }
         }
         GC.KeepAlive(this);

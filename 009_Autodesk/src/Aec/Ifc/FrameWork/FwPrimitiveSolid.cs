@@ -27,14 +27,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					AppLogger.LogException(e);
 					// The original error is logged first, then replaced by a code-2002 error
 					// naming this class.
-					throw new FwObjectException(2002, new object[] { "FwSolid" });
+					throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { "FwSolid" });
 				}
 				finally
 				{
 					// Runs on both success and failure, so the code-2005 warning is logged
 					// whenever base validation added warnings.
 					if (warningCount != AppLogger.GetMessageStackWarningCount())
-						AppLogger.LogWarning(Utils.GetMessageFromCode(2005, new object[] { "FwSolid" }));
+						AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, new object[] { "FwSolid" }));
 				}
 				GC.KeepAlive(this);
 			}
@@ -84,12 +84,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					AppLogger.LogException(e);
 					// When validation fails, both levels log; the error thrown by FwSolid is
 					// logged here and replaced with a code-2002 error naming this class.
-					throw new FwObjectException(2002, new object[] { "FwPrimitiveSolid" });
+					throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { "FwPrimitiveSolid" });
 				}
 				finally
 				{
 					if (warningCount != AppLogger.GetMessageStackWarningCount())
-						AppLogger.LogWarning(Utils.GetMessageFromCode(2005, new object[] { "FwPrimitiveSolid" }));
+						AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, new object[] { "FwPrimitiveSolid" }));
 				}
 				GC.KeepAlive(this);
 			}

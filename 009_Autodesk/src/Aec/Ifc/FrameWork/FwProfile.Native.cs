@@ -48,14 +48,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		private void GenerateName()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwProfile) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwProfile) });
 		}
 
 		/// <summary>Writes the profile's type (area or curve) to its native entity.</summary>
 		private void GenerateType()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwProfile) });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwProfile) });
 		}
 
 		/// <summary>Finalizer path: the native profile is released without touching managed members.</summary>

@@ -78,14 +78,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				AppLogger.LogException(exception);
 				errorArgs = new object[] { "FwPropertyAbstraction" };
-				throw new FwObjectException(2002, errorArgs);
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, errorArgs);
 			}
 			finally
 			{
 				if (warningCount != AppLogger.GetMessageStackWarningCount())
 				{
 					warningArgs = new object[] { "FwPropertyAbstraction" };
-					AppLogger.LogWarning(Utils.GetMessageFromCode(2005, warningArgs));
+					AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, warningArgs));
 				}
 			}
 			GC.KeepAlive(this);

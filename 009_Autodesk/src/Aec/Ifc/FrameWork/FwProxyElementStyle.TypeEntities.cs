@@ -15,7 +15,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		private void GenerateTypeEntity(string ifcTypeName)
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { nameof(FwProxyElementStyle), ifcTypeName });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwProxyElementStyle), ifcTypeName });
 		}
 	}
 }

@@ -104,7 +104,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				catch (FwException ex)
 				{
 					AppLogger.LogException(ex);
-					throw new FwObjectException(2002, new object[]
+					throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[]
 					{
 						value
 					});
@@ -113,7 +113,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				{
 					if (messageStackWarningCount != AppLogger.GetMessageStackWarningCount())
 					{
-						AppLogger.LogWarning(Utils.GetMessageFromCode(2005, new object[]
+						AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, new object[]
 						{
 							value
 						}));

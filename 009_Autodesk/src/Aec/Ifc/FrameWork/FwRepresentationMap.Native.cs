@@ -22,14 +22,14 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public virtual void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		/// <summary>Reads the representation map from its native entity.</summary>
 		public virtual unsafe void Retrieve()
 		{
 			if (!Module1.HasObject(m_odpRepresentationMapImp))
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		/// <summary>Copies the handle of the attached native entity into the caller's buffer (native half).</summary>

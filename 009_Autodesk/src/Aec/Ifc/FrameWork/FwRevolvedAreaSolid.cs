@@ -155,7 +155,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
       {
         {
           messageArguments = new object[2] { nameof(FwRevolvedAreaSolid), "Axis" };
-          throw new FwGeometryException(1011, messageArguments);
+          throw new FwGeometryException((int)enumFWError.TypeMismatch, messageArguments);
         }
       }
       FwCoordinate position = m_position;

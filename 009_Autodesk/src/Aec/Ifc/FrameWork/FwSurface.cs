@@ -47,13 +47,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
         catch (FwException ex)
         {
           Autodesk.Aec.Ifc.Common.AppLogger.LogException(ex);
-          throw new FwObjectException(2002, new object[] { nameof(FwSurface) });
+          throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { nameof(FwSurface) });
         }
         finally 
         { 
           if (warningCount != Autodesk.Aec.Ifc.Common.AppLogger.GetMessageStackWarningCount())
             Autodesk.Aec.Ifc.Common.AppLogger.LogWarning(
-              Utils.GetMessageFromCode(2005, new object[] { nameof(FwSurface) }));
+              Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, new object[] { nameof(FwSurface) }));
         }
         GC.KeepAlive(this);
       }

@@ -34,12 +34,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
           AppLogger.LogException((Exception) ex);
           // The framework error is logged, then rethrown as a general object error with code 2002.
-          throw new FwObjectException(2002, new object[] {  nameof(FwSweptSolid) });
+          throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] {  nameof(FwSweptSolid) });
         }
         finally
         {
           if (messageStackWarningCount != AppLogger.GetMessageStackWarningCount())
-            AppLogger.LogWarning(Utils.GetMessageFromCode(2005, new object[] { nameof(FwSweptSolid) }));
+            AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, new object[] { nameof(FwSweptSolid) }));
         }
         GC.KeepAlive(this);
       }

@@ -29,7 +29,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public void CreateSystemAssignment(ulong groupLineNumber, IList<ulong> memberLineNumbers)
         {
             if (!FwFileManager.IsOpened())
-                throw new FwObjectException(2002, new object[] { "FwSystemHelper" });
+                throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { "FwSystemHelper" });
             m_assignments[groupLineNumber] = new List<ulong>(memberLineNumbers);
         }
 

@@ -11,7 +11,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public override void Generate()
 		{
 			if (!FwFileManager.IsOpened())
-				throw new FwObjectException(2002, new object[] { GetType().Name });
+				throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, new object[] { GetType().Name });
 		}
 
 		#region Constructor
