@@ -17,7 +17,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// Binds to a native record and takes its step id; both placement fields stay null until
 		/// read from that record.
 		/// </summary>
-		public unsafe FwPlacement(OdDAIObjectId* hLOdocalPlacement)
+		public unsafe FwPlacement(OdDAIObjectId* hLocalPlacement)
 		{
 			this.m_alreadyDisposed = false;
 			bool flag = false;
@@ -25,7 +25,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
-				this.SetHandle(hLOdocalPlacement);
+				this.SetHandle(hLocalPlacement);
 				this.m_stepId = this.GetOdIfcLineNumber();
 				flag = true;
 			}
