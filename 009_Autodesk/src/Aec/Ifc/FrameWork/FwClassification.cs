@@ -80,9 +80,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public unsafe bool HasOdIfcHandle()
         {
             // Passes the native pointer, which may be null, straight to the native side.
-            bool flag = Module1.MyClassification_HasOdIfcHandle(m_pOdImp);
+            bool hasHandle = Module1.MyClassification_HasOdIfcHandle(m_pOdImp);
             GC.KeepAlive(this);
-            return flag;
+            return hasHandle;
         }
 
         public string Source

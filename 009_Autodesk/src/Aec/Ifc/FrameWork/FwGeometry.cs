@@ -260,9 +260,9 @@ public abstract partial class FwGeometry : IDisposable
         // FwBlock. A different class tagged kBlock would throw InvalidCastException.
         if (m_geometryType != enumGeoType.kBlock)
             return false;
-        bool flag = ((FwBlock)this).BlockType == enumBlockType.kBlock;
+        bool isBlock = ((FwBlock)this).BlockType == enumBlockType.kBlock;
         GC.KeepAlive(this);
-        return flag;
+        return isBlock;
     }
 
     /// <summary>Checks if the Geometry is an IfcBlock as a BoundingBox.</summary>
@@ -273,9 +273,9 @@ public abstract partial class FwGeometry : IDisposable
         // separates a box from a bounding box.
         if (m_geometryType != enumGeoType.kBlock)
             return false;
-        bool flag = ((FwBlock)this).BlockType == enumBlockType.kBoundingBox;
+        bool isBoundingBox = ((FwBlock)this).BlockType == enumBlockType.kBoundingBox;
         GC.KeepAlive(this);
-        return flag;
+        return isBoundingBox;
     }
 
     /// <summary>Checks if the Geometry is an IfcRectangularPyramid.</summary>
@@ -335,9 +335,9 @@ public abstract partial class FwGeometry : IDisposable
         // solid, while this method narrows that down to the clipping ones.
         if (m_geometryType != enumGeoType.kCsgSolid)
             return false;
-        bool flag = ((FwCSGSolid)this).IsClipping();
+        bool isClipping = ((FwCSGSolid)this).IsClipping();
         GC.KeepAlive(this);
-        return flag;
+        return isClipping;
     }
 
     /// <summary>Checks if the Geometry is an IfcCurve.</summary>
@@ -496,9 +496,9 @@ public abstract partial class FwGeometry : IDisposable
         // apart only by ShellType.
         if (m_geometryType != enumGeoType.kBrepShell)
             return false;
-        bool flag = ((FwBrepShell)this).ShellType == enumBrepShellType.kShellBased;
+        bool isShellBased = ((FwBrepShell)this).ShellType == enumBrepShellType.kShellBased;
         GC.KeepAlive(this);
-        return flag;
+        return isShellBased;
     }
 
     /// <summary>Checks if the Geometry is a face based Shell.</summary>
@@ -507,9 +507,9 @@ public abstract partial class FwGeometry : IDisposable
     {
         if (m_geometryType != enumGeoType.kBrepShell)
             return false;
-        bool flag = ((FwBrepShell)this).ShellType == enumBrepShellType.kFaceBased;
+        bool isFaceBased = ((FwBrepShell)this).ShellType == enumBrepShellType.kFaceBased;
         GC.KeepAlive(this);
-        return flag;
+        return isFaceBased;
     }
 
     /// <summary>Checks if the Geometry is an IfcSectionedSpine.</summary>
@@ -538,9 +538,9 @@ public abstract partial class FwGeometry : IDisposable
     {
         // The value returned is the opposite of what AecGeometryObject_isNull reports for the
         // native object.
-        bool flag = NativeModule.AecGeometryObject_isNull(m_pOdGeometryImp);
+        bool isNull = NativeModule.AecGeometryObject_isNull(m_pOdGeometryImp);
         GC.KeepAlive(this);
-        return !flag;
+        return !isNull;
     }
 
     internal unsafe OdDAIObjectId* GetOdIfcHandle(OdDAIObjectId* a)
