@@ -496,109 +496,89 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			try
 			{
 				Initialize();
-				double num;
 				// Each negative dimension is stored as 0, so no field is ever negative. Example:
 				// overheight = -5 stores 0. Radius and CentreOfGravityInY are not parameters here
 				// and stay 0 until they are set.
 				if (overheight < 0.0)
 				{
-					num = 0.0;
+					this.m_overallHeight = 0.0;
 				}
 				else
 				{
-					num = overheight;
+					this.m_overallHeight = overheight;
 				}
-				this.m_overallHeight = num;
-				double num3;
 				if (basewidth2 < 0.0)
 				{
-					num3 = 0.0;
+					this.m_baseWidth2 = 0.0;
 				}
 				else
 				{
-					num3 = basewidth2;
+					this.m_baseWidth2 = basewidth2;
 				}
-				this.m_baseWidth2 = num3;
-				double num5;
 				if (headwidth < 0.0)
 				{
-					num5 = 0.0;
+					this.m_headWidth = 0.0;
 				}
 				else
 				{
-					num5 = headwidth;
+					this.m_headWidth = headwidth;
 				}
-				this.m_headWidth = num5;
-				double num7;
 				if (headdepth2 < 0.0)
 				{
-					num7 = 0.0;
+					this.m_headDepth2 = 0.0;
 				}
 				else
 				{
-					num7 = headdepth2;
+					this.m_headDepth2 = headdepth2;
 				}
-				this.m_headDepth2 = num7;
-				double num9;
 				if (headdepth3 < 0.0)
 				{
-					num9 = 0.0;
+					this.m_headDepth3 = 0.0;
 				}
 				else
 				{
-					num9 = headdepth3;
+					this.m_headDepth3 = headdepth3;
 				}
-				this.m_headDepth3 = num9;
-				double num11;
 				if (webthickness < 0.0)
 				{
-					num11 = 0.0;
+					this.m_webThickness = 0.0;
 				}
 				else
 				{
-					num11 = webthickness;
+					this.m_webThickness = webthickness;
 				}
-				this.m_webThickness = num11;
-				double num13;
 				if (basewidth4 < 0.0)
 				{
-					num13 = 0.0;
+					this.m_baseWidth4 = 0.0;
 				}
 				else
 				{
-					num13 = basewidth4;
+					this.m_baseWidth4 = basewidth4;
 				}
-				this.m_baseWidth4 = num13;
-				double num15;
 				if (basedepth1 < 0.0)
 				{
-					num15 = 0.0;
+					this.m_baseDepth1 = 0.0;
 				}
 				else
 				{
-					num15 = basedepth1;
+					this.m_baseDepth1 = basedepth1;
 				}
-				this.m_baseDepth1 = num15;
-				double num17;
 				if (basedepth2 < 0.0)
 				{
-					num17 = 0.0;
+					this.m_baseDepth2 = 0.0;
 				}
 				else
 				{
-					num17 = basedepth2;
+					this.m_baseDepth2 = basedepth2;
 				}
-				this.m_baseDepth2 = num17;
-				double num19;
 				if (basedepth3 < 0.0)
 				{
-					num19 = 0.0;
+					this.m_baseDepth3 = 0.0;
 				}
 				else
 				{
-					num19 = basedepth3;
+					this.m_baseDepth3 = basedepth3;
 				}
-				this.m_baseDepth3 = num19;
 				success = true;
 			}
 			finally
@@ -825,17 +805,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				double num;
 				// A negative radius is stored as 0, giving sharp corners in GetPointRadius.
 				if (value < 0.0)
 				{
-					num = 0.0;
+					this.m_radius = 0.0;
 				}
 				else
 				{
-					num = value;
+					this.m_radius = value;
 				}
-				this.m_radius = num;
 			}
 		}
 		/// <summary>
@@ -977,17 +955,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				double num;
 				// A negative value is stored as 0. GetPointRadius does not use this value.
 				if (value < 0.0)
 				{
-					num = 0.0;
+					this.m_centreOfGravityInY = 0.0;
 				}
 				else
 				{
-					num = value;
+					this.m_centreOfGravityInY = value;
 				}
-				this.m_centreOfGravityInY = num;
 			}
 		}
 		/// <summary>
@@ -1291,18 +1267,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				double num;
 				// A negative radius is stored as 0, and the same value is applied to all 12
 				// corners.
 				if (value < 0.0)
 				{
-					num = 0.0;
+					this.m_radius = 0.0;
 				}
 				else
 				{
-					num = value;
+					this.m_radius = value;
 				}
-				this.m_radius = num;
 			}
 		}
 		/// <summary>
@@ -1414,17 +1388,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				double num;
 				// A negative value is stored as 0. GetPointRadius does not use this value.
 				if (value < 0.0)
 				{
-					num = 0.0;
+					this.m_centreOfGravityInY = 0.0;
 				}
 				else
 				{
-					num = value;
+					this.m_centreOfGravityInY = value;
 				}
-				this.m_centreOfGravityInY = num;
 			}
 		}
 	}
