@@ -658,99 +658,99 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			FwParameterizedProfile.FwPointRadiusList fwPointRadiusList = new FwParameterizedProfile.FwPointRadiusList();
 			fwPointRadiusList.m_PointList = new List<FwPoint>();
 			fwPointRadiusList.m_RadiusList = new double[14];
-			// num and num2 are the running x and y. Each case only shifts them, and the point is
+			// x and y are the running coordinates. Each case only shifts them, and the point is
 			// added after the switch.
-			double num = 0.0;
-			double num2 = 0.0;
+			double x = 0.0;
+			double y = 0.0;
 			for (int i = 0; i < 14; i++)
 			{
 				switch (i)
 				{
 				// Example: BaseWidth2 = 200 and OverallHeight = 100 put point 0 at (-100, -50).
 				case 0:
-					num -= this.m_baseWidth2 * 0.5;
-					num2 -= this.m_overallHeight * 0.5;
+					x -= this.m_baseWidth2 * 0.5;
+					y -= this.m_overallHeight * 0.5;
 					// The two bottom corners of the base stay sharp. Every later corner takes
 					// m_radius.
 					fwPointRadiusList.m_RadiusList[0] = 0.0;
 					break;
 				case 1:
-					num += this.m_baseWidth2;
+					x += this.m_baseWidth2;
 					fwPointRadiusList.m_RadiusList[1] = 0.0;
 					break;
 				// Example: BaseDepth1 = 10 puts point 2 at (100, -40).
 				case 2:
-					num2 += this.m_baseDepth1;
+					y += this.m_baseDepth1;
 					fwPointRadiusList.m_RadiusList[2] = this.m_radius;
 					break;
 				// This steps in to the edge of BaseWidth4 and rises to BaseDepth3. Example:
 				// BaseWidth4 = 120 and BaseDepth3 = 20 give (60, -30). A BaseDepth3 below
 				// BaseDepth1 makes this step go down.
 				case 3:
-					num -= (this.m_baseWidth2 - this.m_baseWidth4) * 0.5;
-					num2 += this.m_baseDepth3 - this.m_baseDepth1;
+					x -= (this.m_baseWidth2 - this.m_baseWidth4) * 0.5;
+					y += this.m_baseDepth3 - this.m_baseDepth1;
 					fwPointRadiusList.m_RadiusList[3] = this.m_radius;
 					break;
 				// This moves in to the web face at x = WebThickness / 2. Example: WebThickness =
 				// 40 and BaseDepth2 = 30 give (20, -20).
 				case 4:
-					num -= (this.m_baseWidth4 - this.m_webThickness) * 0.5;
-					num2 += this.m_baseDepth2 - this.m_baseDepth3;
+					x -= (this.m_baseWidth4 - this.m_webThickness) * 0.5;
+					y += this.m_baseDepth2 - this.m_baseDepth3;
 					fwPointRadiusList.m_RadiusList[4] = this.m_radius;
 					break;
 				// This climbs the web to OverallHeight/2 - HeadDepth2. Example: HeadDepth2 = 30
 				// gives (20, 20). The step is negative when HeadDepth2 + BaseDepth2 is greater
 				// than OverallHeight.
 				case 5:
-					num2 += this.m_overallHeight - this.m_headDepth2 - this.m_baseDepth2;
+					y += this.m_overallHeight - this.m_headDepth2 - this.m_baseDepth2;
 					fwPointRadiusList.m_RadiusList[5] = this.m_radius;
 					break;
 				// The head's right edge lands at x = HeadWidth / 2. Example: HeadWidth = 120 and
 				// HeadDepth3 = 10 give (60, 40).
 				case 6:
-					num += (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 += this.m_headDepth2 - this.m_headDepth3;
+					x += (this.m_headWidth - this.m_webThickness) * 0.5;
+					y += this.m_headDepth2 - this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[6] = this.m_radius;
 					break;
 				// This reaches the top, y = OverallHeight / 2. Example: (60, 50).
 				case 7:
-					num2 += this.m_headDepth3;
+					y += this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[7] = this.m_radius;
 					break;
 				// This crosses the head, so its left edge is at -HeadWidth / 2. Example: HeadWidth
 				// = 120 gives (-60, 50).
 				case 8:
-					num -= this.m_headWidth;
+					x -= this.m_headWidth;
 					fwPointRadiusList.m_RadiusList[8] = this.m_radius;
 					break;
 				case 9:
-					num2 -= this.m_headDepth3;
+					y -= this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[9] = this.m_radius;
 					break;
 				// Cases 9 to 13 mirror cases 2 to 6 in reverse. Example: (-60, 40), (-20, 20),
 				// (-20, -20), (-60, -30), (-100, -40). The last point is not repeated as point 0,
 				// so the closing edge is implied.
 				case 10:
-					num += (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 -= this.m_headDepth2 - this.m_headDepth3;
+					x += (this.m_headWidth - this.m_webThickness) * 0.5;
+					y -= this.m_headDepth2 - this.m_headDepth3;
 					fwPointRadiusList.m_RadiusList[10] = this.m_radius;
 					break;
 				case 11:
-					num2 -= this.m_overallHeight - this.m_headDepth2 - this.m_baseDepth2;
+					y -= this.m_overallHeight - this.m_headDepth2 - this.m_baseDepth2;
 					fwPointRadiusList.m_RadiusList[11] = this.m_radius;
 					break;
 				case 12:
-					num -= (this.m_baseWidth4 - this.m_webThickness) * 0.5;
-					num2 -= (this.m_baseDepth2 - this.m_baseDepth3);
+					x -= (this.m_baseWidth4 - this.m_webThickness) * 0.5;
+					y -= (this.m_baseDepth2 - this.m_baseDepth3);
 					fwPointRadiusList.m_RadiusList[12] = this.m_radius;
 					break;
 				case 13:
-					num -= (this.m_baseWidth2 - this.m_baseWidth4) * 0.5;
-					num2 -= (this.m_baseDepth3 - this.m_baseDepth1);
+					x -= (this.m_baseWidth2 - this.m_baseWidth4) * 0.5;
+					y -= (this.m_baseDepth3 - this.m_baseDepth1);
 					fwPointRadiusList.m_RadiusList[13] = this.m_radius;
 					break;
 				}
-				FwPoint item = new FwPoint(num, num2);
+				FwPoint item = new FwPoint(x, y);
 				fwPointRadiusList.m_PointList.Add(item);
 			}
 			GC.KeepAlive(this);
@@ -1167,8 +1167,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			FwParameterizedProfile.FwPointRadiusList fwPointRadiusList = new FwParameterizedProfile.FwPointRadiusList();
 			fwPointRadiusList.m_PointList = new List<FwPoint>();
 			fwPointRadiusList.m_RadiusList = new double[12];
-			double num = 0.0;
-			double num2 = 0.0;
+			double x = 0.0;
+			double y = 0.0;
 			for (int i = 0; i < 12; i++)
 			{
 				switch (i)
@@ -1176,58 +1176,58 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// Example: HeadWidth = 100 and OverallHeight = 80 put point 0 at (-50, -40). The
 				// base uses HeadWidth as its width, because this profile has no base-width field.
 				case 0:
-					num -= this.m_headWidth * 0.5;
-					num2 -= this.m_overallHeight * 0.5;
+					x -= this.m_headWidth * 0.5;
+					y -= this.m_overallHeight * 0.5;
 					break;
 				case 1:
-					num += this.m_headWidth;
+					x += this.m_headWidth;
 					break;
 				case 2:
-					num2 += this.m_baseDepth1;
+					y += this.m_baseDepth1;
 					break;
 				// This steps in to the web face at x = WebThickness / 2 and up to BaseDepth2.
 				// Example: WebThickness = 20, BaseDepth1 = 10 and BaseDepth2 = 25 give (10, -15),
 				// after point 2 at (50, -30).
 				case 3:
-					num -= (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 += this.m_baseDepth2 - this.m_baseDepth1;
+					x -= (this.m_headWidth - this.m_webThickness) * 0.5;
+					y += this.m_baseDepth2 - this.m_baseDepth1;
 					break;
 				// This climbs to OverallHeight/2 - HeadDepth2. Example: HeadDepth2 = 20 gives (10,
 				// 20).
 				case 4:
-					num2 += this.m_overallHeight - this.m_baseDepth2 - this.m_headDepth2;
+					y += this.m_overallHeight - this.m_baseDepth2 - this.m_headDepth2;
 					break;
 				// This moves out to the full head width and up to OverallHeight/2 - HeadDepth3.
 				// Example: HeadDepth3 = 10 gives (50, 30). The step is downward when HeadDepth3 is
 				// greater than HeadDepth2.
 				case 5:
-					num += (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 += this.m_headDepth2 - this.m_headDepth3;
+					x += (this.m_headWidth - this.m_webThickness) * 0.5;
+					y += this.m_headDepth2 - this.m_headDepth3;
 					break;
 				case 6:
-					num2 += this.m_headDepth3;
+					y += this.m_headDepth3;
 					break;
 				// Cases 7 to 11 mirror cases 1 to 5 on the left side. Example: (-50, 40), (-50,
 				// 30), (-10, 20), (-10, -15), (-50, -30).
 				case 7:
-					num -= this.m_headWidth;
+					x -= this.m_headWidth;
 					break;
 				case 8:
-					num2 -= this.m_headDepth3;
+					y -= this.m_headDepth3;
 					break;
 				case 9:
-					num += (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 -= this.m_headDepth2 - this.m_headDepth3;
+					x += (this.m_headWidth - this.m_webThickness) * 0.5;
+					y -= this.m_headDepth2 - this.m_headDepth3;
 					break;
 				case 10:
-					num2 -= this.m_overallHeight - this.m_baseDepth2 - this.m_headDepth2;
+					y -= this.m_overallHeight - this.m_baseDepth2 - this.m_headDepth2;
 					break;
 				case 11:
-					num -= (this.m_headWidth - this.m_webThickness) * 0.5;
-					num2 -= this.m_baseDepth2 - this.m_baseDepth1;
+					x -= (this.m_headWidth - this.m_webThickness) * 0.5;
+					y -= this.m_baseDepth2 - this.m_baseDepth1;
 					break;
 				}
-				FwPoint item = new FwPoint(num, num2);
+				FwPoint item = new FwPoint(x, y);
 				fwPointRadiusList.m_PointList.Add(item);
 				fwPointRadiusList.m_RadiusList[i] = this.m_radius;
 			}
