@@ -203,19 +203,19 @@ namespace Autodesk.Aec.Ifc.FrameWork
             double z = (m_Z.Z * rightMatrix.m_X.Z) + ((m_Y.Z * rightMatrix.m_X.Y) + (m_X.Z * rightMatrix.m_X.X));
             // Translation of the product is this matrix applied to rightMatrix's origin, plus this
             // origin.
-            double num4 = ((((m_Z.X * rightMatrix.m_Origin.Z) + (m_Y.X * rightMatrix.m_Origin.Y)) + (m_X.X * rightMatrix.m_Origin.X)) + m_Origin.X);
-            double num5 = (m_Z.X * rightMatrix.m_Y.Z) + ((m_Y.X * rightMatrix.m_Y.Y) + (m_X.X * rightMatrix.m_Y.X));
-            double num6 = (m_Z.Y * rightMatrix.m_Y.Z) + ((m_Y.Y * rightMatrix.m_Y.Y) + (m_X.Y * rightMatrix.m_Y.X));
-            double num7 = (m_Z.Z * rightMatrix.m_Y.Z) + ((m_Y.Z * rightMatrix.m_Y.Y) + (m_X.Z * rightMatrix.m_Y.X));
-            double num8 = ((((m_Z.Y * rightMatrix.m_Origin.Z) + (m_Y.Y * rightMatrix.m_Origin.Y)) + (m_X.Y * rightMatrix.m_Origin.X)) + m_Origin.Y);
-            double num9 = (m_Z.X * rightMatrix.m_Z.Z) + ((m_Y.X * rightMatrix.m_Z.Y) + (m_X.X * rightMatrix.m_Z.X));
-            double num10 = (m_Z.Y * rightMatrix.m_Z.Z) + ((m_Y.Y * rightMatrix.m_Z.Y) + (m_X.Y * rightMatrix.m_Z.X));
-            double num11 = (m_Z.Z * rightMatrix.m_Z.Z) + ((m_Y.Z * rightMatrix.m_Z.Y) + (m_X.Z * rightMatrix.m_Z.X));
-            double num12 = ((((m_Z.Z * rightMatrix.m_Origin.Z) + (m_Y.Z * rightMatrix.m_Origin.Y)) + (m_X.Z * rightMatrix.m_Origin.X)) + m_Origin.Z);
+            double originX = ((((m_Z.X * rightMatrix.m_Origin.Z) + (m_Y.X * rightMatrix.m_Origin.Y)) + (m_X.X * rightMatrix.m_Origin.X)) + m_Origin.X);
+            double yAxisX = (m_Z.X * rightMatrix.m_Y.Z) + ((m_Y.X * rightMatrix.m_Y.Y) + (m_X.X * rightMatrix.m_Y.X));
+            double yAxisY = (m_Z.Y * rightMatrix.m_Y.Z) + ((m_Y.Y * rightMatrix.m_Y.Y) + (m_X.Y * rightMatrix.m_Y.X));
+            double yAxisZ = (m_Z.Z * rightMatrix.m_Y.Z) + ((m_Y.Z * rightMatrix.m_Y.Y) + (m_X.Z * rightMatrix.m_Y.X));
+            double originY = ((((m_Z.Y * rightMatrix.m_Origin.Z) + (m_Y.Y * rightMatrix.m_Origin.Y)) + (m_X.Y * rightMatrix.m_Origin.X)) + m_Origin.Y);
+            double zAxisX = (m_Z.X * rightMatrix.m_Z.Z) + ((m_Y.X * rightMatrix.m_Z.Y) + (m_X.X * rightMatrix.m_Z.X));
+            double zAxisY = (m_Z.Y * rightMatrix.m_Z.Z) + ((m_Y.Y * rightMatrix.m_Z.Y) + (m_X.Y * rightMatrix.m_Z.X));
+            double zAxisZ = (m_Z.Z * rightMatrix.m_Z.Z) + ((m_Y.Z * rightMatrix.m_Z.Y) + (m_X.Z * rightMatrix.m_Z.X));
+            double originZ = ((((m_Z.Z * rightMatrix.m_Origin.Z) + (m_Y.Z * rightMatrix.m_Origin.Y)) + (m_X.Z * rightMatrix.m_Origin.X)) + m_Origin.Z);
             m_X = new FwVector(x, y, z);
-            m_Y = new FwVector(num5, num6, num7);
-            m_Z = new FwVector(num9, num10, num11);
-            m_Origin = new FwPoint(num4, num8, num12);
+            m_Y = new FwVector(yAxisX, yAxisY, yAxisZ);
+            m_Z = new FwVector(zAxisX, zAxisY, zAxisZ);
+            m_Origin = new FwPoint(originX, originY, originZ);
             return this;
         }
 
@@ -225,23 +225,23 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         public FwMatrix PreMultiplyBy(FwMatrix LeftMatrix)
         {
-            double num = (m_X.Z * LeftMatrix.m_Z.X) + ((m_X.Y * LeftMatrix.m_Y.X) + (m_X.X * LeftMatrix.m_X.X));
-            double num2 = (m_X.Z * LeftMatrix.m_Z.Y) + ((m_X.Y * LeftMatrix.m_Y.Y) + (m_X.X * LeftMatrix.m_X.Y));
-            double num3 = (m_X.Z * LeftMatrix.m_Z.Z) + ((m_X.Y * LeftMatrix.m_Y.Z) + (m_X.X * LeftMatrix.m_X.Z));
+            double x = (m_X.Z * LeftMatrix.m_Z.X) + ((m_X.Y * LeftMatrix.m_Y.X) + (m_X.X * LeftMatrix.m_X.X));
+            double y = (m_X.Z * LeftMatrix.m_Z.Y) + ((m_X.Y * LeftMatrix.m_Y.Y) + (m_X.X * LeftMatrix.m_X.Y));
+            double z = (m_X.Z * LeftMatrix.m_Z.Z) + ((m_X.Y * LeftMatrix.m_Y.Z) + (m_X.X * LeftMatrix.m_X.Z));
             // Translation is LeftMatrix applied to this origin, plus LeftMatrix's origin.
-            double num4 = ((((m_Origin.Z * LeftMatrix.m_Z.X) + (m_Origin.Y * LeftMatrix.m_Y.X)) + (m_Origin.X * LeftMatrix.m_X.X)) + LeftMatrix.m_Origin.X);
-            double num5 = (m_Y.Z * LeftMatrix.m_Z.X) + ((m_Y.Y * LeftMatrix.m_Y.X) + (m_Y.X * LeftMatrix.m_X.X));
-            double num6 = (m_Y.Z * LeftMatrix.m_Z.Y) + ((m_Y.Y * LeftMatrix.m_Y.Y) + (m_Y.X * LeftMatrix.m_X.Y));
-            double num7 = (m_Y.Z * LeftMatrix.m_Z.Z) + ((m_Y.Y * LeftMatrix.m_Y.Z) + (m_Y.X * LeftMatrix.m_X.Z));
-            double num8 = ((((m_Origin.Z * LeftMatrix.m_Z.Y) + (m_Origin.Y * LeftMatrix.m_Y.Y)) + (m_Origin.X * LeftMatrix.m_X.Y)) + LeftMatrix.m_Origin.Y);
-            double num9 = (m_Z.Z * LeftMatrix.m_Z.X) + ((m_Z.Y * LeftMatrix.m_Y.X) + (m_Z.X * LeftMatrix.m_X.X));
-            double num10 = (m_Z.Z * LeftMatrix.m_Z.Y) + ((m_Z.Y * LeftMatrix.m_Y.Y) + (m_Z.X * LeftMatrix.m_X.Y));
-            double num11 = (m_Z.Z * LeftMatrix.m_Z.Z) + ((m_Z.Y * LeftMatrix.m_Y.Z) + (m_Z.X * LeftMatrix.m_X.Z));
-            double num12 = ((((m_Origin.Z * LeftMatrix.m_Z.Z) + (m_Origin.Y * LeftMatrix.m_Y.Z)) + (m_Origin.X * LeftMatrix.m_X.Z)) + LeftMatrix.m_Origin.Z);
-            m_X = new FwVector(num, num2, num3);
-            m_Y = new FwVector(num5, num6, num7);
-            m_Z = new FwVector(num9, num10, num11);
-            m_Origin = new FwPoint(num4, num8, num12);
+            double originX = ((((m_Origin.Z * LeftMatrix.m_Z.X) + (m_Origin.Y * LeftMatrix.m_Y.X)) + (m_Origin.X * LeftMatrix.m_X.X)) + LeftMatrix.m_Origin.X);
+            double yAxisX = (m_Y.Z * LeftMatrix.m_Z.X) + ((m_Y.Y * LeftMatrix.m_Y.X) + (m_Y.X * LeftMatrix.m_X.X));
+            double yAxisY = (m_Y.Z * LeftMatrix.m_Z.Y) + ((m_Y.Y * LeftMatrix.m_Y.Y) + (m_Y.X * LeftMatrix.m_X.Y));
+            double yAxisZ = (m_Y.Z * LeftMatrix.m_Z.Z) + ((m_Y.Y * LeftMatrix.m_Y.Z) + (m_Y.X * LeftMatrix.m_X.Z));
+            double originY = ((((m_Origin.Z * LeftMatrix.m_Z.Y) + (m_Origin.Y * LeftMatrix.m_Y.Y)) + (m_Origin.X * LeftMatrix.m_X.Y)) + LeftMatrix.m_Origin.Y);
+            double zAxisX = (m_Z.Z * LeftMatrix.m_Z.X) + ((m_Z.Y * LeftMatrix.m_Y.X) + (m_Z.X * LeftMatrix.m_X.X));
+            double zAxisY = (m_Z.Z * LeftMatrix.m_Z.Y) + ((m_Z.Y * LeftMatrix.m_Y.Y) + (m_Z.X * LeftMatrix.m_X.Y));
+            double zAxisZ = (m_Z.Z * LeftMatrix.m_Z.Z) + ((m_Z.Y * LeftMatrix.m_Y.Z) + (m_Z.X * LeftMatrix.m_X.Z));
+            double originZ = ((((m_Origin.Z * LeftMatrix.m_Z.Z) + (m_Origin.Y * LeftMatrix.m_Y.Z)) + (m_Origin.X * LeftMatrix.m_X.Z)) + LeftMatrix.m_Origin.Z);
+            m_X = new FwVector(x, y, z);
+            m_Y = new FwVector(yAxisX, yAxisY, yAxisZ);
+            m_Z = new FwVector(zAxisX, zAxisY, zAxisZ);
+            m_Origin = new FwPoint(originX, originY, originZ);
             return this;
         }
 
@@ -254,17 +254,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
             // All nine values are read into new vectors before any column is replaced, because
             // overwriting m_X first would corrupt the later reads.
             double x = m_X.X;
-            double num2 = m_Y.X;
-            double num3 = m_Z.X;
-            FwVector vector = new FwVector(x, num2, num3);
+            double y = m_Y.X;
+            double z = m_Z.X;
+            FwVector vector = new FwVector(x, y, z);
             x = m_X.Y;
-            num2 = m_Y.Y;
-            num3 = m_Z.Y;
-            FwVector vector2 = new FwVector(x, num2, num3);
+            y = m_Y.Y;
+            z = m_Z.Y;
+            FwVector vector2 = new FwVector(x, y, z);
             x = m_X.Z;
-            num2 = m_Y.Z;
-            num3 = m_Z.Z;
-            FwVector vector3 = new FwVector(x, num2, num3);
+            y = m_Y.Z;
+            z = m_Z.Z;
+            FwVector vector3 = new FwVector(x, y, z);
             m_X = vector;
             m_Y = vector2;
             m_Z = vector3;
