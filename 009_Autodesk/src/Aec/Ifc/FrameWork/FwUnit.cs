@@ -619,10 +619,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Stored against a millimetre base, so one inch converts as 25.4 millimetres.
-            array[0] = 25.4;
+            values[0] = 25.4;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Only the length exponent is 1, which marks this as a pure length unit.
@@ -648,10 +648,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One foot is 12 inches, so 12 * 25.4 = 304.8 millimetres.
-            array[0] = 304.8;
+            values[0] = 304.8;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 1;
@@ -716,10 +716,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One yard is 3 feet, so 3 * 304.8 = 914.4 millimetres.
-            array[0] = 914.4;
+            values[0] = 914.4;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 1;
@@ -749,12 +749,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Squaring the millimetre factor gives the factor against square millimetres, for
             // example 25.4 * 25.4 = 645.16 for a square inch, 304.8 * 304.8 = 92903.04 for a
             // square foot and 914.4 * 914.4 = 836127.36 for a square yard.
-            array[0] = conversiondouble * conversiondouble;
+            values[0] = conversiondouble * conversiondouble;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Length exponent 2 marks a pure area unit.
@@ -799,11 +799,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Cubing the millimetre factor gives the factor against cubic millimetres, for example
             // 25.4^3 = 16387.064 for a cubic inch and 304.8^3 = 28316846.592 for a cubic foot.
-            array[0] = conversiondouble * conversiondouble * conversiondouble;
+            values[0] = conversiondouble * conversiondouble * conversiondouble;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Length exponent 3 marks a pure volume unit.
@@ -851,11 +851,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcRADIAN, enumNamedUnitType.kIfcPlaneAngle));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // This is pi / 180, the number of radians in one degree, so the degree is stored as a
             // conversion against the radian base.
-            array[0] = 0.017453292519943295;
+            values[0] = 0.017453292519943295;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // All exponents are 0 because a plane angle is dimensionless.
@@ -879,10 +879,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcRADIAN, enumNamedUnitType.kIfcPlaneAngle));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // This is pi / 200, the number of radians in one gradian.
-            array[0] = 0.015707963267948967;
+            values[0] = 0.015707963267948967;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
@@ -905,10 +905,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcSECOND, enumNamedUnitType.kIfcTime));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One minute is 60 seconds of the base second unit.
-            array[0] = 60.0;
+            values[0] = 60.0;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
@@ -965,9 +965,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcGRAM, enumNamedUnitType.kIfcMass));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
-            array[0] = 454.0;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
+            values[0] = 454.0;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
