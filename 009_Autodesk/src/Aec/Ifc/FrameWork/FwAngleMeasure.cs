@@ -23,8 +23,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			FwUnit.enumAngleMeasure angleMeasure = this.m_angleUnit;
-			string result = angleMeasure.ToString();
+			string result = this.m_angleUnit.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}

@@ -42,10 +42,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			double num = this.m_conversionFactor;
-			string str = num.ToString();
-			string str2 = "_";
-			string result = base.ToString() + str2 + str;
+			string result = base.ToString() + c_SEP + this.m_conversionFactor.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}

@@ -26,10 +26,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			FwUnit.enumDimensionUnits enumDimensionUnits = this.m_areaUnit;
-			string str = enumDimensionUnits.ToString();
-			string str2 = "_";
-			string result = base.LengthUnit.ToString() + str2 + str;
+			string result = base.LengthUnit.ToString() + c_SEP + this.m_areaUnit.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}

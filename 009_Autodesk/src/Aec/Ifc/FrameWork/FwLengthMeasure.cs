@@ -22,8 +22,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			FwUnit.enumDrawingUnits drawingUnits = this.m_lengthUnit;
-			string result = drawingUnits.ToString();
+			string result = this.m_lengthUnit.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}

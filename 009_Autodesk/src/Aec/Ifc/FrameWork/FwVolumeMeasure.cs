@@ -22,10 +22,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			FwUnit.enumDimensionUnits enumDimensionUnits = this.m_volumeUnit;
-			string str = enumDimensionUnits.ToString();
-			string str2 = "_";
-			string result = base.LengthUnit.ToString() + str2 + str;
+			string result = base.LengthUnit.ToString() + c_SEP + this.m_volumeUnit.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}
