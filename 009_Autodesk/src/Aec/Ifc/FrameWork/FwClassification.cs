@@ -192,11 +192,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         private unsafe void DeleteUnmanaged()
         {
             MyClassification* pOdImp = m_pOdImp;
-            MyClassification* intPtr = pOdImp;
             if (pOdImp != null)
             {
                 Module1.MyClassification_ClassDeleted(pOdImp);
-                Module1.delete((void*)intPtr, 16uL);
+                Module1.delete(pOdImp, 16uL);
             }
             GC.KeepAlive(this);
         }
