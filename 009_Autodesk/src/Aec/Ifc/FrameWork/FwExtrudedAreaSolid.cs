@@ -174,8 +174,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
       FwVector extrusion = this.m_extrusion;
       // The absolute dot product with local z is the extrusion's z component, e.g. (1, 0, 0) gives
       // 0 and is rejected; the 1E-08 tolerance also rejects near-perpendicular vectors.
-      double num1 = Math.Abs(extrusion.DotProduct(new FwVector(0.0, 0.0, 1.0)));
-      if (num1 < 1E-08)
+      double zComponent = Math.Abs(extrusion.DotProduct(new FwVector(0.0, 0.0, 1.0)));
+      if (zComponent < 1E-08)
       {
         messageArguments = new object[2]
         {

@@ -213,8 +213,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         private bool HasSameDimension()
         {
-            int num = m_pointList.Count;
-            if (num == 0)
+            int count = m_pointList.Count;
+            if (count == 0)
             {
                 GC.KeepAlive(this);
                 return true;
@@ -222,7 +222,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
             Dim = m_pointList[0].Dim;
 
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 if (m_pointList[i].Dim != Dim)
                 {

@@ -61,7 +61,7 @@ namespace Autodesk.Aec.Ifc.FrameWork {
                 return base.LowestPriority + 100;
             }
             IList<FwGeometry> geometryList = rep.GeometryList;
-            int num = base.LowestPriority + 100;
+            int priority = base.LowestPriority + 100;
             using (IEnumerator<FwGeometry> enumerator = geometryList.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -69,26 +69,26 @@ namespace Autodesk.Aec.Ifc.FrameWork {
                     switch (enumerator.Current.GeometryType)
                     {
                         case enumGeoType.kBrepSolid:
-                            num = 3;
+                            priority = 3;
                             break;
                         case enumGeoType.kCsgSolid:
-                            num = 2;
+                            priority = 2;
                             break;
                         case enumGeoType.kExtrudedAreaSolid:
-                            num = 1;
+                            priority = 1;
                             break;
                         // Mapped geometry takes the priority of the representation it maps, found
                         // by recursion, so a mapped extrusion still ranks 1.
                         case enumGeoType.kMappedGeometry:
                             FwMappedGeometry mappedGeometry = (FwMappedGeometry)enumerator.Current;
                             FwRepresentationMap mappingSource = mappedGeometry.MappingSource;
-                            num = this.GetRepresentationPriority(mappingSource.MappedRepresentation);
+                            priority = this.GetRepresentationPriority(mappingSource.MappedRepresentation);
                             break;
                     }
                 }
             }
             GC.KeepAlive(this);
-            return num;
+            return priority;
         }
 
         private void Initialize()

@@ -73,9 +73,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                     // The first part with a presentation acts as a fallback. A stair-flight part
                     // replaces it and ends the search. Railings are skipped so the stair is not
                     // drawn in railing style. If no part has one, the presentation stays null.
-                    for (int num = 0; num < base.AggregationChildren.Count; num++)
+                    for (int i = 0; i < base.AggregationChildren.Count; i++)
                     {
-                        FwObjectBase child = base.AggregationChildren[num];
+                        FwObjectBase child = base.AggregationChildren[i];
                         if (!(child is FwRailing))
                         {
                             FwProductBase fwProductBase = child as FwProductBase;
@@ -113,9 +113,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 // The same search as for the presentation: the first part with a layer is the
                 // fallback, a stair flight wins, and railings are ignored. A Layer that is already
                 // set is kept unless a stair flight is found.
-                for (int num = 0; num < base.AggregationChildren.Count; num++)
+                for (int i = 0; i < base.AggregationChildren.Count; i++)
                 {
-                    FwObjectBase child = base.AggregationChildren[num];
+                    FwObjectBase child = base.AggregationChildren[i];
                     if (!(child is FwRailing))
                     {
                         FwProductBase fwProductBase = child as FwProductBase;

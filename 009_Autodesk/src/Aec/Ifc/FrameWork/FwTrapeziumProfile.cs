@@ -102,37 +102,37 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override FwPointRadiusList GetPointRadius()
 		{
-			double num = 0.0;
+			double x = 0.0;
 			FwPointRadiusList fwPointRadiusList = new FwPointRadiusList();
 			fwPointRadiusList.m_PointList = new List<FwPoint>();
 			fwPointRadiusList.m_RadiusList = new double[4];
-			num = 0.0;
-			double num2 = 0.0;
+			x = 0.0;
+			double y = 0.0;
 			for (int i = 0; i < 4; i++)
 			{
 				switch (i)
 				{
 				case 0:
-					num -= m_bottomXDim / 2.0;
-					num2 -= m_yDim / 2.0;
+					x -= m_bottomXDim / 2.0;
+					y -= m_yDim / 2.0;
 					fwPointRadiusList.m_RadiusList[0] = 0.0;
 					break;
 				case 1:
-					num += m_bottomXDim;
+					x += m_bottomXDim;
 					fwPointRadiusList.m_RadiusList[1] = 0.0;
 					break;
 				case 2:
-					num2 += m_yDim;
+					y += m_yDim;
 					// Top-right x works out to -bottom/2 + offset + top.
-					num -= m_bottomXDim - m_topXDim - m_topXOffset;
+					x -= m_bottomXDim - m_topXDim - m_topXOffset;
 					fwPointRadiusList.m_RadiusList[2] = 0.0;
 					break;
 				case 3:
-					num -= m_topXDim;
+					x -= m_topXDim;
 					fwPointRadiusList.m_RadiusList[3] = 0.0;
 					break;
 				}
-				FwPoint item = new FwPoint(num, num2);
+				FwPoint item = new FwPoint(x, y);
 				fwPointRadiusList.m_PointList.Add(item);
 			}
 			GC.KeepAlive(this);

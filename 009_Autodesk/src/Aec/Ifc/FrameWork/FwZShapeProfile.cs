@@ -143,49 +143,49 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			FwPointRadiusList fwPointRadiusList = new FwPointRadiusList();
 			fwPointRadiusList.m_PointList = new List<FwPoint>();
 			fwPointRadiusList.m_RadiusList = new double[8];
-			double num = 0.0;
-			double num2 = 0.0;
+			double x = 0.0;
+			double y = 0.0;
 			for (int i = 0; i < 8; i++)
 			{
 				switch (i)
 				{
 				case 0:
-					num += (0.0 - m_webThickness) / 2.0;
-					num2 += (0.0 - m_depth) / 2.0;
+					x += (0.0 - m_webThickness) / 2.0;
+					y += (0.0 - m_depth) / 2.0;
 					fwPointRadiusList.m_RadiusList[0] = 0.0;
 					break;
 				case 1:
-					num += m_flangeWidth;
+					x += m_flangeWidth;
 					fwPointRadiusList.m_RadiusList[1] = 0.0;
 					break;
 				case 2:
-					num2 += m_flangeThickness;
+					y += m_flangeThickness;
 					// Flange tips take the edge radius, and the web-to-flange corners (3 and 7)
 					// take the fillet radius.
 					fwPointRadiusList.m_RadiusList[2] = m_edgeRadius;
 					break;
 				case 3:
-					num -= m_flangeWidth - m_webThickness;
+					x -= m_flangeWidth - m_webThickness;
 					fwPointRadiusList.m_RadiusList[3] = m_filletRadius;
 					break;
 				case 4:
-					num2 += m_depth - m_flangeThickness;
+					y += m_depth - m_flangeThickness;
 					fwPointRadiusList.m_RadiusList[4] = 0.0;
 					break;
 				case 5:
-					num -= m_flangeWidth;
+					x -= m_flangeWidth;
 					fwPointRadiusList.m_RadiusList[5] = 0.0;
 					break;
 				case 6:
-					num2 -= m_flangeThickness;
+					y -= m_flangeThickness;
 					fwPointRadiusList.m_RadiusList[6] = m_edgeRadius;
 					break;
 				case 7:
-					num += m_flangeWidth - m_webThickness;
+					x += m_flangeWidth - m_webThickness;
 					fwPointRadiusList.m_RadiusList[7] = m_filletRadius;
 					break;
 				}
-				FwPoint item = new FwPoint(num, num2);
+				FwPoint item = new FwPoint(x, y);
 				fwPointRadiusList.m_PointList.Add(item);
 			}
 			GC.KeepAlive(this);
