@@ -89,24 +89,24 @@ public class FwCylinder : FwCone
     {
         if (m_position.CoordinateType != enumCoordinateType.kCoordinate_3D)
         {
-            object[] functionName = new object[2];
-            functionName[0] = "FwCylinder";
-            functionName[1] = "Position";
-            throw new FwGeometryException(1007, functionName);
+            object[] positionArguments = new object[2];
+            positionArguments[0] = "FwCylinder";
+            positionArguments[1] = "Position";
+            throw new FwGeometryException(1007, positionArguments);
         }
         if (m_bottomEllipse.SemiAxis1 <= 0.0)
         {
-            object[] functionName3 = new object[2];
-            functionName3[0] = "FwCylinder";
-            functionName3[1] = "Radius";
-            throw new FwGeometryException(1013, functionName3);
+            object[] radiusArguments = new object[2];
+            radiusArguments[0] = "FwCylinder";
+            radiusArguments[1] = "Radius";
+            throw new FwGeometryException(1013, radiusArguments);
         }
         if (m_height <= 0.0)
         {
-            object[] functionName2 = new object[2];
-            functionName2[0] = "FwCylinder";
-            functionName2[1] = "Height";
-            throw new FwGeometryException(1013, functionName2);
+            object[] heightArguments = new object[2];
+            heightArguments[0] = "FwCylinder";
+            heightArguments[1] = "Height";
+            throw new FwGeometryException(1013, heightArguments);
         }
     }
 }

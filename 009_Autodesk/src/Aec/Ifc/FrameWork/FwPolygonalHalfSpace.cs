@@ -130,20 +130,20 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     /// </summary>
     private void ValidateData()
     {
-        object[] functionName;
+        object[] boundaryArguments;
         if (m_boundary.Dim != 2)
         {
-            object[] functionName3 = new object[2];
-            functionName3[0] = "FwPolygonalHalfSpace";
-            functionName3[1] = "The bounding polyline should have the dimensionality of 2";
-            throw new FwGeometryException(1001, functionName3);
+            object[] dimensionArguments = new object[2];
+            dimensionArguments[0] = "FwPolygonalHalfSpace";
+            dimensionArguments[1] = "The bounding polyline should have the dimensionality of 2";
+            throw new FwGeometryException(1001, dimensionArguments);
         }
         if (!m_boundary.IsIfcCompositeCurve() && !m_boundary.IsIfcPolyline())
         {
-            functionName = new object[2];
-            functionName[0] = "FwPolygonalHalfSpace";
-            functionName[1] = "Only bounded curves of type IfcCompositeCurve or IfcPolyline are valid boundaries";
-            throw new FwGeometryException(1001, functionName);
+            boundaryArguments = new object[2];
+            boundaryArguments[0] = "FwPolygonalHalfSpace";
+            boundaryArguments[1] = "Only bounded curves of type IfcCompositeCurve or IfcPolyline are valid boundaries";
+            throw new FwGeometryException(1001, boundaryArguments);
         }
         GC.KeepAlive(this);
     }

@@ -111,17 +111,17 @@ public class FwPresentationStyle : IDisposable
         catch (FwException e)
         {
             AppLogger.LogException(e);
-            object[] functionName = new object[1];
-            functionName[0] = "FwMaterial";
-            throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, functionName);
+            object[] errorArguments = new object[1];
+            errorArguments[0] = "FwMaterial";
+            throw new FwObjectException(IfcMessageCodes.MsgGenerateFailed, errorArguments);
         }
         finally
         {
             if (messageStackWarningCount != AppLogger.GetMessageStackWarningCount())
             {
-                object[] functionName2 = new object[1];
-                functionName2[0] = "FwMaterial";
-                AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, functionName2));
+                object[] warningArguments = new object[1];
+                warningArguments[0] = "FwMaterial";
+                AppLogger.LogWarning(Utils.GetMessageFromCode(IfcMessageCodes.MsgEmptyItemWarning, warningArguments));
             }
         }
         GC.KeepAlive(this);

@@ -86,22 +86,22 @@ public class FwSphere : FwPrimitiveSolid
     /// </summary>
     private void ValidateData()
     {
-        object[] functionName;
+        object[] positionArguments;
         if (m_radius <= 0.0)
         {
-            object[] functionName3 = new object[2];
-            functionName3[0] = "FwSphere";
-            functionName3[1] = "Radius";
-            throw new FwGeometryException(1013, functionName3);
+            object[] radiusArguments = new object[2];
+            radiusArguments[0] = "FwSphere";
+            radiusArguments[1] = "Radius";
+            throw new FwGeometryException(1013, radiusArguments);
         }
         if (m_position.CoordinateType == enumCoordinateType.kCoordinate_3D)
         {
             GC.KeepAlive(this);
             return;
         }
-        functionName = new object[2];
-        functionName[0] = "FwSphere";
-        functionName[1] = "Position";
-        throw new FwGeometryException(1007, functionName);
+        positionArguments = new object[2];
+        positionArguments[0] = "FwSphere";
+        positionArguments[1] = "Position";
+        throw new FwGeometryException(1007, positionArguments);
     }
 }
