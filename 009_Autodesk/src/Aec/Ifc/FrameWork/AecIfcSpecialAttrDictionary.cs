@@ -76,8 +76,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
       public String GetStepId()
       {
          String collectionId = CollectionId;
-         String collectionId2 = collectionId.Substring(collectionId.LastIndexOf("-") + 1);
-         String stepIdText = String.Concat("#", collectionId2);
+         String stepNumber = collectionId.Substring(collectionId.LastIndexOf("-") + 1);
+         String stepIdText = String.Concat("#", stepNumber);
          GC.KeepAlive(this);
          return stepIdText;
       }

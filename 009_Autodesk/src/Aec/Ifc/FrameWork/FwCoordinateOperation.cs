@@ -87,17 +87,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         protected virtual void Destroy()
         {
-            FwCoordinateReferenceSystem cRS;
-            FwCoordinateReferenceSystemSelect cRS2 = m_sourcecrs;
-            if (null != cRS2)
+            FwCoordinateReferenceSystem targetCrs;
+            FwCoordinateReferenceSystemSelect sourceCrs = m_sourcecrs;
+            if (null != sourceCrs)
             {
-                cRS2.Dispose();
+                sourceCrs.Dispose();
                 m_sourcecrs = null;
             }
-            cRS = m_targetcrs;
-            if (null != cRS)
+            targetCrs = m_targetcrs;
+            if (null != targetCrs)
             {
-                cRS.Dispose();
+                targetCrs.Dispose();
                 m_targetcrs = null;
             }
         }

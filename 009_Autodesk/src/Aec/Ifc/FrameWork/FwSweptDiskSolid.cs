@@ -177,8 +177,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
       if(this.m_radius <= 0.0)
       {
         {
-          object[] messageArguments1 = new object[2] { nameof(FwSweptDiskSolid), "Radius" };
-          throw new FwGeometryException(1013, messageArguments1);
+          object[] radiusArguments = new object[2] { nameof(FwSweptDiskSolid), "Radius" };
+          throw new FwGeometryException(1013, radiusArguments);
         }
       }
       // An inner radius of 0 is allowed and means a solid disk.

@@ -131,27 +131,27 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             m_alreadyDisposed = false;
             m_bIsRetrieved = false;
-            string anonymous = null;
-            string anonymous2 = null;
+            string areaName = null;
+            string volumeName = null;
             Initialize();
             if (enumdimension == enumDimensionUnits.kArea)
             {
                 // The name string is passed by reference into the conversion unit, so it has to
                 // hold the final text before the initializer runs.
-                anonymous = string.Empty;
+                areaName = string.Empty;
                 switch (enumdrawingunit)
                 {
                     case enumDrawingUnits.kAcre:
-                        anonymous = string.Format("acre", new object[0]);
-                        InitializeAreaUnit(63614.9, ref anonymous);
+                        areaName = string.Format("acre", new object[0]);
+                        InitializeAreaUnit(63614.9, ref areaName);
                         return;
                     case enumDrawingUnits.kInch:
-                        anonymous = string.Format("square inch", new object[0]);
-                        InitializeAreaUnit(25.4, ref anonymous);
+                        areaName = string.Format("square inch", new object[0]);
+                        InitializeAreaUnit(25.4, ref areaName);
                         return;
                     case enumDrawingUnits.kFoot:
-                        anonymous = string.Format("square foot", new object[0]);
-                        InitializeAreaUnit(304.8, ref anonymous);
+                        areaName = string.Format("square foot", new object[0]);
+                        InitializeAreaUnit(304.8, ref areaName);
                         return;
                     case enumDrawingUnits.kMilliMeters:
                         InitializeAreaMetricUnit(enumSIPrefix.kIfcMILLI);
@@ -168,24 +168,24 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         InitializeAreaMetricUnit(enumSIPrefix.kUninitialize);
                         return;
                     case enumDrawingUnits.kYard:
-                        anonymous = string.Format("square yard", new object[0]);
-                        InitializeAreaUnit(914.4, ref anonymous);
+                        areaName = string.Format("square yard", new object[0]);
+                        InitializeAreaUnit(914.4, ref areaName);
                         return;
                 }
                 return;
             }
             else
             {
-                anonymous2 = string.Empty;
+                volumeName = string.Empty;
                 switch (enumdrawingunit)
                 {
                     case enumDrawingUnits.kInch:
-                        anonymous2 = string.Format("cubic inch", new object[0]);
-                        InitializeVolumeUnit(25.4, ref anonymous2);
+                        volumeName = string.Format("cubic inch", new object[0]);
+                        InitializeVolumeUnit(25.4, ref volumeName);
                         return;
                     case enumDrawingUnits.kFoot:
-                        anonymous2 = string.Format("cubic foot", new object[0]);
-                        InitializeVolumeUnit(304.8, ref anonymous2);
+                        volumeName = string.Format("cubic foot", new object[0]);
+                        InitializeVolumeUnit(304.8, ref volumeName);
                         return;
                     case enumDrawingUnits.kMilliMeters:
                         InitializeVolumeMetricUnit(enumSIPrefix.kIfcMILLI);
@@ -202,8 +202,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         InitializeVolumeMetricUnit(enumSIPrefix.kUninitialize);
                         return;
                     case enumDrawingUnits.kYard:
-                        anonymous2 = string.Format("cubic yard", new object[0]);
-                        InitializeVolumeUnit(914.4, ref anonymous2);
+                        volumeName = string.Format("cubic yard", new object[0]);
+                        InitializeVolumeUnit(914.4, ref volumeName);
                         return;
                 }
                 return;
@@ -408,9 +408,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         }
                     case enumUnitClassificationType.kConversionBasedUnit:
                         {
-                            string name2 = m_conversionBasedUnit.Name;
+                            string name = m_conversionBasedUnit.Name;
                             GC.KeepAlive(this);
-                            return name2;
+                            return name;
                         }
                 }
                 GC.KeepAlive(this);
