@@ -18,18 +18,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwAngleMeasureConversionBased(FwUnit.enumAngleMeasure angleUnit, double conversionFactor) : base(angleUnit)
 		{
 			this.m_conversionFactor = conversionFactor;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				if (conversionFactor < 0.0)
 				{
 					throw new ArgumentException();
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -20,7 +20,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwBoundedPlane(FwBoundedPlane obj)
 			: base((FwSurface)obj)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_alreadyDisposed = false;
@@ -45,13 +45,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
 					this.m_innerBound.Add((FwCurve)current.Clone());
 				}
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// Reached only when an exception escaped the try; the partially built object is
 				// released instead of leaking native state.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -63,7 +63,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public FwBoundedPlane(FwPlane baseplane, FwCurve outerbound)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_alreadyDisposed = false;
@@ -71,11 +71,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.Dim = 3;
 				this.m_basePlane = baseplane;
 				this.m_outerBound = outerbound;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -83,7 +83,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public FwBoundedPlane(FwPlane baseplane, FwCurve outerbound, IList<FwCurve> innerbound)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_alreadyDisposed = false;
@@ -94,11 +94,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// The caller's list is stored as is, replacing the empty list from Initialize, so
 				// later changes to it show up here and its curves are disposed with this object.
 				this.m_innerBound = innerbound;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -111,15 +111,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public unsafe FwBoundedPlane(OdDAIObjectId* hOdPlane)
 			: base(hOdPlane)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -10,7 +10,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwBoxedHalfSpace(FwBoxedHalfSpace obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -22,13 +22,13 @@ namespace Autodesk.Aec.Ifc.FrameWork
           this.m_box = (FwBlock) obj.m_box.Clone();
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
         // flag is still false only when a step above threw, so the partly built base is released
         // before the exception leaves.
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -38,17 +38,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
     unsafe public FwBoxedHalfSpace(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
         this.GeometryType = enumGeoType.kBoxedHalfSpace;
         this.m_box = (FwBlock) null;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -64,18 +64,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
       : base(baseSurface, agreement)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
         this.GeometryType = enumGeoType.kBoxedHalfSpace;
         this.m_box = box;
 
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

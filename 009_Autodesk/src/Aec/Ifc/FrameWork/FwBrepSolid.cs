@@ -12,7 +12,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwBrepSolid(FwBrepSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -36,26 +36,26 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
 
     unsafe public FwBrepSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -67,7 +67,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwBrepSolid(FwFaceSet faceSet)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -75,11 +75,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         faceSet.FaceSetType = enumFaceSetType.kFaceSetClose;
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

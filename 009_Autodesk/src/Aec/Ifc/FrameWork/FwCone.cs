@@ -23,7 +23,7 @@ public class FwCone : FwPrimitiveSolid
     public FwCone(FwCone obj) : base(obj)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
@@ -34,11 +34,11 @@ public class FwCone : FwPrimitiveSolid
                 m_bottomEllipse = (FwEllipse)bottomEllipse.Clone();
             m_scale = obj.m_scale;
             GC.KeepAlive(this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -49,16 +49,16 @@ public class FwCone : FwPrimitiveSolid
     /// </summary>
     public unsafe FwCone(OdDAIObjectId* hOdCone) : base(hOdCone)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             Initialize();
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -69,7 +69,7 @@ public class FwCone : FwPrimitiveSolid
     public FwCone(FwCoordinate position, double height, FwEllipse bottomEllipse, double scale) : base(position)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
@@ -77,11 +77,11 @@ public class FwCone : FwPrimitiveSolid
             m_height = height;
             m_bottomEllipse = bottomEllipse;
             m_scale = scale;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

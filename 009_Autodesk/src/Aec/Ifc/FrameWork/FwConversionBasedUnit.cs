@@ -38,16 +38,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public unsafe FwConversionBasedUnit(OdDAIObjectId* hId) : base(hId)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_conversionUnit = null;
 				this.m_conversionValue = null;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -61,7 +61,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwConversionBasedUnit(ref string name, ref FwValue conversionValue, ref FwUnit conversionUnit, enumNamedUnitType unitEnum, ValueType dimExp) : base(unitEnum, dimExp)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_conversionUnit = null;
@@ -69,11 +69,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.m_conversionValue = conversionValue;
 				this.m_conversionUnit = conversionUnit;
 				this.m_name = name;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

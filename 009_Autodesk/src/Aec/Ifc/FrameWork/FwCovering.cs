@@ -7,17 +7,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	{
 		unsafe internal FwCovering(OdDAIObjectId* hOdCovering) : base(hOdCovering)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_predefinedType = enumCoveringType.kNOTDEFINED;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// If the field setup did not complete, the base releases what it already holds so
 				// a failed constructor leaves no native record behind.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -25,15 +25,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public FwCovering(ref string globalid, ref string name) : base(ref globalid, ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_predefinedType = enumCoveringType.kNOTDEFINED;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -10,32 +10,32 @@ public class FwCylinder : FwCone
 {
     public FwCylinder(FwCylinder obj) : base(obj)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwCylinder(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -45,16 +45,16 @@ public class FwCylinder : FwCone
     /// </summary>
     public FwCylinder(FwCoordinate position, double height, double radius) : base(position, height, new FwEllipse(new FwCoordinate(new FwPoint(0.0, 0.0), new FwVector(1.0, 0.0), new FwVector(0.0, 1.0)), radius, radius), 1.0)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

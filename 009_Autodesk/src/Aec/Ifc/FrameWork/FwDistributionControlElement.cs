@@ -7,17 +7,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	{
 		unsafe internal FwDistributionControlElement(OdDAIObjectId* hOdHandle): base(hOdHandle)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElementId = string.Empty;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// Releases the base part if construction fails partway, since no caller gets the
 				// object to dispose.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -25,15 +25,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public FwDistributionControlElement(ref string globalId, ref string name) : base(ref globalId, ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElementId = string.Empty;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -8,15 +8,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	{
 		unsafe internal FwDistributionFlowElement(OdDAIObjectId* hOdHandle): base(hOdHandle)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElements = new List<FwDistributionControlElement>();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if(!flag)
+				if(!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -24,15 +24,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public FwDistributionFlowElement(ref string globalId, ref string name) : base(ref globalId, ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElements = new List<FwDistributionControlElement>();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if(!flag)
+				if(!constructed)
 				{
 					base.Dispose(true);
 				}

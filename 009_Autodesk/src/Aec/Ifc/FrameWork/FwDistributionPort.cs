@@ -14,15 +14,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             // The flag stays false if the body throws. The finally block then disposes the base
             // before the exception leaves the constructor.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_flowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_NOTDEFINED;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -32,16 +32,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwDistributionPort(ref string globalId, ref string name)
             : base(ref  globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_flowDirection = enumFlowDirection.kIfcFLOWDIRECTIONENUM_NOTDEFINED;
-                flag = true;
+                constructed = true;
 
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

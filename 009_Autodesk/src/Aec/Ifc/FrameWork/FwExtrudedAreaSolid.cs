@@ -25,7 +25,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwExtrudedAreaSolid(FwExtrudedAreaSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -36,28 +36,28 @@ namespace Autodesk.Aec.Ifc.FrameWork
           this.m_extrusion = (FwVector) obj.m_extrusion.Clone();
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
 
     unsafe public FwExtrudedAreaSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
         this.GeometryType = enumGeoType.kExtrudedAreaSolid;
         this.m_extrusion = (FwVector) null;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -76,7 +76,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
       : base(position, profile)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -87,11 +87,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         extrusion.VectorType = enumVectorType.kDirection;
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

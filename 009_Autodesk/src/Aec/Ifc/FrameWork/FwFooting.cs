@@ -16,15 +16,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             // The flag is set only as the last statement of the try block, so the finally block
             // disposes the half-built object only when an exception escaped the body.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_predefinedType = enumFootingType.kNOTDEFINED;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }
@@ -35,15 +35,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwFooting(ref string globalid, ref string name)
           : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_predefinedType = enumFootingType.kNOTDEFINED;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }

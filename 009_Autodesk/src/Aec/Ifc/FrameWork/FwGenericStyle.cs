@@ -12,16 +12,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public FwGenericStyle(ref string name) : base(ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				base.PropertySets = new FwPropertySet();
 				this.IsBoundaryForAutomaticSpaces = false;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -14,19 +14,19 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public unsafe FwGridPlacement(OdDAIObjectId *hOdGridPlacement)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_refDirection = null;
 				this.SetHandle(hOdGridPlacement);
 				this.m_stepId = this.GetOdIfcLineNumber();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// A failure during setup disposes the base before the exception leaves the
 				// constructor.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -36,16 +36,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwGridPlacement(FwGridIntersection location)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_refDirection = null;
 				this.m_location = location;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -16,15 +16,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public unsafe FwGroup(OdDAIObjectId* hOdGroup)
           : base(hOdGroup)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_listOfGroupObj = (IList<FwObjectBase>)new List<FwObjectBase>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }
@@ -32,15 +32,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwGroup(ref string globalId, ref string name)
           : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_listOfGroupObj = (IList<FwObjectBase>)new List<FwObjectBase>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }

@@ -20,7 +20,7 @@ public class FwHalfSpaceSolid : FwSolid
     public FwHalfSpaceSolid(FwHalfSpaceSolid obj) : base(obj)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
@@ -31,28 +31,28 @@ public class FwHalfSpaceSolid : FwSolid
                 m_baseSurface = (FwSurface)baseSurface.Clone();
             m_agreement = obj.m_agreement;
             GC.KeepAlive(this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwHalfSpaceSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kHalfSpaceSolid;
             m_baseSurface = null;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -63,18 +63,18 @@ public class FwHalfSpaceSolid : FwSolid
     public FwHalfSpaceSolid(FwSurface baseSurface, bool agreement)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kHalfSpaceSolid;
             m_baseSurface = baseSurface;
             m_agreement = agreement;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

@@ -28,15 +28,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         internal unsafe FwMemberStyle(OdDAIObjectId* hOdType) : base(hOdType)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 Initialize();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     Dispose(true);
                 }
@@ -45,18 +45,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwMemberStyle(ref string name, enumMemberType memberType) : base(ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 Initialize();
                 // Set after Initialize, so a failed Initialize never leaves a member type on a
                 // disposed instance.
                 m_memberType = memberType;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     Dispose(true);
                 }

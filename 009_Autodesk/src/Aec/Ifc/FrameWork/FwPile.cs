@@ -47,16 +47,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             // Disposes the object only when an exception leaves the try block before the flag is
             // set.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_predefinedType = enumPileType.kNOTDEFINED;
                 this.m_constructionType = enumPileConstruction.kNOTDEFINED;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }
@@ -66,16 +66,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwPile(ref string globalid, ref string name)
           : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_predefinedType = enumPileType.kNOTDEFINED;
                 this.m_constructionType = enumPileConstruction.kNOTDEFINED;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }

@@ -20,18 +20,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public unsafe FwPlacement(OdDAIObjectId* hLocalPlacement)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
 				this.SetHandle(hLocalPlacement);
 				this.m_stepId = this.GetOdIfcLineNumber();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -40,7 +40,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwPoint location, ref FwVector XDir, ref FwVector YDir, ref FwProductBase placementRelToObject)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
@@ -49,11 +49,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// Only the other object's placement is kept, not the object; a product with no
 				// placement yields a null parent, that is an absolute placement.
 				this.m_PlacementRelTo = placementRelToObject.Placement;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -62,17 +62,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwPoint location, ref FwVector XDir, ref FwVector YDir)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
 				this.m_RelativePlacement = new FwCoordinate(location, XDir, YDir);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -81,18 +81,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwPoint location, ref FwVector XDir, ref FwVector YDir, ref FwVector ZDir, ref FwProductBase placementRelToObject)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
 				this.m_RelativePlacement = new FwCoordinate(location, XDir, YDir, ZDir);
 				this.m_PlacementRelTo = placementRelToObject.Placement;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -101,17 +101,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwPoint location, ref FwVector XDir, ref FwVector YDir, ref FwVector ZDir)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
 				this.m_RelativePlacement = new FwCoordinate(location, XDir, YDir, ZDir);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -120,7 +120,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwCoordinate relativePlacement, ref FwProductBase placementRelToObject)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
@@ -128,11 +128,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// Takes ownership of the passed coordinate; it is disposed with this placement.
 				this.m_RelativePlacement = relativePlacement;
 				this.m_PlacementRelTo = placementRelToObject.Placement;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -141,17 +141,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPlacement(ref FwCoordinate relativePlacement)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_RelativePlacement = null;
 				this.m_PlacementRelTo = null;
 				this.m_RelativePlacement = relativePlacement;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

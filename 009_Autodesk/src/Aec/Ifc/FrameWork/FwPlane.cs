@@ -18,7 +18,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwPlane(FwPlane obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -27,11 +27,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_coordinate = (FwCoordinate) obj.m_coordinate.Clone();
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -50,18 +50,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwPlane(FwPoint position, FwVector xdir, FwVector ydir, FwVector zdir)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
         // A new coordinate is built from the four arguments; whether they are copied depends on
         // that constructor.
         this.m_coordinate = new FwCoordinate(position, xdir, ydir, zdir);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -72,15 +72,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
     unsafe public FwPlane(OdDAIObjectId* hOdPlane) : base(hOdPlane)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

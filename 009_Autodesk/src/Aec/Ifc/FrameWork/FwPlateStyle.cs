@@ -20,16 +20,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public unsafe FwPlateStyle(OdDAIObjectId* hOdType) : base(hOdType)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_alreadyDisposed = false;
 				this.m_PlateType = enumPlateType.kNOTDEFINED;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -38,16 +38,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public FwPlateStyle(ref string name) : base(ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_alreadyDisposed = false;
 				this.m_PlateType = enumPlateType.kNOTDEFINED;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -21,7 +21,7 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     public FwPolygonalHalfSpace(FwPolygonalHalfSpace obj) : base(obj)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
@@ -34,27 +34,27 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
             if (position != null)
                 m_position = position.Clone();
             GC.KeepAlive(this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwPolygonalHalfSpace(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             Initialize();
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -65,18 +65,18 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     public FwPolygonalHalfSpace(FwCurve boundary, FwCoordinate position, FwSurface baseSurface, bool agreement) : base(baseSurface, agreement)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             Initialize();
             m_boundary = boundary;
             m_position = position;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

@@ -92,7 +92,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPostalAddress(FwPostalAddress obj) : base(obj)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
@@ -103,11 +103,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.m_region = obj.m_region;
 				this.m_postalCode = obj.m_postalCode;
 				this.m_country = obj.m_country;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -116,15 +116,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public unsafe FwPostalAddress(OdDAIObjectId* hOdAddress) : base(hOdAddress)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -138,15 +138,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwPostalAddress() : base(enumRole.kNull)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

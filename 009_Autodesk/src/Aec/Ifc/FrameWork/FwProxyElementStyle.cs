@@ -19,16 +19,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		internal unsafe FwProxyElementStyle(OdDAIObjectId* hOdType) : base(hOdType)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_geneElementType = enumGenericElementType.kIfcBuildingElementProxy;
 				this.m_alreadyDisposed = false;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -37,16 +37,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public FwProxyElementStyle(ref string name) : base(ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_geneElementType = enumGenericElementType.kIfcBuildingElementProxy;
 				this.m_alreadyDisposed = false;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -48,7 +48,7 @@ public class FwPyramid : FwPrimitiveSolid
     /// </summary>
     public FwPyramid(FwPyramid obj) : base(obj)
     {
-        bool flag = false;
+        bool constructed = false;
         try
         {
             Initialize();
@@ -56,28 +56,28 @@ public class FwPyramid : FwPrimitiveSolid
             m_scale = obj.m_scale;
             m_height = obj.m_height;
             m_sideNumber = obj.m_sideNumber;
-            flag = true;
+            constructed = true;
         }
         finally
         {
             // If Initialize throws, the base part is disposed before the exception leaves the
             // constructor.
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public FwPyramid(FwCoordinate position) : base(position)
     {
-        bool flag = false;
+        bool constructed = false;
         try
         {
             Initialize();
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

@@ -20,15 +20,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             // If the body throws before the flag is set, the finally block disposes the partly
             // built object.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_RailingType = enumRailingPredefinedType.kNotdefined;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }
@@ -38,15 +38,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwRailing(ref string globalid, ref string name)
             : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_RailingType = enumRailingPredefinedType.kNotdefined;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }

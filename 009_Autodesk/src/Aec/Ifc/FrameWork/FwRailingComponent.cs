@@ -26,16 +26,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
             // Reset before the try, so the guarded Dispose inside the finally block can still run
             // if list creation fails.
             m_alreadyDisposed = false;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_RepMap = new List<FwRepresentationMap>();
                 m_Type = railingTypeEnum;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     Dispose(true);
                 }

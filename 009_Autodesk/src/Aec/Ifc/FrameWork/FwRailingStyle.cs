@@ -28,15 +28,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwRailingStyle(ref string name) : base(ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_ComponentList = new List<FwRailingComponent>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     // Disposes the partly built style if list creation throws, so the base-held
                     // resources are still released.

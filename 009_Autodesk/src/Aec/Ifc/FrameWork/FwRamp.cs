@@ -20,15 +20,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public unsafe FwRamp(OdDAIObjectId* hOdRamp)
             : base(hOdRamp)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_RampShapeType = enumRampShapeType.kNotdefined;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
         }
@@ -38,18 +38,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwRamp(ref string globalid, ref string name, ref enumRampShapeType shapeType)
             : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // The field is reset first and then overwritten with the given shape type, so the
                 // caller's value is the one kept.
                 this.m_RampShapeType = enumRampShapeType.kNotdefined;
                 m_RampShapeType = shapeType;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     this.Dispose(true);
             }
 }

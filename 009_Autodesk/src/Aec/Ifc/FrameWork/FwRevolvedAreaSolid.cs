@@ -19,7 +19,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwRevolvedAreaSolid(FwRevolvedAreaSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -32,28 +32,28 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_angle = obj.m_angle;
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
 
     unsafe public FwRevolvedAreaSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
         this.GeometryType = enumGeoType.kRevolvedAreaSolid;
         this.m_axis = (FwCoordinate) null;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -75,7 +75,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
       : base(position, profile)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -85,11 +85,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         m_axis = axis;
         m_angle = angle;
 
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

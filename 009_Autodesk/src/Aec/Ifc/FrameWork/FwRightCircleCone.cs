@@ -11,32 +11,32 @@ public class FwRightCircleCone : FwCone
 {
     public FwRightCircleCone(FwRightCircleCone obj) : base(obj)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kRightCircleCone;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwRightCircleCone(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kRightCircleCone;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -47,16 +47,16 @@ public class FwRightCircleCone : FwCone
     /// </summary>
     public FwRightCircleCone(FwCoordinate position, double height, double radius) : base(position, height, new FwEllipse(new FwCoordinate(new FwPoint(0.0, 0.0), new FwVector(1.0, 0.0), new FwVector(0.0, 1.0)), radius, radius), 0.0)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kRightCircleCone;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

@@ -14,16 +14,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public unsafe FwRoof(OdDAIObjectId* hOdRoof): base(hOdRoof)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_roofType = enumRoofType.kNotdefined;
                 this.m_componentList = new List<FwRoofSlab>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -33,18 +33,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwRoof(ref string globalId, ref string name, ref enumRoofType roofType) : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // The default comes first so the field is set even if reading roofType throws.
                 this.m_roofType = enumRoofType.kNotdefined;
                 this.m_componentList = new List<FwRoofSlab>();
                 this.m_roofType = roofType;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -11,17 +11,17 @@ namespace Autodesk.Aec.Ifc.FrameWork {
       
         public unsafe FwRoofSlab(OdDAIObjectId* hOdSlab) : base(hOdSlab)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // Reached only when the assignment threw; the base object is disposed so the
                 // native handle is not left half-built.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -31,16 +31,16 @@ namespace Autodesk.Aec.Ifc.FrameWork {
 
         public FwRoofSlab(ref string globalId, ref string name) : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -30,17 +30,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public unsafe FwSIUnit(OdDAIObjectId* hUnit) : base(hUnit)
 		{
-			bool flag = false;
+			bool constructed = false;
 			// If the body throws, the finally block disposes the base so a half-built object does
 			// not keep its native handle.
 			try
 			{
 				this.m_prefix = enumSIPrefix.kUninitialize;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -54,15 +54,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwSIUnit(enumSIUnitName siUnitName, enumNamedUnitType unitEnum) : base(unitEnum, null)
 		{
 			this.m_siUnitName = siUnitName;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.m_prefix = enumSIPrefix.kUninitialize;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -24,17 +24,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public static readonly string s_customPsetName = "Space";
         public unsafe FwSpace(OdDAIObjectId* hSpace): base(hSpace)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Both constructors share these defaults; if Initialize throws, the finally block
                 // disposes the base object.
                 this.Initialize();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -44,15 +44,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwSpace(ref string globalId, ref string name) : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.Initialize();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

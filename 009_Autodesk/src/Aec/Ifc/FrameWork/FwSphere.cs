@@ -13,18 +13,18 @@ public class FwSphere : FwPrimitiveSolid
     /// </summary>
     public FwSphere(FwSphere obj) : base(obj)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kSphere;
             m_radius = obj.m_radius;
             GC.KeepAlive(this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -34,33 +34,33 @@ public class FwSphere : FwPrimitiveSolid
     /// </summary>
     public unsafe FwSphere(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kSphere;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public FwSphere(FwCoordinate position, double radius) : base(position)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kSphere;
             m_radius = radius;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }

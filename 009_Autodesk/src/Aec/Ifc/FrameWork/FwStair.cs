@@ -12,15 +12,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         private enumStairShapeType m_StairShapeType;
         public unsafe FwStair(OdDAIObjectId* hOdStair): base(hOdStair)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_StairShapeType = enumStairShapeType.kNotdefined;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -30,16 +30,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwStair(ref string globalid, ref string name, ref enumStairShapeType shapeType) : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_StairShapeType = enumStairShapeType.kNotdefined;
                 this.m_StairShapeType = shapeType;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

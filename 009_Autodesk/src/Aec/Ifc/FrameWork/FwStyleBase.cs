@@ -154,7 +154,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         protected unsafe FwStyleBase(OdDAIObjectId* hOdType)
           : base(hOdType)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_representationMaps = (IList<FwRepresentationMap>)new List<FwRepresentationMap>();
@@ -167,11 +167,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 this.m_applicableOccurrence = string_1;
                 string string_2 = string.Empty;
                 this.m_elementType = string_2;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }
@@ -179,7 +179,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         protected FwStyleBase(ref string name)
         {
             this.m_alreadyDisposed = false;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_representationMaps = (IList<FwRepresentationMap>)new List<FwRepresentationMap>();
@@ -190,11 +190,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 this.m_applicableOccurrence = string_1;
                 string string_2 = string.Empty;
                 this.m_elementType = string_2;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }

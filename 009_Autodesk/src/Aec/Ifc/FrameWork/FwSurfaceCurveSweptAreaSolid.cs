@@ -19,7 +19,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwSurfaceCurveSweptAreaSolid(FwSurfaceCurveSweptAreaSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -35,26 +35,26 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_endParam = obj.m_endParam;
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
 
     unsafe public FwSurfaceCurveSweptAreaSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -79,7 +79,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
       : base(position, profile)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -92,11 +92,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         // once.
         this.m_position = position;
 
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

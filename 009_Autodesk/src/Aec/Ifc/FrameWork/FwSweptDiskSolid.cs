@@ -11,7 +11,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwSweptDiskSolid(FwSweptDiskSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -28,11 +28,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_innerRadius = obj.m_innerRadius;
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -43,15 +43,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
     /// </summary>
     unsafe public FwSweptDiskSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.GeometryType = enumGeoType.kSweptDiskSolid;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -67,7 +67,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwSweptDiskSolid(FwCurve extrudeCurve, double startParam, double endParam, double radius)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -76,11 +76,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_endParam = endParam;
         // No inner radius: it stays 0 from Initialize, giving a full disk.
         this.m_radius = radius;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -97,7 +97,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwSweptDiskSolid(FwCurve extrudeCurve, double startParam, double endParam, double radius, double innerRadius)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.Initialize();
@@ -106,11 +106,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_endParam = endParam;
         this.m_radius = radius;
         this.m_innerRadius = innerRadius;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

@@ -56,7 +56,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
     public FwSweptSolid(FwSweptSolid obj) : base(obj)
     {
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.m_profile = (FwProfile) null;
@@ -69,11 +69,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
         this.m_position = obj.m_position == null ? (FwCoordinate) null : (FwCoordinate) obj.m_position.Clone();
 
         GC.KeepAlive(this);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if(!flag)
+        if(!constructed)
           base.Dispose(true);
       }
     }
@@ -81,16 +81,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
     unsafe public FwSweptSolid(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.m_profile = (FwProfile) null;
         this.m_position = (FwCoordinate) null;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if(!flag)
+        if(!constructed)
           base.Dispose(true);
       }
     }
@@ -106,17 +106,17 @@ namespace Autodesk.Aec.Ifc.FrameWork
     {
       // Takes ownership of position and profile as passed; neither is copied.
       m_alreadyDisposed = false;
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.m_profile = profile;
         this.m_position = position;
 
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }

@@ -69,7 +69,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwTelecomAddress(FwTelecomAddress obj) : base(obj)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
@@ -78,11 +78,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				this.m_pagerNumber = obj.m_pagerNumber;
 				this.m_electronicMailAddresses = obj.m_electronicMailAddresses;
 				this.m_wwwHomePageURL = obj.m_wwwHomePageURL;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -91,15 +91,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
 		public unsafe FwTelecomAddress(OdDAIObjectId* hOdAddress) : base(hOdAddress)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -112,15 +112,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwTelecomAddress() : base(enumRole.kNull)
 		{
 			this.m_alreadyDisposed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -28,15 +28,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public unsafe FwTrapeziumProfile(OdDAIObjectId* hOdProfile)
 			: base(hOdProfile)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -46,7 +46,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwTrapeziumProfile(FwTrapeziumProfile obj)
 			: base(obj)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
@@ -55,11 +55,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				m_yDim = obj.m_yDim;
 				m_topXOffset = obj.m_topXOffset;
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -69,7 +69,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwTrapeziumProfile(enumProfileType type, FwCoordinate position, double bottomWidth, double topWidth, double height, double topXOffset)
 			: base(type, position)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
@@ -79,11 +79,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// The offset is not clamped, because a negative value shifts the top edge to the
 				// left.
 				m_topXOffset = topXOffset;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -59,15 +59,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			// If Initialize throws, the flag stays false and the finally block releases the base
 			// object's native handle before the exception propagates.
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -77,7 +77,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwZShapeProfile(FwZShapeProfile obj)
 			: base(obj)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
@@ -90,11 +90,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// Keeps this instance reachable until the copy is finished, so a finalizer cannot
 				// release native state in the middle of the copy.
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -104,7 +104,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwZShapeProfile(enumProfileType type, FwCoordinate position, double depth, double flangeWidth, double webThickness, double flangeThickness, double filletRadius, double edgeRadius)
 			: base(type, position)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
@@ -116,11 +116,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				m_flangeThickness = ((flangeThickness < 0) ? (0.0) : flangeThickness);
 				m_filletRadius = ((filletRadius < 0) ? (0.0) : filletRadius);
 				m_edgeRadius = ((edgeRadius < 0) ? (0.0) : edgeRadius);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
