@@ -73,12 +73,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwValue(System.ValueType val)
 		{
             m_value = val;
-            System.ValueType value = m_value;
 
             // The numeric value of the kind picks the classification. 0 to 21 is a basic measure,
             // 22 to 28 a simple value, and 29 to 97 a derived measure. Any negative value also
             // falls into the first branch.
-            enumValueType svValueType = ((SingleValue)value).m_objvaluetype;
+            enumValueType svValueType = ((SingleValue)m_value).m_objvaluetype;
             if((int)svValueType <= 21)
             {
                 m_classificationValueType = FwValue.enumClassificationValueType.kMeasureType;
