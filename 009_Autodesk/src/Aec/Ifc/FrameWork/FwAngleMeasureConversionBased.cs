@@ -18,18 +18,18 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwAngleMeasureConversionBased(FwUnit.enumAngleMeasure angleUnit, double conversionFactor) : base(angleUnit)
 		{
 			this.m_conversionFactor = conversionFactor;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				if (conversionFactor < 0.0)
 				{
 					throw new ArgumentException();
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -42,10 +42,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// </summary>
 		public override string ToString()
 		{
-			double num = this.m_conversionFactor;
-			string str = num.ToString();
-			string str2 = "_";
-			string result = base.ToString() + str2 + str;
+			string result = base.ToString() + c_SEP + this.m_conversionFactor.ToString();
 			GC.KeepAlive(this);
 			return result;
 		}

@@ -80,9 +80,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public unsafe bool HasOdIfcHandle()
         {
             // Passes the native pointer, which may be null, straight to the native side.
-            bool flag = Module1.MyClassification_HasOdIfcHandle(m_pOdImp);
+            bool hasHandle = Module1.MyClassification_HasOdIfcHandle(m_pOdImp);
             GC.KeepAlive(this);
-            return flag;
+            return hasHandle;
         }
 
         public string Source
@@ -192,11 +192,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         private unsafe void DeleteUnmanaged()
         {
             MyClassification* pOdImp = m_pOdImp;
-            MyClassification* intPtr = pOdImp;
             if (pOdImp != null)
             {
                 Module1.MyClassification_ClassDeleted(pOdImp);
-                Module1.delete((void*)intPtr, 16uL);
+                Module1.delete(pOdImp, 16uL);
             }
             GC.KeepAlive(this);
         }
@@ -206,9 +205,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
             // nothing to do here
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Dispose_implementation();
             }
@@ -224,7 +223,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// </summary>
         public void Dispose()
         {
-            Dispose(A_0: true);
+            Dispose(disposing: true);
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }

@@ -10,32 +10,32 @@ public class FwCylinder : FwCone
 {
     public FwCylinder(FwCylinder obj) : base(obj)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwCylinder(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -45,16 +45,16 @@ public class FwCylinder : FwCone
     /// </summary>
     public FwCylinder(FwCoordinate position, double height, double radius) : base(position, height, new FwEllipse(new FwCoordinate(new FwPoint(0.0, 0.0), new FwVector(1.0, 0.0), new FwVector(0.0, 1.0)), radius, radius), 1.0)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             GeometryType = enumGeoType.kCylinder;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -89,24 +89,24 @@ public class FwCylinder : FwCone
     {
         if (m_position.CoordinateType != enumCoordinateType.kCoordinate_3D)
         {
-            object[] functionName = new object[2];
-            functionName[0] = "FwCylinder";
-            functionName[1] = "Position";
-            throw new FwGeometryException(1007, functionName);
+            object[] positionArguments = new object[2];
+            positionArguments[0] = "FwCylinder";
+            positionArguments[1] = "Position";
+            throw new FwGeometryException(1007, positionArguments);
         }
         if (m_bottomEllipse.SemiAxis1 <= 0.0)
         {
-            object[] functionName3 = new object[2];
-            functionName3[0] = "FwCylinder";
-            functionName3[1] = "Radius";
-            throw new FwGeometryException(1013, functionName3);
+            object[] radiusArguments = new object[2];
+            radiusArguments[0] = "FwCylinder";
+            radiusArguments[1] = "Radius";
+            throw new FwGeometryException(1013, radiusArguments);
         }
         if (m_height <= 0.0)
         {
-            object[] functionName2 = new object[2];
-            functionName2[0] = "FwCylinder";
-            functionName2[1] = "Height";
-            throw new FwGeometryException(1013, functionName2);
+            object[] heightArguments = new object[2];
+            heightArguments[0] = "FwCylinder";
+            heightArguments[1] = "Height";
+            throw new FwGeometryException(1013, heightArguments);
         }
     }
 }

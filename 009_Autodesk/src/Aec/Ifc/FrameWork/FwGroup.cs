@@ -16,15 +16,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public unsafe FwGroup(OdDAIObjectId* hOdGroup)
           : base(hOdGroup)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_listOfGroupObj = (IList<FwObjectBase>)new List<FwObjectBase>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }
@@ -32,15 +32,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         public FwGroup(ref string globalId, ref string name)
           : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_listOfGroupObj = (IList<FwObjectBase>)new List<FwObjectBase>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                     base.Dispose(true);
             }
         }
@@ -98,10 +98,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// Members are disposed only on explicit dispose. The base dispose always runs, even if a
         /// member throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Autodesk.Aec.Ifc.Common;
 
-using System;
-using System.Collections.Generic;
-
 namespace Autodesk.Aec.Ifc.FrameWork
 {
 	/// <summary>
@@ -161,9 +158,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 		}
 
-		protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				try
 				{

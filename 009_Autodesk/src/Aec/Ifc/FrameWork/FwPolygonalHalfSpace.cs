@@ -21,7 +21,7 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     public FwPolygonalHalfSpace(FwPolygonalHalfSpace obj) : base(obj)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
@@ -34,27 +34,27 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
             if (position != null)
                 m_position = position.Clone();
             GC.KeepAlive(this);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
 
     public unsafe FwPolygonalHalfSpace(OdDAIObjectId* hOdItem) : base(hOdItem)
     {
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             Initialize();
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -65,18 +65,18 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     public FwPolygonalHalfSpace(FwCurve boundary, FwCoordinate position, FwSurface baseSurface, bool agreement) : base(baseSurface, agreement)
     {
         m_alreadyDisposed = false;
-        bool flag = false;
+        bool constructed = false;
 
         try
         {
             Initialize();
             m_boundary = boundary;
             m_position = position;
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
                 base.Dispose(true);
         }
     }
@@ -130,20 +130,20 @@ public class FwPolygonalHalfSpace : FwHalfSpaceSolid
     /// </summary>
     private void ValidateData()
     {
-        object[] functionName;
+        object[] boundaryArguments;
         if (m_boundary.Dim != 2)
         {
-            object[] functionName3 = new object[2];
-            functionName3[0] = "FwPolygonalHalfSpace";
-            functionName3[1] = "The bounding polyline should have the dimensionality of 2";
-            throw new FwGeometryException(1001, functionName3);
+            object[] dimensionArguments = new object[2];
+            dimensionArguments[0] = "FwPolygonalHalfSpace";
+            dimensionArguments[1] = "The bounding polyline should have the dimensionality of 2";
+            throw new FwGeometryException(1001, dimensionArguments);
         }
         if (!m_boundary.IsIfcCompositeCurve() && !m_boundary.IsIfcPolyline())
         {
-            functionName = new object[2];
-            functionName[0] = "FwPolygonalHalfSpace";
-            functionName[1] = "Only bounded curves of type IfcCompositeCurve or IfcPolyline are valid boundaries";
-            throw new FwGeometryException(1001, functionName);
+            boundaryArguments = new object[2];
+            boundaryArguments[0] = "FwPolygonalHalfSpace";
+            boundaryArguments[1] = "Only bounded curves of type IfcCompositeCurve or IfcPolyline are valid boundaries";
+            throw new FwGeometryException(1001, boundaryArguments);
         }
         GC.KeepAlive(this);
     }

@@ -28,15 +28,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwRailingStyle(ref string name) : base(ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 m_ComponentList = new List<FwRailingComponent>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     // Disposes the partly built style if list creation throws, so the base-held
                     // resources are still released.
@@ -102,9 +102,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// true: own components, then base in finally. false: base only.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

@@ -11,17 +11,17 @@ namespace Autodesk.Aec.Ifc.FrameWork {
       
         public unsafe FwRoofSlab(OdDAIObjectId* hOdSlab) : base(hOdSlab)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // Reached only when the assignment threw; the base object is disposed so the
                 // native handle is not left half-built.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -31,16 +31,16 @@ namespace Autodesk.Aec.Ifc.FrameWork {
 
         public FwRoofSlab(ref string globalId, ref string name) : base(ref globalId, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
                 this.SlabInstanceType = enumSlabInstanceType.kRoof;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -61,7 +61,7 @@ namespace Autodesk.Aec.Ifc.FrameWork {
                 return base.LowestPriority + 100;
             }
             IList<FwGeometry> geometryList = rep.GeometryList;
-            int num = base.LowestPriority + 100;
+            int priority = base.LowestPriority + 100;
             using (IEnumerator<FwGeometry> enumerator = geometryList.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -69,26 +69,26 @@ namespace Autodesk.Aec.Ifc.FrameWork {
                     switch (enumerator.Current.GeometryType)
                     {
                         case enumGeoType.kBrepSolid:
-                            num = 3;
+                            priority = 3;
                             break;
                         case enumGeoType.kCsgSolid:
-                            num = 2;
+                            priority = 2;
                             break;
                         case enumGeoType.kExtrudedAreaSolid:
-                            num = 1;
+                            priority = 1;
                             break;
                         // Mapped geometry takes the priority of the representation it maps, found
                         // by recursion, so a mapped extrusion still ranks 1.
                         case enumGeoType.kMappedGeometry:
                             FwMappedGeometry mappedGeometry = (FwMappedGeometry)enumerator.Current;
                             FwRepresentationMap mappingSource = mappedGeometry.MappingSource;
-                            num = this.GetRepresentationPriority(mappingSource.MappedRepresentation);
+                            priority = this.GetRepresentationPriority(mappingSource.MappedRepresentation);
                             break;
                     }
                 }
             }
             GC.KeepAlive(this);
-            return num;
+            return priority;
         }
 
         private void Initialize()

@@ -12,15 +12,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
         private enumStairShapeType m_StairShapeType;
         public unsafe FwStair(OdDAIObjectId* hOdStair): base(hOdStair)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_StairShapeType = enumStairShapeType.kNotdefined;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -30,16 +30,16 @@ namespace Autodesk.Aec.Ifc.FrameWork
 
         public FwStair(ref string globalid, ref string name, ref enumStairShapeType shapeType) : base(ref globalid, ref name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_StairShapeType = enumStairShapeType.kNotdefined;
                 this.m_StairShapeType = shapeType;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -73,9 +73,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                     // The first part with a presentation acts as a fallback. A stair-flight part
                     // replaces it and ends the search. Railings are skipped so the stair is not
                     // drawn in railing style. If no part has one, the presentation stays null.
-                    for (int num = 0; num < base.AggregationChildren.Count; num++)
+                    for (int i = 0; i < base.AggregationChildren.Count; i++)
                     {
-                        FwObjectBase child = base.AggregationChildren[num];
+                        FwObjectBase child = base.AggregationChildren[i];
                         if (!(child is FwRailing))
                         {
                             FwProductBase fwProductBase = child as FwProductBase;
@@ -113,9 +113,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 // The same search as for the presentation: the first part with a layer is the
                 // fallback, a stair flight wins, and railings are ignored. A Layer that is already
                 // set is kept unless a stair flight is found.
-                for (int num = 0; num < base.AggregationChildren.Count; num++)
+                for (int i = 0; i < base.AggregationChildren.Count; i++)
                 {
-                    FwObjectBase child = base.AggregationChildren[num];
+                    FwObjectBase child = base.AggregationChildren[i];
                     if (!(child is FwRailing))
                     {
                         FwProductBase fwProductBase = child as FwProductBase;

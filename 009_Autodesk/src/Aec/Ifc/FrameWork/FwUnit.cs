@@ -131,27 +131,27 @@ namespace Autodesk.Aec.Ifc.FrameWork
         {
             m_alreadyDisposed = false;
             m_bIsRetrieved = false;
-            string anonymous = null;
-            string anonymous2 = null;
+            string areaName = null;
+            string volumeName = null;
             Initialize();
             if (enumdimension == enumDimensionUnits.kArea)
             {
                 // The name string is passed by reference into the conversion unit, so it has to
                 // hold the final text before the initializer runs.
-                anonymous = string.Empty;
+                areaName = string.Empty;
                 switch (enumdrawingunit)
                 {
                     case enumDrawingUnits.kAcre:
-                        anonymous = string.Format("acre", new object[0]);
-                        InitializeAreaUnit(63614.9, ref anonymous);
+                        areaName = string.Format("acre", new object[0]);
+                        InitializeAreaUnit(63614.9, ref areaName);
                         return;
                     case enumDrawingUnits.kInch:
-                        anonymous = string.Format("square inch", new object[0]);
-                        InitializeAreaUnit(25.4, ref anonymous);
+                        areaName = string.Format("square inch", new object[0]);
+                        InitializeAreaUnit(25.4, ref areaName);
                         return;
                     case enumDrawingUnits.kFoot:
-                        anonymous = string.Format("square foot", new object[0]);
-                        InitializeAreaUnit(304.8, ref anonymous);
+                        areaName = string.Format("square foot", new object[0]);
+                        InitializeAreaUnit(304.8, ref areaName);
                         return;
                     case enumDrawingUnits.kMilliMeters:
                         InitializeAreaMetricUnit(enumSIPrefix.kIfcMILLI);
@@ -168,24 +168,24 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         InitializeAreaMetricUnit(enumSIPrefix.kUninitialize);
                         return;
                     case enumDrawingUnits.kYard:
-                        anonymous = string.Format("square yard", new object[0]);
-                        InitializeAreaUnit(914.4, ref anonymous);
+                        areaName = string.Format("square yard", new object[0]);
+                        InitializeAreaUnit(914.4, ref areaName);
                         return;
                 }
                 return;
             }
             else
             {
-                anonymous2 = string.Empty;
+                volumeName = string.Empty;
                 switch (enumdrawingunit)
                 {
                     case enumDrawingUnits.kInch:
-                        anonymous2 = string.Format("cubic inch", new object[0]);
-                        InitializeVolumeUnit(25.4, ref anonymous2);
+                        volumeName = string.Format("cubic inch", new object[0]);
+                        InitializeVolumeUnit(25.4, ref volumeName);
                         return;
                     case enumDrawingUnits.kFoot:
-                        anonymous2 = string.Format("cubic foot", new object[0]);
-                        InitializeVolumeUnit(304.8, ref anonymous2);
+                        volumeName = string.Format("cubic foot", new object[0]);
+                        InitializeVolumeUnit(304.8, ref volumeName);
                         return;
                     case enumDrawingUnits.kMilliMeters:
                         InitializeVolumeMetricUnit(enumSIPrefix.kIfcMILLI);
@@ -202,8 +202,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         InitializeVolumeMetricUnit(enumSIPrefix.kUninitialize);
                         return;
                     case enumDrawingUnits.kYard:
-                        anonymous2 = string.Format("cubic yard", new object[0]);
-                        InitializeVolumeUnit(914.4, ref anonymous2);
+                        volumeName = string.Format("cubic yard", new object[0]);
+                        InitializeVolumeUnit(914.4, ref volumeName);
                         return;
                 }
                 return;
@@ -408,9 +408,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
                         }
                     case enumUnitClassificationType.kConversionBasedUnit:
                         {
-                            string name2 = m_conversionBasedUnit.Name;
+                            string name = m_conversionBasedUnit.Name;
                             GC.KeepAlive(this);
-                            return name2;
+                            return name;
                         }
                 }
                 GC.KeepAlive(this);
@@ -619,10 +619,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Stored against a millimetre base, so one inch converts as 25.4 millimetres.
-            array[0] = 25.4;
+            values[0] = 25.4;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Only the length exponent is 1, which marks this as a pure length unit.
@@ -648,10 +648,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One foot is 12 inches, so 12 * 25.4 = 304.8 millimetres.
-            array[0] = 304.8;
+            values[0] = 304.8;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 1;
@@ -716,10 +716,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One yard is 3 feet, so 3 * 304.8 = 914.4 millimetres.
-            array[0] = 914.4;
+            values[0] = 914.4;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 1;
@@ -749,12 +749,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Squaring the millimetre factor gives the factor against square millimetres, for
             // example 25.4 * 25.4 = 645.16 for a square inch, 304.8 * 304.8 = 92903.04 for a
             // square foot and 914.4 * 914.4 = 836127.36 for a square yard.
-            array[0] = conversiondouble * conversiondouble;
+            values[0] = conversiondouble * conversiondouble;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Length exponent 2 marks a pure area unit.
@@ -799,11 +799,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(fwSIUnit);
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // Cubing the millimetre factor gives the factor against cubic millimetres, for example
             // 25.4^3 = 16387.064 for a cubic inch and 304.8^3 = 28316846.592 for a cubic foot.
-            array[0] = conversiondouble * conversiondouble * conversiondouble;
+            values[0] = conversiondouble * conversiondouble * conversiondouble;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // Length exponent 3 marks a pure volume unit.
@@ -851,11 +851,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcRADIAN, enumNamedUnitType.kIfcPlaneAngle));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // This is pi / 180, the number of radians in one degree, so the degree is stored as a
             // conversion against the radian base.
-            array[0] = 0.017453292519943295;
+            values[0] = 0.017453292519943295;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             // All exponents are 0 because a plane angle is dimensionless.
@@ -879,10 +879,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcRADIAN, enumNamedUnitType.kIfcPlaneAngle));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // This is pi / 200, the number of radians in one gradian.
-            array[0] = 0.015707963267948967;
+            values[0] = 0.015707963267948967;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
@@ -905,10 +905,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcSECOND, enumNamedUnitType.kIfcTime));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
             // One minute is 60 seconds of the base second unit.
-            array[0] = 60.0;
+            values[0] = 60.0;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
@@ -965,9 +965,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
             fwUnit = new FwUnit(new FwSIUnit(enumSIUnitName.kIfcGRAM, enumNamedUnitType.kIfcMass));
             FwValue.SingleValue objectvalue = default(FwValue.SingleValue);
             objectvalue.m_objvaluetype = enumValueType.kIfcReal;
-            object[] array = new object[1];
-            objectvalue.m_objvalue = array;
-            array[0] = 454.0;
+            object[] values = new object[1];
+            objectvalue.m_objvalue = values;
+            values[0] = 454.0;
             fwValue = new FwValue(objectvalue);
             FwNamedUnit.DimensionalExponents dimensionalExponents = default(FwNamedUnit.DimensionalExponents);
             dimensionalExponents.m_lengthExponent = 0;
@@ -985,9 +985,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
         /// <summary>
         /// Unit fields are released only on an explicit dispose, never from a finalizer path.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseUnits();
             }

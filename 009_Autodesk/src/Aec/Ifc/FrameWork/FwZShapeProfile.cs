@@ -38,7 +38,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			set
 			{
 				// A negative radius is stored as 0, so the outline corner is left sharp.
-				m_filletRadius = ((value < (double)0) ? (0.0) : value);
+				m_filletRadius = ((value < 0) ? (0.0) : value);
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			set
 			{
-				m_edgeRadius = ((value < (double)0) ? (0.0) : value);
+				m_edgeRadius = ((value < 0) ? (0.0) : value);
 			}
 		}
 
@@ -59,15 +59,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			// If Initialize throws, the flag stays false and the finally block releases the base
 			// object's native handle before the exception propagates.
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -77,7 +77,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwZShapeProfile(FwZShapeProfile obj)
 			: base(obj)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
@@ -90,11 +90,11 @@ namespace Autodesk.Aec.Ifc.FrameWork
 				// Keeps this instance reachable until the copy is finished, so a finalizer cannot
 				// release native state in the middle of the copy.
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -104,23 +104,23 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		public FwZShapeProfile(enumProfileType type, FwCoordinate position, double depth, double flangeWidth, double webThickness, double flangeThickness, double filletRadius, double edgeRadius)
 			: base(type, position)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Initialize();
 				// Negative dimensions are clamped to 0, so the outline is degenerate but never
 				// inverted.
-				m_depth = ((depth < (double)0) ? (0.0) : depth);
-				m_flangeWidth = ((flangeWidth < (double)0) ? (0.0) : flangeWidth);
-				m_webThickness = ((webThickness < (double)0) ? (0.0) : webThickness);
-				m_flangeThickness = ((flangeThickness < (double)0) ? (0.0) : flangeThickness);
-				m_filletRadius = ((filletRadius < (double)0) ? (0.0) : filletRadius);
-				m_edgeRadius = ((edgeRadius < (double)0) ? (0.0) : edgeRadius);
-				flag = true;
+				m_depth = ((depth < 0) ? (0.0) : depth);
+				m_flangeWidth = ((flangeWidth < 0) ? (0.0) : flangeWidth);
+				m_webThickness = ((webThickness < 0) ? (0.0) : webThickness);
+				m_flangeThickness = ((flangeThickness < 0) ? (0.0) : flangeThickness);
+				m_filletRadius = ((filletRadius < 0) ? (0.0) : filletRadius);
+				m_edgeRadius = ((edgeRadius < 0) ? (0.0) : edgeRadius);
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -143,49 +143,49 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			FwPointRadiusList fwPointRadiusList = new FwPointRadiusList();
 			fwPointRadiusList.m_PointList = new List<FwPoint>();
 			fwPointRadiusList.m_RadiusList = new double[8];
-			double num = 0.0;
-			double num2 = 0.0;
+			double x = 0.0;
+			double y = 0.0;
 			for (int i = 0; i < 8; i++)
 			{
 				switch (i)
 				{
 				case 0:
-					num += (0.0 - m_webThickness) / 2.0;
-					num2 += (0.0 - m_depth) / 2.0;
+					x += (0.0 - m_webThickness) / 2.0;
+					y += (0.0 - m_depth) / 2.0;
 					fwPointRadiusList.m_RadiusList[0] = 0.0;
 					break;
 				case 1:
-					num += m_flangeWidth;
+					x += m_flangeWidth;
 					fwPointRadiusList.m_RadiusList[1] = 0.0;
 					break;
 				case 2:
-					num2 += m_flangeThickness;
+					y += m_flangeThickness;
 					// Flange tips take the edge radius, and the web-to-flange corners (3 and 7)
 					// take the fillet radius.
 					fwPointRadiusList.m_RadiusList[2] = m_edgeRadius;
 					break;
 				case 3:
-					num -= m_flangeWidth - m_webThickness;
+					x -= m_flangeWidth - m_webThickness;
 					fwPointRadiusList.m_RadiusList[3] = m_filletRadius;
 					break;
 				case 4:
-					num2 += m_depth - m_flangeThickness;
+					y += m_depth - m_flangeThickness;
 					fwPointRadiusList.m_RadiusList[4] = 0.0;
 					break;
 				case 5:
-					num -= m_flangeWidth;
+					x -= m_flangeWidth;
 					fwPointRadiusList.m_RadiusList[5] = 0.0;
 					break;
 				case 6:
-					num2 -= m_flangeThickness;
+					y -= m_flangeThickness;
 					fwPointRadiusList.m_RadiusList[6] = m_edgeRadius;
 					break;
 				case 7:
-					num += m_flangeWidth - m_webThickness;
+					x += m_flangeWidth - m_webThickness;
 					fwPointRadiusList.m_RadiusList[7] = m_filletRadius;
 					break;
 				}
-				FwPoint item = new FwPoint(num, num2);
+				FwPoint item = new FwPoint(x, y);
 				fwPointRadiusList.m_PointList.Add(item);
 			}
 			GC.KeepAlive(this);

@@ -8,15 +8,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 	{
 		unsafe internal FwDistributionFlowElement(OdDAIObjectId* hOdHandle): base(hOdHandle)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElements = new List<FwDistributionControlElement>();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if(!flag)
+				if(!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -24,15 +24,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 		public FwDistributionFlowElement(ref string globalId, ref string name) : base(ref globalId, ref name)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				m_controlElements = new List<FwDistributionControlElement>();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if(!flag)
+				if(!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -41,7 +41,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <summary>
 		/// Runs Destroy at most once; repeated Dispose calls skip it through m_alreadyDisposed.
 		/// </summary>
-		private void inz()
+		private void DisposeManaged()
 		{
 			if(!m_alreadyDisposed)
 			{
@@ -80,15 +80,15 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			}
 			System.GC.KeepAlive(this);
 		}
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				// The finally guarantees the base releases its native handle even if disposing a
 				// child throws.
 				try
 				{
-					inz();
+					DisposeManaged();
 				}
 				finally
 				{

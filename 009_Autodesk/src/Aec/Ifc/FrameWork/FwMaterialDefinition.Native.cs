@@ -9,7 +9,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		{
 			m_alreadyDisposed = false;
 			Initialize();
-			Module1.gmh(m_pOdImp, hOdId);
+			Module1.AttachObject(m_pOdImp, hOdId);
 		}
 
 		/// <summary>
@@ -24,7 +24,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		}
 	
 		/// <summary>Finalizer path: nothing managed is touched.</summary>
-		private void ijl()
+		private void OnFinalize()
 		{
 		}
 	}
