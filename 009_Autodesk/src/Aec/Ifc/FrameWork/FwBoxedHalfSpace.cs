@@ -26,7 +26,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
       }
       finally
       {
-        // flag is still false only when a step above threw, so the partly built base is released
+        // constructed is still false only when a step above threw, so the partly built base is released
         // before the exception leaves.
         if (!constructed)
           base.Dispose(true);
