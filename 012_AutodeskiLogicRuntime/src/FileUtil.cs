@@ -338,7 +338,7 @@ namespace Autodesk.iLogic.Runtime
 			// Remove the filename (without extension) from the match possibilities.
 			string folder = System.IO.Path.GetDirectoryName(fileName);
 			// A folder-only partial path, such as "A Folder\", is tested against the folder part.
-			if (string.IsNullOrEmpty(folder) == false && LastLevelsMatch(lastLevels, folder.EndsWith("\\") ? folder : folder + "\\"))
+			if (string.IsNullOrEmpty(folder) == false && lastLevels.EndsWith("\\") && LastLevelsMatch(lastLevels, folder.EndsWith("\\") ? folder : folder + "\\"))
 				return true;
 			// The second attempt drops the extension. For example, "A Folder\Some Assembly" then
 			// matches "C:\A Folder\Some Assembly.iam".
