@@ -17,7 +17,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				this.Initialize();
 				FwCoordinate position = obj.m_position;
-				this.m_position = position.Clone();
+				this.m_position = position?.Clone();
 				this.m_semiAxis1 = obj.m_semiAxis1;
 				this.m_semiAxis2 = obj.m_semiAxis2;
 				// Keeps this object reachable until the copy is finished, so a finalizer cannot
@@ -170,7 +170,7 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			{
 				this.Initialize();
 				FwCoordinate position = obj.m_position;
-				this.m_position = position.Clone();
+				this.m_position = position?.Clone();
 				this.m_xDim = obj.m_xDim;
 				this.m_yDim = obj.m_yDim;
 				this.m_roundingRadius = obj.m_roundingRadius;
