@@ -22,9 +22,9 @@ namespace Autodesk.Aec.Ifc.FrameWork
       try
       {
         this.Initialize();
-        // The coordinate is cloned so each plane releases its own; a source without one throws
-        // here.
-        this.m_coordinate = (FwCoordinate) obj.m_coordinate.Clone();
+        // The coordinate is cloned so each plane releases its own; a source without one gives a
+        // copy without one.
+        this.m_coordinate = (FwCoordinate) obj.m_coordinate?.Clone();
 
         GC.KeepAlive(this);
         constructed = true;
