@@ -261,12 +261,12 @@ namespace Autodesk.Aec.Ifc.FrameWork
             {
                 Initialize();
                 // The position is cloned so the copy and the source can each dispose their own.
-                FwCoordinate pos = (FwCoordinate)obj.m_position.Clone();
+                FwCoordinate pos = (FwCoordinate)obj.m_position?.Clone();
                 m_position = pos;
                 m_semiAxis1 = obj.m_semiAxis1;
                 m_semiAxis2 = obj.m_semiAxis2;
                 // Dim is taken from the placement, so a 3D coordinate gives a 3D ellipse.
-                Dim = pos.Dim;
+                Dim = pos?.Dim ?? obj.Dim;
                 GC.KeepAlive(this);
             }
             catch
@@ -408,10 +408,10 @@ namespace Autodesk.Aec.Ifc.FrameWork
             {
                 Initialize();
                 // The position is cloned so each circle disposes its own copy.
-                FwCoordinate pos = (FwCoordinate)obj.m_position.Clone();
+                FwCoordinate pos = (FwCoordinate)obj.m_position?.Clone();
                 m_position = pos;
                 m_radius = obj.m_radius;
-                Dim = pos.Dim;
+                Dim = pos?.Dim ?? obj.Dim;
                 GC.KeepAlive(this);
             }
             catch
@@ -538,8 +538,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
                 Initialize();
                 // Both parts are cloned so the copy and the source never share an object that
                 // either of them disposes.
-                m_base = (FwPoint)obj.m_base.Clone();
-                m_direction = (FwVector)obj.m_direction.Clone();
+                m_base = (FwPoint)obj.m_base?.Clone();
+                m_direction = (FwVector)obj.m_direction?.Clone();
                 Dim = obj.Dim;
                 GC.KeepAlive(this);
             }
