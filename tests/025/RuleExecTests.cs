@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.P025
 {
     /// <summary>A rules host as the engine would hand it in: it records what the compiler and the rule tell it.</summary>
-    public class RecordingHost : IRulesHost, IErrorList
+    public class RecordingHost : MarshalByRefObject, IRulesHost, IErrorList
     {
         public bool IsCSharpRule => true;
         public IList<string> ReferencedDllNames { get; } = new List<string>();
@@ -24,23 +24,6 @@ namespace Tests.P025
         public readonly List<string> Messages = new List<string>();
         public void SetSource(RuleSourceType sourceType, string sourceName) => Messages.Add(sourceType + " " + sourceName);
         public void AddErrorMessage(int line, int column, bool isWarning, string errorNumber, string errorText) => Messages.Add("line " + line);
-    }
-
-    /// <summary>The same host, reached from the rules' own AppDomain.</summary>
-    public class DomainHost : MarshalByRefObject, IRulesHost, IErrorList
-    {
-        public bool IsCSharpRule => true;
-        public IList<string> ReferencedDllNames { get; } = new List<string>();
-        public IList<string> ExternalSourceFiles { get; } = new List<string>();
-        public bool ShowCompilerErrors => true;
-        public IErrorList GetErrorList() => this;
-        public string CompileErrorDialogTitle(string ruleName) => ruleName;
-        public int GetUserLineNum(int compiledLine) => compiledLine;
-        public void SetCompilerMessages(string errors, string warnings, string title) { }
-        public int Finished;
-        public void FinishRuleExecution() => Finished++;
-        public void SetSource(RuleSourceType sourceType, string sourceName) { }
-        public void AddErrorMessage(int line, int column, bool isWarning, string errorNumber, string errorText) { }
     }
 
     public class RuleExecTests
@@ -71,7 +54,7 @@ namespace Tests.P025
             AppDomain rules = AppDomain.CreateDomain("P025Rules", null, setup);
             try
             {
-                var host = new DomainHost();
+                var host = new RecordingHost();
                 var exec = new AppDomExec { HostInterface = host };
                 string name = exec.CompileCodeInOtherDomain(rules, "Rule1", Rule, true);
                 exec.ExecCodeInOtherDomain(rules, name);
