@@ -16,8 +16,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             Name = "GradientColor1";
             DisplayName = StringResourceManager.GetString("Hatch.GradientColor1");
             Description = DisplayName;
-            UnitType = BuiltinType.BT_Unitless;
-            EditorType = System.Enum.GetName(typeof(UserInterfaceEditorType), UserInterfaceEditorType.UIET_Unitless);
+            UnitType = BuiltinType.none;
+            EditorType = System.Enum.GetName(typeof(UserInterfaceEditorType), UserInterfaceEditorType.ColorPicker);
         }
 
         protected override object getValue(Hatch hatch)

@@ -172,5 +172,16 @@ namespace Tests.P006
 
             Assert.Contains("Vertices = [(1,2,0); (3,4,0)]", Host.Run("PROPERTIES 40"));
         }
+
+        [Fact]
+        public void BothGradientColoursOfAHatchTakeTheColourPicker()
+        {
+            Open();
+            var props = new Autodesk.Aec.PropertyManagement.CustomPropertyProviders.HatchProperties(new Hatch());
+            props.collectPropertyDescriptors();
+            var editors = props.PropertyDescriptors.Cast<PropertyDescriptor>()
+                .Where(d => d.Name.StartsWith("GradientColor")).Select(d => d.EditorType);
+            Assert.Equal(new[] { "ColorPicker", "ColorPicker" }, editors);
+        }
     }
 }
