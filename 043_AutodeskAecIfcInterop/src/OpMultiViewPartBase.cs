@@ -490,7 +490,7 @@ namespace Autodesk.Aec.Ifc.Interop
                     eBaseObj= new AecbFw.FwEnergyConversionDevice(ref strid, ref strname);
                     break;
                 case IFCMEPObjEnt.IfcFlowMovingDevice:
-                    eBaseObj= new AecbFw.FwFlowTerminal(ref strid, ref strname);
+                    eBaseObj= new AecbFw.FwFlowMovingDevice(ref strid, ref strname);
                     break;
                 case IFCMEPObjEnt.IfcFlowStorageDevice:
                     eBaseObj= new AecbFw.FwFlowStorageDevice(ref strid, ref strname);

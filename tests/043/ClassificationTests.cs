@@ -43,6 +43,15 @@ namespace Tests.P043
             Assert.Equal("ElectricDistributionPoint", Kind(0x31)); // from the style: an element kind
             Assert.Equal("BuildingElementProxy", Kind(0x32));      // no classification of that system
             Assert.Equal("BuildingElementProxy", Kind(0x33));      // a name that is no IFC type
+
+            // The pump's framework object is a flow moving device too.
+            var tm = Host.Database.TransactionManager;
+            using (tm.StartTransaction())
+            {
+                var part = OpMepObjectFactory.GetInstance().CreateObject(Host.Database.GetObjectId(false, new Handle(0x30), 0), Matrix3d.Identity, tm, null);
+                var create = part.GetType().GetMethod("createFwObject", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.IsType<FwFlowMovingDevice>(create.Invoke(part, new object[] { "id", "pump" }));
+            }
         }
 
         [Fact]
