@@ -42,11 +42,12 @@ public class ACADIndexer {
     }
 
     /// <summary>
-    /// The proxy flag is reset for every file. Layer state and view data are retrieved only when
-    /// none has been saved yet.
+    /// The proxy flag and the purge result are reset for every file. Layer state and view data are
+    /// retrieved only when none has been saved yet.
     /// </summary>
     public bool OpenDwgFile(string path) {
         m_hasProxyEntities = false;
+        PurgeableObjects = null;
 
         AcadDb = HostApplicationServices.WorkingDatabase;
 
@@ -1451,6 +1452,10 @@ public class ACADIndexer {
         Database db, Transaction transaction,
         ref List<Exception> raisederrors) {
         List<IndexObjectProperty> returnList = new List<IndexObjectProperty>();
+
+        // Each walk starts with no entities and no categories, so an earlier walk adds nothing.
+        entityProperties = null;
+        entityCategories = null;
 
         // Enumerate block table records
         using (BlockTable bt =

@@ -82,6 +82,27 @@ namespace Tests.P049
         }
 
         [Fact]
+        public void OneIndexerIndexesASecondDrawingAfreshAfterClosingTheFirst()
+        {
+            string path = Open(out var indexer);
+            indexer.IndexFile(path, Options.DeepIndex, out IndexStatus status);
+            indexer.CloseDwgFile();
+
+            // The second drawing has its own line 30 and an unused layer of its own, which its purge finds.
+            Host.Reset();
+            Host.OpenDrawingText("4 LayerTableRecord Name=Unused\n5 LayerTableRecord Name=Spare\n30 Line Layer=Unused StartPoint=0,0,0 EndPoint=1,0,0\n");
+            Assert.True(indexer.OpenDwgFile(path));
+            var props = indexer.IndexFile(path, Options.DeepIndex, out status);
+            indexer.CloseDwgFile();
+            Assert.Empty(status.Exceptions);
+            Assert.Equal("Unused", Value(props, "30", "Layer"));
+            Assert.Equal("Lines (1)", Value(props, "Lines", "SubClassDisplay"));
+            Assert.Null(Value(props, "31", "Handle"));
+            Assert.Equal(true, Value(props, "4", "Usage"));
+            Assert.Equal(false, Value(props, "5", "Usage"));
+        }
+
+        [Fact]
         public void WithNothingPurgeableEveryObjectIsInUse()
         {
             var props = DeepIndex("2 LayerTableRecord Name=Walls\n30 Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0\n", out _);
