@@ -191,12 +191,19 @@ namespace Autodesk.AutoCAD.LayerTools
                                     // The first pop drops the empty list of the pass that carried
                                     // the "Undo" keyword. The second pop gives the layers of the
                                     // selection being undone, and those come out of
-                                    // m_layersSelected.
+                                    // m_layersSelected, their entities out of m_changeEntIds.
                                     m_layerStack.Pop();
                                     layersInCurrentTrans = (m_layerStack.Pop() as StringCollection);
                                     foreach (string layer in layersInCurrentTrans)
                                     {
                                         m_layersSelected.Remove(layer);
+                                    }
+                                    StringCollection undoneBlks;
+                                    ArrayList undoneEntIds;
+                                    getEntitiesOnLayers(layersInCurrentTrans, out undoneBlks, out undoneEntIds);
+                                    foreach (ObjectId id in undoneEntIds)
+                                    {
+                                        m_changeEntIds.Remove(id);
                                     }
                                     displaySelectedLayersPrompt();
                                 }
@@ -300,7 +307,7 @@ namespace Autodesk.AutoCAD.LayerTools
 
                     if (m_command == LayerCommand.LAYMRG && m_layersSelected.Count != 0 && m_mergeLayer.CompareTo("") != 0)
                     {
-                        // m_changeEntIds builds up across all passes, duplicates removed, and
+                        // m_changeEntIds builds up across the passes not undone, duplicates removed, and
                         // includes entities inside block definitions and attributes.
                         foreach (ObjectId id in m_changeEntIds)
                         {

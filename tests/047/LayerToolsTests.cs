@@ -109,6 +109,16 @@ namespace Tests.P047
         }
 
         [Fact]
+        public void LaymrgLeavesTheObjectsOfAnUndoneLayerWhereTheyAre()
+        {
+            Open("4 LayerTableRecord Name=Glass\n13 Line Layer=Glass StartPoint=0,15,0 EndPoint=10,15,0\n");
+            Host.Run("-LAYMRG", "12", "Undo", "13", "", "11", "Yes");
+            Assert.Equal("Doors", ((Line)Get(0x12)).Layer);
+            Assert.Equal("Walls", ((Line)Get(0x13)).Layer);
+            Assert.True(Layer(4).IsErased);
+        }
+
+        [Fact]
         public void LaydelRefusesUnknownCurrentAndZeroLayersAndDeletesALayerWithItsObjects()
         {
             Open();
