@@ -303,15 +303,15 @@ namespace RceBrokerUtils
                     if (brokerTask.ConsumeBrokerErrors)
                         brokerTask.ErrorDataReceived += OnBrokerErrorDataReceived;
 
-                    brokerTask.OnStarting();
-
-                    brokerTask.Start();
-
-                    brokerTask.BeginOutputReadLine();
-                    brokerTask.BeginErrorReadLine();
-
                     try
                     {
+                        brokerTask.OnStarting();
+
+                        brokerTask.Start();
+
+                        brokerTask.BeginOutputReadLine();
+                        brokerTask.BeginErrorReadLine();
+
                         for (; ; )
                         {
                             if (_backgroundWorker.CancellationPending)
