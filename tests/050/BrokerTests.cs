@@ -68,6 +68,27 @@ namespace Tests.P050
         }
 
         [Fact]
+        public void AnEngineThatCannotStartBecomesTheErrorResultInsteadOfAHang()
+        {
+            Engine.Init();
+            var open = new BrokerOpenProcess(Engine.Model("house.rvt", "wall 1"));
+            open.StartInfo.FileName = Path.Combine(Engine.Folder, "NoEngine.exe");
+            string xml = Path.Combine(Engine.Folder, "version.xml");
+            File.Delete(xml);
+            var broker = new BackgroundBroker(new BrokerProcess[] { open, new BrokerVersionProcess(xml) });
+            broker.RunWorkerAsync();
+
+            var wait = System.Threading.Tasks.Task.Run(() => broker.Wait());
+            if (!wait.Wait(10000))
+                broker.Shutdown();
+
+            Assert.True(wait.IsCompleted, "Wait did not return");
+            Assert.IsType<RceBrokerException>(wait.Result.Error);
+            Assert.StartsWith("Background worker: '", wait.Result.Error.Message);
+            Assert.False(File.Exists(xml));
+        }
+
+        [Fact]
         public void InitRefusesAMissingEngineOrFolder()
         {
             string missing = Path.Combine(Engine.Folder, "NoEngine.exe");
