@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Newtonsoft.Json.Linq;
 using Autodesk.PRIRORIODesktopSDK.Facets;
 using Autodesk;
 
@@ -238,7 +239,16 @@ namespace Autodesk.PRIRORIODesktopSDK
         /// <returns>Return the OptIn setting. False means OptOut.</returns>
         public static Int32 IsOptedIn(JsonValue optInMetric)
         {
-            return IsOptedIn(ref optInMetric);
+            JsonValue result = optInMetric;
+            int status = IsOptedIn(ref result);
+            // The caller keeps its own object: the output replaces its content.
+            JObject target = (JToken)optInMetric as JObject;
+            if (target != null && result != null && result != optInMetric)
+            {
+                target.RemoveAll();
+                target.Merge((JToken)result);
+            }
+            return status;
         }
 
         /// <summary>
@@ -256,7 +266,7 @@ namespace Autodesk.PRIRORIODesktopSDK
             JsonValue output;
             
             int status = GetLibraryMessageSender().ProcessMessage(SDK_Function_IsOptedIn, input, out output);
-            if(optInMetric != null)
+            if(optInMetric != null && output != null)
             {
                 optInMetric = optInMetric.ContainsKey(SDK_User_ID) ? output : output.GetObjectForKey<JsonValue>(kPrirorioOptinPreferences);
             }
