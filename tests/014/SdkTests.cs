@@ -40,15 +40,24 @@ namespace Tests.P014
             Assert.Equal(PRIRORIODesktopSDKAPI.PRIRORIO_SDK_ERR_INVALID_ARGUMENTS, PRIRORIODesktopSDKAPI.TrackEvent("s1", new Core()));
         }
 
+        [Fact]
+        public void WithoutTheLibraryIsOptedInAnswersCannotLoadIt()
+        {
+            PRIRORIODesktopSDKAPI.SetLibraryPath(Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p014-nosdk-" + Guid.NewGuid().ToString("N"))).FullName, "PrirorioSDKCore.txt"));
+            var metric = new JsonValue();
+            Assert.Equal(PRIRORIODesktopSDKAPI.PRIRORIO_SDK_ERR_CANNOT_LOAD_LIB, PRIRORIODesktopSDKAPI.IsOptedIn(metric));
+            Assert.Equal("{}", metric.GetJsonString());
+        }
+
         // The core library's ProcessMessage/FreeMessage, played by the test: it keeps the message
-        // and answers success.
-        private static string sMessage, sMessageData;
+        // and answers sReply (success by default).
+        private static string sMessage, sMessageData, sReply = "{\"_returnCode\":0}";
 
         private static IntPtr ProcessMessage(IntPtr msg, IntPtr msgData)
         {
             sMessage = CommonUtil.StringFromNativeUtf8(msg);
             sMessageData = CommonUtil.StringFromNativeUtf8(msgData);
-            return CommonUtil.NativeUtf8FromString("{\"_returnCode\":0}");
+            return CommonUtil.NativeUtf8FromString(sReply);
         }
 
         private static void FreeMessage(IntPtr msg) => CommonUtil.FreeUnmanagedPtr(msg);
@@ -73,6 +82,34 @@ namespace Tests.P014
             }
             finally
             {
+                process.SetValue(sender, null);
+                free.SetValue(sender, null);
+            }
+        }
+
+        [Fact]
+        public void IsOptedInGivesTheSettingInTheCallersObject()
+        {
+            LibraryMessageSender sender = LibraryMessageSender.LibraryMessageSenderInstance.GetLibraryMessageSender;
+            FieldInfo process = typeof(LibraryMessageSender).GetField("mCallProcessMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo free = typeof(LibraryMessageSender).GetField("mCallFreeMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+            process.SetValue(sender, Delegate.CreateDelegate(process.FieldType, typeof(SdkTests).GetMethod(nameof(ProcessMessage), BindingFlags.NonPublic | BindingFlags.Static)));
+            free.SetValue(sender, Delegate.CreateDelegate(free.FieldType, typeof(SdkTests).GetMethod(nameof(FreeMessage), BindingFlags.NonPublic | BindingFlags.Static)));
+            sReply = "{\"_returnCode\":0,\"userId\":\"u1\",\"preferences\":{\"OptIN\":false}}";
+            try
+            {
+                var metric = new JsonValue();
+                Assert.Equal(PRIRORIODesktopSDKAPI.PRIRORIO_SDK_ERR_SUCCESS, PRIRORIODesktopSDKAPI.IsOptedIn(metric));
+                Assert.Equal("{\"OptIN\":false}", metric.GetJsonString());
+
+                var user = new JsonValue { ["userId"] = "u1" };
+                Assert.Equal(PRIRORIODesktopSDKAPI.PRIRORIO_SDK_ERR_SUCCESS, PRIRORIODesktopSDKAPI.IsOptedIn(user));
+                Assert.Equal("{\"userId\":\"u1\"}", sMessageData);
+                Assert.Equal(sReply, user.GetJsonString());
+            }
+            finally
+            {
+                sReply = "{\"_returnCode\":0}";
                 process.SetValue(sender, null);
                 free.SetValue(sender, null);
             }
