@@ -33,10 +33,7 @@ namespace Autodesk.Workflow.BuildingComponent.Connectors
       
       Lagging = 0,
       
-      /// <summary>
-      /// Shares the value 0 with Lagging, so the two cannot be told apart once stored.
-      /// </summary>
-      Leading = 0,
+      Leading = 1,
     }
   }
 }
