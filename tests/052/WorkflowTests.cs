@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Autodesk.Workflow.BuildingComponent.Connectors;
 using Autodesk.Workflow.Data;
 using Autodesk.Workflow.Data.PropertyUnits;
 using Autodesk.Workflow.Runtime;
@@ -64,6 +65,16 @@ namespace Tests.P052
                 Assert.Equal(marker, codes.Where(c => c >> 12 == marker >> 12).Max());
             }
             Assert.Equal((int)Group.NumOfGroup, codes.Max() >> 12);
+        }
+    }
+
+    public class ConnectorTests
+    {
+        [Fact]
+        public void PowerFactorStatesHaveDistinctValues()
+        {
+            Assert.NotEqual((int)BalancedPowerSpecification.PowerFactorStateValue.Lagging, (int)BalancedPowerSpecification.PowerFactorStateValue.Leading);
+            Assert.NotEqual((int)UnbalancedPowerSpecification.PowerFactorStateValue.Lagging, (int)UnbalancedPowerSpecification.PowerFactorStateValue.Leading);
         }
     }
 
