@@ -16,8 +16,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
         ulong m_stepId;
 
         /// <summary>
-        /// Role and address are shared with the source object, so disposing either one disposes the
-        /// same address and role.
+        /// The address is copied, as Destroy disposes it, so each organization disposes its own; the
+        /// role, which is not disposable, is shared.
         /// </summary>
         public unsafe FwOrganization(FwOrganization obj)
         {
@@ -29,7 +29,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
             m_name = obj.m_name;
             m_description = obj.m_description;
             m_role = obj.m_role;
-            m_address = obj.m_address;
+            m_address = obj.m_address is FwPostalAddress postal ? new FwPostalAddress(postal)
+                : obj.m_address is FwTelecomAddress telecom ? new FwTelecomAddress(telecom) : obj.m_address;
         }
 
         // Constructor if passing only Value
