@@ -25,24 +25,20 @@ namespace Autodesk.Aec.Ifc.FrameWork
         }
 
         /// <summary>
-        /// Points are keyed by the string form of their hash code, so two points with equal hash
-        /// codes share one entry. The caller should use the returned point, which may be an earlier
-        /// stored one.
+        /// Points are keyed by the point itself, so only equal points share one entry. The caller
+        /// should use the returned point, which may be an earlier stored one.
         /// </summary>
         public FwPoint QueryPointInList(ref FwPoint point)
         {
-            string hs;
-
-            hs = point.GetHashCode().ToString();
-            if (m_PointList.ContainsKey(hs))
+            if (m_PointList.ContainsKey(point))
             {
-                FwPoint q = (FwPoint)m_PointList[hs];
+                FwPoint q = (FwPoint)m_PointList[point];
                 GC.KeepAlive(this);
                 return q;
             }
             else
             {
-                m_PointList.Add(hs, point);
+                m_PointList.Add(point, point);
                 GC.KeepAlive(this);
                 return point;
             }
