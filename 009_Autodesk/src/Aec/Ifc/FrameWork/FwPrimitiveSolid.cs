@@ -120,9 +120,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 			try
 			{
 				this.m_position = null;
-				// The position is shared with the source, not cloned, yet Destroy disposes it, so
-				// disposing the copy also disposes the source's position.
-				this.m_position = obj.m_position;
+				// The position is cloned, as Destroy disposes it, so each solid disposes its own.
+				this.m_position = obj.m_position?.Clone();
 				GC.KeepAlive(this);
 				bNoThrow = true;
 			}
