@@ -76,9 +76,8 @@ namespace Autodesk.Aec.Ifc.FrameWork
 		/// <param name="obj"></param>
 		public FwOffsetCurveByDistances(FwOffsetCurveByDistances obj) : base(obj)
 		{
-			// The distance list is shared with the source, not copied, so adding to one list
-			// changes both curves.
-			this.m_offsetValues = obj.m_offsetValues;
+			// The distance list is copied, so adding to one list leaves the other curve alone.
+			this.m_offsetValues = new List<FwDistanceExpression>(obj.m_offsetValues);
 			this.m_tag = obj.m_tag;
 			m_alreadyDisposed = false;
 			Boolean bNoThrow = false;
