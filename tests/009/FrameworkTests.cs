@@ -215,5 +215,30 @@ namespace Tests.P009
             Assert.True(value.GetIntegerValues(ref ints));
             Assert.Equal(5, ints[0]);
         }
+
+        [Fact]
+        public void CopiesKeepTheirOwnPositionAddressAndOffsets()
+        {
+            var torus = new FwTorus(new FwCoordinate(new FwPoint(1, 2, 3), new FwVector(1, 0, 0), new FwVector(0, 1, 0))) { TorusRadius = 5, TubeRadius = 1 };
+            ((FwTorus)torus.Clone()).Position.Location = new FwPoint(9, 9, 9);
+            Assert.Equal(1.0, torus.Position.Location.X);
+            var organization = new FwOrganization("1", "Office", "") { Address = new FwPostalAddress { Town = "Bern" } };
+            ((FwPostalAddress)new FwOrganization(organization).Address).Town = "Basel";
+            Assert.Equal("Bern", ((FwPostalAddress)organization.Address).Town);
+            var curve = new FwOffsetCurveByDistances(new FwPolyline(new System.Collections.Generic.List<FwPoint> { new FwPoint(0, 0), new FwPoint(1, 0) }), null, "A");
+            ((FwOffsetCurveByDistances)curve.Clone()).OffsetValues.Add(new FwDistanceExpression(1, 0, 0, 0, false));
+            Assert.Empty(curve.OffsetValues);
+        }
+
+        [Fact]
+        public void PointControllerKeepsDifferentPointsApart()
+        {
+            var controller = FwPointController.GetInstance();
+            controller.ClearPointInList();
+            FwPoint a = new FwPoint(1, 2), b = new FwPoint(5, 7), a2 = new FwPoint(1, 2);
+            Assert.Same(a, controller.QueryPointInList(ref a));
+            Assert.Same(b, controller.QueryPointInList(ref b));
+            Assert.Same(a, controller.QueryPointInList(ref a2));
+        }
     }
 }
