@@ -470,6 +470,9 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
       ArrayList outputOrder = new ArrayList();
       foreach (DataRow el in Rows)
       {
+        if (el.RowState == DataRowState.Deleted)
+          continue;
+
         // The moved rows are placed before drMoveTo, in the order they were passed. If drMoveTo is
         // not in the table, the moved rows are dropped from the order and are not renumbered.
         if (el == drMoveTo)
@@ -883,8 +886,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         if (sSortColumn.Length < 1 || Columns.Count < 1)
           return;
         
-        // The copy keeps the rows marked Deleted, so the rows list lines up one to one with Rows
-        // by index when the values are written back.
+        // The copy keeps the rows marked Deleted. They are passed over here and when the values are
+        // written back, so the rows list lines up with the remaining rows of Rows.
         LookupTable table = (LookupTable)Copy();        // if we don't work off a copy, we tie up the collection while we sort
 
         // Take advantage of the .NET sorting mechanism by putting it in an ArrayList
@@ -893,6 +896,8 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
         ArrayList weightedRows = new ArrayList();
         foreach (DataRow dr in table.Rows)
         {
+          if (dr.RowState == DataRowState.Deleted)
+            continue;
           RowType rowType = (RowType)dr[ColumnName.RowType];
           // Only Data and New rows are sorted. DefaultNew, Unmatched and Invertible rows are
           // appended after the sorted rows in their existing order, so they stay at the bottom.
@@ -913,10 +918,13 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 
         // Put back the table columns, which effectively rearranges the table
         mnNextDataRowWeight = 1;
+        int nSorted = 0;
         for (int i = 0; i < Rows.Count; i++)
         {
-          DataRow sortedRow = (DataRow)rows[i];
           DataRow dr = Rows[i];
+          if (dr.RowState == DataRowState.Deleted)
+            continue;
+          DataRow sortedRow = (DataRow)rows[nSorted++];
           foreach (DataColumn dc in Columns)
             dr[dc.ColumnName] = sortedRow[dc.ColumnName];
 
@@ -1029,7 +1037,7 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
     {
       mnNextDataRowWeight = 1;
       foreach (DataRow dr in Rows)
-        if (IsDataRow(dr) || IsNewRow(dr))
+        if (dr.RowState != DataRowState.Deleted && (IsDataRow(dr) || IsNewRow(dr)))
           dr[ColumnName.RowWeight] = mnNextDataRowWeight++;
     }
 
