@@ -1128,6 +1128,10 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 				//--> Consider each column in turn
 				foreach (DataRow dr in mLookupTable.Rows)
 				{
+					if (dr.RowState == DataRowState.Deleted)
+					{
+						continue;
+					}
 					sCell = dr[sMappingName].ToString();
 					int n = System.Convert.ToInt32(System.Math.Ceiling(
 						g.MeasureString(sCell, this.Font).Width));
