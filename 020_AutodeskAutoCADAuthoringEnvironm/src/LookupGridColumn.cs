@@ -386,11 +386,9 @@ namespace Autodesk.AutoCAD.AuthoringEnvironment
 
                     this.Invalidate();
                 }
-
-                // The flag is reset only inside this branch. A Leave with no pending edit leaves
-                // it set, and later Leaves then return early.
-                mbLeavingCombobox = false;
             }
+
+            mbLeavingCombobox = false;
 
             LookupGrid grid = (LookupGrid)this.DataGridTableStyle.DataGrid;
             // IgnoreLayout stops the grid from reacting to the layout change that hiding the
