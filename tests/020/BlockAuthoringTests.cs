@@ -281,6 +281,43 @@ namespace Tests.P020
             Assert.Equal("5|Small|[150,250]|Large", Get<BlockLookupAction>("23").Cells);
         }
 
+        /// <summary>A row whose contents were cleared (which accepts it) and then deleted stays in the table as a
+        /// Deleted row; moving, sorting and inserting rows and fitting a column to its cells must pass over it. The
+        /// right-click that places the menus is set by hand.</summary>
+        [Fact]
+        public void RowsMoveSortInsertAndFitAfterAClearedRowIsDeleted()
+        {
+            const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            string Run(string action)
+            {
+                Start(true, Drawing.Replace("Cells=5|Small|10|Large", "Cells=5|Small|10|Large|15|Huge"));
+                Host.DialogHandler = f =>
+                {
+                    var input = Find<DataGrid>(f, "InputGrid");
+                    void Set(string field, int value) => input.GetType().GetField(field, Private).SetValue(input, value);
+                    void Click(string menuItem) => ((MenuItem)input.GetType().GetField(menuItem, Private).GetValue(input)).PerformClick();
+                    input.Select(0);
+                    Click("mMenuItemClearCellContents");
+                    Click("mMenuItemDeleteRow");
+                    input.UnSelect(0);
+                    if (action == "move") { input.Select(0); Click("mMenuItemMoveRowDown"); }
+                    if (action == "insert") { Set("mnContextMenuRow", 0); Click("mMenuItemInsertRow"); }
+                    Set("mnContextMenuColumn", 0);
+                    var header = (MenuItem[])input.GetType().GetField("mColumnHeaderMenuItems", Private).GetValue(input);
+                    if (action == "sort") { header[0].PerformClick(); header[0].PerformClick(); }   // ascending, then descending
+                    if (action == "fit") header[3].PerformClick();   // Maximize cells
+                    Find<Button>(f, "OkBtn").PerformClick();
+                    return true;
+                };
+                Host.Run("BLOOKUPTABLE", "30");
+                return Get<BlockLookupAction>("23").Cells;
+            }
+            Assert.Equal("15|Huge|10|Large", Run("move"));
+            Assert.Equal("15|Huge|10|Large", Run("sort"));
+            Assert.Equal("10|Large|15|Huge", Run("insert"));
+            Assert.Equal("10|Large|15|Huge", Run("fit"));
+        }
+
         [Fact]
         public void BesettingsEndsInAWindowThatIsNotShown()
         {
