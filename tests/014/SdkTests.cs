@@ -62,14 +62,21 @@ namespace Tests.P014
 
         private static void FreeMessage(IntPtr msg) => CommonUtil.FreeUnmanagedPtr(msg);
 
-        [Fact]
-        public void TrackEventSendsTheCoreFacetWithSessionAndMoreData()
+        // Hands the two calls above to the message sender; the returned action takes them back.
+        private static Action PlayTheCore()
         {
             LibraryMessageSender sender = LibraryMessageSender.LibraryMessageSenderInstance.GetLibraryMessageSender;
             FieldInfo process = typeof(LibraryMessageSender).GetField("mCallProcessMessage", BindingFlags.NonPublic | BindingFlags.Instance);
             FieldInfo free = typeof(LibraryMessageSender).GetField("mCallFreeMessage", BindingFlags.NonPublic | BindingFlags.Instance);
             process.SetValue(sender, Delegate.CreateDelegate(process.FieldType, typeof(SdkTests).GetMethod(nameof(ProcessMessage), BindingFlags.NonPublic | BindingFlags.Static)));
             free.SetValue(sender, Delegate.CreateDelegate(free.FieldType, typeof(SdkTests).GetMethod(nameof(FreeMessage), BindingFlags.NonPublic | BindingFlags.Static)));
+            return () => { process.SetValue(sender, null); free.SetValue(sender, null); };
+        }
+
+        [Fact]
+        public void TrackEventSendsTheCoreFacetWithSessionAndMoreData()
+        {
+            Action stop = PlayTheCore();
             try
             {
                 var core = new Core { ["event_name"] = "open", ["product_id"] = "TEST" };
@@ -82,19 +89,14 @@ namespace Tests.P014
             }
             finally
             {
-                process.SetValue(sender, null);
-                free.SetValue(sender, null);
+                stop();
             }
         }
 
         [Fact]
         public void IsOptedInGivesTheSettingInTheCallersObject()
         {
-            LibraryMessageSender sender = LibraryMessageSender.LibraryMessageSenderInstance.GetLibraryMessageSender;
-            FieldInfo process = typeof(LibraryMessageSender).GetField("mCallProcessMessage", BindingFlags.NonPublic | BindingFlags.Instance);
-            FieldInfo free = typeof(LibraryMessageSender).GetField("mCallFreeMessage", BindingFlags.NonPublic | BindingFlags.Instance);
-            process.SetValue(sender, Delegate.CreateDelegate(process.FieldType, typeof(SdkTests).GetMethod(nameof(ProcessMessage), BindingFlags.NonPublic | BindingFlags.Static)));
-            free.SetValue(sender, Delegate.CreateDelegate(free.FieldType, typeof(SdkTests).GetMethod(nameof(FreeMessage), BindingFlags.NonPublic | BindingFlags.Static)));
+            Action stop = PlayTheCore();
             sReply = "{\"_returnCode\":0,\"userId\":\"u1\",\"preferences\":{\"OptIN\":false}}";
             try
             {
@@ -110,8 +112,7 @@ namespace Tests.P014
             finally
             {
                 sReply = "{\"_returnCode\":0}";
-                process.SetValue(sender, null);
-                free.SetValue(sender, null);
+                stop();
             }
         }
     }
