@@ -71,9 +71,18 @@ namespace Autodesk.AutoCAD.ExportLayout
                                 MText segment = obj as MText;
                                 if (segment != null)
                                 {
-                                    exploded = false;
                                     Extents3d columnExtents = AccurateMTextExtents(segment);
-                                    lExt.AddExtents(columnExtents);
+                                    // The first column's box starts the sum, so the origin of the
+                                    // empty box is not taken in.
+                                    if (exploded)
+                                    {
+                                        lExt = columnExtents;
+                                    }
+                                    else
+                                    {
+                                        lExt.AddExtents(columnExtents);
+                                    }
+                                    exploded = false;
                                 }
                                 // Every exploded piece is disposed, MText or not, since they are
                                 // never added to a database.
