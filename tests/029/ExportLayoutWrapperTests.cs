@@ -35,6 +35,19 @@ namespace Tests.P029
         }
 
         [Fact]
+        public void ExtentsOfATwoColumnTextAwayFromTheOriginCoverOnlyItsColumns()
+        {
+            Host.Reset();
+            Host.OpenDrawingText(
+                "30 MText Location=100,100,0 ActualWidth=20 ActualHeight=4 ColumnType=StaticColumns ColumnCount=2\n");
+            Extents3d ext = GeometricExtentsCalculator.GetGeometricExtents((Entity)Get(0x30));
+            Assert.Equal(100, ext.MinPoint.X, 9);
+            Assert.Equal(96, ext.MinPoint.Y, 9);
+            Assert.Equal(120, ext.MaxPoint.X, 9);
+            Assert.Equal(100, ext.MaxPoint.Y, 9);
+        }
+
+        [Fact]
         public void IsCustomObjectTakesPlugInClassesExceptTheExcludedOnes()
         {
             Host.Reset();
