@@ -32,20 +32,23 @@ namespace Autodesk.AutoCAD.Interfere
         throw new Exception(ErrorStatus.UserBreak);
       }
 
+      bool smooth = m_decision == Utils.MeshConversionType.SOLIDHISTORY, optimize = true;
       if (Autodesk.AutoCAD.Internal.Utils.MeshConversionType.CURRPREF == m_decision) {
-        // CURRPREF is not handled here, so the call raises NotApplicable and converts nothing.
-        throw new Exception(ErrorStatus.NotApplicable);
+        // The current preference is SMOOTHMESHCONVERT: 0 and 1 smooth, 2 and 3 faceted; 0 and 2 optimize.
+        int pref = System.Convert.ToInt32(Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("SMOOTHMESHCONVERT"));
+        smooth = pref < 2;
+        optimize = pref % 2 == 0;
       }
 
       SubDMesh mesh = trans.GetObject(meshId, OpenMode.ForWrite) as SubDMesh;
       Entity newEnt;
 
       // Watertight meshes become solids and open meshes become surfaces. The first flag keeps
-      // history only when the user chose that option.
+      // history only when the user chose that option, or follows the current preference.
       if (mesh.Watertight) {
-        newEnt = mesh.ConvertToSolid(m_decision == Utils.MeshConversionType.SOLIDHISTORY, true);
+        newEnt = mesh.ConvertToSolid(smooth, optimize);
       } else {
-        newEnt = mesh.ConvertToSurface(m_decision == Utils.MeshConversionType.SOLIDHISTORY, true);
+        newEnt = mesh.ConvertToSurface(smooth, optimize);
       }
 
       // The new entity is posted before the mesh is erased, so both changes belong to the same

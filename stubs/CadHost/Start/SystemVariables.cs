@@ -37,6 +37,7 @@ namespace CadHost
             { "LUNITS", (short)2 },
             { "LUPREC", (short)4 },
             { "MEASUREMENT", (short)1 },
+            { "SMOOTHMESHCONVERT", (short)0 },
             // Settings of the raster-image add-in (parts 041/046), one host variable a setting.
             { "AutoCloseLoops", (short)1 }, { "ClosedLoopsTol", 0.0 }, { "PanToDecisionPt", (short)1 }, { "RemovalMode", (short)0 }, { "StopAtVectorInt", (short)0 },
             { "CenterSnap", (short)1 }, { "CornerSnap", (short)1 }, { "EdgeSnap", (short)1 }, { "EndSnap", (short)1 }, { "IntersectionSnap", (short)1 },
