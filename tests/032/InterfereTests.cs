@@ -78,6 +78,15 @@ namespace Tests.P032
         }
 
         [Fact]
+        public void MeshIsConvertedByTheCurrentPreference()
+        {
+            Host.OpenDrawingText(Drawing + "13 SubDMesh MinPoint=8,8,8 MaxPoint=20,20,20\n");
+            var output = Host.Run("-INTERFERE", "10 13", "Preference", "", "Y");
+            Assert.Contains("Interfering pairs found: 1", output);
+            Assert.True(Host.Database.AllObjects().OfType<SubDMesh>().Single().IsErased);
+        }
+
+        [Fact]
         public void InterfereDialogStepsToThePairAndErasesTheSolidOnClose()
         {
             string results = null, index = null;
