@@ -2117,10 +2117,38 @@ namespace Autodesk.Aec.Ifc.Interop
         #endregion methods to populate paramters for MEP component type instances.
 
         /// <summary>
+        /// Empties the tables whose keys depend on the schema, so that an export fills them again
+        /// under its own schema. Called when an export starts.
+        /// </summary>
+        internal static void clearDictTypePredefinedEnum()
+        {
+            OpMepObjectAttributesUtils.PipeSegmentTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.JunctionBoxTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.LightFixtureTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.OutletTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.SensorTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.SwitchingDeviceTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.AirTerminalTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.ElectricApplianceTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.SpaceHeaterTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.WasteTerminalTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.TransformerTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.UnitaryEquipmentTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.CondenserTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.ElectricGeneratorTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.CoilTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.PumpTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.TankTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.FilterTypePredefinedEnum.Clear();
+            OpMepObjectAttributesUtils.BuildingElementProxyTypePredefinedEnum.Clear();
+        }
+
+        /// <summary>
         /// Lookup tables from PredefinedType text to the framework enum value, one per IFC type.
         /// Each starts empty and is filled on the first call of its setter that finds a property
         /// value; after that the Count check skips the fill, so its entries reflect the schema that
-        /// was active on that first fill.
+        /// was active on that first fill, until clearDictTypePredefinedEnum empties the
+        /// schema-dependent ones at the start of the next export.
         /// </summary>
         static IDictionary<string, FwIfcDuctSegmentTypeEnumVal> DuctSegmentTypePredefinedEnum = new Dictionary<string, FwIfcDuctSegmentTypeEnumVal>();
         static IDictionary<string, FwIfcDuctFittingTypeEnumVal> DuctFittingTypePredefinedEnum = new Dictionary<string, FwIfcDuctFittingTypeEnumVal>();

@@ -769,8 +769,8 @@ namespace Autodesk.Aec.Ifc.Interop
         #region Prepare Dict Table for Type Predefined Mapping
         /// <summary>
         /// Fills the static name-to-enum tables. Each table is filled only while empty, so its
-        /// contents are fixed by the schema active at the first construction and stay for the
-        /// process lifetime. A later schema change in the same process does not refill them. Names
+        /// contents are fixed by the schema active at the first construction after it was emptied;
+        /// clearDictTypePredefinedEnum empties the schema-dependent ones when an export starts. Names
         /// are case-sensitive dictionary keys and must match the classification text exactly.
         /// </summary>
         static private void initDictTypePredefinedEnum()
@@ -1226,8 +1226,8 @@ namespace Autodesk.Aec.Ifc.Interop
             #region IfcElectricApplianceTypePredefinedType
             if (0 == ElectricApplianceTypePredefinedEnum.Count)
             {
-                // 2xx and 4xx add different appliance values. Whichever branch ran first fixes the
-                // table, because the table is never filled again.
+                // 2xx and 4xx add different appliance values; the table is filled again after an
+                // export start empties it.
                 if (OpUtils.IsSchema2xx())
                 {
                     ElectricApplianceTypePredefinedEnum.Add("COMPUTER",AecbFw.FwIfcElectricApplianceTypeEnumVal.kIfcCOMPUTER);
@@ -1736,6 +1736,36 @@ namespace Autodesk.Aec.Ifc.Interop
             #endregion IfcBuildingElementProxyTypePredefinedType
 
         }
+
+        /// <summary>
+        /// Empties the tables whose keys depend on the schema, so that the next construction fills
+        /// them under the schema of its export. Called when an export starts.
+        /// </summary>
+        static internal void clearDictTypePredefinedEnum()
+        {
+            PipeSegmentTypePredefinedEnum.Clear();
+            LightFixtureTypePredefinedEnum.Clear();
+            OutletTypePredefinedEnum.Clear();
+            SensorTypePredefinedEnum.Clear();
+            SwitchingDeviceTypePredefinedEnum.Clear();
+            AirTerminalTypePredefinedEnum.Clear();
+            EvaporatorTypePredefinedEnum.Clear();
+            FlowMeterTypePredefinedEnum.Clear();
+            ProtectiveDeviceTypePredefinedEnum.Clear();
+            LampTypePredefinedEnum.Clear();
+            ElectricApplianceTypePredefinedEnum.Clear();
+            SpaceHeaterTypePredefinedEnum.Clear();
+            WasteTerminalTypePredefinedEnum.Clear();
+            UnitaryEquipmentTypePredefinedEnum.Clear();
+            CondenserTypePredefinedEnum.Clear();
+            ElectricGeneratorTypePredefinedEnum.Clear();
+            CoilTypePredefinedEnum.Clear();
+            PumpTypePredefinedEnum.Clear();
+            TankTypePredefinedEnum.Clear();
+            FilterTypePredefinedEnum.Clear();
+            TransportElementTypePredefinedEnum.Clear();
+            BuildingElementProxyTypePredefinedEnum.Clear();
+        }
         #endregion Prepare Dict Table
 
         #region Virtual Method
@@ -2009,8 +2039,8 @@ namespace Autodesk.Aec.Ifc.Interop
 
         #region Type Predefined Dict Tables
         /// <summary>
-        /// Shared by all instances. Filled once by initDictTypePredefinedEnum and only read
-        /// afterwards.
+        /// Shared by all instances. Filled by initDictTypePredefinedEnum and only read afterwards;
+        /// the schema-dependent ones are emptied by clearDictTypePredefinedEnum.
         /// </summary>
         private static IDictionary<string, AecbFw.FwIfcDuctSegmentTypeEnumVal> DuctSegmentTypePredefinedEnum = new Dictionary<string, AecbFw.FwIfcDuctSegmentTypeEnumVal>();
         private static IDictionary<string, AecbFw.FwIfcDuctFittingTypeEnumVal> DuctFittingTypePredefinedEnum = new Dictionary<string, AecbFw.FwIfcDuctFittingTypeEnumVal>();

@@ -17,7 +17,8 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
       }
 
       /// <summary>
-      /// Registers connectivity, system and circuit mappings, then sets the exchange requirement
+      /// Registers connectivity, system and circuit mappings, empties the schema-dependent
+      /// predefined type tables for this export's schema, then sets the exchange requirement
       /// used by the configuration.
       /// </summary>
       public void Initialize()
@@ -25,6 +26,8 @@ namespace Autodesk.Aec.Ifc.Interop.Controllers
           OpMapMepConnectivities.GetInstance().RegisterMe();
           OpMapMepSystems.GetInstance().RegisterMe();
           OpMapMepCircuits.GetInstance().RegisterMe();
+          OpMepObjectAttributesUtils.clearDictTypePredefinedEnum();
+          OpMultiViewPartBase.clearDictTypePredefinedEnum();
 
           OpConfiguration.ExchangeRequirement = Autodesk.Aec.Ifc.Interop.res.AecbIfcDNTResource.IFC_EXCHANGEREQUIREMENT;
       }
