@@ -93,5 +93,30 @@ namespace Tests.P043
                 Assert.Equal(FwIfcDuctSegmentTypeEnumVal.kIfcDUCTSEGMENTTYPEENUM_NOTDEFINED, fw.PredefinedType);
             }
         }
+
+        [Fact]
+        public void A_second_export_under_IFC4_reads_the_IFC4_predefined_types()
+        {
+            Open("10 PropertySetDefinition Owner=8 Key=IfcPipeSegmentType\n" +
+                 "11 DBDictionary Owner=5 Key=CLASSIFICATIONS\n" +
+                 "12 Classification Owner=11 Key=IfcPipeSegmentType.CULVERT OwningSystemName=IfcMEPTypeClassification\n" +
+                 "24 SegmentStyle Owner=7 Key=Culvert ProfileDefinitionId=22 IfcPipeSegmentType.PredefinedType=CULVERT\n" +
+                 "25 MultiViewPartStyle Owner=7 Key=Part\n" +
+                 "33 Pipe StartPoint=0,5,0 EndPoint=10,5,0 StyleId=24 ProfileId=22\n" +
+                 "34 MultiViewPart StartPoint=0,9,0 EndPoint=1,9,0 StyleId=25 Classifications=12\n");
+            string ifc = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p043-" + System.Guid.NewGuid().ToString("N") + ".ifc");
+            System.Func<long, FwIfcPipeSegmentTypeEnumVal> predefined = h =>
+                ((FwPipeSegmentType)((FwElementBase)ExportCommands.LastController.Exported.Single(o => o.AcadObjectId == Id(h)).FwObject).Style).PredefinedType;
+            try
+            {
+                Host.Run("IFCEXPORT", ifc);
+                Assert.Equal(FwIfcPipeSegmentTypeEnumVal.kIfcPIPESEGMENTTYPEENUM_NOTDEFINED, predefined(0x33)); // no culvert in IFC2X3
+                OpObjectConfigManager.GetInstance().Schema = "IFC4";
+                Host.Run("IFCEXPORT", ifc);
+                Assert.Equal(FwIfcPipeSegmentTypeEnumVal.kIfcCULVERT, predefined(0x33));
+                Assert.Equal(FwIfcPipeSegmentTypeEnumVal.kIfcCULVERT, predefined(0x34)); // a part classified as a culvert
+            }
+            finally { OpObjectConfigManager.GetInstance().Schema = "IFC2X3"; System.IO.File.Delete(System.IO.Path.ChangeExtension(ifc, ".log")); }
+        }
     }
 }
