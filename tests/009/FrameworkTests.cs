@@ -202,6 +202,7 @@ namespace Tests.P009
             Assert.Equal(new[] { 2.0, 4, 6 }, new[] { pyramid.BottomRadius, pyramid.Height, pyramid.SideNumber });
             var shell = (FwBrepShell)new FwBrepShell { ShellType = enumBrepShellType.kFaceBased }.Clone();
             Assert.True(shell.IsIfcFaceBasedSurfaceModel());
+            Assert.Null(((FwHalfSpaceSolid)new FwHalfSpaceSolid((FwSurface)null, true).Clone()).BaseSurface);
         }
 
         [Fact]
