@@ -70,20 +70,15 @@ namespace Tests.P032
         [Fact]
         public void MeshInTheSetIsConvertedToASolidAndChecked()
         {
-            Host.OpenDrawingText(Drawing + "13 SubDMesh MinPoint=8,8,8 MaxPoint=20,20,20\n");
-            var output = Host.Run("-INTERFERE", "10 13", "", "", "Y");
-            Assert.Contains("Interfering pairs found: 1", output);
-            Assert.True(Host.Database.AllObjects().OfType<SubDMesh>().Single().IsErased);
-            Assert.Contains(Solids(), s => s.MinPoint.ToString() == "(8,8,8)" && s.MaxPoint.ToString() == "(10,10,10)");
-        }
-
-        [Fact]
-        public void MeshIsConvertedByTheCurrentPreference()
-        {
-            Host.OpenDrawingText(Drawing + "13 SubDMesh MinPoint=8,8,8 MaxPoint=20,20,20\n");
-            var output = Host.Run("-INTERFERE", "10 13", "Preference", "", "Y");
-            Assert.Contains("Interfering pairs found: 1", output);
-            Assert.True(Host.Database.AllObjects().OfType<SubDMesh>().Single().IsErased);
+            // The default answer, and the current preference (SMOOTHMESHCONVERT).
+            foreach (string answer in new[] { "", "Preference" })
+            {
+                Host.OpenDrawingText(Drawing + "13 SubDMesh MinPoint=8,8,8 MaxPoint=20,20,20\n");
+                var output = Host.Run("-INTERFERE", "10 13", answer, "", "Y");
+                Assert.Contains("Interfering pairs found: 1", output);
+                Assert.True(Host.Database.AllObjects().OfType<SubDMesh>().Single().IsErased);
+                Assert.Contains(Solids(), s => s.MinPoint.ToString() == "(8,8,8)" && s.MaxPoint.ToString() == "(10,10,10)");
+            }
         }
 
         [Fact]
